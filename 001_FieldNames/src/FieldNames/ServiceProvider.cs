@@ -1,0 +1,185 @@
+using System;
+
+namespace FieldNames
+{
+    public class ServiceProvider
+    {
+        #region Variable Declarations
+        
+        private int serviceprovider_pid;
+        private string serviceprovidername;
+        private string address;
+        private string city;
+        private string pincode;
+        private string state;
+        private string country;
+        private string fax;
+        private string contactno1;
+        private string contactno2;
+        private string mobileno;
+        private string email;
+        private string website;
+
+        #endregion
+
+        public ServiceProvider()
+        { 
+        }
+
+        public string Address
+        {
+            get
+            {
+                return address.Replace("'", "''");
+            }
+            set
+            {
+                address = value;
+            }
+        }
+
+        public string City
+        {
+            get
+            {
+                return city.Replace("'", "''");
+            }
+            set
+            {
+                city = value;
+            }
+        }
+
+        public string Pincode
+        {
+            get
+            {
+                return pincode.Replace("'", "''");
+            }
+            set
+            {
+                pincode = value;
+            }
+        }
+
+        public string State
+        {
+            get
+            {
+                return state.Replace("'", "''");
+            }
+            set
+            {
+                state = value;
+            }
+        }
+
+        public string Country
+        {
+            get
+            {
+                return country.Replace("'", "''");
+            }
+            set
+            {
+                country = value;
+            }
+        }
+
+        public string Fax
+        {
+            get
+            {
+                return fax.Replace("'", "''");
+            }
+            set
+            {
+                fax = value;
+            }
+        }
+
+        public string ContactNo1
+        {
+            get
+            {
+                return contactno1.Replace("'", "''");
+            }
+            set
+            {
+                contactno1 = value;
+            }
+        }
+
+        public string ContactNo2
+        {
+            get
+            {
+                return contactno2.Replace("'", "''");
+            }
+            set
+            {
+                contactno2 = value;
+            }
+        }
+
+        public string MobileNo
+        {
+            get
+            {
+                return mobileno.Replace("'", "''");
+            }
+            set
+            {
+                mobileno = value;
+            }
+        }
+
+        public string Email
+        {
+            get
+            {
+                return email.Replace("'", "''");
+            }
+            set
+            {
+                email = value;
+            }
+        }
+
+        public string WebSite
+        {
+            get
+            {
+                return website.Replace("'", "''");
+            }
+            set
+            {
+                website = value;
+            }
+        }
+
+        public int ServiceProvider_Pid
+        {
+            get
+            {
+                return serviceprovider_pid;
+            }
+            set
+            {
+                serviceprovider_pid = value;
+            }
+        }
+
+        public string ServiceProviderName
+        {
+            get
+            {
+                return serviceprovidername.Replace("'", "''");
+            }
+            set
+            {
+                serviceprovidername = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.UI;
+
+public partial class AddOwnershipType : ViewStateToFS.BasePageViewState 
+{
+	protected void Page_Load(object sender, EventArgs e)
+	{
+		btnCancel.Attributes.Add("onclick", "return gotoroot();");
+		if ((!IsPostBack))
+		{
+			if ((Request.QueryString["type"] == "V"))
+			{
+				ViewState["upid"] = Request.QueryString["pid"];
+				LoadData(Request.QueryString["pid"]);
+				btnSubmit.Enabled = false;
+			}
+		}
+	}
+
+	protected void btnSubmit_Click(object sender, EventArgs e)
+	{
+		FamsData famsData = (FamsData)GetInstance.GetClass("MstManufacturer");
+		FieldNames.Manufacturer manufacturer = new FieldNames.Manufacturer();
+		manufacturer.ManufacturerName = (string)txtName.Text;
+		int o_id = 0;
+		if (((string)btnSubmit.Text == "Submit"))
+		{
+			o_id = famsData.InsertData(manufacturer);
+		}
+		else if (((string)btnSubmit.Text == "Update"))
+		{
+			manufacturer.Manufacturer_Pid = Conversion.C.Int(ViewState["upid"]);
+			o_id = famsData.UpdateData(manufacturer);
+		}
+	}
+
+	public void LoadData(string id)
+	{
+		try
+		{
+			FamsData famsData = (FamsData)GetInstance.GetClass("MstOwnershipType");
+			FieldNames.OwnershipType ownershipType = new FieldNames.OwnershipType();
+			ownershipType.OwnershipType_pid = Conversion.C.Str(id);
+			ownershipType.OwnershipTypeName = "";
+			DataTable dt = famsData.SelectData(ownershipType);
+
+
+			txtCode.Text = Conversion.C.Str(dt.Rows[0]["ownershiptype_pid"]);
+			txtName.Text = Conversion.C.Str(dt.Rows[0]["ownershiptypename"]);
+		}
+		catch (Exception exp)
+		{
+            DisplayMessage.ShowMessage(0, "", exp.Message);
+		}
+	}
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections;
+using System.Security.Principal;
+using System.Data;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Telerik.Web.UI;
+using telerikFAMS;
+
+public partial class Blocks : ViewStateToFS.BasePageViewState
+{
+    DAL.DataTier dtr = new DAL.DataTier();
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+        }
+    }
+
+
+    protected void dgData_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
+    {
+        BindGrid();
+    }
+
+    public void BindGrid()
+    {
+        FamsData objFamsData;
+        objFamsData = (FamsData)GetInstance.GetClass("Block");
+
+
+        DataTable dt = new DataTable();
+        FieldNames.Block objfield = new FieldNames.Block();
+        dt = objFamsData.SelectData(objfield);
+
+        dgData.DataSource = dt;
+    }
+
+    protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
+    {
+        if (((RadToolBarButton)e.Item).CommandName == "D")
+        {
+            Hashtable ht = new Hashtable();
+            ht["parenttype"] = "Master";
+            ht["typem"] = "Block";
+            ht["modnum"] = "03";
+            GridItem dr = dgData.SelectedItems[0];
+            ht["typename"] = "'" + dr.Cells[2].Text + "'";
+            FamsData objData = (FamsData)GetInstance.GetClass("Block");
+            FieldNames.Block objfield = new FieldNames.Block();
+            objfield.Block_Pid = Conversion.C.Int(dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex][dgData.MasterTableView.ClientDataKeyNames[0]]);
+            int success = objData.DeleteData(objfield);
+            if (success > 0)
+            {
+                dgData.Rebind();
+                objData = (FamsData)GetInstance.GetClass("TrackChanges");
+                objData.InsertData(ht);
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+public class DisplayMessage
+{
+    public DisplayMessage()
+    {
+    }
+
+    public static void ShowMessage(int success, string msg, string error)
+    {
+        System.Web.UI.Page objPage = PageInstance.GetPage();
+        global::msg.ActionMessage objMessage = new global::msg.ActionMessage();
+        objMessage = (global::msg.ActionMessage)FindControlRecursive(objPage, "ActionMessage1");
+        objMessage.OffsetTop = 24;
+        objMessage.FadeOut = 15000;
+        string strError = error.Replace("\"", "").Replace("'", "").Replace("\r\n", "<br>");
+
+        if (success == 0)
+        {
+            objMessage.ShowError(strError, "error");
+        }
+        else if (success == 1)
+        {
+            objMessage.ShowSuccess(msg, "success");
+        }
+        else if (success == 2)
+        {
+            objMessage.ShowError(msg, "alert");
+        }
+    }
+
+
+    public static System.Web.UI.Control FindControlRecursive(System.Web.UI.Control Root, string Id)
+    {
+        if (Root.ID == Id)
+            return Root;
+
+        foreach (System.Web.UI.Control Ctl in Root.Controls)
+        {
+            System.Web.UI.Control FoundCtl = FindControlRecursive(Ctl, Id);
+            if (FoundCtl != null)
+                return FoundCtl;
+        }
+        return null;
+    }
+
+}

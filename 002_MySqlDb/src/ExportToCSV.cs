@@ -1,0 +1,141 @@
+using System;
+using System.Data;
+using System.IO;
+using C = Conversion.C;
+
+public class ExportToCSV
+{
+    public ExportToCSV()
+    {        
+    }
+    public string ExportToCSV1(Telerik.Web.UI.RadGrid dgData, DataTable dt, string Filename)
+    { 
+        try
+        {
+            string Fileandpath;
+            Fileandpath = Filename + "_" + AppManager.GetUniqueString() + ".csv";
+            string webdocPath = System.Web.HttpContext.Current.Server.MapPath("temp\\" + Fileandpath);
+            string tempdocPath =  System.IO.Path.GetTempPath() +  Filename + ".csv";
+            StreamWriter Joe = new StreamWriter(webdocPath);
+            for (int i = 0; i < dgData.Columns.Count; i++)
+            {
+                if (dgData.Columns[i].GetType().Name == "GridBoundColumn" || dgData.Columns[i].GetType().Name == "GridTemplateColumn")
+                {
+                    if (dgData.Columns[i].HeaderText != "" && dgData.Columns[i].UniqueName != "")
+                    {
+                        Joe.Write(dgData.Columns[i].HeaderText);                            
+                        if (i != dgData.Columns.Count)
+                        {
+                            Joe.Write(",");
+                        }
+                    }
+                }
+            }
+            Joe.Write(Joe.NewLine);
+            foreach (DataRowView dr in dt.DefaultView)
+            {
+                for (int i = 0; i < dgData.Columns.Count; i++)
+                {
+                    if (dgData.Columns[i].GetType().Name == "GridBoundColumn" || dgData.Columns[i].GetType().Name == "GridTemplateColumn")
+                    {
+                        if (dgData.Columns[i].HeaderText != "" && dgData.Columns[i].UniqueName != "")
+                        {
+                            Telerik.Web.UI.GridColumn dgBColumn = (Telerik.Web.UI.GridColumn)dgData.Columns[i];
+                            Joe.Write(dr[dgBColumn.UniqueName].ToString().Replace(",", ";").Replace("\r\n", "").Replace("\r", "\\r").Replace("\n", "\\n"));                            
+                            if (i != dgData.Columns.Count)
+                            {
+                                Joe.Write(",");
+                            }
+                        }
+                    }
+                }
+                Joe.Write(Joe.NewLine);
+                Joe.Flush();
+            }
+            Joe.Flush();
+            Joe.Close();
+            return webdocPath;
+        }
+        catch (OutOfMemoryException E)
+        {
+            if (AppManager.IsDebug())
+                AppManager.WriteLog("Memory Error :" + E.Message);
+            return "";
+        }
+    }
+
+    public void ExportToCSV1(DataTable dt, string Filename)
+    {
+        try
+        {
+            string webspath = Filename;
+
+            StreamWriter Joe = new StreamWriter(webspath);
+
+            DataTable dt1 = dt.Copy();
+            dt1.Rows.RemoveAt(0);
+            dt1.AcceptChanges();
+            foreach (DataRow dr in dt1.Rows)
+            {
+                for (int j = 0; j < dt1.Columns.Count; j++)
+                {
+                    if (dt1.Columns[j].ColumnName.StartsWith("Field") || dt1.Columns[j].ColumnName.StartsWith("Group"))
+                    {
+
+                        Joe.Write(dr[dt1.Columns[j].ColumnName].ToString().Replace(",", ";").Replace("\r\n", "").Replace("\r", "\\r").Replace("\n", "\\n"));
+                        if (j != dt1.Columns.Count)
+                        {
+                            Joe.Write(",");
+                        }
+                    }
+                }
+                Joe.Write(Joe.NewLine);
+            }
+            Joe.Flush();
+            Joe.Close();
+        }
+        catch (Exception)
+        {
+        }
+    }
+    public string ExportToCSVAutoGenerateColumn(DataTable dt, string Filename)
+    {
+        try
+        {
+            string Fileandpath;
+            Fileandpath = Filename + "_" + AppManager.GetUniqueString() + ".csv";
+            string webdocPath = System.Web.HttpContext.Current.Server.MapPath("temp\\" + Fileandpath);
+            string tempdocPath = System.IO.Path.GetTempPath() + Filename + ".csv";
+            StreamWriter Joe = new StreamWriter(webdocPath);
+            for (int i = 0; i < dt.Columns.Count; i++)
+            {               
+                        Joe.Write(Conversion.C.Str(dt.Columns[i].ColumnName));
+                        if (i != dt.Columns.Count)
+                        {
+                            Joe.Write(",");
+                        }                
+            }
+            Joe.Write(Joe.NewLine);
+            foreach (DataRowView dr in dt.DefaultView)
+            {
+                for (int i = 0; i < dt.Columns.Count; i++)
+                {
+
+                    Joe.Write(dr[dt.Columns[i].ColumnName].ToString().Replace(",", ";"));                              
+                        if (i != dt.Columns.Count)
+                        {
+                            Joe.Write(",");
+                        }
+                }
+                Joe.Write(Joe.NewLine);
+            }
+            Joe.Flush();
+            Joe.Close();            
+            return webdocPath;            
+        }
+        catch (Exception)
+        {          
+            return "";
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+
+namespace FieldNames
+{
+    public class AssetBreakup
+    {
+        private int costbreakup_pid;
+        private string assetcode;
+        private string details;
+        private int assetdetail_fid;
+        private double amount;
+        private string data;
+        private int company_fid;
+        private bool chkassetbreakup;
+        public int AssetBreakup_Pid
+        {
+            get { return costbreakup_pid; }
+            set { costbreakup_pid = value; }
+        }
+        public string AssetCode
+        {
+            get { return assetcode.Replace("'", "''"); }
+            set { assetcode = value; }
+        }
+        public string AssetBreakupDetail
+        {
+            get { return details.Replace("'", "''"); }
+            set { details = value; }
+        }
+        public int AssetDetail_fid
+        {
+            get { return assetdetail_fid; }
+            set { assetdetail_fid = value; }
+        }
+        public double AssetBreakupAmount
+        {
+            get { return amount; }
+            set { amount = value; }
+        }
+        public string Data
+        {
+            get { return data.Replace("'", "''"); }
+            set { data = value; }
+        }
+        public bool ChkAssetBreakup
+        {
+            get { return chkassetbreakup; }
+            set { chkassetbreakup = value; }
+        }
+        public int Company_Fid
+        {
+            get { return company_fid; }
+            set { company_fid = value; }
+        }
+    }
+}

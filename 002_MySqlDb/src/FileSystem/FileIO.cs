@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+
+namespace FileSystem
+{
+	public class FileIO
+    {
+        public static string ReadFile(string cfgPath)
+        {
+            if (File.Exists(cfgPath))
+            {
+                StreamReader sr = new StreamReader(cfgPath);
+                string cont = sr.ReadToEnd();
+                sr.Close();
+                return cont;
+            }
+            return "";
+        }
+        public static bool WriteFile(string path, string data,out string status)
+        {
+            status = "";
+            try
+            {
+                if (File.Exists(path))
+                {
+                    File.Delete(path);
+                }
+
+                FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
+                StreamWriter sw = new StreamWriter(fs);
+                sw.Write(data);
+                sw.Flush();
+                fs.Close();
+                return true;
+            }
+            catch(Exception ex)
+            {
+                status = ex.Message + " " + ((ex.InnerException != null) ? (ex.InnerException.Message):"");
+            }
+            return false;
+        }
+    }
+}

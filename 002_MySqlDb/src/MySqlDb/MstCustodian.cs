@@ -1,0 +1,132 @@
+using System.Collections;
+using System.Data;
+using System.Web;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using MySql.Data.MySqlClient;
+using System.Data.SqlClient;
+using MsSqlDb;
+
+namespace MySqlDb
+{
+	#region Master Classes
+
+	/// <summary>
+	/// Custodian 
+	/// </summary>
+	public class MstCustodian : FamsData
+	{
+		private DAL.DataTier dtr = new DAL.DataTier();
+		string uni ="";
+		public MstCustodian() {}		
+		public override int InsertData(object o) 
+		{
+			FieldNames.Custodian dt = (FieldNames.Custodian)o;
+			uni="0781";
+			string dcl = "select * from tbl_custodian where custodianname = '"+dt.CustodianName+"' and company_fid="+Users.CompanyId;	
+			if(dtr.checkloginexist(dcl, out dtr.Err))
+			{
+				DisplayMessage.ShowMessage(2,"Custodian with same name already exists.",dtr.Err);
+				return 0;
+			}
+			else
+			{
+				uni="0782";
+				string dc = "insert into tbl_custodian(custodianname,custodiancode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website) values('"+dt.CustodianName+"','"+dt.CustodianCode+"',"+Users.CompanyId+",'"+dt.Address+"','"+dt.City+"','"+dt.Pincode+"','"+dt.State+"','"+dt.Country+"','"+dt.Fax+"','"+dt.ContactNo1+"','"+dt.ContactNo2+"','"+dt.MobileNo+"','"+dt.Email+"','"+dt.WebSite+"')";
+
+				int ibpid = this.dtr.UpdateDB(dc, out dtr.Err);
+				if(ibpid > 0)
+				{
+					DisplayMessage.ShowMessage(1,"Custodian was successfully created.",dtr.Err);
+				}
+				else
+				{
+					DisplayMessage.ShowMessage(0,"There was an error while processing the request.","M|"+Users.GPName+"|I|"+uni+"|"+dtr.Err);
+				}
+				return ibpid;
+			}
+		}
+		public override int DeleteData(object o) 
+		{
+			Hashtable ht = (Hashtable)o;
+			uni="0783";
+			string U_Name = "SELECT custodian_fid FROM tbl_assets where custodian_fid in( "+IdList(ht["Custodian_Pid"])+")";
+
+			if(dtr.checkloginexist(U_Name, out dtr.Err))
+			{
+				DisplayMessage.ShowMessage(2,"Cannot delete custodian, it is in use",dtr.Err);
+				return 0;
+			}
+			else
+			{
+				uni="0784";
+				string UserDB = "delete from tbl_custodian where custodian_pid in( "+IdList(ht["Custodian_Pid"])+")";					
+
+				int res = dtr.UpdateDB(UserDB, out dtr.Err);
+				if(res > 0)
+				{
+					DisplayMessage.ShowMessage(1,"Custodian was successfully deleted.",dtr.Err);
+				}
+				else
+				{
+					DisplayMessage.ShowMessage(0,"There was an error while processing the request.","M|"+Users.GPName+"|D|"+uni+"|"+dtr.Err);
+				}
+				return res;
+			}
+		}
+		public override int UpdateData(object o) 
+		{
+			FieldNames.Custodian dt = (FieldNames.Custodian)o;
+			uni="0785";
+			string dcl = "select * from tbl_custodian where custodianname = '" + dt.CustodianName+ "' and custodian_pid <> " +dt.Custodian_Pid+ " and company_fid="+Users.CompanyId;	
+			if(dtr.checkloginexist(dcl, out dtr.Err))
+			{
+				DisplayMessage.ShowMessage(2,"Custodian with same name already exists.",dtr.Err);
+				return 0;
+			}
+			else
+			{
+				uni="0786";
+				string dc="update tbl_custodian set custodianname = '"+dt.CustodianName+"',custodiancode = '"+dt.CustodianCode+"',address = '"+dt.Address+"',contactno1 = '"+dt.ContactNo1+"',contactno2 = '"+dt.ContactNo2+"',mobileno = '"+dt.MobileNo+"',email = '"+dt.Email+"',website = '"+dt.WebSite+"',city = '"+dt.City+"',pincode = '"+dt.Pincode+"',state = '"+dt.State+"',country = '"+dt.Country+"',fax = '"+dt.Fax+"' where custodian_pid = "+dt.Custodian_Pid;
+
+				int res = this.dtr.UpdateDB(dc, out dtr.Err);
+				if(res > 0)
+				{
+					DisplayMessage.ShowMessage(1,"Custodian was successfully updated.",dtr.Err);
+				}
+				else
+				{
+					DisplayMessage.ShowMessage(0,"There was an error while processing the request.","M|"+Users.GPName+"|U|"+uni+"|"+dtr.Err);
+				}
+				return res;
+			}
+		}
+		public override DataTable SelectData(object o) 
+		{
+			FieldNames.Custodian dt = (FieldNames.Custodian)o;
+			string dely = "";
+			if(dt.Custodian_Pid == 0)
+			{
+				uni="0787";
+				dely = "select * from tbl_custodian where company_fid="+Users.CompanyId+" order by custodianname";
+			}
+			else
+			{
+				uni="0788";
+				dely="select * from tbl_custodian where custodian_pid = '"+dt.Custodian_Pid+"'";
+			}
+			DataTable dtbl = this.dtr.ExecuteDataTable(dely, out dtr.Err);
+			return dtbl;
+		}
+
+		private static string IdList(object value)
+		{
+			string[] parts = Conversion.C.Str(value).Split(',');
+			for (int i = 0; i < parts.Length; i++)
+				parts[i] = Conversion.C.Int(parts[i].Trim()).ToString();
+			return string.Join(",", parts);
+		}
+	}	
+		#endregion
+
+}

@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Web.UI;
+
+public partial class tmp : ViewStateToFS.BasePageViewState
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        string filepath = Request.QueryString["fname"];
+        
+        if (System.IO.File.Exists(filepath))
+        {
+
+            Response.ClearContent();
+            Response.ClearHeaders();
+            string ext = Path.GetExtension(filepath);
+            if (ext.ToLower() == ".doc")
+            {
+                Response.ContentType = "application/ms-word";
+
+                Response.AddHeader("content-disposition", "inline;filename=FileName.doc");
+            }
+            else if (ext.ToLower() == ".xls")
+            {
+                Response.ContentType = "application/vnd.xls";
+                Response.AddHeader("content-disposition", "inline;filename=FileName.xls");
+            }
+            else if (ext.ToLower() == ".pdf")
+            {
+                Response.ContentType = "application/pdf";
+                Response.AddHeader("content-disposition", "inline;filename=FileName.pdf");
+            }
+            else if (ext.ToLower() == ".htm")
+            {
+                Response.ContentType = "text/html";
+                Response.AddHeader("content-disposition", "inline;filename=FileName.htm");
+            }
+
+
+            Response.WriteFile(filepath);
+
+            Response.Flush();
+            Response.Close();
+            try
+            {
+                System.IO.File.Delete(filepath);
+                string DirPATH = filepath.Replace("\\" + Path.GetFileName(filepath), "");
+                if (ext.ToLower() == ".htm")
+                {
+                    System.IO.Directory.Delete(DirPATH, true);
+                }
+            }
+            catch (Exception) { }
+        }
+    }
+}
