@@ -12,6 +12,11 @@ public class FamsData
     {
     }
 
+    public virtual int InsertData(object obj)
+    {
+        return 0;
+    }
+
     public virtual int InsertData(object obj, out string error)
     {
         error = "";
@@ -28,11 +33,24 @@ public class FamsData
         return new DataTable();
     }
 
+    public virtual DataTable SelectData(object obj, out object result)
+    {
+        result = null;
+        return new DataTable();
+    }
+
     public virtual DataSet ReturnDataSet(object obj)
     {
         return new DataSet();
     }
 
+#if WEB
+    public virtual dsReports ReturnDsReports(object obj)
+    {
+        return new dsReports();
+    }
+
+#endif
     public virtual DataSet SelectDataSet(object obj)
     {
         return new DataSet();
@@ -40,6 +58,12 @@ public class FamsData
 
     public virtual int UpdateData(object obj)
     {
+        return 0;
+    }
+
+    public virtual int UpdateData(object obj, out object result)
+    {
+        result = null;
         return 0;
     }
 

@@ -1,4 +1,5 @@
 using System;
+using static DisplayMessage;
 using System.Linq;
 using System.Web;
 using System.Web.UI;

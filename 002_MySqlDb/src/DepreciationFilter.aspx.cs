@@ -105,7 +105,7 @@ public partial class DepreciationFilter : ViewStateToFS.BasePageViewState
             }
             else
             {
-                DisplayMessage.ShowMessage(Report.MessageStatus.Information, string.Empty, "Do not have to access to add sub period.");
+                DisplayMessage.ShowMessage(DisplayMessage.msgType.Information, string.Empty, "Do not have to access to add sub period.");
             }
         }
     }
@@ -138,7 +138,7 @@ public partial class DepreciationFilter : ViewStateToFS.BasePageViewState
         }
         catch (Exception ex)
         {
-            DisplayMessage.ShowMessage(Report.MessageStatus.Information, string.Empty, ex.Message);
+            DisplayMessage.ShowMessage(DisplayMessage.msgType.Information, string.Empty, ex.Message);
         }
     }
 }

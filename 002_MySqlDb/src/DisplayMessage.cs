@@ -4,7 +4,21 @@ public class DisplayMessage
     {
     }
 
-    public static void ShowMessage(int success, string msg, string error)
+    public enum msgType { Error = 0, Success = 1, Warning = 2, Information = 2 }
+    public enum MsgType { ERROR = 0, Error = 0, SUCCESS = 1, Warning = 2 }
+    public enum MessageType { ERROR = 0, Error = 0, Err = 0, Sucess = 1, Warning = 2, INFORMATION = 2 }
+    public enum ResourceType { ErrorEncountered = 0, Success = 1, Warning = 2 }
+    public enum MessageIcon { Error = 0, Success = 1, Warning = 2 }
+    public enum Status { Failure = 0, Success = 1, Warning = 2 }
+    public enum MType { W = 2 }
+    public enum message { OnlyMessageBox = 2 }
+
+    public static void ShowMessage(System.Enum type, string msg, string error)
+    {
+        ShowMessage(System.Convert.ToInt32(type), msg, error);
+    }
+
+    public static void ShowMessage(int success, string msg, string error = "")
     {
         System.Web.UI.Page objPage = PageInstance.GetPage();
         global::msg.ActionMessage objMessage = new global::msg.ActionMessage();

@@ -1,4 +1,5 @@
 using System.Data;
+using FAMS;
 
 public class ImportProgressBar
 {

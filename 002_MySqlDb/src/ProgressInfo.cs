@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Web;
+using FAMS;
 
 public class ProgressInfo
 {

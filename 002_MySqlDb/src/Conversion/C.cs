@@ -7,7 +7,7 @@ using System.Web.UI;
 
 namespace Conversion
 {
-    public class C
+    public static class C
     {
         #region Verify anconvert obj to specified dt
 
@@ -15,7 +15,7 @@ namespace Conversion
         /// Logic:
         /// Checks whether a string is empty or not
         /// </summary>
-        public static bool IsEmpty(object o)
+        public static bool IsEmpty(this object o)
         {
             if (o == null) return true;
             if (o.ToString() == "") return true;
@@ -27,7 +27,7 @@ namespace Conversion
         /// Converts an string to boolean datatype for use in code
         /// Handles null values
         /// </summary>
-        public static bool Bool(object bl)
+        public static bool Bool(this object bl)
         {
             if (bl == null) return false;
             bool bbb = false;
@@ -57,7 +57,7 @@ namespace Conversion
         /// Converts an string to double datatype for use in code
         /// Handles null values
         /// </summary>
-        public static double Dbl(object dbl)
+        public static double Dbl(this object dbl)
         {
             if (innerBool(dbl))
                 return 1.00;
@@ -89,7 +89,7 @@ namespace Conversion
         /// Converts an string to int datatype for use in code
         /// Handles null values
         /// </summary>
-        public static int Int(object dbl)
+        public static int Int(this object dbl)
         {
             string ss = dbl == null ? "0" : dbl.ToString();
             int bb = 0;
@@ -132,7 +132,7 @@ namespace Conversion
         /// Converts an string to String datatype for use in code
         /// Handles null values
         /// </summary>
-        public static string Str(object str)
+        public static string Str(this object str)
         {
             if (str != null)
                 return str.ToString();
@@ -200,7 +200,7 @@ namespace Conversion
             return "null";
         }
 
-        public static DateTime Date(object dt)
+        public static DateTime Date(this object dt)
         {
             DateTime date = new DateTime(1, 1, 1);
             if (dt == null)

@@ -432,11 +432,11 @@ namespace DAL
                     {
                         // Values are passed as their ToString text, so the server converts them to
                         // the procedure's parameter types.
-                        cmd.Parameters.Add(entry.Key.ToString(), entry.Value.ToString());
+                        cmd.Parameters.AddWithValue(entry.Key.ToString(), entry.Value.ToString());
                     }
                     else
                     {
-                        cmd.Parameters.Add(entry.Key.ToString(), null);
+                        cmd.Parameters.AddWithValue(entry.Key.ToString(), null);
                     }
                 }
                 int res = cmd.ExecuteNonQuery();
@@ -480,18 +480,18 @@ namespace DAL
                 // provider treats it as a string until the procedure sets it.
                 foreach (DictionaryEntry entry in outHsh)
                 {
-                    cmd.Parameters.Add(entry.Key.ToString(), "");
+                    cmd.Parameters.AddWithValue(entry.Key.ToString(), "");
                     cmd.Parameters[entry.Key.ToString()].Direction = ParameterDirection.Output;
                 }
                 foreach (DictionaryEntry entry in hsh)
                 {
                     if (entry.Value != null)
                     {
-                        cmd.Parameters.Add(entry.Key.ToString(), entry.Value.ToString());
+                        cmd.Parameters.AddWithValue(entry.Key.ToString(), entry.Value.ToString());
                     }
                     else
                     {
-                        cmd.Parameters.Add(entry.Key.ToString(), null);
+                        cmd.Parameters.AddWithValue(entry.Key.ToString(), null);
                     }
                 }
                 cmd.ExecuteNonQuery();
@@ -544,7 +544,7 @@ namespace DAL
                 // Output parameters are set up the same way as in the other output overload.
                 foreach (DictionaryEntry entry in outHsh)
                 {
-                    cmd.Parameters.Add(entry.Key.ToString(), "");
+                    cmd.Parameters.AddWithValue(entry.Key.ToString(), "");
                     cmd.Parameters[entry.Key.ToString()].Direction = ParameterDirection.Output;
                 }
                 foreach (DictionaryEntry entry in hsh)
@@ -875,7 +875,7 @@ namespace DAL
                 int j = 0;
                 for (int i = 0; i < parameters.Length / 2; i++)
                 {
-                    cmd.Parameters.Add(Convert.ToString(parameters[j]), parameters[j + 1]);
+                    cmd.Parameters.AddWithValue(Convert.ToString(parameters[j]), parameters[j + 1]);
                     j = j + 2;
                 }
                 int res = cmd.ExecuteNonQuery();
@@ -929,7 +929,7 @@ namespace DAL
                 // in s means the query failed.
                 for (int i = 0; i < parameters.Length / 2; i++)
                 {
-                    cmd.Parameters.Add(Convert.ToString(parameters[j]), parameters[j + 1]);
+                    cmd.Parameters.AddWithValue(Convert.ToString(parameters[j]), parameters[j + 1]);
                     j = j + 2;
                 }
                 MySqlDataAdapter da = new MySqlDataAdapter(cmd);

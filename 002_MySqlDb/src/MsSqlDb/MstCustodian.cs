@@ -1,4 +1,5 @@
 using System.Linq;
+using static DisplayMessage;
 using System.Web;
 using System.Data;
 

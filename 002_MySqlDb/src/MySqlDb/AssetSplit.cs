@@ -1,4 +1,5 @@
 using System;
+using static DisplayMessage;
 using System.Collections;
 using System.Data;
 using DAL;
