@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Data;
-using Message;
 using System.Collections;
 using DAL;
 using Conversion;

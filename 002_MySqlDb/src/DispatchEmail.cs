@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FaAssetLib;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;

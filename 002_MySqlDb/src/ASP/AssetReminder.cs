@@ -13,7 +13,6 @@ namespace ASP {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using Conversion;
-    using Reminder;
     
     
     public partial class AssetReminder : System.Web.UI.Page {
@@ -99,7 +98,7 @@ namespace ASP {
                                         finalstr = "<table border='1'  cellpadding='2px' cellspacing='2px' ><tr><th>Asset Code</th><th>Reminder Date </th><th>Reminder Type</th><th>Location</th></tr>";
                                         finalstr = finalstr + tableStr;
                                         finalstr = finalstr + "</table>";
-                                        Message.DispatchEmail dl = new Message.DispatchEmail();
+                                        DispatchEmail dl = new DispatchEmail();
                                         dl.EmailID = C.Str(dtEmail.Rows[0]["emailid"]);
                                         dl.IsSSL = C.Bool(dtEmail.Rows[0]["isssl"]);
                                         dl.LoginUserId = C.Str(dtEmail.Rows[0]["loginuserid"]);
@@ -150,7 +149,7 @@ namespace ASP {
                                     foreach (string item in EMails) {
                                         EMailId = C.Str(item);
                                         if (tableStr!="") {
-                                            Message.DispatchEmail dl = new Message.DispatchEmail();
+                                            DispatchEmail dl = new DispatchEmail();
                                             dl.EmailID = C.Str(dtEmail.Rows[0]["emailid"]);
                                             dl.IsSSL = C.Bool(dtEmail.Rows[0]["isssl"]);
                                             dl.LoginUserId = C.Str(dtEmail.Rows[0]["loginuserid"]);
