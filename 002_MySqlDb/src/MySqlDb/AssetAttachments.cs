@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using DAL;
-using Utils;
 using MySql.Data.MySqlClient;
 using MySql.Data.Types;
 using C = Conversion.C;
@@ -19,6 +18,14 @@ namespace MySqlDb
     {       
         DataTier dtr = new DataTier();
         string uni = "";
+        // the attachment's fields, filled by the pages and read below
+        public int AttachmentID { get; set; }
+        public int AssetdetailID { get; set; }
+        public int CompanyID { get; set; }
+        public string AttachmentName { get; set; }
+        public string AttachmentDescription { get; set; }
+        public int IsEmebededinDB { get; set; }
+        public string AttachmentFilePath { get; set; }
         public override int InsertData(object o)
         {
             int retVal = 0;
@@ -69,7 +76,7 @@ namespace MySqlDb
             }
             else
             {
-                FieldNames.AssetAttachments assetAttachment = (FieldNames.AssetAttachments)o;
+                AssetAttachments assetAttachment = (AssetAttachments)o;
                 sql = " INSERT INTO tbl_assetattachments (" +
                     "company_fid," +
                     "assetdetail_fid," +
@@ -129,7 +136,7 @@ namespace MySqlDb
             }
             else
             {
-                FieldNames.AssetAttachments assetAttachment = (FieldNames.AssetAttachments)o;
+                AssetAttachments assetAttachment = (AssetAttachments)o;
                 if (assetAttachment.AttachmentID == 0)
                 {
                     uni = "0422";
@@ -157,7 +164,7 @@ namespace MySqlDb
             }
             else
             {
-                FieldNames.AssetAttachments assetAttachment = (FieldNames.AssetAttachments)o;
+                AssetAttachments assetAttachment = (AssetAttachments)o;
                 uni = "0424";
                 strSQLStatement = "update tbl_assetattachments set " +
                 "attachmentname='" + C.StrDBSafe(assetAttachment.AttachmentName) + "'," +
@@ -206,7 +213,7 @@ namespace MySqlDb
             }
             else
             {
-                FieldNames.AssetAttachments assetAttachment = (FieldNames.AssetAttachments)o;
+                AssetAttachments assetAttachment = (AssetAttachments)o;
                 uni = "0425";
                 uni = "0426";
                 strSQLStatement = "delete from tbl_attachmentstore where attachment_fid=" + assetAttachment.AttachmentID + ";";

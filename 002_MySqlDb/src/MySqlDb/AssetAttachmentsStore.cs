@@ -97,7 +97,7 @@ namespace MySqlDb
         public override int UpdateData(object o)
         {
             string strSql = "";
-            FieldNames.AssetAttachments aa = (FieldNames.AssetAttachments)o;
+            AssetAttachments aa = (AssetAttachments)o;
             uni = "0424";
             strSql = "update tbl_assetattachments" +
                                   " set attachmentname='" + aa.AttachmentName +

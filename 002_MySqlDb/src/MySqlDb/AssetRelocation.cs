@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Web;
 using System.Collections;
-using DisplayErrMessage;
 using Conversion;
 using DAL;
 using FieldNames;
@@ -136,9 +135,9 @@ namespace MySqlDb
             {
                 Hashtable htFilter = (Hashtable)o;
 
-                if (Conv.Str(htFilter["type"]) == "AssetRelocationFilter")
+                if (C.Str(htFilter["type"]) == "AssetRelocationFilter")
                 {
-                    string filter = Conv.Str(htFilter["filter"]);
+                    string filter = C.Str(htFilter["filter"]);
                     string[] filterArr = filter.Split('|');
                     if (filterArr[1] == "all")
                     {

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Data;
 using System.Web.Configuration;
 using Conversion;
-using MySqlDb.FieldNames;
+using FieldNames;
 
 namespace MySqlDb
 {

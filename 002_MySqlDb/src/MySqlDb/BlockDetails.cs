@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MySql.Data.MySqlClient;
 using FieldNames;
-using Voouchers;
 using DAL;
 
 

@@ -8,7 +8,7 @@ namespace MySqlDb
 {
     public class ChangePwd : FamsData
     {
-        DAL.DataTier dtr = new FAMS.DAL.DataTier();
+        DAL.DataTier dtr = new DAL.DataTier();
         private DataTable dt;
         private string uni = "";
         /// <summary>
@@ -20,7 +20,7 @@ namespace MySqlDb
         {
             Hashtable ht = (Hashtable)o;
             int sucess=-1;
-            if(FAMS.Conversion.C.Str(ht["old"]).ToLower()!=Users.Password.ToLower())
+            if(Conversion.C.Str(ht["old"]).ToLower()!=Users.Password.ToLower())
             {
                 sucess = -1;
                 DisplayMessage.ShowMessage(2, "Password  supplied is incorrect.", "");
@@ -28,14 +28,14 @@ namespace MySqlDb
             }
 
             uni = "0461";
-            if (FAMS.Conversion.C.Str(ht["new"]) != FAMS.Conversion.C.Str(ht["confirm"]))
+            if (Conversion.C.Str(ht["new"]) != Conversion.C.Str(ht["confirm"]))
             {
                 sucess = -1;
                 DisplayMessage.ShowMessage(2, "The new password and confirm password do not match(case-sensitive).", "");
                 return sucess;
             }
             uni = "0462";
-            string strsql = "select username from tbl_usermaster where password='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(FAMS.Conversion.C.Str(ht["old"])) + "' and user_id_pk=" + Users.UserId;
+            string strsql = "select username from tbl_usermaster where password='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(Conversion.C.Str(ht["old"])) + "' and user_id_pk=" + Users.UserId;
 
             bool chklogin = dtr.checkloginexist(strsql, out strsql);
             if (!chklogin)
@@ -45,7 +45,7 @@ namespace MySqlDb
                 return sucess;
             }
             uni = "0463";
-            strsql = "update tbl_usermaster set password= '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(FAMS.Conversion.C.Str(ht["new"])) + "' where user_id_pk = '" + Users.UserId + "'";
+            strsql = "update tbl_usermaster set password= '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(Conversion.C.Str(ht["new"])) + "' where user_id_pk = '" + Users.UserId + "'";
             sucess = dtr.UpdateDB(strsql, out strsql);
             if (sucess > 0)
             {

@@ -8,7 +8,6 @@ using CrystalDecisions.Shared;
 using System.Data.Common;
 using MySql.Data.MySqlClient;
 using System.Configuration.Provider;
-using FAMSServer;
 using Conversion;
 using DAL;
 

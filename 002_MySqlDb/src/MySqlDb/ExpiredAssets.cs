@@ -3,7 +3,6 @@ using System.Data;
 using System.Web;
 using System.Text;
 using System.Collections;
-using DisplayErrMessage;
 using Conversion;
 using DAL;
 using FieldNames;
@@ -20,11 +19,11 @@ namespace MySqlDb
             Hashtable ht = (Hashtable)o;
             string query = "";
             int r = 0;
-            if (Conv.Str(ht["Type"]) == "AssignWriteOffToAsset")
+            if (C.Str(ht["Type"]) == "AssignWriteOffToAsset")
             {
                 query = @" insert into tbl_assetwriteoff(assetwriteoffdate, assetwriteoffremarks, company_fid,type,isReserves)
-                           values ('" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "','Is General Reserve'," + Users.CompanyId + ",'" + Conv.Str(ht["ReserveType"]) + "',1); select @@identity ";
-                int assetWriteOffId = Conv.Int(dtr.GetExecuteScalar(query, out dtr.Err));
+                           values ('" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "','Is General Reserve'," + Users.CompanyId + ",'" + C.Str(ht["ReserveType"]) + "',1); select @@identity ";
+                int assetWriteOffId = C.Int(dtr.GetExecuteScalar(query, out dtr.Err));
                 if (assetWriteOffId > 0)
                 {
                     StringBuilder strblr = new StringBuilder();
@@ -33,10 +32,10 @@ namespace MySqlDb
                     for (int i = 0; i <= assetdetailArr.GetUpperBound(0); i++)
                     {
                         query = @" insert into tbl_assetwriteoffdetails(assetwriteoff_fid, assetdetail_fid, assetwriteoffvalue,company_fid)
-                           values (" + assetWriteOffId + "," + Conv.Int(assetdetailArr[i, 0]) + "," + Conv.Dbl(assetdetailArr[i, 1]) + "," + Users.CompanyId + ");";
+                           values (" + assetWriteOffId + "," + C.Int(assetdetailArr[i, 0]) + "," + C.Dbl(assetdetailArr[i, 1]) + "," + Users.CompanyId + ");";
                         strblr.AppendLine(query);
                     }
-                    r = dtr.UpdateDB(Conv.Str(strblr), out dtr.Err);
+                    r = dtr.UpdateDB(C.Str(strblr), out dtr.Err);
                 }
             }
             if (r > 0)
@@ -64,15 +63,15 @@ namespace MySqlDb
         {
             string query = "";
             Hashtable ht = (Hashtable)o;
-            if (Conv.Str(ht["Type"]) == "ShowExpiredAssets")
+            if (C.Str(ht["Type"]) == "ShowExpiredAssets")
             {
-                query = @"set @subperiodid = (select subperiod_pid from tbl_subperiods join tbl_periods on period_pid = period_fid where subperiodfrom<'" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + @"' and book_fid='" + Conv.Str(ht["BookId"]) + @"' and tbl_subperiods.company_fid=" + Users.CompanyId + @" order by subperiodfrom desc limit 1);
-                       set @periodid= (select period_pid from tbl_periods where book_fid='" + Conv.Str(ht["BookId"]) + "' and periodfrom>='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and  periodto<='" + DataTier.yymmdd(ht["PeriodTo"].ToString()) + "' and tbl_periods.company_fid=" + Users.CompanyId + @"  order by periodfrom desc limit 1);
+                query = @"set @subperiodid = (select subperiod_pid from tbl_subperiods join tbl_periods on period_pid = period_fid where subperiodfrom<'" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + @"' and book_fid='" + C.Str(ht["BookId"]) + @"' and tbl_subperiods.company_fid=" + Users.CompanyId + @" order by subperiodfrom desc limit 1);
+                       set @periodid= (select period_pid from tbl_periods where book_fid='" + C.Str(ht["BookId"]) + "' and periodfrom>='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and  periodto<='" + DataTier.yymmdd(ht["PeriodTo"].ToString()) + "' and tbl_periods.company_fid=" + Users.CompanyId + @"  order by periodfrom desc limit 1);
 
                 CREATE TEMPORARY TABLE tblB 
                 (INDEX my_index_name (assetdetail_fid))
                 as
-                (select openingbal,costaddition,depreciation,closingbal,assetdetail_fid,book_fid from tbl_assetdetailbalances where book_fid='" + Conv.Str(ht["BookId"]) + @"' and
+                (select openingbal,costaddition,depreciation,closingbal,assetdetail_fid,book_fid from tbl_assetdetailbalances where book_fid='" + C.Str(ht["BookId"]) + @"' and
                                     subperiod_fid=@subperiodid);
                 SELECT
                     assetdetail_pid,assetcode,assetdetaildescription,purchasedate,estimatedlifeexpirydate,tblB.*,tblcost.cost as assetcost,tblcost.residualvalue as assetresidualval,tblcost.residualtype as assetresidualtype,tblascat.residualvalue as assetcatresidualval ,tblascat.residualtype as assetcatresidualtype,(case when (ifnull(tblB.assetdetail_fid,0)>0)then closingbal else ifnull(tblcost.cost,0)-ifnull(tblcost.accdep,0) end ) as CalOpeningBal,assetcategoryname
@@ -84,10 +83,10 @@ namespace MySqlDb
                    on tblB.assetdetail_fid = assetdetail_pid
                         JOIN
                     tbl_assetcost AS tblcost ON tblcost.assetdetail_fid = assetdetail_pid
-                        AND tblcost.book_fid ='" + Conv.Str(ht["BookId"]) + @"'
+                        AND tblcost.book_fid ='" + C.Str(ht["BookId"]) + @"'
                         LEFT JOIN
                     tbl_assetcategorydetails tblascat ON tblascat.assetcategory_fid = tbl_assets.assetcategory_fid
-                        AND tblascat.book_fid ='" + Conv.Str(ht["BookId"]) + @"'
+                        AND tblascat.book_fid ='" + C.Str(ht["BookId"]) + @"'
                         AND tblascat.period_fid = @periodid
                     join tbl_assetcategory on assetcategory_pid = tbl_assets.assetcategory_fid
                       where
@@ -97,21 +96,21 @@ namespace MySqlDb
                     and tbl_assetdetails.company_fid=" + Users.CompanyId + @" and assetdetail_pid not in(
                     select assetdetail_fid from tbl_assetwriteoffdetails 
                     join  tbl_assetwriteoff on  assetwriteoff_pid = assetwriteoff_fid
-                    where ifnull(isreserves,0)=1 and type='" + Conv.Str(ht["Transfertype"]) + @"'
+                    where ifnull(isreserves,0)=1 and type='" + C.Str(ht["Transfertype"]) + @"'
                     union
                     select assetdetail_fid from tbl_assetsaledetails join tbl_assetsale on assetsale_pid=assetsale_fid where assetsaledate <='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + @"' and tbl_assetsaledetails.company_fid=" + Users.CompanyId + @" 
                     union 
                     select assetdetail_fid from tbl_assetdiscarddetails join tbl_assetdiscard on assetdiscard_fid = assetdiscard_pid where assetdiscarddate <='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and tbl_assetdiscarddetails.company_fid=" + Users.CompanyId + @" ) ";
             }
-            else if (Conv.Str(ht["Type"]) == "ShowAssetsWithOpeningBalLessThanResidualVal")
+            else if (C.Str(ht["Type"]) == "ShowAssetsWithOpeningBalLessThanResidualVal")
             {
-                query = @"set @subperiodid = (select subperiod_pid from tbl_subperiods join tbl_periods on period_pid = period_fid where subperiodfrom<'" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + @"' and book_fid='" + Conv.Str(ht["BookId"]) + @"' and tbl_subperiods.company_fid=" + Users.CompanyId + @" order by subperiodfrom desc limit 1);
-                       set @periodid= (select period_pid from tbl_periods where book_fid='" + Conv.Str(ht["BookId"]) + "' and periodfrom>='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and  periodto<='" + DataTier.yymmdd(ht["PeriodTo"].ToString()) + "' and tbl_periods.company_fid=" + Users.CompanyId + @"  order by periodfrom desc limit 1);
+                query = @"set @subperiodid = (select subperiod_pid from tbl_subperiods join tbl_periods on period_pid = period_fid where subperiodfrom<'" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + @"' and book_fid='" + C.Str(ht["BookId"]) + @"' and tbl_subperiods.company_fid=" + Users.CompanyId + @" order by subperiodfrom desc limit 1);
+                       set @periodid= (select period_pid from tbl_periods where book_fid='" + C.Str(ht["BookId"]) + "' and periodfrom>='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and  periodto<='" + DataTier.yymmdd(ht["PeriodTo"].ToString()) + "' and tbl_periods.company_fid=" + Users.CompanyId + @"  order by periodfrom desc limit 1);
 
                 CREATE TEMPORARY TABLE tblB 
                 (INDEX my_index_name (assetdetail_fid))
                 as
-                (select openingbal,costaddition,depreciation,closingbal,assetdetail_fid,book_fid from tbl_assetdetailbalances where book_fid='" + Conv.Str(ht["BookId"]) + @"' and
+                (select openingbal,costaddition,depreciation,closingbal,assetdetail_fid,book_fid from tbl_assetdetailbalances where book_fid='" + C.Str(ht["BookId"]) + @"' and
                                     subperiod_fid=@subperiodid);
                 SELECT
                     assetdetail_pid,assetcode,assetdetaildescription,purchasedate,estimatedlifeexpirydate,tblB.*,tblcost.cost as assetcost,tblcost.residualvalue as assetresidualval,tblcost.residualtype as assetresidualtype,tblascat.residualvalue as assetcatresidualval ,tblascat.residualtype as assetcatresidualtype,(case when (ifnull(tblB.assetdetail_fid,0)>0)then closingbal else ifnull(tblcost.cost,0)-ifnull(tblcost.accdep,0) end ) as CalOpeningBal,assetcategoryname
@@ -123,17 +122,17 @@ namespace MySqlDb
                    on tblB.assetdetail_fid = assetdetail_pid
                         JOIN
                     tbl_assetcost AS tblcost ON tblcost.assetdetail_fid = assetdetail_pid
-                        AND tblcost.book_fid ='" + Conv.Str(ht["BookId"]) + @"'
+                        AND tblcost.book_fid ='" + C.Str(ht["BookId"]) + @"'
                         LEFT JOIN
                     tbl_assetcategorydetails tblascat ON tblascat.assetcategory_fid = tbl_assets.assetcategory_fid
-                        AND tblascat.book_fid ='" + Conv.Str(ht["BookId"]) + @"'
+                        AND tblascat.book_fid ='" + C.Str(ht["BookId"]) + @"'
                         AND tblascat.period_fid = @periodid
                     join tbl_assetcategory on assetcategory_pid = tbl_assets.assetcategory_fid 
                       where
                     tbl_assetdetails.company_fid=" + Users.CompanyId + @" and assetdetail_pid not in(
                     select assetdetail_fid from tbl_assetwriteoffdetails 
                     join  tbl_assetwriteoff on  assetwriteoff_pid = assetwriteoff_fid
-                    where ifnull(isreserves,0)=1 and type='" + Conv.Str(ht["Transfertype"]) + @"'
+                    where ifnull(isreserves,0)=1 and type='" + C.Str(ht["Transfertype"]) + @"'
                     union
                     select assetdetail_fid from tbl_assetsaledetails join tbl_assetsale on assetsale_pid=assetsale_fid where assetsaledate <='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + @"' and tbl_assetsaledetails.company_fid=" + Users.CompanyId + @" 
                     union 
@@ -147,15 +146,15 @@ namespace MySqlDb
         {
             string query = "";
             Hashtable ht = (Hashtable)o;
-            if (Conv.Str(ht["Type"]) == "ShowExpiredAssets")
+            if (C.Str(ht["Type"]) == "ShowExpiredAssets")
             {
                 query = @"select * from tbl_assetdetails join  tbl_assets on asset_pid=asset_fid
                     join (select * from tbl_assetdetailbalances t where t.assetdetailbalance_pid in
                     (select max(m.assetdetailbalance_pid) from tbl_assetdetailbalances m
                     group by m.assetdetail_fid)) as tblB on tblB.assetdetail_fid = assetdetail_pid
-                    join  tbl_assetcost as  tblcost  on tblcost.assetdetail_fid = assetdetail_pid and tblcost.book_fid='" + Conv.Str(ht["BookId"]) + @"'
+                    join  tbl_assetcost as  tblcost  on tblcost.assetdetail_fid = assetdetail_pid and tblcost.book_fid='" + C.Str(ht["BookId"]) + @"'
                     where
-                    estimatedlifeexpirydate <'" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and tblB.book_fid='" + Conv.Str(ht["BookId"]) + @"' and closingbal>0
+                    estimatedlifeexpirydate <'" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and tblB.book_fid='" + C.Str(ht["BookId"]) + @"' and closingbal>0
                     and  tbl_assetdetails.company_fid=" + Users.CompanyId + " and assetdetail_pid not in(" +
                     "select assetdetail_fid from tbl_assetwriteoffdetails" +
                     "\njoin  tbl_assetwriteoff on  assetwriteoff_pid = assetwriteoff_fid" +

@@ -5,8 +5,6 @@ using System.Data ;
 using System.Collections ;
 using DAL;
 using Conversion;
-using MupMes35s;
-using IxtaTiaFamsFixedAsset;
 using FieldNames;
 namespace MySqlDb
 {

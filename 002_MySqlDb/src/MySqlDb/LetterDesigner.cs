@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using Conversion;
 using System.Security.Cryptography;
-using MyLogger;
 
 
 namespace MySqlDb

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Collections;
-using MyInfo;
 using Conversion;
 
 

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using MySql.Data.MySqlClient;
 using DAL;
 using FieldNames;
-using Message;
 
 namespace MySqlDb
 {

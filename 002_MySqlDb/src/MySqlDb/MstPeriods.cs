@@ -12,7 +12,7 @@ using MySql.Data.MySqlClient;
 
 namespace MySqlDb
 {
-	public class MstPeriods : MySqlDb.FamsData
+	public class MstPeriods : FamsData
 	{
 		DAL.DataTier dtr = new DAL.DataTier();
 		private string uni = "";

@@ -4,7 +4,6 @@ using System.Web;
 using FieldNames;
 using Conversion;
 using DAL;
-using DisplayErrMessage;
 using System.Collections;
 
 namespace MySqlDb
@@ -39,14 +38,14 @@ namespace MySqlDb
         public override int DeleteData(Object o)
         {
             Hashtable htParam = (Hashtable)o;
-            string query = "SELECT udf_fid FROM tbl_udfdetails where udf_fid in (" + Conv.Str(htParam["Udf_Pid"]) + ")";
+            string query = "SELECT udf_fid FROM tbl_udfdetails where udf_fid in (" + C.Str(htParam["Udf_Pid"]) + ")";
             if (dtr.checkloginexist(query, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Warning, "Cannot delete Udf master, it is in use", dtr.Err);
                 return 0;
             }
 
-            query = "delete from tbl_udfmaster where udf_PID in (" + Conv.Str(htParam["Udf_Pid"]) + ")";
+            query = "delete from tbl_udfmaster where udf_PID in (" + C.Str(htParam["Udf_Pid"]) + ")";
             int r = dtr.UpdateDB(query, out dtr.Err);
             if (r > 0)
             {

@@ -8,10 +8,10 @@ namespace MySqlDb
     public class RatesHistory : FamsData
     {
 
-        DAL.DataTier dtr = new FAMS.DAL.DataTier();
+        DAL.DataTier dtr = new DAL.DataTier();
         public override DataTable SelectData(object o)
         {
-            string wt = FAMS.Conversion.C.Str(o);
+            string wt = Conversion.C.Str(o);
             string[] wts = wt.Split('|');
             if (wts[0] == "Book")
             {
@@ -19,11 +19,11 @@ namespace MySqlDb
             }
             else if (wts[0] == "Grid")
             {
-                return dtr.ExecuteDataTable("SELECT assetrate_pid,assetdetail_fid, period_pid, period_fid, assetrate_pid, addldeprate, defaultdeprate, concat(DATE_FORMAT(periodfrom,'%d-%m-%Y'),' To ',DATE_FORMAT(periodTo,'%d-%m-%Y')) as period, defaultshift, defaultwriteoff, tbl_assetrates.depmethod_fid, depmethodname, deprate, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly,default180,days180,lessthan180rate FROM tbl_periods  join tbl_books on book_pid=tbl_periods.book_fid join tbl_bookcompanywise on book_pid=tbl_bookcompanywise.book_fid and tbl_bookcompanywise.company_fid=tbl_periods.company_fid left join tbl_assetrates on period_pid=period_fid and assetdetail_fid=" + FAMS.Conversion.C.Int(wts[2]) + " left join tbl_depmethodcompanywise on tbl_assetrates.depmethod_fid=tbl_depmethodcompanywise.depmethod_fid and tbl_depmethodcompanywise.company_fid=tbl_periods.company_fid where inuse=1 and book_pid='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(wts[1]) + "' and tbl_periods.company_fid=" + Users.CompanyId + " and tbl_bookcompanywise.company_fid=" + Users.CompanyId + " order by periodfrom desc " , out dtr.Err);
+                return dtr.ExecuteDataTable("SELECT assetrate_pid,assetdetail_fid, period_pid, period_fid, assetrate_pid, addldeprate, defaultdeprate, concat(DATE_FORMAT(periodfrom,'%d-%m-%Y'),' To ',DATE_FORMAT(periodTo,'%d-%m-%Y')) as period, defaultshift, defaultwriteoff, tbl_assetrates.depmethod_fid, depmethodname, deprate, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly,default180,days180,lessthan180rate FROM tbl_periods  join tbl_books on book_pid=tbl_periods.book_fid join tbl_bookcompanywise on book_pid=tbl_bookcompanywise.book_fid and tbl_bookcompanywise.company_fid=tbl_periods.company_fid left join tbl_assetrates on period_pid=period_fid and assetdetail_fid=" + Conversion.C.Int(wts[2]) + " left join tbl_depmethodcompanywise on tbl_assetrates.depmethod_fid=tbl_depmethodcompanywise.depmethod_fid and tbl_depmethodcompanywise.company_fid=tbl_periods.company_fid where inuse=1 and book_pid='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(wts[1]) + "' and tbl_periods.company_fid=" + Users.CompanyId + " and tbl_bookcompanywise.company_fid=" + Users.CompanyId + " order by periodfrom desc " , out dtr.Err);
             }
             else if (wts[0] == "Data")
             {
-                return dtr.ExecuteDataTable("select period_fid,defaultshift, defaultwriteoff, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly, defaultdeprate, depmethod_fid, deprate, addldeprate,default180,days180,lessthan180rate from tbl_assetrates where assetrate_pid=" + FAMS.Conversion.C.Int(wts[1]), out dtr.Err);
+                return dtr.ExecuteDataTable("select period_fid,defaultshift, defaultwriteoff, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly, defaultdeprate, depmethod_fid, deprate, addldeprate,default180,days180,lessthan180rate from tbl_assetrates where assetrate_pid=" + Conversion.C.Int(wts[1]), out dtr.Err);
             }
             else if (wts[0] == "Ddl")
             {
@@ -32,7 +32,7 @@ namespace MySqlDb
             else if (wts[0] == "SelectLockedPeriod")
             {
                 string strsql = "";
-                strsql = "select * from tbl_subperiods  where period_fid=" + FAMS.Conversion.C.Int(wts[1]) + " and locked=1 and company_fid=" + Users.CompanyId;
+                strsql = "select * from tbl_subperiods  where period_fid=" + Conversion.C.Int(wts[1]) + " and locked=1 and company_fid=" + Users.CompanyId;
                 return dtr.ExecuteDataTable(strsql, out dtr.Err);
             }
             return new DataTable();

@@ -20,8 +20,6 @@ using MySql.Data.MySqlClient;
 using System.Runtime.InteropServices;
 
 using DAL;
-using PostingDAL;
-using BAL;
 using Telerik.Web.UI;
 using System.Web.Caching;
 using System.Web.Services;

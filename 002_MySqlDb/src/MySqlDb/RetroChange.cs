@@ -5,10 +5,7 @@ using System.Text;
 using System.Collections;
 using System.Data;
 using FAMS;
-using AssetUtils.Data;
-using MyComponents.Data;
-using AssetUtils.Conversion;
-using AssetUtils.DisplayMessage;
+using Conversion;
 
 #endregion
 

@@ -3,7 +3,6 @@ using System.Web;
 using FieldNames;
 using Conversion;
 using DAL;
-using DisplayErrMessage;
 
 namespace MySqlDb
 {
