@@ -312,7 +312,7 @@ namespace MySqlDb
                 // BarHeight is taken in millimetres and converted to points: mm / 2.54 / 10 gives
                 // inches, times 72 gives points. For example, 10 mm gives about 28.35 pt.
                 c128.BarHeight = Conversion.C.Flt((BarHeight / 2.54 / 10 * 72));
-                image = c128.CreateDrawingImage(Color.Black, Color.White);
+                image = ToDrawingImage(c128.CreateDrawingImage(Color.Black, Color.White));
             }
             else if (symbology.ToLower() == "code39c" || symbology.ToLower() == "code39nc")
             {
@@ -322,9 +322,15 @@ namespace MySqlDb
                 data=GetBarcode39Data(data);
                 c39.Code = data;
                 c39.BarHeight = Conversion.C.Flt((BarHeight / 2.54 / 10 * 72));
-                image = c39.CreateDrawingImage(Color.Black, Color.White);
+                image = ToDrawingImage(c39.CreateDrawingImage(Color.Black, Color.White));
             }
             return image;
+        }
+        // The iText port draws barcodes on a SkiaSharp bitmap; callers take a System.Drawing image.
+        static System.Drawing.Image ToDrawingImage(SkiaSharp.SKBitmap bmp)
+        {
+            using (SkiaSharp.SKData png = SkiaSharp.SKImage.FromBitmap(bmp).Encode(SkiaSharp.SKEncodedImageFormat.Png, 100))
+                return System.Drawing.Image.FromStream(new System.IO.MemoryStream(png.ToArray()));
         }
         string GetBarcode39Data(string data)
         {
