@@ -1,0 +1,121 @@
+// Stands in for System.Data.OleDb.OleDbCommand over the Jet/ACE Excel providers (Mono's OleDb is not
+// implemented). It answers the Jet SQL the import code builds against a workbook:
+//   select [distinct] * | [Col],[Col],... from [Sheet$] [where iif(isnull([Col]),'',cstr([Col]))<>'']
+// Rows come from the sheet; anything else is refused as Jet would refuse it.
+using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace System.Data.OleDb
+{
+    internal sealed class OleDbCommand
+    {
+        private static readonly Regex Select = new Regex(
+            @"^\s*select\s+(?<distinct>distinct\s+)?(?<cols>.*?)\s*\bfrom\s+\[(?<sheet>[^\]]+)\]\s*(?:where\s+(?<where>.*?))?\s*;?\s*$",
+            RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex NotBlank = new Regex(
+            @"^iif\s*\(\s*isnull\s*\(\s*\[(?<col>[^\]]+)\]\s*\)\s*,\s*''\s*,\s*cstr\s*\(\s*\[\k<col>\]\s*\)\s*\)\s*<>\s*''$",
+            RegexOptions.IgnoreCase);
+
+        public OleDbCommand(string cmdText, OleDbConnection connection)
+        {
+            CommandText = cmdText;
+            Connection = connection;
+        }
+
+        public string CommandText { get; set; }
+
+        public OleDbConnection Connection { get; set; }
+
+        public OleDbDataReader ExecuteReader()
+        {
+            return new OleDbDataReader(Execute());
+        }
+
+        /// <summary>Runs the query against the open connection's workbook.</summary>
+        internal DataTable Execute()
+        {
+            if (Connection == null || !Connection.IsOpen)
+            {
+                throw new InvalidOperationException("ExecuteReader requires an open and available Connection.");
+            }
+            Match m = Select.Match(CommandText ?? "");
+            if (!m.Success || m.Groups["cols"].Value.Trim() == "")
+            {
+                throw new InvalidOperationException("Syntax error in query: " + CommandText);
+            }
+            DataTable sheet = Connection.Sheet(m.Groups["sheet"].Value);
+
+            List<int> columns = new List<int>();
+            string cols = m.Groups["cols"].Value.Trim();
+            if (cols == "*")
+            {
+                for (int i = 0; i < sheet.Columns.Count; i++) columns.Add(i);
+            }
+            else
+            {
+                foreach (string part in cols.Split(','))
+                {
+                    columns.Add(Ordinal(sheet, part));
+                }
+            }
+
+            int filter = -1;
+            if (m.Groups["where"].Success)
+            {
+                Match w = NotBlank.Match(m.Groups["where"].Value.Trim());
+                if (!w.Success)
+                {
+                    throw new NotSupportedException("Only the filter iif(isnull([Col]),'',cstr([Col]))<>'' is answered for workbooks: " + m.Groups["where"].Value);
+                }
+                filter = Ordinal(sheet, "[" + w.Groups["col"].Value + "]");
+            }
+
+            DataTable result = new DataTable(sheet.TableName);
+            foreach (int c in columns)
+            {
+                string name = sheet.Columns[c].ColumnName;
+                string unique = name;
+                for (int n = 1; result.Columns.Contains(unique); n++) unique = name + n;
+                result.Columns.Add(unique, sheet.Columns[c].DataType);
+            }
+            HashSet<string> seen = new HashSet<string>();
+            bool distinct = m.Groups["distinct"].Success;
+            foreach (DataRow row in sheet.Rows)
+            {
+                if (filter >= 0 && (row.IsNull(filter) || Convert.ToString(row[filter]) == ""))
+                {
+                    continue;
+                }
+                object[] values = new object[columns.Count];
+                StringBuilder key = new StringBuilder();
+                for (int i = 0; i < values.Length; i++)
+                {
+                    values[i] = row[columns[i]];
+                    key.Append(values[i] is DBNull ? "\u0001" : Convert.ToString(values[i]).ToLowerInvariant()).Append('\u0000');
+                }
+                if (distinct && !seen.Add(key.ToString()))
+                {
+                    continue;
+                }
+                result.Rows.Add(values);
+            }
+            return result;
+        }
+
+        private static int Ordinal(DataTable sheet, string part)
+        {
+            string name = part.Trim();
+            if (name.StartsWith("[") && name.EndsWith("]"))
+            {
+                name = name.Substring(1, name.Length - 2);
+            }
+            int ordinal = sheet.Columns.IndexOf(name);
+            if (ordinal < 0)
+            {
+                throw new InvalidOperationException("No value given for one or more required parameters (" + part.Trim() + ").");
+            }
+            return ordinal;
+        }
+    }
+}
