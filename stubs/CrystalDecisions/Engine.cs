@@ -72,7 +72,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             string path;
             if (isHtml && html != null && !string.IsNullOrEmpty(html.HTMLBaseFolderName))
             {
-                path = Path.Combine(WindowsPath(html.HTMLBaseFolderName), Name, html.HTMLFileName ?? Name + ".html");
+                path = Path.Combine(WindowsPath(html.HTMLBaseFolderName), Name, WindowsPath(html.HTMLFileName ?? Name + ".html"));
             }
             else if (exportOptions.ExportDestinationType == ExportDestinationType.DiskFile && disk != null && !string.IsNullOrEmpty(disk.DiskFileName))
             {
