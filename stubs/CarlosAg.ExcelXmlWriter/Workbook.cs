@@ -54,7 +54,7 @@ namespace CarlosAg.ExcelXmlWriter
                 w.WriteAttributeString("xmlns", "x", null, X);
                 w.WriteAttributeString("xmlns", "ss", null, SS);
                 w.WriteAttributeString("xmlns", "html", null, "http://www.w3.org/TR/REC-html40");
-                w.WriteStartElement("Styles", SS);
+                w.WriteStartElement("Styles");
                 for (int i = 0; i < styles.Count; i++)
                 {
                     styles[i].Write(w);
@@ -71,7 +71,7 @@ namespace CarlosAg.ExcelXmlWriter
 
         internal static void Attribute(XmlWriter w, string name, string value)
         {
-            if (!string.IsNullOrEmpty(value)) w.WriteAttributeString(name, SS, value);
+            if (!string.IsNullOrEmpty(value)) w.WriteAttributeString("ss", name, SS, value);
         }
 
         internal static string Number(double value)
@@ -287,7 +287,7 @@ namespace CarlosAg.ExcelXmlWriter
 
         internal void Write(XmlWriter w)
         {
-            w.WriteStartElement("WorksheetOptions", X);
+            w.WriteStartElement("x", "WorksheetOptions", X);
             w.WriteStartElement("PageSetup", X);
             if (pageSetup.Layout.Orientation == Orientation.Landscape)
             {
