@@ -11522,7 +11522,7 @@ public partial class dsReports : global::System.Data.DataSet {
         
         private global::System.Data.DataColumn columnDepreciationForThePeriod;
         
-        private global::System.Data.DataColumn columndepadjust_;
+        private global::System.Data.DataColumn columndepadjust;
         
         private global::System.Data.DataColumn columndeprate;
         
@@ -11605,9 +11605,9 @@ public partial class dsReports : global::System.Data.DataSet {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::System.Data.DataColumn depadjust_Column {
+        public global::System.Data.DataColumn depadjustColumn {
             get {
-                return this.columndepadjust_;
+                return this.columndepadjust;
             }
         }
         
@@ -11684,7 +11684,7 @@ public partial class dsReports : global::System.Data.DataSet {
             this.columnmonthsinuse = base.Columns["monthsinuse"];
             this.columndaysinuse = base.Columns["daysinuse"];
             this.columnDepreciationForThePeriod = base.Columns["DepreciationForThePeriod"];
-            this.columndepadjust_ = base.Columns["depadjust "];
+            this.columndepadjust = base.Columns["depadjust"];
             this.columndeprate = base.Columns["deprate"];
             this.columndepmethod = base.Columns["depmethod"];
             this.columnwdv = base.Columns["wdv"];
@@ -11705,8 +11705,8 @@ public partial class dsReports : global::System.Data.DataSet {
             base.Columns.Add(this.columndaysinuse);
             this.columnDepreciationForThePeriod = new global::System.Data.DataColumn("DepreciationForThePeriod", typeof(double), null, global::System.Data.MappingType.Element);
             base.Columns.Add(this.columnDepreciationForThePeriod);
-            this.columndepadjust_ = new global::System.Data.DataColumn("depadjust ", typeof(double), null, global::System.Data.MappingType.Element);
-            base.Columns.Add(this.columndepadjust_);
+            this.columndepadjust = new global::System.Data.DataColumn("depadjust", typeof(double), null, global::System.Data.MappingType.Element);
+            base.Columns.Add(this.columndepadjust);
             this.columndeprate = new global::System.Data.DataColumn("deprate", typeof(double), null, global::System.Data.MappingType.Element);
             base.Columns.Add(this.columndeprate);
             this.columndepmethod = new global::System.Data.DataColumn("depmethod", typeof(string), null, global::System.Data.MappingType.Element);
