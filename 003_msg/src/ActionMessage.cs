@@ -4,6 +4,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.ComponentModel;
 
+[assembly: WebResource("msg.message.js", "text/javascript")]
+
 namespace msg
 {
     [DefaultProperty("Text")]

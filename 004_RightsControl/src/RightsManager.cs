@@ -8,6 +8,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.Design;
 using System.IO;
 
+[assembly: WebResource("RightsManager.rightsMgr.js", "text/javascript")]
+
 namespace RightsControl
 {
     /// <summary>
