@@ -11,6 +11,8 @@ using System.Web.Security;
 using SuperGrid;
 using System.Web.UI.Design;
 
+[assembly: WebResource("SuperGridExtender.SuperGrid.js", "text/javascript")]
+
 namespace SuperGrid
 {
     [ProvideProperty("AdvancedProperties", typeof(System.Web.UI.WebControls.DataGrid))]
@@ -196,7 +198,7 @@ namespace SuperGrid
                     }
                 }
             }
-            Page.ClientScript.RegisterStartupScript(GetType(), "key", " <script type=\"text/javascript\"  >function initSuperGrid(){ (eval(document.getElementById('" + this.ClientID + "').Code));};initSuperGrid()</script>");
+            Page.ClientScript.RegisterStartupScript(GetType(), "key", " <script type=\"text/javascript\"  >function initSuperGrid(){ (eval(document.getElementById('" + this.ClientID + "').getAttribute('Code')));};initSuperGrid()</script>");
         }
 
    
