@@ -92,7 +92,7 @@ namespace SuperGrid
                                     {
                                         selectedKeys = selectedKeys.Substring(0, selectedKeys.Length - 1);
                                     }
-                                    p.SelectedKeys = selectedKeys.Split(',');
+                                    p.SelectedKeys = selectedKeys == "" ? new string[0] : selectedKeys.Split(',');
                                 }
                                 break;
                             };
