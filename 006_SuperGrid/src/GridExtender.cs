@@ -11,6 +11,8 @@ using System.Web.Security;
 using SuperGrid;
 using System.Web.UI.Design;
 
+[assembly: WebResource("SuperGridExtender.SuperGrid.js", "text/javascript")]
+
 namespace SuperGrid
 {
     [ProvideProperty("AdvancedProperties", typeof(System.Web.UI.WebControls.DataGrid))]
@@ -90,7 +92,7 @@ namespace SuperGrid
                                     {
                                         selectedKeys = selectedKeys.Substring(0, selectedKeys.Length - 1);
                                     }
-                                    p.SelectedKeys = selectedKeys.Split(',');
+                                    p.SelectedKeys = selectedKeys == "" ? new string[0] : selectedKeys.Split(',');
                                 }
                                 break;
                             };
@@ -196,7 +198,7 @@ namespace SuperGrid
                     }
                 }
             }
-            Page.ClientScript.RegisterStartupScript(GetType(), "key", " <script type=\"text/javascript\"  >function initSuperGrid(){ (eval(document.getElementById('" + this.ClientID + "').Code));};initSuperGrid()</script>");
+            Page.ClientScript.RegisterStartupScript(GetType(), "key", " <script type=\"text/javascript\"  >function initSuperGrid(){ (eval(document.getElementById('" + this.ClientID + "').getAttribute('Code')));};initSuperGrid()</script>");
         }
 
    
