@@ -71,7 +71,7 @@ BEGIN
     SET rc3 = LAST_INSERT_ID();
 
     INSERT INTO tbl_bookcompanywise(book_fid, book_name, inuse, company_fid)
-        SELECT book_pid, book_name, IF(book_pid IN ('Book1', 'Book2'), 1, 0), cid FROM tbl_books;
+        SELECT book_pid, systembookname, IF(book_pid IN ('Book1', 'Book2'), 1, 0), cid FROM tbl_books;
     INSERT INTO tbl_depmethodcompanywise(depmethod_fid, depmethodname, company_fid)
         SELECT depmethod_pid, CASE depmethod_pid WHEN 'SLM' THEN 'Straight Line Method'
             WHEN 'WDV' THEN 'Written Down Value' WHEN 'DDBM' THEN 'Double Declining Balance'

@@ -43,7 +43,6 @@ CREATE TABLE `tbl_assetattachments` (
   `attachment_pid` int NOT NULL AUTO_INCREMENT,
   `assetdetail_fid` int DEFAULT 0,
   `attachmentdescription` varchar(1000) DEFAULT NULL,
-  `attachmentfilepath` varchar(255) DEFAULT NULL,
   `attachmentname` varchar(255) DEFAULT NULL,
   `company_fid` int DEFAULT 0,
   `isemebededindb` int DEFAULT 0,
@@ -761,7 +760,6 @@ CREATE TABLE `tbl_bookcompanywise` (
 
 CREATE TABLE `tbl_books` (
   `book_pid` varchar(50) NOT NULL,
-  `book_name` varchar(255) DEFAULT NULL,
   `itbook` int DEFAULT 0,
   `systembookname` varchar(255) DEFAULT NULL,
   PRIMARY KEY (`book_pid`)
@@ -1054,7 +1052,14 @@ CREATE TABLE `tbl_inwardtypes` (
 CREATE TABLE `tbl_letter` (
   `company_fid` int DEFAULT 0,
   `isactive` int DEFAULT 0,
-  `lettertype_fid` varchar(50) DEFAULT NULL
+  `lettertype_fid` varchar(50) DEFAULT NULL,
+  `letter_pid` int NOT NULL AUTO_INCREMENT,
+  `lettercode` varchar(255) DEFAULT NULL,
+  `lettername` varchar(255) DEFAULT NULL,
+  `lettersubject` varchar(255) DEFAULT NULL,
+  `letterdesigntext` longtext,
+  `issuedonce` int DEFAULT 0,
+  PRIMARY KEY (`letter_pid`)
 );
 
 CREATE TABLE `tbl_lettertype` (

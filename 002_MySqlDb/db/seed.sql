@@ -3,11 +3,12 @@
 -- and the first company (sp_company) follow in start-db.sh.
 
 -- Book1 is the income-tax book (itbook=1); Book2 the companies-act book most reports use.
-INSERT INTO tbl_books(book_pid, book_name, systembookname, itbook) VALUES
-    ('Book1', 'Income Tax', 'Book1', 1),
-    ('Book2', 'Companies Act', 'Book2', 0),
-    ('Book3', 'Book 3', 'Book3', 0),
-    ('Book4', 'Book 4', 'Book4', 0);
+-- Each company names its books in tbl_bookcompanywise (sp_company starts them from systembookname).
+INSERT INTO tbl_books(book_pid, systembookname, itbook) VALUES
+    ('Book1', 'Income Tax', 1),
+    ('Book2', 'Companies Act', 0),
+    ('Book3', 'Book 3', 0),
+    ('Book4', 'Book 4', 0);
 
 INSERT INTO tbl_depreciationmethods(depmethod_pid, systemdepmethodname) VALUES
     ('SLM', 'SLM'), ('WDV', 'WDV'), ('DDBM', 'DDBM');
