@@ -69,6 +69,14 @@ if [ -z "$(root_sql -N -e "show databases like '$DB'")" ]; then
     # the menu and the category natures come from the same files "Verify Database" reloads
     root_sql "$DB" -e "load xml local infile '$SRC/mymenu.xml' into table tbl_pages rows identified by '<tbl_pages>';
         load xml local infile '$SRC/categorynature.xml' into table tbl_categorynature rows identified by '<tbl_categorynature>';"
+    # the report-writer definitions, as ReportWriter "ImportMaster" reads RW.xml (the record lists keep their CR LF)
+    root_sql "$DB" -e "load xml local infile '$SRC/RW.xml' into table tbl_reportmaster rows identified by '<tbl_reportmaster>'
+            (rpt_pid, rptname, query, @field_list, default_conditions, querylang, fromcode, conditionspage,
+             default_order, filters, default_group, @default_fields)
+            set field_list = replace(@field_list, '&#xD;&#xA;', '\\r\\n'),
+                default_fields = replace(@default_fields, '&#xD;&#xA;', '\\r\\n');
+        load xml local infile '$SRC/RW.xml' into table tbl_reportoptions rows identified by '<tbl_reportoptions>'
+            set fromreportwriter = 1, company_fid = 0, inactive = 0;"
     # the first company and its admin user, made by the code's own procedure
     root_sql "$DB" < "$HERE/first-company.sql"
     echo "database $DB created and loaded"
