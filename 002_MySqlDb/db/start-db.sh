@@ -1,12 +1,13 @@
 #!/bin/sh
 # Starts MariaDB for AssetExpert on 127.0.0.1:3306 and loads the database when it is new.
-#   start-db.sh         start (or reuse a server that already answers), create and load the DB
-#   start-db.sh stop    stop the server this script started
+#   start-db.sh          start (or reuse the server this script started), create and load the database
+#   start-db.sh stop     stop the server this script started (also: --stop)
 # Environment (all optional):
-#   ASSETEXPERT_DB_DIR   data directory      (default /var/tmp/assetexpert-db)
+#   ASSETEXPERT_DB_DIR   data directory, outside the repository (default /var/tmp/assetexpert-db)
 #   ASSETEXPERT_DB_NAME  database name       (default assetexpert)
 #   ASSETEXPERT_DB_USER  application user    (default assetexpert)
 #   ASSETEXPERT_DB_PASS  its password        (default assetexpert)
+# The first company is DEMO with the user Admin, password 123 (first-company.sql).
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 SRC="$HERE/../src"
@@ -21,8 +22,11 @@ RUNAS=""
 [ "$(id -u)" = 0 ] && RUNAS="--user=root"
 
 root_sql() { mariadb --defaults-file="$CNF" --socket="$SOCK" -uroot --local-infile=1 "$@"; }
+ours_up() { mariadb-admin --socket="$SOCK" -uroot ping >/dev/null 2>&1; }
+port_up() { mariadb-admin --host=127.0.0.1 --port=3306 --connect-timeout=2 ping >/dev/null 2>&1; }
 
-if [ "$1" = "stop" ]; then
+case "$1" in
+stop|--stop)
     if [ -f "$PIDF" ]; then
         kill "$(cat "$PIDF")"
         while [ -f "$PIDF" ]; do sleep 0.5; done
@@ -30,11 +34,27 @@ if [ "$1" = "stop" ]; then
     else
         echo "MariaDB is not running from $DIR"
     fi
-    exit 0
+    exit 0;;
+esac
+
+if ! ours_up && port_up; then
+    # another server holds 127.0.0.1:3306: use it if it already has the database
+    if mariadb -h127.0.0.1 -P3306 -u"$APPUSER" -p"$APPPASS" "$DB" -e "select 1 from tbl_version" >/dev/null 2>&1; then
+        echo "MariaDB on 127.0.0.1:3306 already holds database $DB; using it"
+        exit 0
+    fi
+    # the distribution's own service (started when mariadb-server was installed) lacks these
+    # settings; stop it so that this configuration can take the port
+    if mariadb-admin --socket=/run/mysqld/mysqld.sock -uroot shutdown >/dev/null 2>&1; then
+        echo "stopped the distribution's MariaDB service that held 127.0.0.1:3306"
+        while port_up; do sleep 0.5; done
+    else
+        echo "127.0.0.1:3306 is taken by another server without database $DB; stop it first" >&2
+        exit 1
+    fi
 fi
 
-if ! mariadb-admin --socket="$SOCK" -uroot ping >/dev/null 2>&1 \
-   && ! mariadb-admin --host=127.0.0.1 --port=3306 ping >/dev/null 2>&1; then
+if ! ours_up; then
     if [ ! -d "$DIR/mysql" ]; then
         mkdir -p "$DIR"
         mariadb-install-db --defaults-file="$CNF" --datadir="$DIR" $RUNAS \
@@ -43,17 +63,11 @@ if ! mariadb-admin --socket="$SOCK" -uroot ping >/dev/null 2>&1 \
     mariadbd --defaults-file="$CNF" --datadir="$DIR" --socket="$SOCK" --pid-file="$PIDF" \
         $RUNAS --log-error="$DIR/error.log" > /dev/null 2>&1 &
     i=0
-    until mariadb-admin --socket="$SOCK" -uroot ping >/dev/null 2>&1; do
+    until ours_up; do
         i=$((i + 1))
-        if [ $i -gt 60 ]; then echo "MariaDB did not start, see $DIR/error.log" >&2; exit 1; fi
+        if [ $i -gt 120 ]; then echo "MariaDB did not start, see $DIR/error.log" >&2; exit 1; fi
         sleep 0.5
     done
-fi
-
-if ! root_sql -e "select 1" >/dev/null 2>&1; then
-    # a server this script did not start answers on 3306: use it only if the database is there
-    echo "MariaDB answers on 127.0.0.1:3306 (not started from $DIR); leaving it as it is"
-    exit 0
 fi
 
 if [ -z "$(root_sql -N -e "show databases like '$DB'")" ]; then
@@ -77,7 +91,8 @@ if [ -z "$(root_sql -N -e "show databases like '$DB'")" ]; then
                 default_fields = replace(@default_fields, '&#xD;&#xA;', '\\r\\n');
         load xml local infile '$SRC/RW.xml' into table tbl_reportoptions rows identified by '<tbl_reportoptions>'
             set fromreportwriter = 1, company_fid = 0, inactive = 0;"
-    # the first company and its admin user, made by the code's own procedure
+    # the first company and its admin user, made by the code's own procedure (it also grants the
+    # menu pages to the new admin role, so the menu must be loaded first)
     root_sql "$DB" < "$HERE/first-company.sql"
     echo "database $DB created and loaded"
 fi
