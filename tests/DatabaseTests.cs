@@ -161,6 +161,52 @@ namespace AssetExpert.Tests
         }
 
         [Fact]
+        public void SpAddImageStoresEachImageOfAnAssetInOneRow()
+        {
+            using (var con = Open())
+            using (var tr = con.BeginTransaction())
+            {
+                // AddImages.UpdateData: DataTier.UpdateDB with typed parameters; rows affected > 0 is success
+                foreach (string sp in new[] { "sp_addimage1", "sp_addimage3" })
+                {
+                    var cmd = new MySqlCommand(sp, con, tr) { CommandType = CommandType.StoredProcedure };
+                    cmd.Parameters.Add("assetid", MySqlDbType.VarChar).Value = "9001";
+                    cmd.Parameters.Add("Image", MySqlDbType.LongBlob).Value = new byte[] { 1, 2, 3 };
+                    cmd.Parameters.Add("companyid", MySqlDbType.VarChar).Value = "1";
+                    Assert.True(cmd.ExecuteNonQuery() > 0);
+                }
+                var dt = new DataTable();
+                new MySqlDataAdapter(new MySqlCommand("select * from tbl_assetimage where assetdetail_fid=9001", con, tr)).Fill(dt);
+                Assert.Single(dt.Rows);
+                Assert.Equal(new byte[] { 1, 2, 3 }, (byte[])dt.Rows[0]["image3"]);
+                tr.Rollback();
+            }
+        }
+
+        [Fact]
+        public void SpWFActionAssetMovesAnAcceptedAssetIntoTheRegister()
+        {
+            using (var con = Open())
+            using (var tr = con.BeginTransaction())
+            {
+                new MySqlCommand("insert into tbl_assetdetailstemp(assetdetail_pid, asset_fid, assetcode, company_fid) values (9002, 9002, 'WF-1', 1)", con, tr).ExecuteNonQuery();
+                // MstAssetDetails "WFStatusUpdate": DataTier.UpdateDB(ht, "sp_WFAction_Asset") with every value as text
+                var cmd = new MySqlCommand("sp_WFAction_Asset", con, tr) { CommandType = CommandType.StoredProcedure };
+                var ht = new Hashtable { { "Type", "WFStatusUpdate" }, { "entityID", 9002 }, { "prevStatusID", 0 }, { "wfStatus", "ACCEPT" },
+                    { "remarks", "ok" }, { "checkerID", 1 }, { "makerID", 2 }, { "entityType", "ASSET" } };
+                foreach (DictionaryEntry e in ht) cmd.Parameters.AddWithValue(e.Key.ToString(), e.Value.ToString());
+                Assert.True(cmd.ExecuteNonQuery() > 0);
+
+                // the checker's accepted list: tbl_assetdetails joined with its workflow status
+                object status = new MySqlCommand("select wfstatus from tbl_assetdetails join tbl_entityworkflowstatus on wfstatus_pid=wfstatus_fid "
+                    + "where assetdetail_pid=9002 and checker_user_fid=1", con, tr).ExecuteScalar();
+                Assert.Equal("ACCEPT", status);
+                Assert.Equal(0L, Convert.ToInt64(new MySqlCommand("select count(*) from tbl_assetdetailstemp where assetdetail_pid=9002", con, tr).ExecuteScalar()));
+                tr.Rollback();
+            }
+        }
+
+        [Fact]
         public void TheFirstCompanyAdminLogsInWithTheDocumentedLogin()
         {
             using (var con = Open())

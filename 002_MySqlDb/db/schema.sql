@@ -974,7 +974,7 @@ CREATE TABLE `tbl_entityworkflowstatus` (
   `maker_user_fid` int DEFAULT 0,
   `wfaction` varchar(255) DEFAULT NULL,
   `wfstatus` varchar(255) DEFAULT NULL,
-  `wfstatusdate` date DEFAULT NULL,
+  `wfstatusdate` datetime DEFAULT NULL,
   `wfstatus_pid` int NOT NULL AUTO_INCREMENT,
   `checker_user_fid` int DEFAULT 0,
   `wfremarks` varchar(1000) DEFAULT NULL,
