@@ -118,7 +118,7 @@ namespace DAL
             dbname = dbpath.Trim();
             string cn = "";
             cn = "server=" + AppManager.Server + ";database=" + dbname +
-                 ";uid=" + AppManager.DBUser + ";pwd=" + AppManager.DBPassword + ";";
+                 ";uid=" + AppManager.DBUser + ";pwd=" + AppManager.DBPassword + ";Allow User Variables=True;Convert Zero Datetime=True;";
             return cn;
         }
 
