@@ -16,7 +16,7 @@ namespace DAL
                 string db = "";
                 if(AppManager.AltConnStr == "")
                 {
-                    db = "server="+AppManager.Server+";database="+Users.DatabaseName+";uid="+AppManager.DBUser+";pwd="+AppManager.DBPassword+";"
+                    db = "server="+AppManager.Server+";database="+Users.DatabaseName+";uid="+AppManager.DBUser+";pwd="+AppManager.DBPassword+";";
                     if (AppManager.DatabaseEngine.ToLower() == "mysql") db += "Allow User Variables=True;Convert Zero Datetime=True;";
                 }
                 else
