@@ -290,11 +290,11 @@ namespace DAL
                 {
                     if (de.Value != null)
                     {
-                        cmdupdate.Parameters.Add(de.Key.ToString(), (object)de.Value.ToString());
+                        cmdupdate.Parameters.AddWithValue(de.Key.ToString(), (object)de.Value.ToString());
                     }
                     else
                     {
-                        cmdupdate.Parameters.Add(de.Key.ToString(), (object)null);
+                        cmdupdate.Parameters.AddWithValue(de.Key.ToString(), (object)null);
                     }
                 }
                 int j = cmdupdate.ExecuteNonQuery();
@@ -335,7 +335,7 @@ namespace DAL
             {
                 foreach (DictionaryEntry de in outHsh)
                 {
-                    cmdupdate.Parameters.Add(de.Key.ToString(), (object)"");
+                    cmdupdate.Parameters.AddWithValue(de.Key.ToString(), (object)"");
                     cmdupdate.Parameters[de.Key.ToString()].Direction = ParameterDirection.Output;
                 }
 
@@ -343,11 +343,11 @@ namespace DAL
                 {
                     if (de.Value != null)
                     {
-                        cmdupdate.Parameters.Add(de.Key.ToString(), (object)de.Value.ToString());
+                        cmdupdate.Parameters.AddWithValue(de.Key.ToString(), (object)de.Value.ToString());
                     }
                     else
                     {
-                        cmdupdate.Parameters.Add(de.Key.ToString(), (object)null);
+                        cmdupdate.Parameters.AddWithValue(de.Key.ToString(), (object)null);
                     }
                 }
                 cmdupdate.ExecuteNonQuery();

@@ -1467,9 +1467,8 @@ namespace Fams_Control_Panel
             string password = txtPassword.Text;
             string database = cboDBName.Text;
             // Allow Zero Datetime is a MySql.Data option that lets zero dates be read instead of
-            // raising an error. The string is built the same way whichever database type was
-            // chosen.
-            connection = "server=" + server + ";database=" + database + ";uid=" + username + ";pwd=" + password + ";Allow Zero Datetime=true;";
+            // raising an error. SqlConnection rejects it, so it is added for MySql only.
+            connection = "server=" + server + ";database=" + database + ";uid=" + username + ";pwd=" + password + ";" + (db == "MySql" ? "Allow Zero Datetime=true;" : "");
             // A non-empty "CS" setting wins over everything typed on the settings page.
             if (backupString != "") { connection = backupString; }
             FamsData FData = (FamsData)GetInstance.GetClass("LoadDdl", dgData, PB, lbl_pb, dgMapFields);

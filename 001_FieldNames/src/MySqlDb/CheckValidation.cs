@@ -166,7 +166,7 @@ namespace MySqlDb
         }
         public int getPeriod(string bookid, double dep, string date)
         {
-            FamsData fd = (FamsData)Fams_Control_Panel.Fams_Control_Panel.GetInstance.GetClass("MstPeriods", new DataGridView(), new ProgressBar(), new Label(), new DataGridView());
+            FamsData fd = (FamsData)Fams_Control_Panel.GetInstance.GetClass("MstPeriods", new DataGridView(), new ProgressBar(), new Label(), new DataGridView());
             String mydata = "";
             if (dep <= 0)
             {
