@@ -157,6 +157,115 @@ namespace DAL
             }
         }
 
+        // function to DB, with the values passed as parameters (@name keys of the hashtable)
+        public int UpdateDB(string strsql, Hashtable values, out string s)
+        {
+            MySqlConnection Conupdate = new MySqlConnection();
+            MySqlCommand cmdupdate = new MySqlCommand();
+            s = "";
+            MySqlTransaction myt;
+
+            DBConnStrings dbcon = DBConnStrings.GetInstance();
+            Conupdate.ConnectionString = dbcon.GetConnectString();
+            cmdupdate.Connection = Conupdate;
+            cmdupdate.CommandText = strsql;
+            foreach (DictionaryEntry de in values)
+            {
+                cmdupdate.Parameters.AddWithValue(de.Key.ToString(), de.Value ?? DBNull.Value);
+            }
+            Conupdate.Open();
+            myt = Conupdate.BeginTransaction(IsolationLevel.Serializable);
+            cmdupdate.Transaction = myt;
+            try
+            {
+                int j = cmdupdate.ExecuteNonQuery();
+                myt.Commit();
+                return j;
+            }
+            catch (Exception ex)
+            {
+                s = ex.Message.ToString();
+                myt.Rollback();
+                return -1;
+            }
+            finally
+            {
+                if (Conupdate.State == ConnectionState.Open)
+                {
+                    Conupdate.Close();
+                }
+            }
+        }
+
+        // function to read to datatable, with the values passed as parameters (@name keys of the hashtable)
+        public DataTable ExecuteDataTable(string strsql, Hashtable values, out string s)
+        {
+            MySqlConnection conSQL = new MySqlConnection();
+            MySqlCommand Cmdselect = new MySqlCommand();
+            DataTable dt = new DataTable();
+            s = "";
+            try
+            {
+                DBConnStrings dbcon = DBConnStrings.GetInstance();
+                conSQL.ConnectionString = dbcon.GetConnectString();
+                conSQL.Open();
+                Cmdselect.Connection = conSQL;
+                Cmdselect.CommandText = strsql;
+                foreach (DictionaryEntry de in values)
+                {
+                    Cmdselect.Parameters.AddWithValue(de.Key.ToString(), de.Value ?? DBNull.Value);
+                }
+                MySqlDataAdapter sqlad = new MySqlDataAdapter(Cmdselect);
+                sqlad.Fill(dt);
+                return dt;
+            }
+            catch (Exception ex)
+            {
+                s = ex.Message.ToString();
+                return (null);
+            }
+            finally
+            {
+                if (conSQL.State == ConnectionState.Open)
+                {
+                    conSQL.Close();
+                }
+            }
+        }
+
+        // function to read one value, with the values passed as parameters (@name keys of the hashtable)
+        public object GetExecuteScalar(string strsql, Hashtable values, out string s)
+        {
+            MySqlConnection conSQL = new MySqlConnection();
+            MySqlCommand Cmdselect = new MySqlCommand();
+            s = "";
+            try
+            {
+                DBConnStrings dbcon = DBConnStrings.GetInstance();
+                conSQL.ConnectionString = dbcon.GetConnectString();
+                conSQL.Open();
+                Cmdselect.Connection = conSQL;
+                Cmdselect.CommandText = strsql;
+                foreach (DictionaryEntry de in values)
+                {
+                    Cmdselect.Parameters.AddWithValue(de.Key.ToString(), de.Value ?? DBNull.Value);
+                }
+                return Cmdselect.ExecuteScalar();
+            }
+            catch (Exception ex)
+            {
+                s = ex.Message.ToString();
+                return null;
+            }
+            finally
+            {
+                if (conSQL.State == ConnectionState.Open)
+                {
+                    conSQL.Close();
+                }
+            }
+        }
+
         //Fn csv
         public string GetCsvResult(string strsql, bool newline, bool numbering, string separator, out string s)
         {

@@ -23,6 +23,10 @@ namespace Fams_Control_Panel
                     case "Udfdetails": return new MySqlDb.Udfdetails(dg);
                     case "AssetBreakup": return new MySqlDb.AssetBreakup(dg);
                     case "AssetDepreciation": return new MySqlDb.AssetDepreciation(dg, pb, lbl, dgMapFields);
+                    case "Asset": return new MySqlDb.Asset(dg, pb, lbl, dgMapFields);
+                    case "Masters": return new MySqlDb.Masters(dg);
+                    case "Voucher": return new MySqlDb.Voucher(dg);
+                    case "WorkInProgress": return new MySqlDb.WorkInProgress(dg);
                 }
             }
             else if (provider == "mssql")
