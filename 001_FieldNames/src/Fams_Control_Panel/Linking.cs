@@ -1851,11 +1851,12 @@ namespace Fams_Control_Panel
                 if (dgMapFields.RowCount > 0)
                 {
                     nooffields = 2;
-                    // Row 0 holds the master name and is passed separately as comparevalue, so the
-                    // column list starts at row 1. Example: rows mapped to City and State plus one
-                    // row left on "Please Select" give "[City],[State]" once the trailing comma is
+                    // Row 0 holds the master name; it is selected with the other mapped rows and is
+                    // also passed as comparevalue, which drops sheet rows without a name. Example:
+                    // the name mapped to Name, rows mapped to City and State plus one row left on
+                    // "Please Select" give "[Name],[City],[State]" once the trailing comma is
                     // trimmed.
-                    for (int i = 1; i < dgMapFields.Rows.Count; i++)
+                    for (int i = 0; i < dgMapFields.Rows.Count; i++)
                     {
                         if (Conversion.C.Str(dgMapFields.Rows[i].Cells[1].Value) != "Please Select") { colnames = colnames + "[" + Conversion.C.Str(dgMapFields.Rows[i].Cells[1].Value) + "],"; }
                     }
