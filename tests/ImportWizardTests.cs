@@ -168,7 +168,7 @@ namespace AssetExpert.Tests
             string tag = Db.Tag();
             Masters m = Masters.Make(tag);
             long asset = m.Asset("WIP-" + tag);
-            string book = Xlsx.Write("Wip", new[] { "Asset Code", "Change Date", "New Use Date", "New Asset Type", "Remark" }, new[] { "WIP-" + tag, "10/05/2020", "15/05/2020", "Head Asset", "ready " + tag });
+            string book = Xlsx.Write("Wip", new[] { "Asset Code", "Change Date", "New Use Date", "New Asset Type", "Remark", "Book Name" }, new[] { "WIP-" + tag, "10/05/2020", "15/05/2020", "Head Asset", "ready " + tag, "Book2" });
             using (Wizard w = new Wizard())
             {
                 w.Connect();
@@ -178,7 +178,8 @@ namespace AssetExpert.Tests
                 w.Finish();
             }
             Assert.Equal("head", Db.Scalar("select assettype_fid from tbl_assetdetails where assetdetail_pid=@a", "@a", asset));
-            Assert.Equal(0L, Db.Scalar("select count(*) from tbl_assetcost where assetdetail_fid=@a and usedate<>'2020-05-15'", "@a", asset));
+            Assert.Equal(new DateTime(2020, 5, 15), Convert.ToDateTime(Db.Scalar("select usedate from tbl_assetcost where assetdetail_fid=@a and book_fid='Book2'", "@a", asset)));
+            Assert.Equal(new DateTime(2020, 4, 1), Convert.ToDateTime(Db.Scalar("select usedate from tbl_assetcost where assetdetail_fid=@a and book_fid='Book1'", "@a", asset)));
             Assert.Equal(new DateTime(2020, 5, 10), Convert.ToDateTime(Db.Scalar("select changedate from tbl_wipstatus where assetdetail_fid=@a and description=@d", "@a", asset, "@d", "ready " + tag)));
         }
 
@@ -266,6 +267,8 @@ namespace AssetExpert.Tests
         public Wizard()
         {
             Display.Ensure();
+            // the wizard reads the sheet's dd/MM/yyyy dates in the machine's culture (Indian)
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
             form = new Linking();
             form.Show();
             answer = new System.Windows.Forms.Timer();
@@ -312,6 +315,7 @@ namespace AssetExpert.Tests
             Get<TextBox>("txtUserName").Text = Db.User;
             Get<TextBox>("txtPassword").Text = Db.Password;
             Get<ComboBox>("cboDBName").Text = Db.Name;
+            form.Connect();
             Click("btnNextSettings_Click");
             Assert.True(Get<TabControl>("tabMain").SelectedIndex == 1, "not connected: " + string.Join(" / ", Dialogs));
         }
@@ -321,7 +325,7 @@ namespace AssetExpert.Tests
         {
             Get<TabControl>("tabMain").SelectTab(1);
             ComboBox company = Get<ComboBox>("cboCompanyName");
-            company.SelectedValue = Convert.ToString(Db.CompanyId);
+            company.SelectedValue = Convert.ToInt32(Db.CompanyId);
             Get<ComboBox>("cboMode").SelectedItem = mode;
             Get<RadioButton>(radio).Checked = true;
             if (master != null)
@@ -422,14 +426,24 @@ namespace AssetExpert.Tests
         }
     }
 
-    /// <summary>The start script's database (ASSETEXPERT_DB_* as there) and its first company.</summary>
+    /// <summary>
+    /// The start script's database (ASSETEXPERT_DB_* as there, ASSETEXPERT_DB_PORT for a server
+    /// on another port of 127.0.0.1) and its first company, with an opening period for its books.
+    /// </summary>
     internal static class Db
     {
-        public static readonly string Server = "127.0.0.1";
+        public static readonly string Server = "127.0.0.1" + (Environment.GetEnvironmentVariable("ASSETEXPERT_DB_PORT") != null ? ";port=" + Environment.GetEnvironmentVariable("ASSETEXPERT_DB_PORT") : "");
         public static readonly string Name = Environment.GetEnvironmentVariable("ASSETEXPERT_DB_NAME") ?? "assetexpert";
         public static readonly string User = Environment.GetEnvironmentVariable("ASSETEXPERT_DB_USER") ?? "assetexpert";
         public static readonly string Password = Environment.GetEnvironmentVariable("ASSETEXPERT_DB_PASS") ?? "assetexpert";
-        private static readonly Lazy<long> company = new Lazy<long>(() => Convert.ToInt64(Scalar("select min(company_pid) from tbl_company")));
+        private static readonly Lazy<long> company = new Lazy<long>(() =>
+        {
+            long c = Convert.ToInt64(Scalar("select min(company_pid) from tbl_company"));
+            // the asset sheets buy on 01/04/2020: an opening period 2020-21 for each book in use
+            Insert("insert into tbl_periods(book_fid, company_fid, opening, periodfrom, periodto, numberofdays) select b.book_fid, @c, 1, '2020-04-01', '2021-03-31', 365 from tbl_bookcompanywise b"
+                + " where b.company_fid=@c and b.inuse=1 and not exists (select 1 from tbl_periods p where p.company_fid=@c and p.book_fid=b.book_fid and p.periodfrom<='2020-04-01' and p.periodto>='2020-04-01')", "@c", c);
+            return c;
+        });
 
         public static long CompanyId
         {

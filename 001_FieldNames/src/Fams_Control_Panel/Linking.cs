@@ -2004,7 +2004,9 @@ namespace Fams_Control_Panel
             // asset code are not picked up.
             if (rdoAssets.Checked == true && chkAssetCode.Checked != true)
             { MessageBox.Show("Only those records will be picked up where asset code is available.", BootUp.Title, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1); }
-            dtset = sn.getData(txtFilePath.Text, Conversion.C.Str(cboSheets.SelectedItem), xlscolname, mastername, comparevalue, colnames, values, comparename, chkAssetCode.Checked);
+            // getData selects the columns it is given; the types other than masters read every
+            // sheet column, bound by name in BindGrid.
+            dtset = sn.getData(txtFilePath.Text, Conversion.C.Str(cboSheets.SelectedItem), xlscolname, mastername, comparevalue, colnames == "" ? "*" : colnames, values, comparename, chkAssetCode.Checked);
 
 
             // getData may return null or an empty DataSet. Both mean there is nothing to import,
@@ -3661,7 +3663,7 @@ namespace Fams_Control_Panel
                             // LightSteelBlue, while exactly 10 characters passes.
                             if (allowlen == "Y")
                             {
-                                if (dgData.Rows[p].Cells[colname].Value.ToString().Length > noofchr)
+                                if (Conversion.C.Str(dgData.Rows[p].Cells[colname].Value).Length > noofchr)
                                 {
                                     dgData.Rows[p].Cells[colname].Style.BackColor = Color.LightSteelBlue;
                                     dgData.Rows[p].Cells[colname].ToolTipText = "Length of data should be less than " + noofchr + " chars.";
@@ -3812,10 +3814,10 @@ namespace Fams_Control_Panel
                                                 dgData.Rows[p].Cells[colwipParent].ToolTipText = "Asset type Head Component / Independent does not required parent asset code.";
                                             }
                                         }
-                                        if (Conversion.C.Date(dgData.Rows[p].Cells[colwipUseDate].Value) < Conversion.C.Date(dt.Rows[p]["purchasedate"]))
+                                        if (Conversion.C.Date(dgData.Rows[p].Cells[colwipUseDate].Value) < Conversion.C.Date(dt.Select("assetcode = '" + dgData.Rows[p].Cells[colwipCodeName].Value + "'")[0]["purchasedate"]))
                                         {
                                             dgData.Rows[p].Cells[colwipUseDate].Style.BackColor = Color.Orange;
-                                            dgData.Rows[p].Cells[colwipUseDate].ToolTipText = "Use date cannot be less than Purchase date." + Conversion.C.Date(dt.Rows[p]["purchasedate"]) + "";
+                                            dgData.Rows[p].Cells[colwipUseDate].ToolTipText = "Use date cannot be less than Purchase date." + Conversion.C.Date(dt.Select("assetcode = '" + dgData.Rows[p].Cells[colwipCodeName].Value + "'")[0]["purchasedate"]) + "";
                                         }
                                     }
                                     else

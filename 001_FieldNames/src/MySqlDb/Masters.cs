@@ -26,6 +26,15 @@ namespace MySqlDb
             dgv = dg;
         }
 
+        /// <summary>
+        /// The value as typed: FieldNames.Masters hands its text out with quotes doubled for SQL
+        /// text, and here the values go as parameters.
+        /// </summary>
+        private static string Raw(string escaped)
+        {
+            return Conversion.C.Str(escaped).Replace("''", "'").Trim();
+        }
+
         public override int InsertData(object o, out string s)
         {
             Hashtable htfields = (Hashtable)o;
@@ -45,23 +54,31 @@ namespace MySqlDb
                     continue;
                 }
                 // Table and field names come from SheetNames' own list, never from the sheet.
-                string tablename = Conversion.C.Str(m.TblName).Trim();
-                string fieldname = Conversion.C.Str(m.FieldName).Trim();
+                string tablename = Raw(m.TblName);
+                string fieldname = Raw(m.FieldName);
                 Hashtable v = new Hashtable();
-                v["@name"] = Conversion.C.Str(m.ActName).Trim();
-                v["@parent"] = Conversion.C.Str(m.ParentCategoryName).Trim();
+                v["@name"] = Raw(m.ActName);
                 v["@company"] = Conversion.C.Int(Users.CompanyId);
-                v["@address"] = Conversion.C.Str(m.Address).Trim();
-                v["@contactno1"] = Conversion.C.Str(m.ContactNo1).Trim();
-                v["@contactno2"] = Conversion.C.Str(m.ContactNo2).Trim();
-                v["@mobileno"] = Conversion.C.Str(m.MobileNo).Trim();
-                v["@email"] = Conversion.C.Str(m.Email).Trim();
-                v["@website"] = Conversion.C.Str(m.WebSite).Trim();
-                v["@city"] = Conversion.C.Str(m.City).Trim();
-                v["@pincode"] = Conversion.C.Str(m.Pincode).Trim();
-                v["@state"] = Conversion.C.Str(m.State).Trim();
-                v["@country"] = Conversion.C.Str(m.Country).Trim();
-                v["@fax"] = Conversion.C.Str(m.Fax).Trim();
+                // Linking fills the parent only for a sub category, and the address fields only
+                // for a "detail" master; the others are left unset.
+                if (actname == "Asset Sub Category")
+                {
+                    v["@parent"] = Raw(m.ParentCategoryName);
+                }
+                if (Conversion.C.Str(m.Type) != "single")
+                {
+                    v["@address"] = Raw(m.Address);
+                    v["@contactno1"] = Raw(m.ContactNo1);
+                    v["@contactno2"] = Raw(m.ContactNo2);
+                    v["@mobileno"] = Raw(m.MobileNo);
+                    v["@email"] = Raw(m.Email);
+                    v["@website"] = Raw(m.WebSite);
+                    v["@city"] = Raw(m.City);
+                    v["@pincode"] = Raw(m.Pincode);
+                    v["@state"] = Raw(m.State);
+                    v["@country"] = Raw(m.Country);
+                    v["@fax"] = Raw(m.Fax);
+                }
 
                 string strquery = "";
                 if (mode == "Add")
