@@ -183,6 +183,31 @@ namespace AssetExpert.Tests
             Assert.Equal(new DateTime(2020, 5, 10), Convert.ToDateTime(Db.Scalar("select changedate from tbl_wipstatus where assetdetail_fid=@a and description=@d", "@a", asset, "@d", "ready " + tag)));
         }
 
+        [Fact]
+        public void Depreciation_import_writes_the_balances_of_the_sub_period()
+        {
+            string tag = Db.Tag();
+            Masters m = Masters.Make(tag);
+            long asset = m.Asset("DEP-" + tag);
+            long period = Db.PeriodId("Book2");
+            long subperiod = Db.SubPeriodId(period);
+            Db.Insert("insert into tbl_assetrates(assetdetail_fid, period_fid, book_fid, defaultdeprate, depmethod_fid, deprate, defaultshift, defaultwriteoff, company_fid) values (@a, @p, 'Book2', 0, 'SLM', 10, 1, 1, @c)", "@a", asset, "@p", period, "@c", Db.CompanyId);
+            string book = Xlsx.Write("Dep", new[] { "Asset Code", "Asset Description", "Opening Balance", "Depreciation", "Closing Balance" }, new[] { "DEP-" + tag, "DEP-" + tag, "1000", "100", "900" });
+            using (Wizard w = new Wizard())
+            {
+                w.Connect();
+                w.ChooseDepreciation("Book2", period, subperiod);
+                w.Map(book);
+                w.Validate();
+                w.Finish();
+            }
+            DataTable dt = Db.Table("select openingbal, depreciation, closingbal from tbl_assetdetailbalances where assetdetail_fid=@a and book_fid='Book2' and period_fid=@p and subperiod_fid=@s", "@a", asset, "@p", period, "@s", subperiod);
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal(1000.0, Convert.ToDouble(dt.Rows[0]["openingbal"]));
+            Assert.Equal(100.0, Convert.ToDouble(dt.Rows[0]["depreciation"]));
+            Assert.Equal(900.0, Convert.ToDouble(dt.Rows[0]["closingbal"]));
+        }
+
         /// <summary>
         /// One asset sheet with a fault of each kind, validated once; each case reads the colour
         /// the legend gives it.
@@ -337,6 +362,20 @@ namespace AssetExpert.Tests
             Assert.True(Get<TabControl>("tabMain").SelectedIndex == 2, "type not accepted: " + string.Join(" / ", Dialogs));
         }
 
+        /// <summary>Step 2 for depreciation: company, then the type, book, period and sub period.</summary>
+        public void ChooseDepreciation(string book, long period, long subperiod)
+        {
+            Get<TabControl>("tabMain").SelectTab(1);
+            Get<ComboBox>("cboCompanyName").SelectedValue = Convert.ToInt32(Db.CompanyId);
+            Get<RadioButton>("rdoAssetDepreciation").Checked = true;
+            Get<ComboBox>("cboBook").SelectedValue = book;
+            Get<ComboBox>("cboDepYear").SelectedValue = Convert.ToInt32(period);
+            Get<ComboBox>("cboSubperiod").SelectedValue = Convert.ToInt32(subperiod);
+            Get<ComboBox>("cboMode").SelectedItem = "Add";
+            Click("btnNextType_Click");
+            Assert.True(Get<TabControl>("tabMain").SelectedIndex == 2, "type not accepted: " + string.Join(" / ", Dialogs));
+        }
+
         /// <summary>
         /// Steps 3 and 4: the workbook as the Browse button loads it (path and sheet list), Next,
         /// the automatic mapping, Next.
@@ -448,6 +487,18 @@ namespace AssetExpert.Tests
         public static long CompanyId
         {
             get { return company.Value; }
+        }
+
+        public static long PeriodId(string book)
+        {
+            return Convert.ToInt64(Scalar("select period_pid from tbl_periods where company_fid=@c and book_fid=@b and periodfrom='2020-04-01'", "@c", CompanyId, "@b", book));
+        }
+
+        /// <summary>The whole year as one sub period of the period.</summary>
+        public static long SubPeriodId(long period)
+        {
+            object id = Scalar("select subperiod_pid from tbl_subperiods where period_fid=@p and subperiodfrom='2020-04-01'", "@p", period);
+            return id != null ? Convert.ToInt64(id) : Insert("insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (@c, @p, '2020-04-01', '2021-03-31')", "@c", CompanyId, "@p", period);
         }
 
         /// <summary>A suffix that keeps one run's names apart from the last run's.</summary>

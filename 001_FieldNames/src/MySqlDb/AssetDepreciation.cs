@@ -130,10 +130,10 @@ namespace MySqlDb
 
                     var dr = dt.Rows[0];
 
-                    strCol = "Asset Desc";
+                    strCol = "Asset Description";
                     assetdesc = Conversion.C.Str(((DataGridViewTextBoxCell)dgData.Rows[i].Cells[strCol]).Value).Trim();
 
-                    strCol = "Opening Bal";
+                    strCol = "Opening Balance";
                     if (!isopeningbal)
                     {
                         openingbal = Conversion.C.Dbl(dt.Rows[0]["openingbal"]);
@@ -167,7 +167,7 @@ namespace MySqlDb
                     strCol = "Depreciation Additional";
                     depaddl = Conversion.C.Dbl(((DataGridViewTextBoxCell)dgData.Rows[i].Cells[strCol]).Value);
 
-                    strCol = "Closing Bal";
+                    strCol = "Closing Balance";
                     if (!isclosingbal)
                     {
                         closingbalance = Math.Round(openingbal
