@@ -40,6 +40,7 @@ namespace Telerik.Web.UI
         {
             if (IsSeparator) { writer.Write("|"); return; }
             if (ItemTemplate != null) { base.RenderContents(writer); return; }
+            if (!Enabled) { writer.Write("<span class=\"rtbDisabled\">" + HttpUtility.HtmlEncode(Text) + "</span>"); return; }
             string href = ToolBar != null && Page != null ? Page.ClientScript.GetPostBackClientHyperlink(ToolBar, ToolBar.Items.IndexOf(this).ToString(CultureInfo.InvariantCulture)) : "#";
             writer.AddAttribute(HtmlTextWriterAttribute.Href, href);
             writer.RenderBeginTag(HtmlTextWriterTag.A);
@@ -104,6 +105,7 @@ namespace Telerik.Web.UI
         {
             int index;
             if (!int.TryParse(eventArgument, NumberStyles.Integer, CultureInfo.InvariantCulture, out index) || index < 0 || index >= Items.Count) return;
+            if (!Items[index].Enabled || !Items[index].Visible) return;
             if (ButtonClick != null) ButtonClick(this, new RadToolBarEventArgs(Items[index]));
         }
 
