@@ -13,12 +13,14 @@ namespace Telerik.Web.UI
     {
         private string uniqueName;
         private TableItemStyle headerStyle;
-        public GridColumn() { Visible = true; HeaderText = ""; }
+        public GridColumn() { Visible = true; Display = true; HeaderText = ""; }
 
         public virtual string UniqueName { get { return uniqueName ?? ""; } set { uniqueName = value; } }
         internal string RawUniqueName { get { return uniqueName; } }
         public string HeaderText { get; set; }
         public bool Visible { get; set; }
+        /// <summary>False keeps the column's cells in the page but hidden.</summary>
+        public bool Display { get; set; }
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public TableItemStyle HeaderStyle { get { return headerStyle ?? (headerStyle = new TableItemStyle()); } }
 

@@ -69,12 +69,12 @@ namespace Telerik.Web.UI
         public GridDataItemCollection Items { get { return owner.Items; } }
         public GridDataKeyArray DataKeyValues { get { owner.Ensure(); return new GridDataKeyArray(owner.DataKeys); } }
         public GridColumn GetColumn(string uniqueName) { return columns.FindByUniqueName(uniqueName); }
-        public GridItem[] GetItems(GridItemType itemType)
+        public GridItem[] GetItems(params GridItemType[] itemTypes)
         {
             owner.Ensure();
             ArrayList found = new ArrayList();
             foreach (Control c in owner.Controls)
-                if (c is GridItem && ((GridItem)c).ItemType == itemType) found.Add(c);
+                if (c is GridItem && Array.IndexOf(itemTypes, ((GridItem)c).ItemType) >= 0) found.Add(c);
             return (GridItem[])found.ToArray(typeof(GridItem));
         }
         public void ExportToExcel() { owner.ExportToExcel(); }
@@ -300,7 +300,7 @@ namespace Telerik.Web.UI
                 GridItem item = c as GridItem;
                 if (item == null || item is GridCommandItem) continue;
                 for (int i = 0; i < shown.Count && i + GridItem.StructureCells < item.Cells.Count; i++)
-                    item.Cells[i + GridItem.StructureCells].Style["display"] = shown[i].Visible ? null : "none";
+                    item.Cells[i + GridItem.StructureCells].Style["display"] = shown[i].Visible && shown[i].Display ? null : "none";
             }
         }
 
@@ -347,7 +347,7 @@ namespace Telerik.Web.UI
                 GridBoundColumn b = c as GridBoundColumn;
                 int origin = markupColumns == null ? -1 : markupColumns.IndexOf(c);
                 if (origin < 0 && b == null) continue;
-                cols.Add(new object[] { origin, c.HeaderText, c.Visible, b == null ? null : b.DataField,
+                cols.Add(new object[] { origin, c.HeaderText, c.Visible, c.Display, b == null ? null : b.DataField,
                     b == null ? null : b.DataFormatString, b == null ? null : b.RawUniqueName,
                     c.HeaderStyle.Width.ToString(CultureInfo.InvariantCulture) });
             }
@@ -370,9 +370,10 @@ namespace Telerik.Web.UI
                     ? (GridColumn)markupColumns[origin] : new GridBoundColumn();
                 c.HeaderText = (string)d[1];
                 c.Visible = (bool)d[2];
+                c.Display = (bool)d[3];
                 GridBoundColumn b = c as GridBoundColumn;
-                if (b != null) { b.DataField = (string)d[3]; b.DataFormatString = (string)d[4]; b.UniqueName = (string)d[5]; }
-                c.HeaderStyle.Width = Unit.Parse((string)d[6], CultureInfo.InvariantCulture);
+                if (b != null) { b.DataField = (string)d[4]; b.DataFormatString = (string)d[5]; b.UniqueName = (string)d[6]; }
+                c.HeaderStyle.Width = Unit.Parse((string)d[7], CultureInfo.InvariantCulture);
                 Columns.Add(c);
             }
             if (ChildControlsCreated) { Controls.Clear(); ChildControlsCreated = false; }
@@ -389,7 +390,7 @@ namespace Telerik.Web.UI
 
             ArrayList cols = new ArrayList();
             for (int i = 0; i < shown.Count; i++)
-                if (shown[i].Visible && !(shown[i] is GridClientSelectColumn)) cols.Add(i);
+                if (shown[i].Visible && shown[i].Display && !(shown[i] is GridClientSelectColumn)) cols.Add(i);
             ArrayList table = new ArrayList();
             string[] header = new string[cols.Count];
             for (int j = 0; j < cols.Count; j++) header[j] = shown[(int)cols[j]].HeaderText;
