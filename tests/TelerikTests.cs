@@ -121,10 +121,10 @@ void RadToolBar1_ButtonClick(object s, Telerik.Web.UI.RadToolBarEventArgs e) {
     [Fact]
     public void ToolbarClickSeesTheRowsCheckedOnThePage()
     {
-        string first = host.Value.Process("Grid.aspx", null);
-        string after = PostBack(first, CheckBoxOf(first, "A2"), "on", CheckBoxOf(first, "A4"), "on",
+        string second = PostBack(host.Value.Process("Grid.aspx", null), "__EVENTTARGET", "dgData", "__EVENTARGUMENT", "Page$1");
+        string after = PostBack(second, CheckBoxOf(second, "A12"), "on", CheckBoxOf(second, "A14"), "on",
             "__EVENTTARGET", "dgData$ctl00$RadToolBar1", "__EVENTARGUMENT", "0");
-        Assert.Contains("<span id=\"lbl\">D:20,40,</span>", after);
+        Assert.Contains("<span id=\"lbl\">D:120,140,</span>", after);
     }
 
     [Fact]

@@ -192,7 +192,7 @@ namespace Telerik.Web.UI
             ITemplate template = MasterTableView.CommandItemTemplate;
             if (template != null && MasterTableView.CommandItemDisplay != GridCommandItemDisplay.None)
             {
-                GridCommandItem cmd = new GridCommandItem();
+                GridCommandItem cmd = new GridCommandItem { ID = "ctl00" };
                 Controls.Add(cmd);
                 TableCell cell = new TableCell();
                 cmd.Cells.Add(cell);
@@ -213,22 +213,21 @@ namespace Telerik.Web.UI
             shown = new GridColumnCollection();
             foreach (GridColumn c in Columns) shown.Add(c);
             foreach (string f in autoFields) shown.Add(new GridBoundColumn { DataField = f, HeaderText = f });
-            if (rows != null) DataKeys = new ArrayList();
-
             bool binding = rows != null;
+            if (binding) DataKeys = new ArrayList();
             if (ShowHeader) AddItem(new GridHeaderItem(), null, binding);
             string[] keys = KeyNames();
             for (int i = 0; i < count; i++)
             {
                 GridDataItem item = new GridDataItem(i % 2 == 0 ? GridItemType.Item : GridItemType.AlternatingItem, i);
                 items.Add(item);
-                AddItem(item, binding ? rows[i] : null, binding);
-                if (rows != null)
+                if (binding)
                 {
                     Hashtable key = new Hashtable();
                     foreach (string k in keys) key[k] = KeyValue(DataBinder.GetPropertyValue(rows[i], k));
                     DataKeys.Add(key);
                 }
+                AddItem(item, binding ? rows[i] : null, binding);
             }
             if (ShowFooter) AddItem(new GridFooterItem(), null, binding);
             itemCount = count;
@@ -237,6 +236,8 @@ namespace Telerik.Web.UI
         private void AddItem(GridItem item, object dataItem, bool binding)
         {
             item.OwnerColumns = shown;
+            // Fixed ids by position, so a rebound item posts under the name it is rebuilt with.
+            item.ID = "ctl" + Controls.Count.ToString("00", CultureInfo.InvariantCulture);
             Controls.Add(item);
             for (int s = 0; s < GridItem.StructureCells; s++)
             {
