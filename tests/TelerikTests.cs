@@ -80,6 +80,7 @@ void RadToolBar1_ButtonClick(object s, Telerik.Web.UI.RadToolBarEventArgs e) {
     {
         string dir = Path.Combine(Path.GetTempPath(), "telerik-site-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(dir, "bin"));
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => Directory.Delete(dir, true);
         foreach (string f in new[] { "AssetExpert.Tests.dll", "Telerik.Web.UI.dll" })
             File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(TelerikTests).Assembly.CodeBase).LocalPath), f), Path.Combine(dir, "bin", f));
         File.WriteAllText(Path.Combine(dir, "web.config"), "<configuration><system.web><pages><controls>"
