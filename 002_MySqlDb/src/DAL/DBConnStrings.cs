@@ -17,6 +17,7 @@ namespace DAL
                 if(AppManager.AltConnStr == "")
                 {
                     db = "server="+AppManager.Server+";database="+Users.DatabaseName+";uid="+AppManager.DBUser+";pwd="+AppManager.DBPassword+";";
+                    if (AppManager.DatabaseEngine.ToLower() == "mysql") db += "Allow User Variables=True;Convert Zero Datetime=True;";
                 }
                 else
                 {
