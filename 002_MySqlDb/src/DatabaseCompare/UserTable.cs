@@ -22,6 +22,14 @@ namespace DatabaseCompare
             set { columns = value; }
         }
 
+        private ArrayList columnOrder = new ArrayList();
+
+        /// <summary>Column names in the table's own order (Columns does not keep it).</summary>
+        public ArrayList ColumnOrder
+        {
+            get { return columnOrder; }
+        }
+
         public override void GatherData(SqlConnection conn)
         {
             GetColumnData(conn);
@@ -45,6 +53,7 @@ namespace DatabaseCompare
                     {
                         while (reader.Read())
                         {
+                            columnOrder.Add(Conversion.C.Str(reader[0]));
                             columns[Conversion.C.Str(reader[0])] = new Column(Conversion.C.Str(reader[0]), Conversion.C.Str(reader[1]), Conversion.C.Str(reader[2]), Conversion.C.Str(reader[3]), Conversion.C.Str(reader[4]),Conversion.C.Str(reader[5]),Conversion.C.Str(reader[6]));
                         }
                     }
@@ -73,6 +82,7 @@ namespace DatabaseCompare
                         else if (tmp.Contains("int(") && !tmp.Contains("unsigned"))
                             tmp = "int";
 
+                        columnOrder.Add(Conversion.C.Str(reader[0]));
                         columns[Conversion.C.Str(reader[0])] = new Column(Conversion.C.Str(reader[0]), Conversion.C.Str(reader[1]), tmp, Conversion.C.Str(reader[3]), Conversion.C.Str(reader[4]), Conversion.C.Str(reader[5]), Conversion.C.Str(reader[6]));
                     }
                 }

@@ -1,7 +1,6 @@
 namespace MsSqlDb {
     using FieldNames;
     using DAL;
-    using Utilities;
     using System;
     using System.Collections;
     using System.Data;

@@ -3,7 +3,6 @@ using static DisplayMessage;
 using System.Data;
 using DAL;
 using FieldNames;
-using Resources;
 
 namespace MsSqlDb
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Conversion;
 using System.Security.Cryptography;
-using MyLogger;
 namespace MsSqlDb
 {
     public class MstMeasurementUnit : FamsData

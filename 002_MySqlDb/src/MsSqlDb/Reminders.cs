@@ -8,8 +8,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using MySql_DAL;
-using MsSql_DAL;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 namespace MsSqlDb

@@ -20,7 +20,7 @@ namespace MsSqlDb
         string uni = "";
         List<SqlParameter> sqlParams = new List<SqlParameter>();
 
-        public override global::MsSqlDb.dsReports ReturnDsReports(object o)
+        public override global::dsReports ReturnDsReports(object o)
         {
             DataSet ds = new DataSet();
             Hashtable ht = (Hashtable)o;

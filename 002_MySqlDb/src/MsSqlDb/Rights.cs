@@ -8,7 +8,7 @@ namespace MsSqlDb
 {
     public class Rights : FamsData
     {
-        DAL.MSDataTier dtr = new FAMS.DAL.MSDataTier();        
+        DAL.MSDataTier dtr = new DAL.MSDataTier();        
         string uni = "";
 
         private static string Esc(string value)

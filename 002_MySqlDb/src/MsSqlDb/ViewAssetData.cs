@@ -1,7 +1,6 @@
 using System;
 using MySql.Data.MySqlClient;
 using System.Data;
-using Utils;
 using DAL;
 using MsSqlDb;
 using C = Conversion.C;

@@ -5,11 +5,8 @@ using System.Data;
 using System.Web.UI.HtmlControls;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Telerik.Web.UI;
 using System.Data.SqlClient;
-using NS_FAMS;
 using FieldNames;
-using ErrorLogging;
 
 namespace MsSqlDb
 {
