@@ -27,7 +27,7 @@ public class GetInstanceImport
 
             //---------------------- Checking Validations for AssetByUsingCustomizeImport ---------------------------------
             else if (classname == "AssetCode") { return new AssetImportMysqlDb.AssetCode(); }
-            else if (classname == "AssetCodeImport") { return new AssetImportMysqlDb.AssetCodeImport(); }
+            else if (classname == "AssetCodeImport") { return new AssetImportMysqlDb.AssetCode(); }
             else if (classname == "Asset") { return new AssetImportMysqlDb.Asset(); }
 
         }

@@ -10,6 +10,7 @@ using Telerik.Web.UI;
 using MySql.Data.MySqlClient;
 using System.Data.Odbc;
 using System.Text.RegularExpressions;
+using FAMS;
 namespace AssetImportMysqlDb
 {
     public class Asset : FamsData
@@ -809,8 +810,8 @@ namespace AssetImportMysqlDb
             if (PK == "Edit")
             {
                 //Get Asset Id
-                string assetcode = Conversion.C.Str(GetCellData(j, "Asset Code")).Trim();
-                DataTable dt = GetAssetId(assetcode);
+                string editcode = Conversion.C.Str(GetCellData(j, "Asset Code")).Trim();
+                DataTable dt = GetAssetId(editcode);
                 if (dt.Rows.Count > 0)
                 {
                     assetdetailsid = Conversion.C.Int(dt.Rows[0]["assetdetail_pid"]);

@@ -6,6 +6,7 @@ using System.Data;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Data.OleDb;
+using FAMS;
 
 namespace AssetImportMysqlDb
 {

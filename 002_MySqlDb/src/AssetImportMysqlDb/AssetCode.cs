@@ -8,7 +8,7 @@ namespace AssetImportMysqlDb
 {
     public class AssetCode : FamsData
     {
-        DAL.DataTier dtr = new FAMS.DAL.DataTier();
+        DAL.DataTier dtr = new DAL.DataTier();
         DataTable dt;
         string uni="";
 
@@ -17,11 +17,34 @@ namespace AssetImportMysqlDb
             if (o is System.Collections.Hashtable)
             {
                 Hashtable ht = (Hashtable)o;
-                if ((FAMS.Conversion.C.Str(ht["Type"])) == "NewAssetCode")
+                if ((Conversion.C.Str(ht["Type"])) == "NewAssetCode")
                 {
-                    string strsql = "SELECT AutoAsset,width,prefillwithzero,startnumberwith,categorynumber,\r\n                        if(psoverride, tbl_assetcategory.prefix, tbl_company.prefix) as prefixmain, \r\n                        if(psoverride, tbl_assetcategory.suffix, tbl_company.suffix) as suffixmain,\r\n                        (select blockcode from tbl_block where block_pid=" + FAMS.Conversion.C.Int(ht["BlockID"]) + ") as BLOCK_CODE,\r\n                        assetcategorycode as CATEGORY_CODE,\r\n                        (select locationcode from tbl_location where location_pid=" + FAMS.Conversion.C.Int(ht["LocID"]) + ") as LOCATION_CODE,\r\n                        (select costcentercode from tbl_costcenter where costcenter_pid=" + FAMS.Conversion.C.Int(ht["CostID"]) + ") as COSTCENTER_CODE,\r\n                        (select custodiancode from tbl_custodian where custodian_pid=" + FAMS.Conversion.C.Int(ht["CustID"]) + ") as CUSTODIAN_CODE,\r\n                        (select departmentcode from tbl_department where department_pid=" + FAMS.Conversion.C.Int(ht["DeptID"]) + ") as DEPARTMENT_CODE,\r\n                        (select subcat.assetcategorycode from tbl_assetcategory subcat where subcat.assetcategory_pid=" + FAMS.Conversion.C.Int(ht["SubCatID"]) + ") as SUBCATEGORY_CODE,\r\n                        (select tbl_assetgroup.groupcode from tbl_assetgroup where assetgroup_pid=" + FAMS.Conversion.C.Int(ht["GroupID"]) + ") as GROUP_CODE\r\n                        FROM tbl_company left join tbl_assetcategory on company_pid=company_fid and assetcategory_pid = " + FAMS.Conversion.C.Int(ht["CatID"]) + " where   company_pid = " + Users.CompanyId;                    
+                    string strsql = "SELECT AutoAsset,width,prefillwithzero,startnumberwith,categorynumber,\r\n                        if(psoverride, tbl_assetcategory.prefix, tbl_company.prefix) as prefixmain, \r\n                        if(psoverride, tbl_assetcategory.suffix, tbl_company.suffix) as suffixmain,\r\n                        (select blockcode from tbl_block where block_pid=" + Conversion.C.Int(ht["BlockID"]) + ") as BLOCK_CODE,\r\n                        assetcategorycode as CATEGORY_CODE,\r\n                        (select locationcode from tbl_location where location_pid=" + Conversion.C.Int(ht["LocID"]) + ") as LOCATION_CODE,\r\n                        (select costcentercode from tbl_costcenter where costcenter_pid=" + Conversion.C.Int(ht["CostID"]) + ") as COSTCENTER_CODE,\r\n                        (select custodiancode from tbl_custodian where custodian_pid=" + Conversion.C.Int(ht["CustID"]) + ") as CUSTODIAN_CODE,\r\n                        (select departmentcode from tbl_department where department_pid=" + Conversion.C.Int(ht["DeptID"]) + ") as DEPARTMENT_CODE,\r\n                        (select subcat.assetcategorycode from tbl_assetcategory subcat where subcat.assetcategory_pid=" + Conversion.C.Int(ht["SubCatID"]) + ") as SUBCATEGORY_CODE,\r\n                        (select tbl_assetgroup.groupcode from tbl_assetgroup where assetgroup_pid=" + Conversion.C.Int(ht["GroupID"]) + ") as GROUP_CODE\r\n                        FROM tbl_company left join tbl_assetcategory on company_pid=company_fid and assetcategory_pid = " + Conversion.C.Int(ht["CatID"]) + " where   company_pid = " + Users.CompanyId;                    
                     uni = "0021";
                     dt = dtr.ExecuteDataTable(strsql, out dtr.Err);
+                }
+                else if ((Conversion.C.Str(ht["Type"])) == "AssetCode")
+                {
+                    // code settings of a newly imported asset: its row in tbl_assets exists, its details not yet
+                    FieldNames.AssetDetails oAD = (FieldNames.AssetDetails)ht["Class"];
+                    string strsql = @"SELECT AutoAsset,width,prefillwithzero,startnumberwith,tbl_assetcategory.categorynumber,tbl_assetcategory.assetcategory_pid,
+                        if(tbl_assetcategory.psoverride, tbl_assetcategory.prefix, tbl_company.prefix) as prefixmain,
+                        if(tbl_assetcategory.psoverride, tbl_assetcategory.suffix, tbl_company.suffix) as suffixmain,
+                        blockcode as BLOCK_CODE,tbl_assetcategory.assetcategorycode as CATEGORY_CODE,
+                        (select subcat.assetcategorycode from tbl_assetcategory subcat where subcat.assetcategoryname=@subcategory and subcat.company_fid=@company limit 1) as SUBCATEGORY_CODE,
+                        (select groupcode from tbl_assetgroup where groupname=@group and tbl_assetgroup.company_fid=@company limit 1) as GROUP_CODE,
+                        locationcode as LOCATION_CODE, costcentercode as COSTCENTER_CODE,
+                        custodiancode as CUSTODIAN_CODE,departmentcode as DEPARTMENT_CODE
+                        FROM tbl_company join tbl_assets on company_pid=tbl_assets.company_fid
+                        left join tbl_block on block_pid=block_fid
+                        left join tbl_assetcategory on tbl_assetcategory.assetcategory_pid=assetcategory_fid
+                        left join tbl_location on location_pid=location_fid
+                        left join tbl_costcenter on costcenter_pid=costcenter_fid
+                        left join tbl_custodian on custodian_pid=custodian_fid
+                        left join tbl_department on department_pid=department_fid
+                        where asset_pid=@asset and company_pid=@company";
+                    uni = "0021";
+                    dt = dtr.ParamaterizedGetTable(strsql, out dtr.Err, "@subcategory", oAD.SubcategoryName, "@group", oAD.AssetGroupName, "@asset", oAD.Asset_Fid, "@company", Users.CompanyId);
                 }
 
             }
@@ -32,7 +55,7 @@ namespace AssetImportMysqlDb
 
                 if (wts[0] == "AssetCode")
                 {
-                    string strsql = "SELECT AutoAsset,width,prefillwithzero,startnumberwith,tbl_assetcategory.categorynumber,assetcategory_fid,\r\n                        if(tbl_assetcategory.psoverride, tbl_assetcategory.prefix, tbl_company.prefix) as prefixmain, \r\n                        if(tbl_assetcategory.psoverride, tbl_assetcategory.suffix, tbl_company.suffix) as suffixmain,\r\n                        blockcode as BLOCK_CODE,tbl_assetcategory.assetcategorycode as CATEGORY_CODE,subcat.assetcategorycode as SUBCATEGORY_CODE,\r\n                        groupcode as GROUP_CODE, locationcode as LOCATION_CODE, costcentercode as COSTCENTER_CODE,\r\n                        custodiancode as CUSTODIAN_CODE,departmentcode as DEPARTMENT_CODE\r\n                        FROM tbl_company join tbl_assets on company_pid=tbl_assets.company_fid \r\n                        join tbl_assetdetails on asset_pid=tbl_assetdetails.asset_fid\r\n                        left join tbl_block on block_pid=block_fid\r\n                        left join tbl_assetcategory on tbl_assetcategory.assetcategory_pid=assetcategory_fid\r\n                        left join tbl_assetcategory subcat on subcat.assetcategory_pid=subcategory_fid\r\n                        left join tbl_assetgroup  on tbl_assetgroup.assetgroup_pid=assetgroup_fid\r\n                        left join tbl_location on location_pid=location_fid\r\n                        left join tbl_costcenter on costcenter_pid=costcenter_fid\r\n                        left join tbl_custodian on custodian_pid=custodian_fid\r\n                        left join tbl_department on department_pid=department_fid\r\n                        where  assetdetail_pid = " + FAMS.Conversion.C.Int(wts[1]) + " and company_pid = " + Users.CompanyId;
+                    string strsql = "SELECT AutoAsset,width,prefillwithzero,startnumberwith,tbl_assetcategory.categorynumber,assetcategory_fid,\r\n                        if(tbl_assetcategory.psoverride, tbl_assetcategory.prefix, tbl_company.prefix) as prefixmain, \r\n                        if(tbl_assetcategory.psoverride, tbl_assetcategory.suffix, tbl_company.suffix) as suffixmain,\r\n                        blockcode as BLOCK_CODE,tbl_assetcategory.assetcategorycode as CATEGORY_CODE,subcat.assetcategorycode as SUBCATEGORY_CODE,\r\n                        groupcode as GROUP_CODE, locationcode as LOCATION_CODE, costcentercode as COSTCENTER_CODE,\r\n                        custodiancode as CUSTODIAN_CODE,departmentcode as DEPARTMENT_CODE\r\n                        FROM tbl_company join tbl_assets on company_pid=tbl_assets.company_fid \r\n                        join tbl_assetdetails on asset_pid=tbl_assetdetails.asset_fid\r\n                        left join tbl_block on block_pid=block_fid\r\n                        left join tbl_assetcategory on tbl_assetcategory.assetcategory_pid=assetcategory_fid\r\n                        left join tbl_assetcategory subcat on subcat.assetcategory_pid=subcategory_fid\r\n                        left join tbl_assetgroup  on tbl_assetgroup.assetgroup_pid=assetgroup_fid\r\n                        left join tbl_location on location_pid=location_fid\r\n                        left join tbl_costcenter on costcenter_pid=costcenter_fid\r\n                        left join tbl_custodian on custodian_pid=custodian_fid\r\n                        left join tbl_department on department_pid=department_fid\r\n                        where  assetdetail_pid = " + Conversion.C.Int(wts[1]) + " and company_pid = " + Users.CompanyId;
                     uni = "0021";
                     dt = dtr.ExecuteDataTable(strsql, out dtr.Err);
                 }
@@ -50,9 +73,9 @@ namespace AssetImportMysqlDb
                         strsql = "select max(cast(replace(replace(assetcodenodate,'" + prefix + "',''),'" + suffix + "','')as unsigned)) as code from tbl_assetdetails join tbl_Assets on tbl_assetdetails.asset_fid=asset_pid where tbl_assetdetails.company_fid = " + Users.CompanyId + " #CAT# and assetcodenodate like '" + prefix + "%" + suffix + "'";
                     }
                     uni = "0022";
-                    if (FAMS.Conversion.C.Int(wts[4]) > 0)
+                    if (Conversion.C.Int(wts[4]) > 0)
                     {
-                        strsql = strsql.Replace("#CAT#", " and assetcategory_fid=" + FAMS.Conversion.C.Int(wts[4]));
+                        strsql = strsql.Replace("#CAT#", " and assetcategory_fid=" + Conversion.C.Int(wts[4]));
                     }
                     else { strsql = strsql.Replace("#CAT#", ""); }
                     dt = dtr.ExecuteDataTable(strsql, out dtr.Err);

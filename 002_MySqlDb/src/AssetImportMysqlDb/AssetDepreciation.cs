@@ -1,4 +1,3 @@
-using AjaxControlToolkit;
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections;
@@ -9,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Telerik.Web.UI;
-using Conversion = DataReportLib.Conversion;
 
 namespace AssetImportMysqlDb
 {

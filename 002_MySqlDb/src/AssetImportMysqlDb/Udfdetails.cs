@@ -7,7 +7,7 @@ namespace AssetImportMysqlDb
     public class Udfdetails : FamsData
     {
         private DataTable dgv;
-        DAL.DataTier dtr = new FAMS.DAL.DataTier();
+        DAL.DataTier dtr = new DAL.DataTier();
 
         private static string Esc(string value)
         {
@@ -81,9 +81,9 @@ namespace AssetImportMysqlDb
             for (int i = 0; i < dgv.Rows.Count; i++)
             {
                 ImportProgressBar.RunProgressBar(dgv, i);
-                FieldNames.UdfDetails udd = new FAMS.FieldNames.UdfDetails();
-                udd.Data = FAMS.Conversion.C.Str(dgv.Rows[i]["Udf Data"]);
-                string udfname = FAMS.Conversion.C.Str(dgv.Rows[i]["Udf Name"]);
+                FieldNames.UdfDetails udd = new FieldNames.UdfDetails();
+                udd.Data = Conversion.C.Str(dgv.Rows[i]["Udf Data"]);
+                string udfname = Conversion.C.Str(dgv.Rows[i]["Udf Name"]);
                 if (udfname == "Please Select")
                 {
                     udfname = "0";
@@ -91,7 +91,7 @@ namespace AssetImportMysqlDb
                 else { udfname = "(select udf_PID from tbl_udfmaster where fieldname ='"+Esc(udfname)+"' and company_fid="+Users.CompanyId+")";
                 }
 
-                udd.AssetDetail_Fid = FAMS.Conversion.C.Int(dgv.Rows[i]["Assetid"]);
+                udd.AssetDetail_Fid = Conversion.C.Int(dgv.Rows[i]["Assetid"]);
                 strsql = " update tbl_udfdetails set udfdata = '" + Esc(udd.Data) + "' where udf_fid = " + udfname + " and assetdetail_fid = " + udd.AssetDetail_Fid + " ";
                 int uprows = dtr.UpdateDB(strsql, out dtr.Err);
                 if (uprows <= 0)

@@ -4,6 +4,7 @@ using System.Text;
 
 using DAL;
 using System.Data.Odbc;
+using FAMS;
 
 namespace AssetImportMysqlDb
 {
