@@ -130,8 +130,7 @@ public class GetInstance
         {
             // This list must stay in step with the MySQL list above. A name present only there
             // returns null when the engine is "mssql".
-            if (classname == "AssetCostRates") { return new MsSqlDb.AssetCostRates(); }
-            else if (classname == "MstAssetTypes") { return new MsSqlDb.MstAssetTypes(); }
+            if (classname == "MstAssetTypes") { return new MsSqlDb.MstAssetTypes(); }
             else if (classname == "MstAssetUsers") { return new MsSqlDb.MstAssetUsers(); }
             else if (classname == "MstBooks") { return new MsSqlDb.MstBooks(); }
             else if (classname == "MstCostCenter") { return new MsSqlDb.MstCostCenter(); }
@@ -168,7 +167,6 @@ public class GetInstance
             else if (classname == "MstAsset") { return new MsSqlDb.MstAsset(); }
             else if (classname == "MstAssetVoucher") { return new MsSqlDb.MstAssetVoucher(); }
             else if (classname == "MstAssetDetails") { return new MsSqlDb.MstAssetDetails(); }
-            else if (classname == "AssetCostRates") { return new MsSqlDb.AssetCostRates(); }
             else if (classname == "AssetRelocation") { return new MsSqlDb.AssetRelocation(); }
             else if (classname == "AssetDiscard") { return new MsSqlDb.AssetDiscard(); }
             else if (classname == "AssetDiscardDetails") { return new MsSqlDb.AssetDiscardDetails(); }
@@ -203,7 +201,6 @@ public class GetInstance
             else if (classname == "AddImages") { return new MsSqlDb.AddImages(); }
             else if (classname == "Version") { return new MsSqlDb.Version(); }
             else if (classname == "EditDepreciation") { return new MsSqlDb.EditDepreciation(); }
-            else if (classname == "MstHeadCategory") { return new MsSqlDb.MstHeadCategory(); }
             else if (classname == "Repair") { return new MsSqlDb.Repair(); }
         }
         // Any name not listed under the active engine, and any engine value other than "mysql" or
