@@ -208,6 +208,19 @@ namespace AssetExpert.Tests
             Assert.Equal(900.0, Convert.ToDouble(dt.Rows[0]["closingbal"]));
         }
 
+        [Fact]
+        public void MSSql_settings_build_a_connection_string_SqlConnection_accepts()
+        {
+            using (Wizard w = new Wizard())
+            {
+                // no SQL Server answers here, so the connection itself fails; the string must not
+                w.Connect("MSSql");
+                Assert.Equal(0, w.Get<TabControl>("tabMain").SelectedIndex);
+                System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(Linking.connection);
+                Assert.Equal(Db.Name, con.Database);
+            }
+        }
+
         /// <summary>
         /// One asset sheet with a fault of each kind, validated once; each case reads the colour
         /// the legend gives it.
@@ -333,16 +346,15 @@ namespace AssetExpert.Tests
         }
 
         /// <summary>Step 1: the settings page, then Next.</summary>
-        public void Connect()
+        public void Connect(string dbtype = "MySql")
         {
-            Get<TextBox>("txtServerName").Text = Db.Server;
-            Get<ComboBox>("cboDBType").SelectedItem = "MySql";
+            Get<TextBox>("txtServerName").Text = dbtype == "MySql" ? Db.Server : "127.0.0.1";
+            Get<ComboBox>("cboDBType").SelectedItem = dbtype;
             Get<TextBox>("txtUserName").Text = Db.User;
             Get<TextBox>("txtPassword").Text = Db.Password;
             Get<ComboBox>("cboDBName").Text = Db.Name;
-            form.Connect();
             Click("btnNextSettings_Click");
-            Assert.True(Get<TabControl>("tabMain").SelectedIndex == 1, "not connected: " + string.Join(" / ", Dialogs));
+            Assert.True(Get<TabControl>("tabMain").SelectedIndex == 1 || dbtype != "MySql", "not connected: " + string.Join(" / ", Dialogs));
         }
 
         /// <summary>Step 2: company, mode and import type (and which master), then Next.</summary>
