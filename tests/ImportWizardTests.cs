@@ -467,13 +467,15 @@ namespace AssetExpert.Tests
             {
                 n++;
             }
-            xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -screen 0 1280x1024x24 -nolisten tcp") { UseShellExecute = false });
+            // the server lives as long as this test process: a shell waits for the process to end
+            // and then stops it
+            string watch = "Xvfb :" + n + " -screen 0 1280x1024x24 -nolisten tcp & x=$!; while kill -0 " + Process.GetCurrentProcess().Id + " 2>/dev/null; do sleep 1; done; kill $x";
+            xvfb = Process.Start(new ProcessStartInfo("sh", "-c \"" + watch + "\"") { UseShellExecute = false });
             for (int i = 0; i < 100 && !File.Exists("/tmp/.X11-unix/X" + n); i++)
             {
                 System.Threading.Thread.Sleep(100);
             }
             Environment.SetEnvironmentVariable("DISPLAY", ":" + n);
-            AppDomain.CurrentDomain.ProcessExit += delegate { try { xvfb.Kill(); } catch (InvalidOperationException) { } };
         }
     }
 
