@@ -803,6 +803,7 @@ CREATE TABLE `tbl_commanattachmentstore` (
 
 CREATE TABLE `tbl_company` (
   `company_pid` int NOT NULL AUTO_INCREMENT,
+  `companyname` varchar(255) DEFAULT NULL,
   `activedirectory_fid` int DEFAULT 0,
   `address` varchar(1000) DEFAULT NULL,
   `amcexpiryreminder` int DEFAULT 0,
@@ -813,7 +814,6 @@ CREATE TABLE `tbl_company` (
   `city` varchar(255) DEFAULT NULL,
   `companycode` varchar(255) DEFAULT NULL,
   `companylogo` longblob,
-  `companyname` varchar(255) DEFAULT NULL,
   `consideraccdeponlease` int DEFAULT 0,
   `contactno` varchar(255) DEFAULT NULL,
   `contactno2` varchar(255) DEFAULT NULL,
