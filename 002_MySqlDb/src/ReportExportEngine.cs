@@ -1008,7 +1008,7 @@ public class ReportExportEngine
 
         value = getStyleValue("background-color");
         if (value != "inherit" && value != "transparent" && value != "") {
-            cell.BackgroundColor = new Color(System.Drawing.ColorTranslator.FromHtml(value));
+            cell.BackgroundColor = new BaseColor(System.Drawing.ColorTranslator.FromHtml(value));
         }
 
         value = getStyleValue("text-align");
@@ -1080,22 +1080,22 @@ public class ReportExportEngine
         if (pos == Rectangle.BOTTOM_BORDER) {
             cell.Bottom = Rectangle.BOTTOM_BORDER;
             cell.BorderWidthBottom = Conversion.C.Flt(cssBrd[1].Replace("px", ""));
-            if (brColor.StartsWith("#")) cell.BorderColorBottom = new Color(System.Drawing.ColorTranslator.FromHtml(brColor));
+            if (brColor.StartsWith("#")) cell.BorderColorBottom = new BaseColor(System.Drawing.ColorTranslator.FromHtml(brColor));
         }
         else if (pos == Rectangle.TOP_BORDER) {
             cell.Top = pos;
             cell.BorderWidthTop = Conversion.C.Flt(cssBrd[1].Replace("px", ""));
-            if (brColor.StartsWith("#")) cell.BorderColorTop = new Color(System.Drawing.ColorTranslator.FromHtml(brColor));
+            if (brColor.StartsWith("#")) cell.BorderColorTop = new BaseColor(System.Drawing.ColorTranslator.FromHtml(brColor));
         }
         else if (pos == Rectangle.RIGHT_BORDER) {
             cell.Right = pos;
             cell.BorderWidthRight = Conversion.C.Flt(cssBrd[1].Replace("px", ""));
-            if (brColor.StartsWith("#")) cell.BorderColorRight = new Color(System.Drawing.ColorTranslator.FromHtml(brColor));
+            if (brColor.StartsWith("#")) cell.BorderColorRight = new BaseColor(System.Drawing.ColorTranslator.FromHtml(brColor));
         }
         else if (pos == Rectangle.LEFT_BORDER) {
             cell.Left = pos;
             cell.BorderWidthLeft = Conversion.C.Flt(cssBrd[1].Replace("px", ""));
-            if (brColor.StartsWith("#")) cell.BorderColorLeft = new Color(System.Drawing.ColorTranslator.FromHtml(brColor));
+            if (brColor.StartsWith("#")) cell.BorderColorLeft = new BaseColor(System.Drawing.ColorTranslator.FromHtml(brColor));
         }
     }
     public static iTextSharp.text.Font GetPdfFontStyle(string cssStyle, object parentFont)
@@ -1125,7 +1125,7 @@ public class ReportExportEngine
 
         value = getStyleValue("color");
         if (value != "" && value != "inherit" && value != "transparent") {
-            pdfStyle.Color = new Color(System.Drawing.ColorTranslator.FromHtml(value));
+            pdfStyle.Color = new BaseColor(System.Drawing.ColorTranslator.FromHtml(value));
         }
 
         // Style flags are rebuilt from scratch and applied with SetStyle. When a property is
@@ -1267,7 +1267,7 @@ public class ReportExportEngine
         FileStream pdfFile = new FileStream(filePath, FileMode.Create);
 
         // Get the page postion rectangle.
-        Rectangle pageRectangle = PageSize.LETTER;
+        Rectangle pageRectangle = PageSize.Letter;
 
         // Create the document and pass options to it See the Sperations also...
         Document pdfDoc = new Document(pageRectangle, 10, 10, 10, 10);
@@ -1314,7 +1314,7 @@ public class ReportExportEngine
         pdfTable.TotalWidth = fPageWidth;
         pdfTable.SetWidths(fCols);
         pdfTable.LockedWidth = true;
-        pdfTable.HorizontalAlignment = PdfPTable.ALIGN_LEFT;
+        pdfTable.HorizontalAlignment = Element.ALIGN_LEFT;
 
         Phrase ph = new Phrase();
         PdfPCell pdfCell = new PdfPCell();
@@ -1536,7 +1536,7 @@ public class ReportExportEngine
                 pdfTable.TotalWidth = fPageWidth;
                 pdfTable.SetWidths(fCols);
                 pdfTable.LockedWidth = true;
-                pdfTable.HorizontalAlignment = PdfPTable.ALIGN_LEFT;
+                pdfTable.HorizontalAlignment = Element.ALIGN_LEFT;
             }
         }
 
