@@ -176,5 +176,124 @@ namespace FieldNames
             }
         }
 
+
+        int usageapplicable;
+        int noproratablock;
+        int noproratablock_month;
+        int dayscalculationapplicable;
+        double doubledaysrate;
+        int calculatedepronexpiry_category;
+        int considerresidualwriteoff;
+        double residualvalue;
+        string residualtype;
+
+        public int UsageApplicable
+        {
+            get
+            {
+                return usageapplicable;
+            }
+            set
+            {
+                usageapplicable = value;
+            }
+        }
+
+        public int NoProrataBlock
+        {
+            get
+            {
+                return noproratablock;
+            }
+            set
+            {
+                noproratablock = value;
+            }
+        }
+
+        public int NoProrataBlock_Month
+        {
+            get
+            {
+                return noproratablock_month;
+            }
+            set
+            {
+                noproratablock_month = value;
+            }
+        }
+
+        public int DaysCalculationApplicable
+        {
+            get
+            {
+                return dayscalculationapplicable;
+            }
+            set
+            {
+                dayscalculationapplicable = value;
+            }
+        }
+
+        public double DoubleDaysRate
+        {
+            get
+            {
+                return doubledaysrate;
+            }
+            set
+            {
+                doubledaysrate = value;
+            }
+        }
+
+        public int CalculateDeprOnExpiry_Category
+        {
+            get
+            {
+                return calculatedepronexpiry_category;
+            }
+            set
+            {
+                calculatedepronexpiry_category = value;
+            }
+        }
+
+        public int ConsiderResidualWriteoff
+        {
+            get
+            {
+                return considerresidualwriteoff;
+            }
+            set
+            {
+                considerresidualwriteoff = value;
+            }
+        }
+
+        public double ResidualValue
+        {
+            get
+            {
+                return residualvalue;
+            }
+            set
+            {
+                residualvalue = value;
+            }
+        }
+
+        public string ResidualType
+        {
+            get
+            {
+                return residualtype;
+            }
+            set
+            {
+                residualtype = value;
+            }
+        }
+
     }
 }

@@ -17,6 +17,7 @@ namespace FieldNames
         private string mobileno;
         private string email;
         private string website;
+        private string custodiancode = "";
 
         public Custodian()
         {
@@ -124,6 +125,14 @@ namespace FieldNames
             { return fax.Replace("'", "''"); }
             set
             { fax = value; }
+        }
+
+        public string CustodianCode
+        {
+            get
+            { return custodiancode.Replace("'", "''"); }
+            set
+            { custodiancode = value; }
         }
     }
 }

@@ -117,5 +117,26 @@ namespace FieldNames
             get { return assetdetail; }
             set { assetdetail = value; }
         }
+
+        int days180;
+        public int Days180
+        {
+            get { return days180; }
+            set { days180 = value; }
+        }
+
+        int default180;
+        public int Default180
+        {
+            get { return default180; }
+            set { default180 = value; }
+        }
+
+        double lessthan180rate;
+        public double LessThan180Rate
+        {
+            get { return lessthan180rate; }
+            set { lessthan180rate = value; }
+        }
     }
 }
