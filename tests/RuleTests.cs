@@ -250,6 +250,47 @@ namespace AssetExpert.Tests
             Assert.Equal(closing, C.Dbl(r["closingbal"]), 2);
         }
 
+        /// <summary>CalculateDep as the depreciation pages run it: DepAsOn resolves the period and sub-period
+        /// around the action date and loads the book's assets from the database, and each asset gets its
+        /// sub-period's charge (SLM 10% on 36500 over 1 Apr to 30 Jun: 910).</summary>
+        [Fact]
+        public void CalculateDepLoadsTheBookAndChargesEachAsset()
+        {
+            using (var con = new MySqlConnection(ConnString))
+            {
+                con.Open();
+                long company = Insert(con, "insert into tbl_company(companyname, companycode, calctype) values ('Rule tests', @code, 'D')",
+                    "@code", "RT" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                try
+                {
+                    long period = Insert(con, "insert into tbl_periods(book_fid, company_fid, numberofdays, opening, periodfrom, periodto) values ('Book1', @c, 365, 1, '2030-04-01', '2031-03-31')", "@c", company);
+                    Insert(con, "insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (@c, @p, '2030-04-01', '2030-06-30')", "@c", company, "@p", period);
+                    Insert(con, "insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (@c, @p, '2030-07-01', '2031-03-31')", "@c", company, "@p", period);
+                    long asset = Insert(con, "insert into tbl_assets(company_fid) values (@c)", "@c", company);
+                    long detail = Insert(con, "insert into tbl_assetdetails(asset_fid, company_fid, assetcode, assettype_fid, purchasedate, quantity) values (@a, @c, 'RT/1', 'ind', '2030-04-01', 1)", "@a", asset, "@c", company);
+                    Insert(con, "insert into tbl_assetcost(assetdetail_fid, book_fid, company_fid, cost, accdep, usedate) values (@d, 'Book1', @c, 36500, 0, '2030-04-01')", "@d", detail, "@c", company);
+                    Insert(con, "insert into tbl_assetrates(assetdetail_fid, book_fid, company_fid, period_fid, depmethod_fid, deprate) values (@d, 'Book1', @c, @p, 'SLM', 10)", "@d", detail, "@c", company, "@p", period);
+
+                    Context();
+                    AppManager.DatabaseEngine = "mysql";
+                    HttpContext.Current.Session["ConnString"] = ConnString;
+                    Users.CompanyId = company.ToString();
+
+                    DataTable dt = DepCalc.CalculateDep("Book1", "", "15/05/2030", DepCalc.DepCalcType.None, null, true, false, "");
+                    Assert.Single(dt.Rows);
+                    Assert.Equal(detail, C.Int(dt.Rows[0]["assetdetail_pid"]));
+                    Assert.Equal(910, C.Dbl(dt.Rows[0]["depreciation"]), 2);
+                    Assert.Equal(35590, C.Dbl(dt.Rows[0]["closingbal"]), 2);
+                }
+                finally
+                {
+                    foreach (string t in new[] { "tbl_assetrates", "tbl_assetcost", "tbl_assetdetails", "tbl_assets", "tbl_subperiods", "tbl_periods" })
+                        Insert(con, "delete from " + t + " where company_fid=@c", "@c", company);
+                    Insert(con, "delete from tbl_company where company_pid=@c", "@c", company);
+                }
+            }
+        }
+
         /// <summary>The day fraction: a year of 365 or 366 days divides by its length, any other period length
         /// by 365, and with the 365-days setting a leap year counts as 365.</summary>
         [Theory]
