@@ -212,6 +212,72 @@ namespace AssetExpert.Tests
             return cmd.LastInsertedId;
         }
 
+        // ---- ReportWriterEngine ----
+
+        /// <summary>A report writer report as ReportWriter_Conditions builds it: the definition's query (with
+        /// its #@Users.x@# tokens filled) runs through MySqlDb.ReportWriter, and the rows come back as title,
+        /// header, a header per group, items alternating I/AI, a footer per group with its sum, and the grand
+        /// total.</summary>
+        [Fact]
+        public void ReportGroupsRowsWithSums()
+        {
+            using (var con = new MySqlConnection(ConnString))
+            {
+                con.Open();
+                long company = Insert(con, "insert into tbl_company(companyname, companycode) values ('Rule tests', @code)",
+                    "@code", "RT" + Guid.NewGuid().ToString("N").Substring(0, 8));
+                try
+                {
+                    foreach (string a in new[] { "Furniture F-2 500", "IT IT-1 2000", "Furniture F-1 1000" })
+                    {
+                        string[] v = a.Split(' ');
+                        var find = new MySqlCommand("select assetcategory_pid from tbl_assetcategory where company_fid=@c and assetcategoryname=@n", con);
+                        find.Parameters.AddWithValue("@c", company);
+                        find.Parameters.AddWithValue("@n", v[0]);
+                        object cat = find.ExecuteScalar() ?? Insert(con, "insert into tbl_assetcategory(company_fid, assetcategoryname) values (@c, @n)", "@c", company, "@n", v[0]);
+                        long asset = Insert(con, "insert into tbl_assets(company_fid, assetcategory_fid) values (@c, @cat)", "@c", company, "@cat", cat);
+                        long detail = Insert(con, "insert into tbl_assetdetails(asset_fid, company_fid, assetcode) values (@a, @c, @code)", "@a", asset, "@c", company, "@code", v[1]);
+                        Insert(con, "insert into tbl_assetcost(assetdetail_fid, book_fid, company_fid, cost) values (@d, 'Book1', @c, @cost)", "@d", detail, "@c", company, "@cost", v[2]);
+                    }
+                    Context();
+                    AppManager.DatabaseEngine = "mysql";
+                    HttpContext.Current.Session["ConnString"] = ConnString;
+                    Users.CompanyId = company.ToString();
+
+                    var ds = new DataSet();
+                    ds.Tables.Add().Columns.AddRange(new[] { new DataColumn("QUERY"), new DataColumn("FIELD_LIST") });
+                    ds.Tables[0].Rows.Add("select assetdetail_pid, assetcode, assetcategoryname, cost from tbl_assetdetails join tbl_assets on asset_pid = tbl_assetdetails.asset_fid "
+                        + "join tbl_assetcategory on assetcategory_pid = tbl_assets.assetcategory_fid join tbl_assetcost on tbl_assetcost.assetdetail_fid = assetdetail_pid "
+                        + "where tbl_assetdetails.company_fid = #@Users.CompanyId@#",
+                        "{[FieldName:assetcode],[FriendlyName:Code],[DataType:text]}\r\n{[FieldName:assetcategoryname],[FriendlyName:Category],[DataType:text]}\r\n"
+                        + "{[FieldName:cost],[FriendlyName:Cost],[DataType:amount]}");
+                    DataTable main = ds.Tables.Add();
+                    foreach (string c in new[] { "rpttitle", "summaryreport", "groupinfo", "columninfo", "conditions", "orderby", "AmountIn", "defaultdateformat", "defaultnumberformat" })
+                        main.Columns.Add(c);
+                    main.Rows.Add("Assets", "0",
+                        "{[FieldName:assetcategoryname],[FriendlyName:Category],[IsGroupingField:1],[GroupDirection:asc],[DisplayString:#Category#],[FooterDisplayString:Total #Category#]}",
+                        "{[FieldName:assetcode],[FriendlyName:Code],[DisplayName:Code],[DisplayString:#Code#]}\r\n"
+                        + "{[FieldName:cost],[FriendlyName:Cost],[DisplayName:Cost],[DisplayString:#Cost#],[SummaryType:Sum],[HasGrandSummary:1]}",
+                        "", "{[FieldName:assetcode],[Direction:asc]}", "1", "", "");
+                    ds.Tables.Add();
+
+                    DataTable fields;
+                    DataTable report = ReportWriterEngine.GetReport(ds, new System.Collections.Hashtable(), out fields);
+                    var rows = new System.Collections.Generic.List<string>();
+                    foreach (DataRow r in report.Rows)
+                        rows.Add(r["_RowType"] + ":" + r["Group_0"] + "|" + r["Field_0"] + "|" + r["Field_1"]);
+                    Assert.Equal(new[] { "RT:Assets||", "RH:|Code|Cost", "GH:Furniture||", "I:|F-1|1000", "AI:|F-2|500", "GF:Total Furniture||1500",
+                        "GH:IT||", "I:|IT-1|2000", "GF:Total IT||2000", "RF:||3500" }, rows.ToArray());
+                }
+                finally
+                {
+                    foreach (string t in new[] { "tbl_assetcost", "tbl_assetdetails", "tbl_assets", "tbl_assetcategory" })
+                        Insert(con, "delete from " + t + " where company_fid=@c", "@c", company);
+                    Insert(con, "delete from tbl_company where company_pid=@c", "@c", company);
+                }
+            }
+        }
+
         // ---- DepCalc: the calculation GetDepreciation runs over the six tables DepAsOn loads ----
 
         /// <summary>The depreciation methods over one sub-period (1 Apr to 30 Jun of a 365-day year), daily
