@@ -112,7 +112,7 @@ namespace AssetExpert.Tests
             RegisterSoft.CheckRegistration();
             Assert.False(AppManager.IsLicensed);
         }
-    
+
         // ---- AssetCodeGen ----
 
         /// <summary>Purchase-date tokens of a code template, filled from a dd/MM/yyyy date (financial year
