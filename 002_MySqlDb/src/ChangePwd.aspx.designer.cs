@@ -1,0 +1,12 @@
+public partial class ChangePwd
+{
+    protected Global Global1;
+    protected msg.ActionMessage ActionMessage1;
+    protected RightsControl.RightsManager RightsManager1;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnSuccess;
+    protected global::System.Web.UI.WebControls.TextBox txtOld;
+    protected global::System.Web.UI.WebControls.TextBox txtNew;
+    protected global::System.Web.UI.WebControls.TextBox txtConfirm;
+    protected global::System.Web.UI.WebControls.Button btnSubmit;
+    protected global::System.Web.UI.WebControls.Button btnCancel;
+}

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="toolbar.aspx.cs" Inherits="toolbar" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <title>AssetExpert</title>
+    <link href="css/site.css" rel="stylesheet" type="text/css" />
+    <script src="js/common.js" type="text/javascript"></script>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:Global ID="Global1" runat="server" />
+        <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    </form>
+</body>
+</html>
