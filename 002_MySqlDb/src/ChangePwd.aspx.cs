@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using msg;
+using ViewStateToFS;
 
 public partial class ChangePwd : BasePageViewState
 {

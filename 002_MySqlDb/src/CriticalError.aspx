@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CriticalError.aspx.cs" Inherits="CriticalError" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

@@ -14,6 +14,7 @@ using System.Security;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using ViewStateToFS;
 
 public partial class Home : BasePageViewState
 {

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="InvoiceList.aspx.cs" Inherits="InvoiceList" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

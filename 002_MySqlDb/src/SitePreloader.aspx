@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SitePreloader.aspx.cs" Inherits="SitePreloader" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
@@ -8,6 +9,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <uc:Global ID="Global1" runat="server" />
         <msg:ActionMessage ID="ActionMessage1" runat="server" />
         <div class="preloader">Loading AssetExpert...</div>

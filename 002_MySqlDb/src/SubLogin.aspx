@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SubLogin.aspx.cs" Inherits="SubLogin" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -20,6 +21,7 @@
         }
     </script>
     <form id="form1" runat="server" onsubmit="return FillSubLogin();">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <uc:Global ID="Global1" runat="server" />
         <msg:ActionMessage ID="ActionMessage1" runat="server" />
         <input type="hidden" id="hdnDB" runat="server" />

@@ -1,6 +1,4 @@
 using System;
-using Authentication;
-using Microsoft.ApplicationBlocks.Data;
 using DAL;
 using System.Data;
 using System.Web.UI;
@@ -72,7 +70,7 @@ public partial class SubLogin : ViewStateToFS.BasePageViewState
     /// <param name="e"></param>
     protected void btnLoginSubmit_Click(object sender, EventArgs e)
     {
-        Authentication.Users.DatabaseName = hdnDB.Value;
+        Users.DatabaseName = hdnDB.Value;
         FamsData f = (FamsData)GetInstance.GetClass("Login");
 
         Hashtable ht1 = new Hashtable();
