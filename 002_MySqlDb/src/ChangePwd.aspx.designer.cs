@@ -1,8 +1,5 @@
 public partial class ChangePwd
 {
-    protected Global Global1;
-    protected msg.ActionMessage ActionMessage1;
-    protected RightsControl.RightsManager RightsManager1;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnSuccess;
     protected global::System.Web.UI.WebControls.TextBox txtOld;
     protected global::System.Web.UI.WebControls.TextBox txtNew;

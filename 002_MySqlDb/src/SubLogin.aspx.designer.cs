@@ -1,8 +1,5 @@
 public partial class SubLogin
 {
-    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-    protected Global Global1;
-    protected msg.ActionMessage ActionMessage1;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnDB;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnUsr;
     protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnCompanyID;

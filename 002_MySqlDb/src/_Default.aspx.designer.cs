@@ -1,6 +1,0 @@
-public partial class _Default
-{
-    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-    protected Global Global1;
-    protected msg.ActionMessage ActionMessage1;
-}
