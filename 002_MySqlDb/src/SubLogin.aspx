@@ -20,7 +20,7 @@
             return true;
         }
     </script>
-    <form id="form1" runat="server" onsubmit="return FillSubLogin();">
+    <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <uc:Global ID="Global1" runat="server" />
         <msg:ActionMessage ID="ActionMessage1" runat="server" />
@@ -30,7 +30,7 @@
         <div class="loginBox">
             <h3>Your session has ended. Please log in again.</h3>
             <p>Password <asp:TextBox ID="txtLoginPassword" runat="server" TextMode="Password" /></p>
-            <p><asp:Button ID="btnLoginSubmit" runat="server" Text="Login" OnClick="btnLoginSubmit_Click" /></p>
+            <p><asp:Button ID="btnLoginSubmit" runat="server" Text="Login" OnClick="btnLoginSubmit_Click" OnClientClick="return FillSubLogin();" /></p>
             <asp:Label ID="lblMessage" runat="server" />
         </div>
     </form>

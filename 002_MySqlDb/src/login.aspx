@@ -8,7 +8,7 @@
     <script src="js/common.js" type="text/javascript"></script>
 </head>
 <body class="login">
-    <form id="form1" runat="server" onsubmit="return Login(this);">
+    <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <uc:Global ID="Global1" runat="server" />
         <msg:ActionMessage ID="ActionMessage1" runat="server" />
@@ -22,7 +22,7 @@
                 <tr><td>Company code</td><td><input type="text" id="txtCompanyCode" /></td></tr>
                 <tr><td>User name</td><td><input type="text" id="txtUser" /></td></tr>
                 <tr><td>Password</td><td><asp:TextBox ID="txtLoginPassword" runat="server" TextMode="Password" /></td></tr>
-                <tr><td></td><td><asp:Button ID="btnLoginSubmit" runat="server" Text="Login" OnClick="btnLoginSubmit_Click" /></td></tr>
+                <tr><td></td><td><asp:Button ID="btnLoginSubmit" runat="server" Text="Login" OnClick="btnLoginSubmit_Click" OnClientClick="return Login(this.form);" /></td></tr>
             </table>
             <asp:Label ID="lblMessage" runat="server" />
         </div>

@@ -145,9 +145,8 @@ function SetSession(mode) {
 }
 
 // The login form: checks database and company code, finds the user's company through
-// ServiceLogin.asmx, then posts the form to the login code.
+// ServiceLogin.asmx, then lets the form post to the login code.
 function Login(form) {
-    if (form.dataset.checked) return true;
     function ask(method, name, data) {
         var x = new XMLHttpRequest();
         x.open('GET', 'ServiceLogin.asmx/' + method + '?' + name + '=' + encodeURIComponent(JSON.stringify(data)), false);
@@ -164,6 +163,5 @@ function Login(form) {
         el('hdnCompanyID').value = u.IsValid ? u.CompanyId : '0';
     } catch (e) { msg.innerHTML = 'The login service did not answer.'; msg.className = 'lblmsgerr'; return false; }
     el('hdnDB').value = db; el('hdnUsr').value = user;
-    form.dataset.checked = '1';
     return true;
 }
