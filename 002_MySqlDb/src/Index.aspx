@@ -25,6 +25,8 @@
         </asp:UpdatePanel>
     </div>
     <script type="text/javascript">
+        // a reminder count opens the reminders of its type
+        function OpenWindow(id) { return MDI.Open('62', 'ViewReminders.aspx?type=R&id=' + id); }
         if (document.getElementById('<%= hdnVersion.ClientID %>').value == '1' && confirm('The database is older than this version of AssetExpert. Update it now?'))
             MDI.Open('120', 'UpdateDB.aspx');
     </script>

@@ -94,7 +94,7 @@ function CloseAll(all) {
 }
 
 function LogOut() { window.top.location = 'Logout.aspx'; return false; }
-function openReg() { return OpenWindow('ManReg.aspx?home=1'); }
+function openReg() { return OpenPopup('ManReg.aspx?home=1'); }
 function updater() { return MDI.Open('120', 'UpdateDB.aspx'); }
 
 // Closes the page: its MDI window, or the popup window it was opened in.
@@ -104,18 +104,18 @@ function GotoRoot() { return MDI.Close(); }
 function closeRoot() { return MDI.Close(); }
 
 // A popup window; a page name alone opens it with its usual size.
-function OpenWindow(url, w, h) {
+function OpenPopup(url, w, h) {
     window.open(url, '_blank', 'width=' + (w || 800) + ',height=' + (h || 600) + ',resizable=yes,scrollbars=yes');
     return false;
 }
 
 // The common filter (AssetFilter.aspx) for the page's report type, set by the page in ReportType.
 function OpenCommonFilter() {
-    return OpenWindow('AssetFilter.aspx?type=report&reptype=' + encodeURIComponent(window.ReportType || ''));
+    return OpenPopup('AssetFilter.aspx?type=report&reptype=' + encodeURIComponent(window.ReportType || ''));
 }
-function OpenFilter() { return OpenWindow('AssetFilter.aspx?type=query'); }
-function CallFilter(type) { return OpenWindow('AssetFilter.aspx?type=' + encodeURIComponent(type || 'query')); }
-function OpenPrint() { return OpenWindow('Print.aspx'); }
+function OpenFilter() { return OpenPopup('AssetFilter.aspx?type=query'); }
+function CallFilter(type) { return OpenPopup('AssetFilter.aspx?type=' + encodeURIComponent(type || 'query')); }
+function OpenPrint() { return OpenPopup('Print.aspx'); }
 
 function showProgress() {
     var p = el('divProgress');
