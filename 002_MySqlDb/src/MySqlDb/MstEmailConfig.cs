@@ -79,7 +79,7 @@ namespace MySqlDb
                 }
                 else if (C.Str(q["ServerType"]) == "exchange")
                 {
-                    sql = @"UPDATE [tbl_emailconfig]
+                    sql = @"UPDATE tbl_emailconfig
                             SET emailconfigname='" + C.Str(q["emailconfigname"]) + "', emailid='" + C.Str(q["emailid"]) + "', exchangeserverurl='" + C.Str(q["exchangeserverurl"]) + "', Exchange_Server_Type='" + C.Str(q["exchangeservertype"]) + "', auto_discovery=" + C.Int(q["autodiscovery"]) + ", loginuserid='" + C.Str(q["loginuserid"]) + "', loginpassword='" + C.Str(q["loginpassword"]) + "', isssl=" + C.Int(q["isssl"]) + ", portno=" + C.Int(q["portno"]) + ", emailcc='" + C.Str(q["emailcc"]) + "', emailbcc='" + C.Str(q["emailbcc"]) + "' WHERE emailconfig_pid =" + C.Int(q["EmailConfigID"]);
                 }
             }

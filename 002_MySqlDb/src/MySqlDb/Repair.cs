@@ -220,7 +220,7 @@ namespace MySqlDb
                     create temporary table tempbalanceview
                     (INDEX my_index_name (assetdetailbalance_pid))
                     as (
-                    select assetdetailbalance_pid from tbl_assetdetailbalancesview
+                    select tbl_assetdetailbalancesview.assetdetailbalance_pid from tbl_assetdetailbalancesview
                      left join tbl_assetdetailbalances on tbl_assetdetailbalancesview.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid
                     and tbl_assetdetailbalancesview.book_fid = tbl_assetdetailbalances.book_fid
                     and tbl_assetdetailbalancesview.period_fid = tbl_assetdetailbalances.period_fid
