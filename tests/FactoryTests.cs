@@ -1,11 +1,37 @@
 using System.Collections;
+using System.Data;
 using System.IO;
+using System.Web;
 using System.Web.UI;
 using DatabaseCompare;
 using Xunit;
 
 namespace AssetExpert.Tests
 {
+    /// <summary>GetInstance/GetInstanceImport hand out the data class of the engine the DB setting names.</summary>
+    public class FactoryTests
+    {
+        private static void Engine(string db)
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            AppManager.DatabaseEngine = db;
+        }
+
+        [Fact]
+        public void FactoriesPickTheClassOfTheConfiguredEngine()
+        {
+            Engine("mysql");
+            Assert.IsType<MySqlDb.MstBooks>((object)GetInstance.GetClass("MstBooks"));
+            Assert.IsType<MySqlDb.AssetCostRates>((object)GetInstance.GetClass("AssetCostRates"));
+            Assert.IsType<AssetImportMysqlDb.AssetCode>(GetInstanceImport.GetClass("AssetCodeImport"));
+            Assert.IsType<AssetImportMysqlDb.WorkInProgress>(GetInstanceImport.GetClass("WorkInProgress", new DataTable(), null));
+            Engine("MsSql");
+            Assert.IsType<MsSqlDb.MstBooks>((object)GetInstance.GetClass("MstBooks"));
+            Assert.Null((object)GetInstance.GetClass("AssetCostRates"));
+            Assert.Null(GetInstanceImport.GetClass("AssetCodeImport"));
+        }
+    }
+
     /// <summary>Verify Database (UpdateDB.aspx): the schema snapshot against the live tables.</summary>
     public class DatabaseCompareTests
     {
