@@ -1,0 +1,4 @@
+public partial class Logout
+{
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnClose;
+}
