@@ -448,14 +448,34 @@ namespace AssetExpert.Tests
             }
         }
 
-        /// <summary>A sale or discard inside the sub-period ends the charge at its date and closes the balance
-        /// at zero (discard before sale); one dated after the sub-period does not count yet.</summary>
+        /// <summary>The written-down-value limit (opening balance at or below a share of the head's cost) stops
+        /// depreciation and keeps the balance; flagged "for SLM only", it leaves other methods to depreciate
+        /// as usual.</summary>
         [Theory]
-        [InlineData("assetdiscarddate=2024-05-10", 400, 0, "Discard")]
-        [InlineData("assetsaledate=2024-05-10;assetsalevalue=30000", 400, 0, "Sale")]
-        [InlineData("assetsaledate=2024-05-10;assetdiscarddate=2024-05-20", 500, 0, "Discard")]
-        [InlineData("assetsaledate=2024-07-10", 910, 35590, "")]
-        public void SaleOrDiscardEndsTheCharge(string asset, double dep, double closing, string reason)
+        [InlineData("WDV", 0, 0, 5000, "WriteOffWDV")]
+        [InlineData("WDV", 1, 124.66, 4875.34, "")]
+        [InlineData("SLM", 1, 0, 5000, "WriteOffWDV")]
+        public void WdvPercentLimitStopsDepreciation(string method, int forSlmOnly, double dep, double closing, string reason)
+        {
+            var book = new Book("CalcType=D", "2024-04-01", "2025-03-31", "2024-04-01", "2024-06-30");
+            DataRow r = book.Asset("depmethod_fid=" + method + ";deprate=10;cost=100000;accdep=95000;opening=1;usedate=2020-01-01;"
+                + "writeoffwdvpercent=10;writeoffwdvpercentForSLMOnly=" + forSlmOnly + ";headcompcost=100000");
+            book.Run();
+            Assert.Equal(dep, C.Dbl(r["depreciation"]), 2);
+            Assert.Equal(closing, C.Dbl(r["closingbal"]), 2);
+            Assert.Equal(reason, C.Str(r["reasonforzero"]));
+        }
+
+        /// <summary>A sale or discard inside the sub-period ends the charge at its date and closes the balance
+        /// at zero (discard before sale); one dated after the sub-period does not count yet. The discard
+        /// value is the asset's own carried value (gross cost under SLM).</summary>
+        [Theory]
+        [InlineData("assetdiscarddate=2024-05-10", 400, 0, "Discard", 36500)]
+        [InlineData("assetsaledate=2024-05-10;assetsalevalue=30000", 400, 0, "Sale", 0)]
+        [InlineData("assetsaledate=2024-05-10;assetdiscarddate=2024-05-20", 500, 0, "Discard", 36500)]
+        [InlineData("assetsaledate=2024-07-10", 910, 35590, "", 0)]
+        [InlineData("depmethod_fid=WDV;accdep=6500;opening=1;usedate=2020-01-01;assetdiscarddate=2024-05-10", 328.77, 0, "Discard", 30000)]
+        public void SaleOrDiscardEndsTheCharge(string asset, double dep, double closing, string reason, double discardValue)
         {
             var book = new Book("CalcType=D", "2024-04-01", "2025-03-31", "2024-04-01", "2024-06-30");
             DataRow r = book.Asset("depmethod_fid=SLM;deprate=10;cost=36500;" + asset);
@@ -463,6 +483,7 @@ namespace AssetExpert.Tests
             Assert.Equal(dep, C.Dbl(r["depreciation"]), 2);
             Assert.Equal(closing, C.Dbl(r["closingbal"]), 2);
             Assert.Equal(reason, C.Str(r["reasonforzero"]));
+            Assert.Equal(discardValue, C.Dbl(r["discardvalue"]), 2);
         }
 
         static DateTime D(string s)

@@ -320,12 +320,10 @@ public class DepCalc
                         DtEnd = GetDate(C.Date(dr["assetdiscarddate"]), "Discard");
                         useEndDate = C.Date(dr["assetdiscarddate"]);
 
-                        // SLM discards are valued at gross cost. Other methods use AssetCost as it
-                        // stands when this line runs.
+                        // SLM discards are valued at gross cost. Other methods take the asset's
+                        // carried value once AssetCost is set for this row below.
                         if (C.Str(dr["depmethod_fid"]) == "SLM")
                             dr["discardvalue"] = C.Dbl(dr["cost"]);
-                        else
-                            dr["discardvalue"] = AssetCost;
                     }
                 }
                 else if (!C.IsEmpty(dr["assetsaledate"]))
@@ -431,6 +429,7 @@ public class DepCalc
                 // For Expiry Method End
 
                 dr["assetcostact"] = AssetCost;
+                if (discarded && C.Str(dr["depmethod_fid"]) != "SLM") dr["discardvalue"] = AssetCost;
 
                 // An opening row first used before the period gets cost minus accumulated
                 // depreciation, but only in the first sub-period of the period. Otherwise the
@@ -560,10 +559,11 @@ public class DepCalc
                         WriteoffLimitIds += "," + C.Int(dr["assetdetail_pid"]) + ",";
                     }
 
-                    else if (C.Dbl(dr["writeoffwdvpercent"]) > 0 && AssetType != false && (openingBalForLimit) <= (C.Dbl(dr["writeoffwdvpercent"]) / 100 * headCompCost))
+                    else if (C.Dbl(dr["writeoffwdvpercent"]) > 0 && AssetType != false && (openingBalForLimit) <= (C.Dbl(dr["writeoffwdvpercent"]) / 100 * headCompCost)
+                        && (C.Int(dr["writeoffwdvpercentForSLMOnly"]) != 1 || C.Str(dr["depmethod_fid"]) == "SLM"))
                     {
-                        // With the SLM-only flag set, the rule is skipped for other methods. Those
-                        // rows then get no depreciation from this chain at all.
+                        // With the SLM-only flag set, the rule applies to SLM rows only. Other
+                        // methods go on to their usual depreciation below.
                         if (C.Int(dr["writeoffwdvpercentForSLMOnly"]) == 1)
                         {
                             if (C.Str(dr["depmethod_fid"]) == "SLM")
