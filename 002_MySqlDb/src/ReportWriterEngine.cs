@@ -546,7 +546,7 @@ public class ReportWriterEngine
             // inner groups.
             for (int j = 0; j <= col; j++)
             {
-                sSelection += (j > 0 ? " and " : "") + dtGrp.Columns[j].ColumnName + " = '" + Conversion.C.Str(dtGrp.Rows[i][j]) + "' ";
+                sSelection += (j > 0 ? " and " : "") + dtGrp.Columns[j].ColumnName + " = '" + Conversion.C.StrDBSafe(dtGrp.Rows[i][j]) + "' ";
             }
 
             dr = dtReport.NewRow();
