@@ -9,9 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using PrjClass;
-using PrjFunctions;
-using ValidationControl;
 using Conversion;
 using FieldNames;
 
@@ -66,7 +63,7 @@ public class AddManufacturer : ViewStateToFS.BasePageViewState
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        FamsData obj = (FamsData)PrjClass.GetInstance.GetClass("MstManufacturer");
+        FamsData obj = (FamsData)GetInstance.GetClass("MstManufacturer");
         FieldNames.Manufacturer objVal = new FieldNames.Manufacturer();
 
         objVal.ManufacturerName = txtName.Text;
@@ -107,7 +104,7 @@ public class AddManufacturer : ViewStateToFS.BasePageViewState
 
         if (ret > 0)
         {
-            FamsData objt = (FamsData)PrjClass.GetInstance.GetClass("TrackChanges");
+            FamsData objt = (FamsData)GetInstance.GetClass("TrackChanges");
             objt.InsertData(htTrack);
             btnSubmit.Enabled = false;
             if (mode == "Assetmode")
@@ -131,7 +128,7 @@ public class AddManufacturer : ViewStateToFS.BasePageViewState
     {
         try
         {
-            FamsData obj = (FamsData)PrjClass.GetInstance.GetClass("MstManufacturer");
+            FamsData obj = (FamsData)GetInstance.GetClass("MstManufacturer");
             FieldNames.Manufacturer objVal = new FieldNames.Manufacturer();
             objVal.Manufacturer_Pid = Conversion.C.Int(id);
 

@@ -9,8 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Telerik.Web.UI;
 using Conversion;
-using SQLString;
-using Microsoft.ApplicationBlocks.Data;
 using System.Data.SqlClient;
 using FAMS;
 using msg;

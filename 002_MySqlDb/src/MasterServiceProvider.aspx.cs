@@ -5,7 +5,6 @@ using DAL;
 using Telerik.Web.UI;
 using FieldNames;
 using System.Data;
-using FactoryObject;
 
 public partial class MasterServiceProvider : ViewStateToFS.BasePageViewState
 {

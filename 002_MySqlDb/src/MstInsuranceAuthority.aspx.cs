@@ -10,9 +10,7 @@ using System.Web.UI.HtmlControls;
 
 using Telerik.Web.UI;
 using Conversion;
-using PrjFunctions;
 using msg;
-using PrjClass;
 using FieldNames;
 
 public class MasterInsuranceAuthority : ViewStateToFS.BasePageViewState
@@ -31,7 +29,7 @@ public class MasterInsuranceAuthority : ViewStateToFS.BasePageViewState
 
     public void BindGrid()
     {
-        FamsData objData = (FamsData)PrjClass.GetInstance.GetClass("MstInsuranceAuthority");
+        FamsData objData = (FamsData)GetInstance.GetClass("MstInsuranceAuthority");
         FieldNames.InsuranceAuthority objVal = new FieldNames.InsuranceAuthority();
         DataTable dt = objData.SelectData(objVal);
         dgData.DataSource = dt;
@@ -54,7 +52,7 @@ public class MasterInsuranceAuthority : ViewStateToFS.BasePageViewState
             }
             ht["InsuranceAuthority_Pid"] = hdnPids.Trim(',');
 
-            FamsData obj = (FamsData)PrjClass.GetInstance.GetClass("MstInsuranceAuthority");
+            FamsData obj = (FamsData)GetInstance.GetClass("MstInsuranceAuthority");
             int ret = obj.DeleteData(ht);
             if (ret > 0)
             {
@@ -64,7 +62,7 @@ public class MasterInsuranceAuthority : ViewStateToFS.BasePageViewState
                 htTrack["typem"] = "Insurance Authority";
                 htTrack["modnum"] = "03";
                 htTrack["typename"] = "'"+lName.Trim(',')+"'";
-                FamsData objt = (FamsData)PrjClass.GetInstance.GetClass("TrackChanges");
+                FamsData objt = (FamsData)GetInstance.GetClass("TrackChanges");
                 objt.InsertData(htTrack);
             }
         }

@@ -122,9 +122,9 @@ namespace FAMS
 		protected void btnSubmit_Click(object sender, System.EventArgs e)
 		{
 			int temp = 0;
-			FAMS.FamsData objFam;
-			objFam = (FAMS.FamsData)FAMS.GetInstance.GetClass("MstParty");
-			FAMS.FieldNames.Party objPar = new FAMS.FieldNames.Party();
+			FamsData objFam;
+			objFam = (FamsData)GetInstance.GetClass("MstParty");
+			FieldNames.Party objPar = new FieldNames.Party();
 			objPar.PartyName = txtName.Text;
 			objPar.Address = txtAddress.Text;
 			objPar.City = txtCity.Text;
@@ -183,9 +183,9 @@ namespace FAMS
 		/// <param name="id">This contains the id of the selected record.</param>
 		public void LoadData(string id)
 		{
-			FAMS.FamsData objFam;
-			objFam = (FAMS.FamsData)FAMS.GetInstance.GetClass("MstParty");
-			FAMS.FieldNames.Party objPar = new FAMS.FieldNames.Party();
+			FamsData objFam;
+			objFam = (FamsData)GetInstance.GetClass("MstParty");
+			FieldNames.Party objPar = new FieldNames.Party();
 			objPar.Party_Pid = C.Int(id);
 			DataTable dt = objFam.SelectData(objPar);
 			

@@ -1,0 +1,10 @@
+public partial class AddOwnershipType
+{
+    protected Global Global1;
+    protected msg.ActionMessage ActionMessage1;
+    protected RightsControl.RightsManager RightsManager1;
+    protected global::System.Web.UI.WebControls.TextBox txtCode;
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+    protected global::System.Web.UI.WebControls.Button btnSubmit;
+    protected global::System.Web.UI.WebControls.Button btnCancel;
+}

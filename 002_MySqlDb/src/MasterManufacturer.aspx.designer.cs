@@ -1,0 +1,7 @@
+public partial class MasterManufacturer
+{
+    protected Global Global1;
+    protected msg.ActionMessage ActionMessage1;
+    protected RightsControl.RightsManager RightsManager1;
+    protected global::Telerik.Web.UI.RadGrid dgData;
+}
