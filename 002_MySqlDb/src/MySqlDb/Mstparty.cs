@@ -38,7 +38,7 @@ namespace MySqlDb
         {
             FieldNames.Party Party = (FieldNames.Party)party1;
             uni = "0983";
-            string sqlQ = "select * from tbl_party where partyname = '" + SqlText(Party.PartyName) + "' and party_id <> " + Party.Party_Pid + " and company_fid=" + Users.CompanyId + "";
+            string sqlQ = "select * from tbl_party where partyname = '" + SqlText(Party.PartyName) + "' and party_pid <> " + Party.Party_Pid + " and company_fid=" + Users.CompanyId + "";
             bool isexists = dtr.checkloginexist(sqlQ, out(dtr.Err));
             if (isexists == true)
             {

@@ -355,11 +355,9 @@ namespace MySqlDb
                 FieldNames.Reminders[] p = (FieldNames.Reminders[])ht["Reminders"];
                 string val = "";
 
-                // An empty date is written as SQL NULL. Concatenating a C# null adds nothing to
-                // the text, so this relies on the column accepting an empty value at that
-                // position.
+                // An empty date is written as SQL NULL.
                 if (p[0].Reminder_Date == "")
-                    val = null;
+                    val = "null";
                 else
                     val = "'" + SqlText(Convert.ToString(DataTier.yymmdd(p[0].Reminder_Date))) + "'";
 
@@ -425,7 +423,7 @@ namespace MySqlDb
             string val = "";
 
             if (p[0].Reminder_Date == "")
-                val = null;
+                val = "null";
             else
                 val = "'" + SqlText(Convert.ToString(DataTier.yymmdd(p[0].Reminder_Date))) + "'";
 
