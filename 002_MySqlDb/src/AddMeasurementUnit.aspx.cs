@@ -10,7 +10,6 @@ using Telerik.Web.UI;
 using System.Collections;
 using FieldNames;
 using System.Data.SqlClient;
-using Newtonsoft.Json;
 
 public partial class AddMeasurementUnit : ViewStateToFS.BasePageViewState
 {
