@@ -25,8 +25,8 @@
         </MasterTableView>
     </telerik:RadGrid>
     <script type="text/javascript">
-        // The toolbar opens AddMeasurementUnit.aspx: type=A to add, E or V for the first checked row (its id
-        // is in the hidden id column), with this page's pgID for the rights check.
+        // The toolbar opens AddMeasurementUnit.aspx in an MDI window with this page's pgID (for the rights
+        // check): type=A to add, E or V for the first checked row (its id is in the hidden id column).
         function OpenAdd(type) {
             var pid = '';
             if (type != 'A') {
@@ -40,7 +40,7 @@
                 if (pid == '') { alert('Please select a record.'); return false; }
             }
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
-            return OpenWindow('AddMeasurementUnit.aspx?type=' + type + '&pid=' + encodeURIComponent(pid) + '&pgID=' + (pg ? pg[1] : ''));
+            return MDI.Open(pg ? pg[1] : '', 'AddMeasurementUnit.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
         }
     </script>
 </asp:Content>
