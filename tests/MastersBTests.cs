@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+// Masters B (manufacturers, measurement units, service providers, insurance authorities, vendors,
+// parties, currencies, ownership types, reminders) through the running site on 127.0.0.1
+// (./start.sh; the port is ASSETEXPERT_PORT as there, 8080 by default), logged in as the first
+// company's admin (DEMO / Admin / 123). Pages are fetched and their forms posted back with
+// __VIEWSTATE / __EVENTVALIDATION as a browser would.
+public class MastersBTests
+{
+    const string P = "ctl00$ContentPlaceHolder1$";
+
+    /// <summary>A logged-in browser session: cookies kept, forms posted back with their own fields.</summary>
+    class Site
+    {
+        readonly CookieContainer cookies = new CookieContainer();
+        readonly string root = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("ASSETEXPERT_PORT") ?? "8080") + "/";
+
+        public Site()
+        {
+            string login = Get("login.aspx");
+            Post("login.aspx", login, new Dictionary<string, string> {
+                { "hdnDB", "assetexpert" }, { "hdnUsr", "Admin" }, { "hdnCompanyID", "1" },
+                { "txtLoginPassword", "123" }, { "btnLoginSubmit", "Login" } });
+        }
+
+        public string Get(string path) { return Send(path, null); }
+
+        /// <summary>Posts the page's form back: its inputs as rendered, then the given values.</summary>
+        public string Post(string path, string page, Dictionary<string, string> values)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "<input[^>]*>"))
+            {
+                string name = Attr(m.Value, "name"), type = Attr(m.Value, "type") ?? "text";
+                if (name != null && (type == "hidden" || type == "text" || type == "password"))
+                    form[name] = Attr(m.Value, "value") ?? "";
+            }
+            foreach (Match m in Regex.Matches(page, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+                form[HttpUtility.HtmlDecode(m.Groups[1].Value)] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+            foreach (KeyValuePair<string, string> v in values) form[v.Key] = v.Value;
+            StringBuilder body = new StringBuilder();
+            foreach (KeyValuePair<string, string> f in form)
+                body.Append(body.Length > 0 ? "&" : "").Append(HttpUtility.UrlEncode(f.Key)).Append('=').Append(HttpUtility.UrlEncode(f.Value));
+            return Send(path, body.ToString());
+        }
+
+        string Send(string path, string body)
+        {
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(root + path);
+            req.CookieContainer = cookies;
+            if (body != null)
+            {
+                req.Method = "POST";
+                req.ContentType = "application/x-www-form-urlencoded";
+                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                using (Stream s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
+            }
+            try
+            {
+                using (WebResponse res = req.GetResponse())
+                using (StreamReader r = new StreamReader(res.GetResponseStream())) return r.ReadToEnd();
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                using (StreamReader r = new StreamReader(e.Response.GetResponseStream()))
+                    throw new Exception(path + ": " + ((HttpWebResponse)e.Response).StatusCode + "\n" + r.ReadToEnd());
+            }
+        }
+
+        static string Attr(string tag, string name)
+        {
+            Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+            return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+        }
+
+        /// <summary>Fills the page's fields and clicks its Submit (add) or Update (edit) button.</summary>
+        public string Submit(string path, Dictionary<string, string> fields, string button = "Submit")
+        {
+            string page = Get(path);
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, string> f in fields) values[P + f.Key] = f.Value;
+            values[P + "btnSubmit"] = button;
+            return Post(path, page, values);
+        }
+    }
+
+    /// <summary>The message the page shows through ActionMessage1: text and kind (success, alert, error).</summary>
+    static string Message(string page)
+    {
+        Match m = Regex.Match(page, "showActionMessage\\('((?:[^'\\\\]|\\\\.)*)','([^']*)'");
+        return m.Success ? m.Groups[2].Value + ": " + m.Groups[1].Value.Replace("\\'", "'") : "(no message)";
+    }
+
+    /// <summary>The grid's data rows: the row's check box name and its cell texts, the hidden id first.</summary>
+    static List<KeyValuePair<string, string[]>> Rows(string page)
+    {
+        List<KeyValuePair<string, string[]>> rows = new List<KeyValuePair<string, string[]>>();
+        foreach (Match r in Regex.Matches(page, "<tr[^>]*>((?:(?!</tr>).)*SelectCheckBox(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+        {
+            List<string> cells = new List<string>();
+            foreach (Match c in Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline))
+                cells.Add(HttpUtility.HtmlDecode(c.Groups[1].Value).Trim());
+            string box = Regex.Match(r.Groups[1].Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value;
+            rows.Add(new KeyValuePair<string, string[]>(box, cells.GetRange(3, cells.Count - 3).ToArray()));
+        }
+        return rows;
+    }
+
+    static string[] Row(string listPage, string name)
+    {
+        foreach (KeyValuePair<string, string[]> r in Rows(listPage)) if (r.Value[1] == name) return r.Value;
+        return null;
+    }
+
+    /// <summary>Checks the rows with the given name and clicks the toolbar's Delete (its fourth button).</summary>
+    static string Delete(Site site, string list, string name)
+    {
+        string page = site.Get(list);
+        Dictionary<string, string> values = new Dictionary<string, string> {
+            { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } };
+        foreach (KeyValuePair<string, string[]> r in Rows(page)) if (r.Value[1] == name) values[r.Key] = "on";
+        return site.Post(list, page, values);
+    }
+
+    static string Unique(string name) { return name + " " + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+    static object Scalar(string sql, params object[] nameValues)
+    {
+        using (MySqlConnection c = new MySqlConnection("server=127.0.0.1;port=" + (Environment.GetEnvironmentVariable("ASSETEXPERT_DB_PORT") ?? "3306") + ";database=assetexpert;uid=assetexpert;pwd=assetexpert"))
+        {
+            c.Open();
+            MySqlCommand cmd = new MySqlCommand(sql, c);
+            for (int i = 0; i < nameValues.Length; i += 2) cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+            return cmd.ExecuteScalar();
+        }
+    }
+
+    // list page, its menu page id, add page, the add page's name field, the entity's word in the messages
+    public static IEnumerable<object[]> ListMasters()
+    {
+        yield return new object[] { "MasterManufacturer", 26, "AddManufacturer", "txtName", "Manufacturer" };
+        yield return new object[] { "MasterMeasurementUnit", 31, "AddMeasurementUnit", "txtName", "Measurement unit" };
+        yield return new object[] { "MasterServiceProvider", 28, "AddServiceProvider", "txtName", "Service provider" };
+        yield return new object[] { "MstInsuranceAuthority", 29, "AddInsuranceAuthority", "txtName", "Insurance authority" };
+        yield return new object[] { "MasterVoucherVendor", 27, "AddVoucherVendor", "txtVoucherVendorName", "Vendor" };
+    }
+
+    /// <summary>
+    /// The master's job: add on the Add page (?type=A), the list shows the row; edit (?type=E&amp;pid)
+    /// renames it, view (?type=V) shows it with Update disabled; Delete on the list removes it.
+    /// Each step writes its audit row (TrackChanges).
+    /// </summary>
+    [Theory]
+    [MemberData(nameof(ListMasters))]
+    public void ListMaster_AddEditViewDelete(string list, int pgId, string add, string nameField, string word)
+    {
+        Site site = new Site();
+        string listUrl = list + ".aspx?pgID=" + pgId + "&lvl=1";
+        string name = Unique("B " + word), renamed = name + " x";
+
+        Assert.Equal("success: " + word + " was successfully created.",
+            Message(site.Submit(add + ".aspx?type=A&pid=&pgID=" + pgId, new Dictionary<string, string> { { nameField, name } })));
+        string[] row = Row(site.Get(listUrl), name);
+        Assert.NotNull(row);
+
+        string edit = add + ".aspx?type=E&pid=" + row[0] + "&pgID=" + pgId;
+        Assert.Contains("value=\"" + name + "\"", site.Get(edit));
+        Assert.Equal("success: " + word + " was successfully updated.",
+            Message(site.Submit(edit, new Dictionary<string, string> { { nameField, renamed } }, "Update")));
+        Assert.NotNull(Row(site.Get(listUrl), renamed));
+
+        string view = site.Get(add + ".aspx?type=V&pid=" + row[0] + "&pgID=" + pgId);
+        Assert.Contains("value=\"" + renamed + "\"", view);
+        Assert.Matches("<input[^>]*name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled=\"disabled\"", view);
+
+        Assert.Equal("success: " + word + " was successfully deleted.", Message(Delete(site, listUrl, renamed)));
+        Assert.Null(Row(site.Get(listUrl), renamed));
+        Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from tbl_trackchanges where typename in (@a, @b)", "@a", name, "@b", renamed)));
+    }
+
+    /// <summary>A second master with a name already taken is refused with the data class's message, on add and on edit.</summary>
+    [Theory]
+    [MemberData(nameof(ListMasters))]
+    public void ListMaster_DuplicateNameRefused(string list, int pgId, string add, string nameField, string word)
+    {
+        Site site = new Site();
+        string a = Unique("B dup " + word), b = Unique("B dup " + word);
+        string addUrl = add + ".aspx?type=A&pid=&pgID=" + pgId;
+        site.Submit(addUrl, new Dictionary<string, string> { { nameField, a } });
+        site.Submit(addUrl, new Dictionary<string, string> { { nameField, b } });
+
+        Assert.Equal("alert: " + word + " with same name already exists.",
+            Message(site.Submit(addUrl, new Dictionary<string, string> { { nameField, a } })));
+        string[] rowB = Row(site.Get(list + ".aspx?pgID=" + pgId + "&lvl=1"), b);
+        Assert.Equal("alert: " + word + " with same name already exists.",
+            Message(site.Submit(add + ".aspx?type=E&pid=" + rowB[0] + "&pgID=" + pgId, new Dictionary<string, string> { { nameField, a } }, "Update")));
+    }
+
+    /// <summary>A service provider under an AMC, or an insurance authority under an insurance, is not deleted.</summary>
+    [Theory]
+    [InlineData("MasterServiceProvider", 28, "AddServiceProvider", "Service provider", "tbl_assetamc", "serviceprovider_fid", "service provider")]
+    [InlineData("MstInsuranceAuthority", 29, "AddInsuranceAuthority", "Insurance authority", "tbl_assetinsurance", "insuranceauthority_fid", "insurance authority")]
+    public void ListMaster_InUseNotDeleted(string list, int pgId, string add, string word, string table, string column, string lower)
+    {
+        Site site = new Site();
+        string listUrl = list + ".aspx?pgID=" + pgId + "&lvl=1", name = Unique("B used " + word);
+        site.Submit(add + ".aspx?type=A&pid=&pgID=" + pgId, new Dictionary<string, string> { { "txtName", name } });
+        int pid = int.Parse(Row(site.Get(listUrl), name)[0]);
+        Scalar("insert into " + table + "(" + column + ") values (@pid)", "@pid", pid);
+        try
+        {
+            Assert.Equal("alert: Cannot delete " + lower + ", it is in use.", Message(Delete(site, listUrl, name)));
+            Assert.NotNull(Row(site.Get(listUrl), name));
+        }
+        finally { Scalar("delete from " + table + " where " + column + " = @pid", "@pid", pid); }
+    }
+
+    /// <summary>Parties have no list page: the menu opens the Add page, which adds; the same name again is refused.</summary>
+    [Fact]
+    public void Party_AddFromMenu_EditKeepsName_DuplicateRefused()
+    {
+        Site site = new Site();
+        string name = Unique("B party");
+        Assert.Equal("success: Party was successfully created.",
+            Message(site.Submit("FAMS/AddParty.aspx?pgID=30&lvl=1", new Dictionary<string, string> { { "txtName", name }, { "txtCity", "Pune" } })));
+        Assert.Equal("alert: Party with same name already exists.",
+            Message(site.Submit("FAMS/AddParty.aspx?pgID=30&lvl=1", new Dictionary<string, string> { { "txtName", name } })));
+
+        // editing a party without renaming it is not taken for a duplicate of itself
+        object pid = Scalar("select party_pid from tbl_party where partyname = @n", "@n", name);
+        string edit = "FAMS/AddParty.aspx?type=E&pid=" + pid + "&pgID=30";
+        Assert.Contains("value=\"" + name + "\"", site.Get(edit));
+        Assert.Equal("success: Party was successfully updated.",
+            Message(site.Submit(edit, new Dictionary<string, string> { { "txtName", name }, { "txtCity", "Mumbai" } }, "Update")));
+        Assert.Equal("Mumbai", Scalar("select city from tbl_party where party_pid = @p", "@p", pid));
+    }
+
+    /// <summary>Currencies have no list page: the menu opens the Add page; a code already taken is refused.</summary>
+    [Fact]
+    public void Currency_AddFromMenu_DuplicateCodeRefused()
+    {
+        Site site = new Site();
+        string code = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
+        Assert.Equal("success: Currency was successfully created.",
+            Message(site.Submit("AddCurrency.aspx?pgID=35&lvl=1", new Dictionary<string, string> { { "txtName", "B currency " + code }, { "txtCode", code } })));
+        Assert.Equal("alert: Currency with same code already exists.",
+            Message(site.Submit("AddCurrency.aspx?pgID=35&lvl=1", new Dictionary<string, string> { { "txtName", "B other " + code }, { "txtCode", code } })));
+    }
+
+    /// <summary>Ownership types are listed and viewed only: the view shows the type with Update disabled.</summary>
+    [Fact]
+    public void OwnershipType_ListAndView()
+    {
+        Site site = new Site();
+        string[] lease = Row(site.Get("MasterOwnershipType.aspx?pgID=34&lvl=1"), "Lease");
+        Assert.Equal("lease", lease[0]);
+        string view = site.Get("AddOwnershipType.aspx?type=V&pid=lease&pgID=34");
+        Assert.Contains("value=\"Lease\"", view);
+        Assert.Matches("<input[^>]*name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled=\"disabled\"", view);
+    }
+
+    /// <summary>A reminder is added (its date in dd-mm-yyyy), edited and viewed; one without a date is saved with none.</summary>
+    [Fact]
+    public void Reminder_AddEditView()
+    {
+        Site site = new Site();
+        string text = Unique("B reminder");
+        Assert.Equal("success: Reminder was successfully set or attended.",
+            Message(site.Submit("Reminder.aspx?type=A", new Dictionary<string, string> { { "txtDate", "25-12-2026" }, { "txtDescription", text } })));
+        object id = Scalar("select reminder_pid from tbl_reminders where description = @d and reminder_date = '2026-12-25'", "@d", text);
+        Assert.NotNull(id);
+
+        Assert.Equal("success: Details for reminder were successfully updated.",
+            Message(site.Submit("Reminder.aspx?type=E&id=" + id, new Dictionary<string, string> { { "txtDescription", text + " x" } }, "Update")));
+        string view = site.Get("Reminder.aspx?type=V&id=" + id);
+        Assert.Contains(text + " x", view);
+        Assert.Contains("value=\"25-12-2026\"", view);
+        Assert.DoesNotContain(P + "btnSubmit", view);
+
+        string undated = Unique("B undated");
+        Assert.Equal("success: Reminder was successfully set or attended.",
+            Message(site.Submit("Reminder.aspx?type=A", new Dictionary<string, string> { { "txtDate", "" }, { "txtDescription", undated } })));
+        Assert.Equal(DBNull.Value, Scalar("select reminder_date from tbl_reminders where description = @d", "@d", undated));
+    }
+
+    /// <summary>The required-field checks (checkForm on Submit) name controls the add pages render under those ids.</summary>
+    [Theory]
+    [InlineData("AddManufacturer.aspx?type=A&pgID=26")]
+    [InlineData("AddMeasurementUnit.aspx?type=A&pgID=31")]
+    [InlineData("AddServiceProvider.aspx?type=A&pgID=28")]
+    [InlineData("AddInsuranceAuthority.aspx?type=A&pgID=29")]
+    [InlineData("AddVoucherVendor.aspx?type=A&pgID=27")]
+    [InlineData("FAMS/AddParty.aspx?pgID=30")]
+    [InlineData("AddCurrency.aspx?pgID=35")]
+    public void AddPage_RequiredFieldChecksNameRenderedControls(string url)
+    {
+        string page = new Site().Get(url);
+        Match check = Regex.Match(page, "onclick=\"return checkForm\\(([^\"]*)\\);\"");
+        Assert.True(check.Success, "no checkForm on " + url);
+        MatchCollection args = Regex.Matches(HttpUtility.HtmlDecode(check.Groups[1].Value), "'([^':]+):[^':]*::1'");
+        Assert.NotEmpty(args);
+        foreach (Match a in args) Assert.Contains("id=\"" + a.Groups[1].Value + "\"", page);
+    }
+}
