@@ -865,9 +865,6 @@ namespace DAL
             conSQL.Open();
             MySqlTransaction trans = conSQL.BeginTransaction(IsolationLevel.ReadCommitted);
             cmd.Transaction = trans;
-            // Prepare runs before the parameters are added, so they are bound only at
-            // ExecuteNonQuery.
-            cmd.Prepare();
             try
             {
                 // Parameters come in name/value pairs: ("@id", 5, "@name", "x") adds @id=5 and
@@ -878,6 +875,8 @@ namespace DAL
                     cmd.Parameters.AddWithValue(Convert.ToString(parameters[j]), parameters[j + 1]);
                     j = j + 2;
                 }
+                // prepared once the parameters are there (MySql.Data 8+ looks them up at Prepare)
+                cmd.Prepare();
                 int res = cmd.ExecuteNonQuery();
                 trans.Commit();
                 return res;
