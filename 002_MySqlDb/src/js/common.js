@@ -94,7 +94,7 @@ function CloseAll(all) {
 }
 
 function LogOut() { window.top.location = 'Logout.aspx'; return false; }
-function openReg() { return OpenWindow('ManReg.aspx?home=1'); }
+function openReg() { return OpenPopup('ManReg.aspx?home=1'); }
 function updater() { return MDI.Open('120', 'UpdateDB.aspx'); }
 
 // Closes the page: its MDI window, or the popup window it was opened in.
@@ -104,18 +104,18 @@ function GotoRoot() { return MDI.Close(); }
 function closeRoot() { return MDI.Close(); }
 
 // A popup window; a page name alone opens it with its usual size.
-function OpenWindow(url, w, h) {
+function OpenPopup(url, w, h) {
     window.open(url, '_blank', 'width=' + (w || 800) + ',height=' + (h || 600) + ',resizable=yes,scrollbars=yes');
     return false;
 }
 
 // The common filter (AssetFilter.aspx) for the page's report type, set by the page in ReportType.
 function OpenCommonFilter() {
-    return OpenWindow('AssetFilter.aspx?type=report&reptype=' + encodeURIComponent(window.ReportType || ''));
+    return OpenPopup('AssetFilter.aspx?type=report&reptype=' + encodeURIComponent(window.ReportType || ''));
 }
-function OpenFilter() { return OpenWindow('AssetFilter.aspx?type=query'); }
-function CallFilter(type) { return OpenWindow('AssetFilter.aspx?type=' + encodeURIComponent(type || 'query')); }
-function OpenPrint() { return OpenWindow('Print.aspx'); }
+function OpenFilter() { return OpenPopup('AssetFilter.aspx?type=query'); }
+function CallFilter(type) { return OpenPopup('AssetFilter.aspx?type=' + encodeURIComponent(type || 'query')); }
+function OpenPrint() { return OpenPopup('Print.aspx'); }
 
 function showProgress() {
     var p = el('divProgress');
@@ -145,9 +145,8 @@ function SetSession(mode) {
 }
 
 // The login form: checks database and company code, finds the user's company through
-// ServiceLogin.asmx, then posts the form to the login code.
+// ServiceLogin.asmx, then lets the form post to the login code.
 function Login(form) {
-    if (form.dataset.checked) return true;
     function ask(method, name, data) {
         var x = new XMLHttpRequest();
         x.open('GET', 'ServiceLogin.asmx/' + method + '?' + name + '=' + encodeURIComponent(JSON.stringify(data)), false);
@@ -164,6 +163,5 @@ function Login(form) {
         el('hdnCompanyID').value = u.IsValid ? u.CompanyId : '0';
     } catch (e) { msg.innerHTML = 'The login service did not answer.'; msg.className = 'lblmsgerr'; return false; }
     el('hdnDB').value = db; el('hdnUsr').value = user;
-    form.dataset.checked = '1';
     return true;
 }
