@@ -33,6 +33,10 @@ public class MastersBTests
 
         public string Get(string path) { return Send(path, null); }
 
+        /// <summary>The home page (Index.aspx), which opens only when the request comes from the site.</summary>
+        public string Home() { referer = root + "_Default.aspx"; try { return Get("Index.aspx"); } finally { referer = null; } }
+        string referer;
+
         /// <summary>Posts the page's form back: its inputs as rendered, then the given values.</summary>
         public string Post(string path, string page, Dictionary<string, string> values)
         {
@@ -56,6 +60,7 @@ public class MastersBTests
         {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(root + path);
             req.CookieContainer = cookies;
+            if (referer != null) req.Referer = referer;
             if (body != null)
             {
                 req.Method = "POST";
@@ -289,6 +294,17 @@ public class MastersBTests
         Assert.Equal("success: Reminder was successfully set or attended.",
             Message(site.Submit("Reminder.aspx?type=A", new Dictionary<string, string> { { "txtDate", "" }, { "txtDescription", undated } })));
         Assert.Equal(DBNull.Value, Scalar("select reminder_date from tbl_reminders where description = @d", "@d", undated));
+    }
+
+    /// <summary>The home page's menu opens each of these pages in an MDI window under its page id.</summary>
+    [Fact]
+    public void Menu_OpensMastersBPages()
+    {
+        string home = HttpUtility.HtmlDecode(new Site().Home());
+        foreach (string entry in new[] { "'26','MasterManufacturer.aspx'", "'27','MasterVoucherVendor.aspx'", "'28','MasterServiceProvider.aspx'",
+            "'29','MstInsuranceAuthority.aspx'", "'30','FAMS/AddParty.aspx'", "'31','MasterMeasurementUnit.aspx'",
+            "'34','MasterOwnershipType.aspx'", "'35','AddCurrency.aspx'" })
+            Assert.Contains("MDI.Open(" + entry + ")", home);
     }
 
     /// <summary>The required-field checks (checkForm on Submit) name controls the add pages render under those ids.</summary>
