@@ -12,7 +12,9 @@ using Xunit;
 // parties, currencies, ownership types, reminders) through the running site on 127.0.0.1
 // (./start.sh; the port is ASSETEXPERT_PORT as there, 8080 by default), logged in as the first
 // company's admin (DEMO / Admin / 123). Pages are fetched and their forms posted back with
-// __VIEWSTATE / __EVENTVALIDATION as a browser would.
+// __VIEWSTATE / __EVENTVALIDATION as a browser would. One collection with the other site tests: the
+// pages report through a page instance the application keeps in a static, so requests run one at a time.
+[Collection("web")]
 public class MastersBTests
 {
     const string P = "ctl00$ContentPlaceHolder1$";
