@@ -15,7 +15,7 @@ export MONO_IOMAP=all
 002_MySqlDb/db/start-db.sh
 mkdir -p "$RUN" "$WEB/temp"
 if ! (exec 3<>/dev/tcp/127.0.0.1/$FCGI) 2>/dev/null; then
-  nohup fastcgi-mono-server4 /applications=/:"$WEB"/ /socket=tcp:127.0.0.1:$FCGI > "$RUN/fastcgi.log" 2>&1 &
+  MONO_MANAGED_WATCHER=disabled nohup fastcgi-mono-server4 /applications=/:"$WEB"/ /socket=tcp:127.0.0.1:$FCGI > "$RUN/fastcgi.log" 2>&1 &
   echo $! > "$RUN/fastcgi.pid"
 fi
 cat > "$RUN/nginx.conf" <<CONF
