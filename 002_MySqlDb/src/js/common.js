@@ -47,12 +47,13 @@ function isDate(s) {
     return d.getFullYear() == m[3] && d.getMonth() == m[2] - 1 && d.getDate() == m[1];
 }
 
-// MDI: pages open in framed windows on the home page; a page inside one closes it with MDI.Close().
+// MDI: pages open in framed windows on the home page; a page inside one closes it with MDI.Close(),
+// which reloads the window that opened it (a list shows what its Add page saved).
 var MDI = {
     count: 0,
     area: function () { return el('mdiArea') || document.body; },
-    Open: function (pgID, url) {
-        if (window.parent != window && window.parent.MDI) return window.parent.MDI.Open(pgID, url);
+    Open: function (pgID, url, from) {
+        if (window.parent != window && window.parent.MDI) return window.parent.MDI.Open(pgID, url, window);
         var src = url + (url.indexOf('?') < 0 ? '?' : '&') + 'pgID=' + pgID + '&lvl=1';
         var n = ++MDI.count;
         var w = document.createElement('div');
@@ -64,6 +65,7 @@ var MDI = {
         w.firstChild.firstChild.appendChild(document.createTextNode(url.split('?')[0]));
         w.firstChild.lastChild.onclick = function () { MDI.CloseFrame(w.lastChild); return false; };
         w.onmousedown = function () { w.style.zIndex = ++MDI.count + 10; };
+        w.from = from;
         MDI.area().appendChild(w);
         w.lastChild.src = src;
         return false;
@@ -71,6 +73,7 @@ var MDI = {
     CloseFrame: function (frame) {
         var w = frame && frame.parentNode;
         if (w && w.parentNode) w.parentNode.removeChild(w);
+        try { if (w && w.from && w.from.frameElement) w.from.location.href = w.from.location.href; } catch (e) { }
     },
     Close: function () {
         if (window.frameElement && window.parent.MDI) window.parent.MDI.CloseFrame(window.frameElement);
