@@ -1,0 +1,24 @@
+// Controls of AddCustodian.aspx that the code uses.
+public partial class AddCustodian
+{
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+    protected global::System.Web.UI.WebControls.TextBox txtCode;
+    protected global::System.Web.UI.WebControls.TextBox txtAddress;
+    protected global::System.Web.UI.WebControls.TextBox txtCity;
+    protected global::System.Web.UI.WebControls.TextBox txtPincode;
+    protected global::System.Web.UI.WebControls.TextBox txtState;
+    protected global::System.Web.UI.WebControls.TextBox txtCountry;
+    protected global::System.Web.UI.WebControls.TextBox txtFax;
+    protected global::System.Web.UI.WebControls.TextBox txtContactNo1;
+    protected global::System.Web.UI.WebControls.TextBox txtContactNo2;
+    protected global::System.Web.UI.WebControls.TextBox txtMobileNo;
+    protected global::System.Web.UI.WebControls.TextBox txtEmail;
+    protected global::System.Web.UI.WebControls.TextBox txtWebsite;
+    protected global::System.Web.UI.WebControls.Button btnSubmit;
+    protected global::System.Web.UI.WebControls.Button btnCancel;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnIsClose;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnasset;
+    protected global::Global Global1;
+    protected global::msg.ActionMessage ActionMessage1;
+    protected global::RightsControl.RightsManager RightsManager1;
+}

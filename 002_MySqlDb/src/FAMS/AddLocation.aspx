@@ -1,0 +1,31 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="AddLocation.aspx.cs" Inherits="FAMS.AddLocation" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc:Global ID="Global1" runat="server" />
+    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <script type="text/javascript">
+        // After a save the page reports through hdnSuccess: 1 saved (the list is refreshed and the window closed).
+        window.onload = function () {
+            if (document.getElementById('ctl00_ContentPlaceHolder1_hdnSuccess').value == '1') {
+                if (window.opener && !window.opener.closed) window.opener.location.reload();
+                CloseWindow();
+            }
+        };
+        function SubmitCheck() { return checkForm('aspnetForm','ctl00_ContentPlaceHolder1_txtName:Location Name::1'); }
+    </script>
+    <asp:Panel ID="pnlDataEntry" runat="server">
+    <table class="dataEntry">
+            <tr><td><asp:Label ID="Label1" runat="server" Text="Location Name" /></td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblLocation" runat="server" Text="Location Code" /></td><td><asp:TextBox ID="txtCode" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="Label61" runat="server" Text="Address" /></td><td><asp:TextBox ID="txtAddress" runat="server" TextMode="MultiLine" /></td></tr>
+            <tr><td><asp:Label ID="Label2" runat="server" Text="Parent Location" /></td><td><asp:DropDownList ID="ddlData" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblEmailId" runat="server" Text="Email Id" /></td><td><asp:TextBox ID="txtEmailId" runat="server" /></td></tr>
+    </table>
+    </asp:Panel>
+    <asp:Panel ID="pnlButton" runat="server">
+    <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
+    <asp:Button ID="btnCancel" runat="server" Text="Cancel" />
+    </asp:Panel>
+    <input type="hidden" id="hdnSuccess" runat="server" />
+    <input type="hidden" id="hdnasset" runat="server" />
+</asp:Content>

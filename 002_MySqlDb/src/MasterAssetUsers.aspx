@@ -1,0 +1,41 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="MasterAssetUsers.aspx.cs" Inherits="MasterAssetUsers" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc:Global ID="Global1" runat="server" />
+    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <script type="text/javascript">
+        // Opens AddAssetUsers.aspx: A adds; E and V take the key of the first checked row.
+        function OpenAdd(type, extra) {
+            var url = 'AddAssetUsers.aspx?type=' + type + (extra || '');
+            if (type != 'A') {
+                var boxes = document.getElementById('ctl00_ContentPlaceHolder1_dgData').getElementsByTagName('input'), pid = '';
+                for (var i = 0; i < boxes.length && pid == ''; i++)
+                    if (boxes[i].type == 'checkbox' && boxes[i].checked) { var r = boxes[i]; while (r.tagName != 'TR') r = r.parentNode; pid = r.cells[3].textContent; }
+                if (pid == '') { alert('Select a record.'); return false; }
+                url += '&pid=' + encodeURIComponent(pid);
+            }
+            window.open(url, '_blank', 'width=760,height=560,resizable=yes,scrollbars=yes');
+            return false;
+        }
+    </script>
+    <telerik:RadToolBar ID="RadToolBar1" runat="server" OnButtonClick="RadToolBar1_ButtonClick">
+        <Items>
+            <telerik:RadToolBarButton Value="A" CommandName="A"><ItemTemplate><a href="#" onclick="return OpenAdd('A');">Add</a></ItemTemplate></telerik:RadToolBarButton>
+            <telerik:RadToolBarButton Value="E" CommandName="E"><ItemTemplate><a href="#" onclick="return OpenAdd('E');">Edit</a></ItemTemplate></telerik:RadToolBarButton>
+            <telerik:RadToolBarButton Value="V" CommandName="V"><ItemTemplate><a href="#" onclick="return OpenAdd('V');">View</a></ItemTemplate></telerik:RadToolBarButton>
+            <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" />
+        </Items>
+    </telerik:RadToolBar>
+    <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource">
+        <MasterTableView DataKeyNames="assetuser_pid" ClientDataKeyNames="assetuser_pid">
+            <Columns>
+                <telerik:GridClientSelectColumn UniqueName="Select" />
+                <telerik:GridBoundColumn DataField="assetuser_pid" HeaderText="Id" />
+                <telerik:GridBoundColumn DataField="assetusername" HeaderText="Name" />
+                <telerik:GridBoundColumn DataField="assetusercode" HeaderText="Code" />
+                <telerik:GridBoundColumn DataField="userdesignation" HeaderText="Designation" />
+                <telerik:GridBoundColumn DataField="email" HeaderText="Email" />
+            </Columns>
+        </MasterTableView>
+    </telerik:RadGrid>
+</asp:Content>
