@@ -6,15 +6,10 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using OthersRadGrid;
 using Telerik.Web.UI;
 using msg;
-using RightsManager;
-using FramsCommonClasses;
 using Conversion;
 using System.Collections;
-using DisplayMessage;
-using ExcelLibrary;
 
 public partial class LockPeriod : ViewStateToFS.BasePageViewState
 {

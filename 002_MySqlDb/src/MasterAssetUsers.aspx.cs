@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
 using FieldNames;
 using System.Data.SqlClient;
-using Newtonsoft.Json;
 
 
 public partial class MasterAssetUsers : ViewStateToFS.BasePageViewState

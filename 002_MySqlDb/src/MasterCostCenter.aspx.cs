@@ -11,9 +11,7 @@ using System.Web.UI.HtmlControls;
 
 using Telerik.Web.UI;
 using Conversion;
-using PrjFunctions;
 using msg;
-using PrjClass;
 using FieldNames;
 
 public class MasterCostCenter : ViewStateToFS.BasePageViewState
@@ -33,7 +31,7 @@ public class MasterCostCenter : ViewStateToFS.BasePageViewState
 
     public void BindGrid()
     {
-        FamsData objData = (FamsData)PrjClass.GetInstance.GetClass("MstCostCenter");
+        FamsData objData = (FamsData)GetInstance.GetClass("MstCostCenter");
         FieldNames.CostCenter objVal = new FieldNames.CostCenter();
         DataTable dt = objData.SelectData(objVal);
         dgData.DataSource = dt;
@@ -56,7 +54,7 @@ public class MasterCostCenter : ViewStateToFS.BasePageViewState
             }
             ht["CostCenter_Pid"] = hdnPids.Trim(',');
 
-            FamsData obj = (FamsData)PrjClass.GetInstance.GetClass("MstCostCenter");
+            FamsData obj = (FamsData)GetInstance.GetClass("MstCostCenter");
             int ret = obj.DeleteData(ht);
             if (ret > 0)
             {
@@ -65,7 +63,7 @@ public class MasterCostCenter : ViewStateToFS.BasePageViewState
                 htTrack["typem"] = "Cost Center";
                 htTrack["modnum"] = "03";
                 htTrack["typename"] = "'"+lName.Trim(',')+"'";
-                FamsData objt = (FamsData)PrjClass.GetInstance.GetClass("TrackChanges");
+                FamsData objt = (FamsData)GetInstance.GetClass("TrackChanges");
                 objt.InsertData(htTrack);
                 dgData.Rebind();
             }

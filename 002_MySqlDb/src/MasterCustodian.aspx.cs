@@ -7,9 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using msg;
-using FamsCommon;
 using Telerik.Web.UI;
-using m_BrokenRule;
 using FieldNames;
 
 public partial class MasterCustodian : ViewStateToFS.BasePageViewState

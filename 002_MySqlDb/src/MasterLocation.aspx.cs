@@ -7,8 +7,6 @@ using System.Web.SessionState;
 using Telerik.Web.UI;
 
 using Conversion;
-using DatabaseLayer;
-using ValidationCheck;
 using ViewStateToFS;
 
 public partial class MasterLocation : BasePageViewState

@@ -12,7 +12,7 @@ namespace FAMS
     using System.Web.UI.HtmlControls;
     using ViewStateToFS;
     using Conversion;
-    using FAMS.FieldNames;
+    using FieldNames;
 
     /// <summary>
     /// Summary description for AddLocation.
