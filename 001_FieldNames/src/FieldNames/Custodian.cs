@@ -6,6 +6,7 @@ namespace FieldNames
     {
         private int custodian_pid;
         private string custodianname;
+        private string custodiancode;
         private string address;
         private string city;
         private string pincode;
@@ -46,6 +47,14 @@ namespace FieldNames
             { custodianname = value; }
         }
       
+        public string CustodianCode
+        {
+            get
+            { return custodiancode.Replace("'", "''"); }
+            set
+            { custodiancode = value; }
+        }
+
         public string ContactNo1
         {
             get
