@@ -14,7 +14,8 @@
                 if (pid == '') { alert('Select a record.'); return false; }
                 url += '&pid=' + encodeURIComponent(pid);
             }
-            window.open(url, '_blank', 'width=760,height=560,resizable=yes,scrollbars=yes');
+            var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
+            window.open(url + '&pgID=' + (pg ? pg[1] : ''), '_blank', 'width=760,height=560,resizable=yes,scrollbars=yes');
             return false;
         }
     </script>
