@@ -15,8 +15,7 @@
                 url += '&pid=' + encodeURIComponent(pid);
             }
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
-            window.open(url + '&pgID=' + (pg ? pg[1] : ''), '_blank', 'width=760,height=560,resizable=yes,scrollbars=yes');
-            return false;
+            return MDI.Open(pg ? pg[1] : '', url);
         }
     </script>
     <telerik:RadToolBar ID="RadToolBar1" runat="server" OnButtonClick="RadToolBar1_ButtonClick">
