@@ -1,4 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="MasterDepartment.aspx.cs" Inherits="MasterDepartment" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
