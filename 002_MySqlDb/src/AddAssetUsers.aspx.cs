@@ -110,7 +110,7 @@ public partial class AddAssetUsers : BasePageViewState
         htForTrackChg["parenttype"] = "Master";
         htForTrackChg["typem"] = "Asset user";
         htForTrackChg["typecode"] = txtCode.Text; 
-        htForTrackChg["typename"] = txtName.Text;
+        htForTrackChg["typename"] = "'" + txtName.Text.Replace("'", "''") + "'";
         htForTrackChg["typedescription"] = "Contact Person:" + txtContactNo2.Text +
             ", Address: " + txtAddress.Text + ",City :" + txtCity.Text + ", Pincode: " + txtPincode.Text + ",State: " + txtState.Text +
             ", Country:" + txtCountry.Text + ", Contact No1: " + txtContactNo1.Text + ", Fax :" + txtFax.Text + ",Mobile No:" +

@@ -14,8 +14,8 @@
         <MasterTableView DataKeyNames="subperiod_pid" ClientDataKeyNames="subperiod_pid">
             <Columns>
                 <telerik:GridClientSelectColumn UniqueName="Select" />
-                <telerik:GridBoundColumn DataField="subperiodfrom" HeaderText="From" />
-                <telerik:GridBoundColumn DataField="subperiodto" HeaderText="To" />
+                <telerik:GridBoundColumn DataField="subperiodfrom" HeaderText="From" DataFormatString="{0:dd-MM-yyyy}" />
+                <telerik:GridBoundColumn DataField="subperiodto" HeaderText="To" DataFormatString="{0:dd-MM-yyyy}" />
                 <telerik:GridTemplateColumn HeaderText="Locked"><ItemTemplate><asp:CheckBox ID="chkLocked" runat="server" Enabled="false" Checked='<%# Convert.ToString(Eval("locked")) == "1" %>' /></ItemTemplate></telerik:GridTemplateColumn>
             </Columns>
         </MasterTableView>

@@ -34,10 +34,10 @@
     <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource">
         <MasterTableView DataKeyNames="period_pid" ClientDataKeyNames="period_pid">
             <Columns>
-                <telerik:GridBoundColumn DataField="periodfrom" HeaderText="From" />
+                <telerik:GridBoundColumn DataField="periodfrom" HeaderText="From" DataFormatString="{0:dd-MM-yyyy}" />
                 <telerik:GridClientSelectColumn UniqueName="Select" />
                 <telerik:GridBoundColumn DataField="period_pid" HeaderText="Id" Visible="false" />
-                <telerik:GridBoundColumn DataField="periodto" HeaderText="To" />
+                <telerik:GridBoundColumn DataField="periodto" HeaderText="To" DataFormatString="{0:dd-MM-yyyy}" />
                 <telerik:GridBoundColumn DataField="numberofdays" HeaderText="Days" />
             </Columns>
         </MasterTableView>
