@@ -19,8 +19,7 @@
             <tr><td>Period From</td><td id="tdFrom" runat="server"><asp:TextBox ID="txtPeriodFrom" runat="server" /> <input type="button" id="btnFrom" runat="server" value="..." /></td></tr>
             <tr><td>Period To</td><td><asp:TextBox ID="txtPeriodTo" runat="server" /></td></tr>
             <tr id="trNoOfDays" runat="server"><td runat="server">Number of Days</td><td runat="server"><telerik:RadNumericTextBox ID="txtNoOfDays" runat="server" /></td></tr>
-            <tr><td>Opening Period</td><td><asp:CheckBox ID="chkOpening" runat="server" /></td></tr>
-            <tr><td>Custom Period</td><td><asp:CheckBox ID="chkCustom" runat="server" /></td></tr>
+            <tr><td></td><td><asp:CheckBox ID="chkOpening" runat="server" Text="Opening Period" /> <asp:CheckBox ID="chkCustom" runat="server" Text="Custom Period" /></td></tr>
     </table>
     <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
     <asp:Button ID="btnCancel" runat="server" Text="Cancel" />
