@@ -1,0 +1,4 @@
+public partial class InvoiceList
+{
+    protected global::System.Web.UI.WebControls.DataGrid dgInvoice;
+}
