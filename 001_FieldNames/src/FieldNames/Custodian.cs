@@ -6,7 +6,6 @@ namespace FieldNames
     {
         private int custodian_pid;
         private string custodianname;
-        private string custodiancode;
         private string address;
         private string city;
         private string pincode;
@@ -48,14 +47,6 @@ namespace FieldNames
             { custodianname = value; }
         }
       
-        public string CustodianCode
-        {
-            get
-            { return custodiancode.Replace("'", "''"); }
-            set
-            { custodiancode = value; }
-        }
-
         public string ContactNo1
         {
             get
