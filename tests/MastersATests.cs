@@ -16,7 +16,7 @@ namespace AssetExpert.Tests
     /// through its data class and the list shows the row. Books, periods, lock period, location,
     /// cost centre, department, custodian and asset users; then the rules their data classes hold.
     /// </summary>
-    [Collection("web")]
+    [Collection("masters A")]
     public class MastersATests
     {
         static string Env(string name, string dflt)
@@ -347,4 +347,11 @@ namespace AssetExpert.Tests
             Assert.Equal("No", b.Row("Book4")[5]);
         }
     }
+
+    /// <summary>
+    /// Run alone: other web tests change the admin's password for a while, and the site keeps the
+    /// page that shows messages in a static (PageInstance), shared by concurrent requests.
+    /// </summary>
+    [CollectionDefinition("masters A", DisableParallelization = true)]
+    public class MastersACollection { }
 }
