@@ -8,6 +8,10 @@ using System.Web;
 using MySql.Data.MySqlClient;
 using Xunit;
 
+// The tests share one running site and database (and the site's one shared message page), and the
+// password change would refuse other tests' logins: they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AssetExpert.Tests
 {
     /// <summary>
