@@ -10,18 +10,10 @@ using Xunit;
 
 namespace AssetExpert.Tests
 {
-    /// <summary>AppManager's settings (DatabaseEngine, IsLicensed) live in the process-wide Application state
-    /// and DepCalc keeps its state in statics, so these tests run alone.</summary>
-    [CollectionDefinition("application state", DisableParallelization = true)]
-    public class ApplicationStateCollection
-    {
-    }
-
     /// <summary>
     /// Rules the jobs rest on, through the project's own classes: C's conversions of odd input and its
     /// cipher for the settings, the licence check, the asset codes and the depreciation methods.
     /// </summary>
-    [Collection("application state")]
     public class RuleTests
     {
         /// <summary>Gives the code an HttpContext (Application and Session state) as a request has.</summary>
