@@ -11,6 +11,12 @@ namespace Helper
             {
                 base.Header.DataBind();
             }
+
+            // Mono's writer indents the text of a multi-line text box, so each save would add tabs to it.
+            protected override System.Web.UI.HtmlTextWriter CreateHtmlTextWriter(System.IO.TextWriter tw)
+            {
+                return new System.Web.UI.HtmlTextWriter(tw, "");
+            }
         }
     }
 }

@@ -134,7 +134,7 @@ function OnTreeClick(evt) {
     var table = src.parentNode; while (table && table.tagName != 'TABLE') table = table.parentNode;
     var nodes = table && table.nextSibling;
     while (nodes && nodes.nodeType != 1) nodes = nodes.nextSibling;
-    if (nodes && nodes.tagName == 'DIV') {
+    if (nodes && (nodes.tagName == 'DIV' || nodes.tagName == 'SPAN')) { // Mono's TreeView holds child nodes in a span
         var boxes = nodes.getElementsByTagName('input');
         for (var i = 0; i < boxes.length; i++) if (boxes[i].type == 'checkbox') boxes[i].checked = src.checked;
     }
