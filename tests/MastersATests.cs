@@ -291,6 +291,21 @@ namespace AssetExpert.Tests
             Assert.True(Tracked("Asset user", "User " + Run, "created"));
         }
 
+        [Fact]
+        public void AnAddressSavedOnAddLocationComesBackUnchangedInTheEditForm()
+        {
+            var b = new Browser();
+            b.OpenAdd("MasterLocation.aspx", "FAMS/AddLocation.aspx", "type=A");
+            var values = Named("Dock " + Run);
+            values["txtAddress"] = "Gate 2";
+            b.Submit(values);
+            b.OpenFromMenu("MasterLocation.aspx");
+            b.OpenAdd("MasterLocation.aspx", "FAMS/AddLocation.aspx", "type=E&pid=" + b.Row("Dock " + Run)[3]);
+            // a browser drops only the one line break that follows <textarea>
+            string text = Regex.Match(b.Html, "<textarea[^>]*txtAddress\"[^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value;
+            Assert.Equal("Gate 2", HttpUtility.HtmlDecode(text));
+        }
+
         // ---- the rules the masters' data classes hold
 
         [Theory]
