@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts the web application on http://127.0.0.1:8080/ : MariaDB (002_MySqlDb/db/start-db.sh),
 # Mono's FastCGI server on 127.0.0.1:9000 and nginx in front of it, all as background processes.
+# On a new database it then runs the application's "Verify Database" once (menu, report definitions, category natures).
 # The web root must be writable: the application saves web.config at start and keeps ViewState in temp/.
 # Usage: ./start.sh [--no-build]      stop with ./stop.sh
 set -euo pipefail
@@ -50,8 +51,40 @@ else
 fi
 for i in $(seq 1 120); do
   code=$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$PORT/login.aspx" || true)
-  case "$code" in 200|302) echo "AssetExpert is up on http://127.0.0.1:$PORT/"; exit 0;; esac
+  case "$code" in 200|302) break;; esac
+  [ $i = 120 ] && { echo "the web application did not answer; see $RUN/fastcgi.log" >&2; exit 1; }
   sleep 1
 done
-echo "the web application did not answer; see $RUN/fastcgi.log" >&2
-exit 1
+# A new database (start-db.sh leaves the mark) gets its menu, report-writer definitions and category
+# natures from the application's own "Verify Database" (UpdateDB.aspx), run as the first company's
+# admin runs it: sign in (DEMO / Admin / 123, first-company.sql), open the page, press the button.
+MARK="${ASSETEXPERT_DB_DIR:-/var/tmp/assetexpert-db}/verify-pending"
+if [ -f "$MARK" ]; then
+  SITE="http://127.0.0.1:$PORT" JAR="$RUN/verify.cookies" DB="${ASSETEXPERT_DB_NAME:-assetexpert}"
+  rm -f "$JAR"
+  post_back() {  # GET the page, then post its form back with its hidden fields and the given fields
+    local url="$SITE/$1" html tag name args=(); shift
+    html=$(curl -s -b "$JAR" -c "$JAR" "$url")
+    while read -r tag; do
+      name=$(sed -n 's/.* name="\([^"]*\)".*/\1/p' <<< "$tag")
+      case " ${*%%=*} " in *" $name "*) continue;; esac   # given below
+      [ -n "$name" ] && args+=(--data-urlencode "$name=$(sed -n 's/.* value="\([^"]*\)".*/\1/p' <<< "$tag")")
+    done < <(grep -o '<input[^>]*type="hidden"[^>]*>' <<< "$html")
+    for f in "$@"; do args+=(--data-urlencode "$f"); done
+    curl -s -L -b "$JAR" -c "$JAR" "${args[@]}" "$url"
+  }
+  company=$(curl -s -G "$SITE/ServiceLogin.asmx/Login" --data-urlencode \
+    "LogDet={\"UserName\":\"Admin\",\"DBName\":\"$DB\",\"CompanyCode\":\"DEMO\",\"Password\":\"123\"}" \
+    | grep -o '"CompanyId":[0-9]*' | grep -o '[0-9]*$' || true)
+  post_back login.aspx "hdnDB=$DB" "hdnUsr=Admin" "hdnCompanyID=${company:-0}" "txtLoginPassword=123" \
+    "btnLoginSubmit=Login" > /dev/null
+  html=$(post_back UpdateDB.aspx 'ctl00$ContentPlaceHolder1$btnVerify=Verify Database')
+  if grep -q "Database verified successfully." <<< "$html"; then
+    rm -f "$MARK" "$JAR"
+    echo "menu, report definitions and category natures loaded by Verify Database"
+  else
+    echo "Verify Database did not succeed on the new database; see $RUN/fastcgi.log" >&2
+    exit 1
+  fi
+fi
+echo "AssetExpert is up on http://127.0.0.1:$PORT/"

@@ -27,10 +27,10 @@ namespace AssetExpert.Tests
         static readonly string Database = Env("ASSETEXPERT_DB_NAME", "assetexpert");
 
         // The first company and its admin, as 002_MySqlDb/db/first-company.sql makes them.
-        const string Company = "DEMO", User = "Admin", Password = "123";
+        internal const string Company = "DEMO", User = "Admin", Password = "123";
 
         /// <summary>A browser: keeps the session cookie, follows redirects and sends a Referer.</summary>
-        class Browser
+        internal class Browser
         {
             readonly CookieContainer cookies = new CookieContainer();
             public string Url = "";

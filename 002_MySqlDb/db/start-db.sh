@@ -10,7 +10,6 @@
 # The first company is DEMO with the user Admin, password 123 (first-company.sql).
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
-SRC="$HERE/../src"
 DIR=${ASSETEXPERT_DB_DIR:-/var/tmp/assetexpert-db}
 DB=${ASSETEXPERT_DB_NAME:-assetexpert}
 APPUSER=${ASSETEXPERT_DB_USER:-assetexpert}
@@ -21,7 +20,7 @@ PIDF="$DIR/mysqld.pid"
 RUNAS=""
 [ "$(id -u)" = 0 ] && RUNAS="--user=root"
 
-root_sql() { mariadb --defaults-file="$CNF" --socket="$SOCK" -uroot --local-infile=1 "$@"; }
+root_sql() { mariadb --defaults-file="$CNF" --socket="$SOCK" -uroot "$@"; }
 ours_up() { mariadb-admin --socket="$SOCK" -uroot ping >/dev/null 2>&1; }
 port_up() { mariadb-admin --host=127.0.0.1 --port=3306 --connect-timeout=2 ping >/dev/null 2>&1; }
 
@@ -80,20 +79,12 @@ if [ -z "$(root_sql -N -e "show databases like '$DB'")" ]; then
     root_sql "$DB" < "$HERE/schema.sql"
     root_sql "$DB" < "$HERE/procedures.sql"
     root_sql "$DB" < "$HERE/seed.sql"
-    # the menu and the category natures come from the same files "Verify Database" reloads
-    root_sql "$DB" -e "load xml local infile '$SRC/mymenu.xml' into table tbl_pages rows identified by '<tbl_pages>';
-        load xml local infile '$SRC/categorynature.xml' into table tbl_categorynature rows identified by '<tbl_categorynature>';"
-    # the report-writer definitions, as ReportWriter "ImportMaster" reads RW.xml (the record lists keep their CR LF)
-    root_sql "$DB" -e "load xml local infile '$SRC/RW.xml' into table tbl_reportmaster rows identified by '<tbl_reportmaster>'
-            (rpt_pid, rptname, query, @field_list, default_conditions, querylang, fromcode, conditionspage,
-             default_order, filters, default_group, @default_fields)
-            set field_list = replace(@field_list, '&#xD;&#xA;', '\\r\\n'),
-                default_fields = replace(@default_fields, '&#xD;&#xA;', '\\r\\n');
-        load xml local infile '$SRC/RW.xml' into table tbl_reportoptions rows identified by '<tbl_reportoptions>'
-            set fromreportwriter = 1, company_fid = 0, inactive = 0;"
-    # the first company and its admin user, made by the code's own procedure (it also grants the
-    # menu pages to the new admin role, so the menu must be loaded first)
+    # the first company and its admin user, made by the code's own procedure
     root_sql "$DB" < "$HERE/first-company.sql"
+    # the menu (mymenu.xml), the report-writer definitions (RW.xml) and the category natures
+    # (categorynature.xml) come from the code's own "Verify Database", which start.sh runs once
+    # the site is up (its admin role gets the new menu pages)
+    touch "$DIR/verify-pending"
     echo "database $DB created and loaded"
 fi
 echo "MariaDB ready on 127.0.0.1:3306, database $DB, user $APPUSER"

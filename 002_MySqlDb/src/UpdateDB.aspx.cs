@@ -85,7 +85,8 @@ public partial class VerifyDB : ViewStateToFS.BasePageViewState
         {
             sql = sql.Replace(";;", "");
         }
-        DT.UpdateDB(sql, out DT.Err);
+        if (sql != "")
+            DT.UpdateDB(sql, out DT.Err);
 
         UpdateMenu(Server.MapPath("mymenu.xml"));
         if (!chkAdv.Checked || (chkAdv.Checked && chkInd.Checked))
@@ -94,7 +95,7 @@ public partial class VerifyDB : ViewStateToFS.BasePageViewState
         if (chkAdv.Checked && chkBal.Checked)
             RecreateBalances();
 
-        if (DT.Err != "")
+        if (Conversion.C.Str(DT.Err) != "")
         {
             DisplayMessage.ShowMessage(0, DT.Err, DT.Err);
             ViewState["HasError"] = true;

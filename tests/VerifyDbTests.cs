@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace AssetExpert.Tests
+{
+    /// <summary>
+    /// "Verify Database" (UpdateDB.aspx) on the site test.sh starts: it compares the live schema with
+    /// the shipped mysql.db snapshot and reloads the menu from mymenu.xml (Pages.UpdateData), the way
+    /// start.sh fills a new database. It changes tables other tests read, so it runs alone.
+    /// </summary>
+    [Collection("verify database")]
+    public class VerifyDbTests
+    {
+        static object Scalar(string sql)
+        {
+            string v = Environment.GetEnvironmentVariable("ASSETEXPERT_DB_NAME");
+            using (var con = new MySqlConnection("server=127.0.0.1;port=3306;database=" + (string.IsNullOrEmpty(v) ? "assetexpert" : v)
+                + ";uid=" + (Environment.GetEnvironmentVariable("ASSETEXPERT_DB_USER") ?? "assetexpert")
+                + ";pwd=" + (Environment.GetEnvironmentVariable("ASSETEXPERT_DB_PASS") ?? "assetexpert")))
+            {
+                con.Open();
+                return new MySqlCommand(sql, con).ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void VerifyDatabaseBringsBackARemovedMenuPageForTheAdminAndFindsTheSchemaUpToDate()
+        {
+            Scalar("delete from tbl_pages where page_id=117");      // Change Password
+            var b = new WebStartTests.Browser();
+            b.LogIn(WebStartTests.Password);
+            Assert.False(b.OnLogin, b.Url);
+            b.Get("UpdateDB.aspx?pgID=120");
+            b.PostBack(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$btnVerify", "Verify Database" } });
+
+            Assert.Contains("Database verified successfully.", b.Html);
+            // the change script the page shows: none, the schema matches mysql.db
+            Assert.Equal("", Regex.Match(b.Html, "<textarea[^>]*>(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value.Trim());
+            object adminRole = Scalar("select usertype_id_fk from tbl_usermaster inner join tbl_company on company_pid=company_fid"
+                + " where companycode='DEMO' and username='Admin'");
+            Assert.Contains("|" + adminRole + "|", Convert.ToString(Scalar("select usertype from tbl_pages where page_id=117 and url='ChangePwd.aspx'")));
+        }
+    }
+
+    [CollectionDefinition("verify database", DisableParallelization = true)]
+    public class VerifyDbCollection { }
+}
