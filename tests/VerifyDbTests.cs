@@ -9,9 +9,8 @@ namespace AssetExpert.Tests
     /// <summary>
     /// "Verify Database" (UpdateDB.aspx) on the site test.sh starts: it compares the live schema with
     /// the shipped mysql.db snapshot and reloads the menu from mymenu.xml (Pages.UpdateData), the way
-    /// start.sh fills a new database. It changes tables other tests read, so it runs alone.
+    /// start.sh fills a new database.
     /// </summary>
-    [Collection("verify database")]
     public class VerifyDbTests
     {
         static object Scalar(string sql)
@@ -44,7 +43,4 @@ namespace AssetExpert.Tests
             Assert.Contains("|" + adminRole + "|", Convert.ToString(Scalar("select usertype from tbl_pages where page_id=117 and url='ChangePwd.aspx'")));
         }
     }
-
-    [CollectionDefinition("verify database", DisableParallelization = true)]
-    public class VerifyDbCollection { }
 }
