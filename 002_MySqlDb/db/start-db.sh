@@ -7,6 +7,7 @@
 #   ASSETEXPERT_DB_NAME  database name       (default assetexpert)
 #   ASSETEXPERT_DB_USER  application user    (default assetexpert)
 #   ASSETEXPERT_DB_PASS  its password        (default assetexpert)
+#   ASSETEXPERT_DB_PORT  port on 127.0.0.1   (default 3306)
 # The first company is DEMO with the user Admin, password 123 (first-company.sql).
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
@@ -15,6 +16,7 @@ DIR=${ASSETEXPERT_DB_DIR:-/var/tmp/assetexpert-db}
 DB=${ASSETEXPERT_DB_NAME:-assetexpert}
 APPUSER=${ASSETEXPERT_DB_USER:-assetexpert}
 APPPASS=${ASSETEXPERT_DB_PASS:-assetexpert}
+PORT=${ASSETEXPERT_DB_PORT:-3306}
 CNF="$HERE/my.cnf"
 SOCK="$DIR/mysqld.sock"
 PIDF="$DIR/mysqld.pid"
@@ -23,7 +25,7 @@ RUNAS=""
 
 root_sql() { mariadb --defaults-file="$CNF" --socket="$SOCK" -uroot --local-infile=1 "$@"; }
 ours_up() { mariadb-admin --socket="$SOCK" -uroot ping >/dev/null 2>&1; }
-port_up() { mariadb-admin --host=127.0.0.1 --port=3306 --connect-timeout=2 ping >/dev/null 2>&1; }
+port_up() { mariadb-admin --host=127.0.0.1 --port=$PORT --connect-timeout=2 ping >/dev/null 2>&1; }
 
 case "$1" in
 stop|--stop)
@@ -39,7 +41,7 @@ esac
 
 if ! ours_up && port_up; then
     # another server holds 127.0.0.1:3306: use it if it already has the database
-    if mariadb -h127.0.0.1 -P3306 -u"$APPUSER" -p"$APPPASS" "$DB" -e "select 1 from tbl_version" >/dev/null 2>&1; then
+    if mariadb -h127.0.0.1 -P$PORT -u"$APPUSER" -p"$APPPASS" "$DB" -e "select 1 from tbl_version" >/dev/null 2>&1; then
         echo "MariaDB on 127.0.0.1:3306 already holds database $DB; using it"
         exit 0
     fi
@@ -60,7 +62,7 @@ if ! ours_up; then
         mariadb-install-db --defaults-file="$CNF" --datadir="$DIR" $RUNAS \
             --auth-root-authentication-method=normal --skip-test-db > "$DIR/install.log" 2>&1
     fi
-    mariadbd --defaults-file="$CNF" --datadir="$DIR" --socket="$SOCK" --pid-file="$PIDF" \
+    mariadbd --defaults-file="$CNF" --datadir="$DIR" --socket="$SOCK" --pid-file="$PIDF" --port="$PORT" \
         $RUNAS --log-error="$DIR/error.log" > /dev/null 2>&1 &
     i=0
     until ours_up; do
@@ -96,4 +98,4 @@ if [ -z "$(root_sql -N -e "show databases like '$DB'")" ]; then
     root_sql "$DB" < "$HERE/first-company.sql"
     echo "database $DB created and loaded"
 fi
-echo "MariaDB ready on 127.0.0.1:3306, database $DB, user $APPUSER"
+echo "MariaDB ready on 127.0.0.1:$PORT, database $DB, user $APPUSER"
