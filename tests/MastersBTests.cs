@@ -298,6 +298,16 @@ public class MastersBTests
         Assert.Equal(DBNull.Value, Scalar("select reminder_date from tbl_reminders where description = @d", "@d", undated));
     }
 
+    /// <summary>The reminder centre (menu Reminders; Index's counts open it as ?type=R&amp;id=4) lists a miscellaneous reminder due today.</summary>
+    [Fact]
+    public void ReminderCentre_ListsDueReminder()
+    {
+        Site site = new Site();
+        string text = Unique("B due");
+        site.Submit("Reminder.aspx?type=A", new Dictionary<string, string> { { "txtDate", DateTime.Now.ToString("dd-MM-yyyy") }, { "txtDescription", text } });
+        Assert.Contains(text, site.Get("ViewReminders.aspx?type=R&id=4&pgID=62"));
+    }
+
     /// <summary>The home page's menu opens each of these pages in an MDI window under its page id.</summary>
     [Fact]
     public void Menu_OpensMastersBPages()
