@@ -28,7 +28,7 @@
             <telerik:RadToolBarButton Value="A" CommandName="A"><ItemTemplate><a href="#" onclick="return OpenAdd('A', '&bid=' + document.getElementById('ctl00_ContentPlaceHolder1_ddlBook').value);">Add</a></ItemTemplate></telerik:RadToolBarButton>
             <telerik:RadToolBarButton Value="E" CommandName="E"><ItemTemplate><a href="#" onclick="return OpenAdd('E', '&bid=' + document.getElementById('ctl00_ContentPlaceHolder1_ddlBook').value);">Edit</a></ItemTemplate></telerik:RadToolBarButton>
             <telerik:RadToolBarButton Value="V" CommandName="V"><ItemTemplate><a href="#" onclick="return OpenAdd('V', '&bid=' + document.getElementById('ctl00_ContentPlaceHolder1_ddlBook').value);">View</a></ItemTemplate></telerik:RadToolBarButton>
-            <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" onclick="return CheckDelete('ctl00_ContentPlaceHolder1_dgData');" />
+            <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" />
         </Items>
     </telerik:RadToolBar>
     <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource">

@@ -24,7 +24,7 @@
             <telerik:RadToolBarButton Value="A" CommandName="A"><ItemTemplate><a href="#" onclick="return OpenAdd('A');">Add</a></ItemTemplate></telerik:RadToolBarButton>
             <telerik:RadToolBarButton Value="E" CommandName="E"><ItemTemplate><a href="#" onclick="return OpenAdd('E');">Edit</a></ItemTemplate></telerik:RadToolBarButton>
             <telerik:RadToolBarButton Value="V" CommandName="V"><ItemTemplate><a href="#" onclick="return OpenAdd('V');">View</a></ItemTemplate></telerik:RadToolBarButton>
-            <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" onclick="return CheckDelete('ctl00_ContentPlaceHolder1_dgData');" />
+            <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" />
         </Items>
     </telerik:RadToolBar>
     <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource">

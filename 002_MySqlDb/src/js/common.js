@@ -82,15 +82,6 @@ var MDI = {
     }
 };
 
-// A list's Delete (onclick of its toolbar item): posts only when a row is checked and the user agrees.
-function CheckDelete(gridId) {
-    var boxes = el(gridId).getElementsByTagName('input');
-    for (var i = 0; i < boxes.length; i++)
-        if (boxes[i].type == 'checkbox' && boxes[i].checked) return confirm('Do you wish to continue?');
-    alert('Select a record.');
-    return false;
-}
-
 function CascadeAll() {
     var ws = document.querySelectorAll('.mdiWindow');
     for (var i = 0; i < ws.length; i++) { ws[i].style.display = ''; ws[i].style.top = (20 * i) + 'px'; ws[i].style.left = (20 * i) + 'px'; }
