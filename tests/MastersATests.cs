@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
-using MySql.Data.MySqlClient;
 using Xunit;
+using static AssetExpert.Tests.WebSession;
 
 namespace AssetExpert.Tests
 {
@@ -19,72 +16,19 @@ namespace AssetExpert.Tests
     [Collection("masters A")]
     public class MastersATests
     {
-        static string Env(string name, string dflt)
-        {
-            string v = Environment.GetEnvironmentVariable(name);
-            return string.IsNullOrEmpty(v) ? dflt : v;
-        }
-
-        static readonly string Site = "http://127.0.0.1:" + Env("ASSETEXPERT_PORT", "8080") + "/";
-        static readonly string Database = Env("ASSETEXPERT_DB_NAME", "assetexpert");
         const string P = "ctl00$ContentPlaceHolder1$";
         // rows made by one run are told apart from earlier runs' rows (the database is kept)
         static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(6);
 
         /// <summary>A browser logged in as the first company's admin (session cookie, Referer, forms posted back).</summary>
-        class Browser
+        class Browser : WebSession.Browser
         {
-            readonly CookieContainer cookies = new CookieContainer();
-            public string Url = "", Html = "", Home = "";
+            public string Home = "";
 
             public Browser()
             {
-                string logDet = "{\"UserName\":\"Admin\",\"DBName\":\"" + Database + "\",\"CompanyCode\":\"DEMO\",\"Password\":\"123\"}";
-                string json = new WebClient().DownloadString(Site + "ServiceLogin.asmx/Login?LogDet=" + HttpUtility.UrlEncode(logDet));
-                Match id = Regex.Match(json, "\"CompanyId\":(\\d+)");
-                Get("login.aspx");
-                Home = PostBack(new Dictionary<string, string> {
-                    { "hdnDB", Database }, { "hdnUsr", "Admin" }, { "hdnCompanyID", id.Success ? id.Groups[1].Value : "0" },
-                    { "txtLoginPassword", "123" }, { "btnLoginSubmit", "Login" } });
-            }
-
-            public string Get(string path) { return Send(path, null); }
-
-            string Send(string path, string body)
-            {
-                var req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(Site), path));
-                req.CookieContainer = cookies;
-                req.Referer = Url == "" ? Site + "login.aspx" : Url;
-                if (body != null)
-                {
-                    req.Method = "POST";
-                    req.ContentType = "application/x-www-form-urlencoded";
-                    byte[] data = Encoding.UTF8.GetBytes(body);
-                    using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
-                }
-                using (var resp = (HttpWebResponse)req.GetResponse())
-                using (var r = new StreamReader(resp.GetResponseStream()))
-                {
-                    Url = resp.ResponseUri.ToString();
-                    Html = r.ReadToEnd();
-                }
-                return Html;
-            }
-
-            /// <summary>Posts the current page's form back: its hidden fields plus the given values (names without the content prefix get it).</summary>
-            public string PostBack(IDictionary<string, string> values)
-            {
-                var form = new Dictionary<string, string>();
-                foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
-                {
-                    Match n = Regex.Match(m.Value, "name=\"([^\"]*)\""), v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
-                    if (n.Success) form[n.Groups[1].Value] = v.Success ? HttpUtility.HtmlDecode(v.Groups[1].Value) : "";
-                }
-                foreach (var kv in values) form[kv.Key.StartsWith("__") || Html.Contains("name=\"" + kv.Key + "\"") ? kv.Key : P + kv.Key] = kv.Value;
-                var sb = new StringBuilder();
-                foreach (var kv in form) sb.Append(sb.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(kv.Key)).Append('=').Append(HttpUtility.UrlEncode(kv.Value));
-                string action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
-                return Send(new Uri(new Uri(Url), action).ToString(), sb.ToString());
+                Prefix = P;
+                Home = LogIn(WebSession.Password);
             }
 
             /// <summary>Opens a list page from the home page's menu (MDI.Open(pgID, url)); returns its pgID.</summary>
@@ -144,19 +88,6 @@ namespace AssetExpert.Tests
                         return;
                     }
                 Assert.Fail(text + " is not listed");
-            }
-        }
-
-        static object Scalar(string sql, params object[] args)
-        {
-            string port = Environment.GetEnvironmentVariable("ASSETEXPERT_DB_PORT");
-            using (var con = new MySqlConnection("server=127.0.0.1" + (port != null ? ";port=" + port : "") + ";database=" + Database
-                + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert") + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert")))
-            {
-                con.Open();
-                var cmd = new MySqlCommand(sql, con);
-                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                return cmd.ExecuteScalar();
             }
         }
 

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
-using MySql.Data.MySqlClient;
+using AssetExpert.Tests;
 using Xunit;
+using static AssetExpert.Tests.WebSession;
 
 // Masters B (manufacturers, measurement units, service providers, insurance authorities, vendors,
 // parties, currencies, ownership types, reminders) through the running site on 127.0.0.1
@@ -20,73 +18,15 @@ public class MastersBTests
     const string P = "ctl00$ContentPlaceHolder1$";
 
     /// <summary>A logged-in browser session: cookies kept, forms posted back with their own fields.</summary>
-    class Site
+    class Site : WebSession.Browser
     {
-        readonly CookieContainer cookies = new CookieContainer();
-        readonly string root = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("ASSETEXPERT_PORT") ?? "8080") + "/";
-
-        public Site()
-        {
-            string login = Get("login.aspx");
-            Post("login.aspx", login, new Dictionary<string, string> {
-                { "hdnDB", "assetexpert" }, { "hdnUsr", "Admin" }, { "hdnCompanyID", "1" },
-                { "txtLoginPassword", "123" }, { "btnLoginSubmit", "Login" } });
-        }
-
-        public string Get(string path) { return Send(path, null); }
+        public Site() { AllFields = true; LogIn(WebSession.Password); }
 
         /// <summary>The home page (Index.aspx), which opens only when the request comes from the site.</summary>
-        public string Home() { referer = root + "_Default.aspx"; try { return Get("Index.aspx"); } finally { referer = null; } }
-        string referer;
+        public string Home() { Url = WebSession.Site + "_Default.aspx"; return Get("Index.aspx"); }
 
         /// <summary>Posts the page's form back: its inputs as rendered, then the given values.</summary>
-        public string Post(string path, string page, Dictionary<string, string> values)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(page, "<input[^>]*>"))
-            {
-                string name = Attr(m.Value, "name"), type = Attr(m.Value, "type") ?? "text";
-                if (name != null && (type == "hidden" || type == "text" || type == "password"))
-                    form[name] = Attr(m.Value, "value") ?? "";
-            }
-            foreach (Match m in Regex.Matches(page, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-                form[HttpUtility.HtmlDecode(m.Groups[1].Value)] = HttpUtility.HtmlDecode(m.Groups[2].Value);
-            foreach (KeyValuePair<string, string> v in values) form[v.Key] = v.Value;
-            StringBuilder body = new StringBuilder();
-            foreach (KeyValuePair<string, string> f in form)
-                body.Append(body.Length > 0 ? "&" : "").Append(HttpUtility.UrlEncode(f.Key)).Append('=').Append(HttpUtility.UrlEncode(f.Value));
-            return Send(path, body.ToString());
-        }
-
-        string Send(string path, string body)
-        {
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(root + path);
-            req.CookieContainer = cookies;
-            if (referer != null) req.Referer = referer;
-            if (body != null)
-            {
-                req.Method = "POST";
-                req.ContentType = "application/x-www-form-urlencoded";
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
-                using (Stream s = req.GetRequestStream()) s.Write(bytes, 0, bytes.Length);
-            }
-            try
-            {
-                using (WebResponse res = req.GetResponse())
-                using (StreamReader r = new StreamReader(res.GetResponseStream())) return r.ReadToEnd();
-            }
-            catch (WebException e) when (e.Response != null)
-            {
-                using (StreamReader r = new StreamReader(e.Response.GetResponseStream()))
-                    throw new Exception(path + ": " + ((HttpWebResponse)e.Response).StatusCode + "\n" + r.ReadToEnd());
-            }
-        }
-
-        static string Attr(string tag, string name)
-        {
-            Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
-            return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
-        }
+        public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
 
         /// <summary>Fills the page's fields and clicks its Submit (add) or Update (edit) button.</summary>
         public string Submit(string path, Dictionary<string, string> fields, string button = "Submit")
@@ -139,17 +79,6 @@ public class MastersBTests
 
     static string Unique(string name) { return name + " " + Guid.NewGuid().ToString("N").Substring(0, 8); }
 
-    static object Scalar(string sql, params object[] nameValues)
-    {
-        using (MySqlConnection c = new MySqlConnection("server=127.0.0.1;port=" + (Environment.GetEnvironmentVariable("ASSETEXPERT_DB_PORT") ?? "3306") + ";database=assetexpert;uid=assetexpert;pwd=assetexpert"))
-        {
-            c.Open();
-            MySqlCommand cmd = new MySqlCommand(sql, c);
-            for (int i = 0; i < nameValues.Length; i += 2) cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
-            return cmd.ExecuteScalar();
-        }
-    }
-
     // list page, its menu page id, add page, the add page's name field, the entity's word in the messages
     public static IEnumerable<object[]> ListMasters()
     {
@@ -190,7 +119,7 @@ public class MastersBTests
 
         Assert.Equal("success: " + word + " was successfully deleted.", Message(Delete(site, listUrl, renamed)));
         Assert.Null(Row(site.Get(listUrl), renamed));
-        Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from tbl_trackchanges where typename in (@a, @b)", "@a", name, "@b", renamed)));
+        Assert.Equal(3L, Convert.ToInt64(Scalar("select count(*) from tbl_trackchanges where typename in (@p0, @p1)", name, renamed)));
     }
 
     /// <summary>A second master with a name already taken is refused with the data class's message, on add and on edit.</summary>
@@ -221,13 +150,13 @@ public class MastersBTests
         string listUrl = list + ".aspx?pgID=" + pgId + "&lvl=1", name = Unique("B used " + word);
         site.Submit(add + ".aspx?type=A&pid=&pgID=" + pgId, new Dictionary<string, string> { { "txtName", name } });
         int pid = int.Parse(Row(site.Get(listUrl), name)[0]);
-        Scalar("insert into " + table + "(" + column + ") values (@pid)", "@pid", pid);
+        Scalar("insert into " + table + "(" + column + ") values (@p0)", pid);
         try
         {
             Assert.Equal("alert: Cannot delete " + lower + ", it is in use.", Message(Delete(site, listUrl, name)));
             Assert.NotNull(Row(site.Get(listUrl), name));
         }
-        finally { Scalar("delete from " + table + " where " + column + " = @pid", "@pid", pid); }
+        finally { Scalar("delete from " + table + " where " + column + " = @p0", pid); }
     }
 
     /// <summary>Parties have no list page: the menu opens the Add page, which adds; the same name again is refused.</summary>
@@ -242,12 +171,12 @@ public class MastersBTests
             Message(site.Submit("FAMS/AddParty.aspx?pgID=30&lvl=1", new Dictionary<string, string> { { "txtName", name } })));
 
         // editing a party without renaming it is not taken for a duplicate of itself
-        object pid = Scalar("select party_pid from tbl_party where partyname = @n", "@n", name);
+        object pid = Scalar("select party_pid from tbl_party where partyname = @p0", name);
         string edit = "FAMS/AddParty.aspx?type=E&pid=" + pid + "&pgID=30";
         Assert.Contains("value=\"" + name + "\"", site.Get(edit));
         Assert.Equal("success: Party was successfully updated.",
             Message(site.Submit(edit, new Dictionary<string, string> { { "txtName", name }, { "txtCity", "Mumbai" } }, "Update")));
-        Assert.Equal("Mumbai", Scalar("select city from tbl_party where party_pid = @p", "@p", pid));
+        Assert.Equal("Mumbai", Scalar("select city from tbl_party where party_pid = @p0", pid));
     }
 
     /// <summary>Currencies have no list page: the menu opens the Add page; a code already taken is refused.</summary>
@@ -282,7 +211,7 @@ public class MastersBTests
         string text = Unique("B reminder");
         Assert.Equal("success: Reminder was successfully set or attended.",
             Message(site.Submit("Reminder.aspx?type=A", new Dictionary<string, string> { { "txtDate", "25-12-2026" }, { "txtDescription", text } })));
-        object id = Scalar("select reminder_pid from tbl_reminders where description = @d and reminder_date = '2026-12-25'", "@d", text);
+        object id = Scalar("select reminder_pid from tbl_reminders where description = @p0 and reminder_date = '2026-12-25'", text);
         Assert.NotNull(id);
 
         Assert.Equal("success: Details for reminder were successfully updated.",
@@ -295,7 +224,7 @@ public class MastersBTests
         string undated = Unique("B undated");
         Assert.Equal("success: Reminder was successfully set or attended.",
             Message(site.Submit("Reminder.aspx?type=A", new Dictionary<string, string> { { "txtDate", "" }, { "txtDescription", undated } })));
-        Assert.Equal(DBNull.Value, Scalar("select reminder_date from tbl_reminders where description = @d", "@d", undated));
+        Assert.Equal(DBNull.Value, Scalar("select reminder_date from tbl_reminders where description = @p0", undated));
     }
 
     /// <summary>The reminder centre (menu Reminders; Index's counts open it as ?type=R&amp;id=4) lists a miscellaneous reminder due today.</summary>

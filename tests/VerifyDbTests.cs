@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using MySql.Data.MySqlClient;
 using Xunit;
+using static AssetExpert.Tests.WebSession;
 
 namespace AssetExpert.Tests
 {
@@ -13,24 +13,12 @@ namespace AssetExpert.Tests
     /// </summary>
     public class VerifyDbTests
     {
-        static object Scalar(string sql)
-        {
-            string v = Environment.GetEnvironmentVariable("ASSETEXPERT_DB_NAME");
-            using (var con = new MySqlConnection("server=127.0.0.1;port=3306;database=" + (string.IsNullOrEmpty(v) ? "assetexpert" : v)
-                + ";uid=" + (Environment.GetEnvironmentVariable("ASSETEXPERT_DB_USER") ?? "assetexpert")
-                + ";pwd=" + (Environment.GetEnvironmentVariable("ASSETEXPERT_DB_PASS") ?? "assetexpert")))
-            {
-                con.Open();
-                return new MySqlCommand(sql, con).ExecuteScalar();
-            }
-        }
-
         [Fact]
         public void VerifyDatabaseBringsBackARemovedMenuPageForTheAdminAndFindsTheSchemaUpToDate()
         {
             Scalar("delete from tbl_pages where page_id=117");      // Change Password
-            var b = new WebStartTests.Browser();
-            b.LogIn(WebStartTests.Password);
+            var b = new Browser();
+            b.LogIn(Password);
             Assert.False(b.OnLogin, b.Url);
             b.Get("UpdateDB.aspx?pgID=120");
             b.PostBack(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$btnVerify", "Verify Database" } });
