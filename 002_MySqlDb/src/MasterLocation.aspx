@@ -25,6 +25,7 @@
             <telerik:RadToolBarButton Value="E" CommandName="E"><ItemTemplate><a href="#" onclick="return OpenAdd('E');">Edit</a></ItemTemplate></telerik:RadToolBarButton>
             <telerik:RadToolBarButton Value="V" CommandName="V"><ItemTemplate><a href="#" onclick="return OpenAdd('V');">View</a></ItemTemplate></telerik:RadToolBarButton>
             <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" />
+            <telerik:RadToolBarButton Value="T"><ItemTemplate><a href="#" onclick="return OpenPopup('Tree.aspx?type=Location&amp;todo=del', 400, 500);">Tree</a></ItemTemplate></telerik:RadToolBarButton>
         </Items>
     </telerik:RadToolBar>
     <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource">
