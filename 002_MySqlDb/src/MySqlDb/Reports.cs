@@ -440,5 +440,11 @@ namespace MySqlDb
             }
             return data;
         }
+
+        /// <summary>The report data sets (Print.aspx, ExportData): the MySQL queries are held in Reports_old.</summary>
+        public override dsReports ReturnDsReports(object o)
+        {
+            return new Reports_old().ReturnDsReports(o);
+        }
     }
 }
