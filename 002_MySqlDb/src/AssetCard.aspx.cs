@@ -14,11 +14,8 @@ using System.Security;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.Web.Security;
-using RightsManager;
-using FAMS.Data;
 using Telerik.Web.UI;
 using System.Net.Mail;
-using FAMS.Reports;
 
 
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Web.UI.WebControls;
-using FAMS.Conversion;
+using Conversion;
 using Telerik.Web.UI;
 using System.Web.Profile;
 using ViewStateToFS;

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Data;
 using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
-using FamsDataTableAdapters;
 public partial class ExportData : ViewStateToFS.BasePageViewState
 {
     protected Telerik.Web.UI.RadGrid dgData;

@@ -15,12 +15,9 @@ using System.IO;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.Web.Security;
-using RightsManager;
-using FAMS.Data;
 using Telerik.Web.UI;
 using System.Net.Mail;
 using System.Linq;
-using FAMS.Reports;
 
 
 

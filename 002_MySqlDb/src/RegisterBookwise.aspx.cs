@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.IO;
 using Conversion;
 using Telerik.Web.UI;
-using ClsFAMS;
 using ViewStateToFS;
 
 public partial class RegisterBookwise : BasePageViewState 

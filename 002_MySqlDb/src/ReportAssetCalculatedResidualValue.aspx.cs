@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using FieldNames;
 using System.Data.SqlClient;
 using System.Collections;
-using Newtonsoft.Json;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 

@@ -7,8 +7,6 @@ using System.IO;
 
 using Conversion;
 using FieldNames;
-using FamsData;
-using DisplayMessage;
 
 using ViewStateToFS;
 
@@ -47,7 +45,7 @@ public partial class Schedule : BasePageViewState
     /// </summary>
     public void LoadDdl()
     {
-        FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("LoadDdl");
+        FamsData dataOperation = (FamsData)GetInstance.GetClass("LoadDdl");
         string Querytype = "PeriodForIT";
         DataTable dt = dataOperation.SelectData(Querytype);
         if(dt.Rows.Count>0)
