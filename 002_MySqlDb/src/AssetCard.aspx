@@ -1,0 +1,35 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="AssetCard.aspx.cs" Inherits="AssetCard" Title="Asset Card" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <script type="text/javascript">
+        // Submit opens the common filter for ReportType; its choice comes back in hdnFilterIds, the page keeps
+        // the report in the session (btnSetSession), then hdnClose 1 prints it.
+        var ReportType = 'AssetCard';
+        function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
+        window.onload = function () {
+            var c = document.getElementById('<%= hdnClose.ClientID %>').value;
+            if (c == '1') OpenPrint();
+        };
+    </script>
+    <asp:UpdatePanel ID="UpdatePanel1" runat="server">
+        <ContentTemplate>
+            <asp:Panel ID="pnlPanelContent" runat="server">
+                <div class="pageTitle">Asset Card</div>
+                <table class="entry">
+                    <tr><td>Book</td><td><asp:DropDownList ID="ddlBook" runat="server"></asp:DropDownList></td></tr>
+                    <tr><td></td><td><asp:CheckBox ID="chkIncludeSaleDiscard" runat="server" Text="Include sold and discarded assets" /></td></tr>
+                    <tr><td><asp:CheckBox ID="chkUseDate" runat="server" Text="Assets used up to" /></td><td><asp:TextBox ID="txtUseDate" runat="server" /></td></tr>
+                    <tr><td>Amount in</td><td><asp:DropDownList ID="ddlAmountIn" runat="server"><asp:ListItem Value="1" Text="Actual" /><asp:ListItem Value="1000" Text="Thousands" /><asp:ListItem Value="100000" Text="Lakhs" /><asp:ListItem Value="10000000" Text="Crores" /></asp:DropDownList></td></tr>
+                </table>
+                <asp:Panel ID="pnlSubmit" runat="server">
+                    <asp:Button ID="btnSubmit" runat="server" Text="Submit" />
+                    <asp:Button ID="btnClose" runat="server" Text="Close" />
+                </asp:Panel>
+                <input type="hidden" id="hdnClose" runat="server" />
+                <input type="hidden" id="hdnSubFilter" runat="server" />
+                <input type="hidden" id="hdnFilterIds" runat="server" />
+                <asp:Button ID="btnSetSession" runat="server" OnClick="btnSetSession_Click" style="display:none" />
+            </asp:Panel>
+        </ContentTemplate>
+    </asp:UpdatePanel>
+</asp:Content>
