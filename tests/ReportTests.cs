@@ -38,6 +38,52 @@ public class ReportTests
         }
     }
 
+    /// <summary>A period of book Book2 with one sub-period, in a year no other test uses; its ids.</summary>
+    static int[] Period(int year)
+    {
+        object p = Scalar("select period_pid from tbl_periods where book_fid='Book2' and company_fid=1 and periodfrom=@p0", year + "-04-01");
+        if (p == null)
+            p = Scalar("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', 1, @p0, @p1); select last_insert_id()", year + "-04-01", (year + 1) + "-03-31");
+        object sp = Scalar("select subperiod_pid from tbl_subperiods where period_fid=@p0", p);
+        if (sp == null)
+            sp = Scalar("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, 1, @p1, @p2); select last_insert_id()", p, year + "-04-01", (year + 1) + "-03-31");
+        return new[] { Convert.ToInt32(p), Convert.ToInt32(sp) };
+    }
+
+    /// <summary>An asset of category H13 with its cost in Book2 and its depreciation for the period; its detail id.</summary>
+    static int Asset(string code, int period, decimal cost, decimal dep)
+    {
+        object cat = Scalar("select assetcategory_pid from tbl_assetcategory where assetcategorycode='H13'")
+            ?? Scalar("insert into tbl_assetcategory (assetcategorycode, assetcategoryname, company_fid) values ('H13', 'H13 machines', 1); select last_insert_id()");
+        object a = Scalar("insert into tbl_assets (assetcategory_fid, assetdescription, company_fid) values (@p0, @p1, 1); select last_insert_id()", cat, code);
+        object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, @p1, @p2, 1, '2020-04-01', 1); select last_insert_id()", a, code, code + " lathe");
+        Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost) values (@p0, 'Book2', 1, @p1)", d, cost);
+        Scalar("insert into tbl_assetdetailbalances (assetdetail_fid, book_fid, company_fid, period_fid, progcost, depreciation, closingbal, daysinuse) values (@p0, 'Book2', 1, @p1, @p2, @p3, @p2 - @p3, 365)", d, period, cost, dep);
+        return Convert.ToInt32(d);
+    }
+
+    static string Code(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant(); }
+
+    [Fact]
+    public void RegisterPrintsTheFilteredAssetsOfThePeriod()
+    {
+        int[] period = Period(2091);
+        string inside = Code("H13R"), outside = Code("H13X");
+        int id = Asset(inside, period[0], 1000m, 250m);
+        Asset(outside, period[0], 500m, 50m);
+        var s = new Site();
+        s.Get("RegisterBookwise.aspx?type=Register&pgID=81");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        s.PostBack(new Dictionary<string, string> { { P + "ddlFrom", period[1].ToString() }, { P + "ddlTo", period[1].ToString() },
+            { P + "hdnFilterIds", "r_Register_Bookwise.rpt|" + id + "|" + inside }, { P + "btnSetSession", "" } });
+        Assert.Contains("value=\"1\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        string report = s.Print();
+        Assert.Contains("<h2>r_Register_Bookwise</h2>", report);
+        Assert.Contains("<td>" + inside + "</td>", report);
+        Assert.DoesNotContain(outside, report);
+        Assert.Contains("<td>250</td>", report);
+    }
+
     [Fact]
     public void ShiftReportPrintsTheShiftDetailsReport()
     {
