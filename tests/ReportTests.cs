@@ -94,4 +94,97 @@ public class ReportTests
         string report = s.Print();
         Assert.Contains("<h2>CrShiftDetails</h2>", report);
     }
+
+    /// <summary>Keeps the register of one asset in the session through RegisterBookwise; the asset's code.</summary>
+    static string KeepRegister(Site s)
+    {
+        int[] period = Period(2091);
+        string code = Code("H13R");
+        int id = Asset(code, period[0], 1000m, 250m);
+        s.Get("RegisterBookwise.aspx?type=Register&pgID=81");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        s.PostBack(new Dictionary<string, string> { { P + "ddlFrom", period[1].ToString() }, { P + "ddlTo", period[1].ToString() },
+            { P + "hdnFilterIds", "r_Register_Bookwise.rpt|" + id + "|" + code }, { P + "btnSetSession", "" } });
+        return code;
+    }
+
+    [Fact]
+    public void PrintExportsInTheChosenFormatOrKeepsTheReportForTheViewer()
+    {
+        var s = new Site();
+        string code = KeepRegister(s);
+        Assert.StartsWith("%PDF", s.Print("pdf"));
+        string xls = s.Print("xls");
+        Assert.StartsWith("r_Register_Bookwise", xls);
+        Assert.Contains("\t" + code + "\t", xls);
+        Assert.Equal("1", s.Print("rpt"));
+        Assert.Contains("<td>" + code + "</td>", s.Get("PrintCRV.aspx"));
+    }
+
+    [Fact]
+    public void PrintWithoutAReportOrFromAnotherSiteExportsNothing()
+    {
+        var s = new Site();
+        s.Get("Reports.aspx?type=Register");              // Reports.aspx drops the report kept before
+        Assert.Equal("", s.Print());
+        KeepRegister(s);
+        s.Url = "http://elsewhere.example/";               // another host's page: error page
+        s.Get("PrintCRV.aspx");
+        Assert.EndsWith("/error.aspx", new Uri(s.Url).AbsolutePath);
+    }
+
+    [Fact]
+    public void ScheduleListsTheReportsForItsTypeAndPrintsTheChosenOne()
+    {
+        Scalar("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) select 'Book1', 1, '2091-04-01', '2092-03-31' from dual where not exists (select 1 from tbl_periods where book_fid='Book1' and periodfrom='2091-04-01')");
+        var s = new Site();
+        string page = s.Get("ScheduleITA.aspx?type=ScheduleITA&pgID=86");
+        Assert.Contains("value=\"crScheduleITAWithoutDep_General.rpt\"", page);
+        Assert.DoesNotContain("crScheduleITAWithDep_General.rpt", page);
+        page = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "chkDepSep" }, { P + "chkDepSep", "on" } });
+        Assert.Contains("value=\"crScheduleITAWithDep_General.rpt\"", page);
+        string year = Regex.Match(page, "<option value=\"(\\d+)\">01-04-2091 To 31-03-2092</option>").Groups[1].Value;
+        s.PostBack(new Dictionary<string, string> { { P + "chkDepSep", "on" }, { P + "ddlFinancialYear", year },
+            { P + "ddlReports", "crScheduleITAWithDep_General.rpt" }, { P + "btnSubmit", "Submit" } });
+        Assert.Contains("<h2>crScheduleITAWithDep_General</h2>", s.Print());
+    }
+
+    [Fact]
+    public void TaxAuditReportKeepsItsTypeForTheNextExport()
+    {
+        Scalar("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) select 'Book1', 1, '2091-04-01', '2092-03-31' from dual where not exists (select 1 from tbl_periods where book_fid='Book1' and periodfrom='2091-04-01')");
+        var s = new Site();
+        string page = s.Get("ScheduleITA.aspx?type=3CD&pgID=86");
+        string year = Regex.Match(page, "<option value=\"(\\d+)\">01-04-2091 To 31-03-2092</option>").Groups[1].Value;
+        s.PostBack(new Dictionary<string, string> { { P + "ddlFinancialYear", year }, { P + "ddlReports", "cr3CD_General.rpt" }, { P + "btnSubmit", "Submit" } });
+        Assert.Contains("<h2>cr3CD_General</h2>", s.Print());
+        Assert.Contains("<h2>cr3CD_General</h2>", s.Print("htm"));   // main and subreport data again: the type is 3CD still
+    }
+
+    [Fact]
+    public void MonthwiseDepreciationShowsAGridThatDownloadsAsCsvAndExcel()
+    {
+        int[] period = Period(2093);
+        string code = Code("H13M");
+        int id = Asset(code, period[0], 800m, 120m);
+        var s = new Site();
+        s.Get("ScheduleBookwise.aspx?type=DepCalculationMonthwise&pgID=85");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        s.PostBack(new Dictionary<string, string> { { P + "ddlFrom", period[0].ToString() }, { P + "ddlTo", period[0].ToString() },
+            { P + "hdnFilterIds", "crDepCalculationMonthwise_General.rpt|" + id + "|" + code }, { P + "btnSetSession", "" } });
+        Assert.Contains("value=\"2\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        string grid = s.Get("DepriciationReports.aspx?PageType=period");
+        Assert.Contains(code, grid);
+        Assert.Contains("Dep for period 01-04-2093 - 31-03-2094", grid);
+        string page = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "0" } });
+        string file = Regex.Match(page, "Download.aspx\\?IsFile=1&FileName=([^']*)'").Groups[1].Value;
+        s.Get("Download.aspx?IsFile=1&FileName=" + HttpUtility.UrlEncode(file));
+        string csv = s.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
+        Assert.Contains(code, csv);
+        Assert.Contains("120", csv);
+        s.Get("Download.aspx?IsFile=0&Type=Excel&FileName=dtdata");
+        string xls = s.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
+        Assert.StartsWith("Asset Code\tAsset Description", xls);
+        Assert.Contains(code + "\t" + code + " lathe", xls);
+    }
 }

@@ -6,6 +6,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <asp:Button ID="Button1" runat="server" Text="Download" />
         <script type="text/javascript">
             // Sends the file (or session table) the query names at once.

@@ -63,6 +63,8 @@ namespace ViewStateToFS
             StreamReader streamReader = File.OpenText(vsFilePath);
             string viewStateString = streamReader.ReadToEnd();
             streamReader.Close();
+            // A page with no state at all (Download.aspx) saved an empty file under Mono.
+            if (viewStateString == "") return null;
 
             return losFormatter.Deserialize(viewStateString);
         }
