@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
 using AssetExpert.Tests;
@@ -186,5 +187,41 @@ public class ReportTests
         string xls = s.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
         Assert.StartsWith("Asset Code\tAsset Description", xls);
         Assert.Contains(code + "\t" + code + " lathe", xls);
+    }
+
+    [Fact]
+    public void UsefulLifeListsTheRemainingLifeAndExpiredAssetsOnlyWhenAsked()
+    {
+        string living = Code("H13L"), expired = Code("H13E");
+        Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2099-07-01' where assetdetail_pid=@p0", Asset(living, Period(2091)[0], 100m, 10m));
+        Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2080-01-01' where assetdetail_pid=@p0", Asset(expired, Period(2091)[0], 100m, 10m));
+        Scalar("update tbl_assets set location_fid=0 where assetdescription in (@p0, @p1)", living, expired);   // the admin's locations are "0"
+        var s = new Site();
+        s.Get("ReportAssetUsefulLife.aspx?pgID=97");
+        string grid = s.PostBack(new Dictionary<string, string> { { P + "txtdate", "2090-01-01" }, { P + "btnsubmit", "Show" } });
+        Assert.Matches("<td>" + living + "</td>.*<td>9</td><td>6</td><td>\\d+</td>", Regex.Replace(grid, "\\s+", ""));
+        Assert.DoesNotContain(expired, grid);
+        grid = s.PostBack(new Dictionary<string, string> { { P + "txtdate", "2090-01-01" }, { P + "chkExpiredAsset", "on" }, { P + "btnsubmit", "Show" } });
+        Assert.Contains(expired, grid);
+    }
+
+    [Fact]
+    public void AssetCardFromTheAssetPrintsAtOnce()
+    {
+        var s = new Site();
+        s.Get("AssetCard.aspx?type=AssetCard&mode=AssetDetail&pid=1");
+        Assert.EndsWith("/Print.aspx", new Uri(s.Url).AbsolutePath);
+        string file = HttpUtility.HtmlDecode(Regex.Match(s.Html, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+        Assert.StartsWith("crAssetCard_General_Report/", file);
+    }
+
+    [Fact]
+    public void TmpStreamsAFileInlineAndDeletesIt()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Code("h13") + ".pdf");
+        File.WriteAllText(path, "%PDF-1.4 h13");
+        var s = new Site();
+        Assert.Equal("%PDF-1.4 h13", s.Get("tmp.aspx?fname=" + HttpUtility.UrlEncode(path)));
+        Assert.False(File.Exists(path));
     }
 }
