@@ -224,4 +224,20 @@ public class ReportTests
         Assert.Equal("%PDF-1.4 h13", s.Get("tmp.aspx?fname=" + HttpUtility.UrlEncode(path)));
         Assert.False(File.Exists(path));
     }
+
+    [Fact]
+    public void ResidualValuesAreWorkedOutFromTheAssetsPercentOrAmount()
+    {
+        int[] period = Period(2091);
+        string percent = Code("H13P"), amount = Code("H13A");
+        Scalar("update tbl_assetcost set residualvalue=5, residualtype='%' where assetdetail_fid=@p0", Asset(percent, period[0], 1000m, 10m));
+        Scalar("update tbl_assetcost set residualvalue=30, residualtype='=' where assetdetail_fid=@p0", Asset(amount, period[0], 1000m, 10m));
+        Scalar("update tbl_assets set location_fid=0 where assetdescription in (@p0, @p1)", percent, amount);
+        var s = new Site();
+        s.Get("ReportAssetCalculatedResidualValue.aspx?pgID=96");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        string grid = Regex.Replace(s.PostBack(new Dictionary<string, string> { { P + "ddlPeriod", period[0].ToString() }, { P + "btnsubmit", "Show" } }), "\\s+", "");
+        Assert.Matches("<td>" + percent + "</td>.*<td>5</td><td>%</td><td>50</td></tr>", grid);
+        Assert.Matches("<td>" + amount + "</td>.*<td>30</td><td>=</td><td>30</td></tr>", grid);
+    }
 }
