@@ -240,4 +240,42 @@ public class ReportTests
         Assert.Matches("<td>" + percent + "</td>.*<td>5</td><td>%</td><td>50</td></tr>", grid);
         Assert.Matches("<td>" + amount + "</td>.*<td>30</td><td>=</td><td>30</td></tr>", grid);
     }
+
+    /// <summary>The first real choice (not the "0" placeholder) of a drop-down on the current page.</summary>
+    static string First(string html, string list)
+    {
+        string select = Regex.Match(html, "<select[^>]*name=\"" + Regex.Escape(P + list) + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
+        return Regex.Match(select, "<option[^>]*value=\"([^\"0][^\"]*)\"").Groups[1].Value;
+    }
+
+    // Each report page keeps its report (the one the common filter or its own list gives) in the session, and
+    // Print.aspx prints that report; the fixed names and the impairment variant come from the pages' own code.
+    [Theory]
+    [InlineData("FAScheduleBookwise.aspx?type=ScheduleBW&pgID=80", "crSchedule_Cost.rpt|0|", "chkImp", "crSchedule_Cost_Impairment")]
+    [InlineData("FAScheduleBookwise.aspx?type=ScheduleBW&pgID=80", "crSchedule_Cost.rpt|0|", "", "crSchedule_Cost")]
+    [InlineData("ScheduleBookwise.aspx?type=DepCalculationNonIT&pgID=83", "crDepCalculationNonIT_General.rpt|0|", "", "crDepCalculationNonIT_General")]
+    [InlineData("RegisterBookwiseGroup.aspx?type=RegisterGroup&pgID=82", "crRegisterGroup_General.rpt|0|", "", "crRegisterGroup_General")]
+    [InlineData("DepComparisonReport.aspx?type=DepComparison&pgID=84", "crDepComparison_General.rpt|0|", "", "crDepComparison_General")]
+    [InlineData("AcquisitionReportGroupwise.aspx?type=acquisitiondate&pgID=87", "crAcquisitionDate_General.rpt|0|", "", "crAcquisitionDate_General")]
+    [InlineData("CapitalizationReport.aspx?type=report&reptype=Capital&pgID=89", "|0|", "", "crCapitalization_General")]
+    [InlineData("OverrideReport.aspx?type=report&reptype=Override&pgID=94", "|0|", "", "crOverride_General")]
+    [InlineData("RelocationReport.aspx?type=relocation&pgID=90", "crRelocation_General.rpt|0|", "", "crRelocation_General")]
+    [InlineData("AssetExpiry.aspx?type=AMC&pgID=92", "0|Book2|1|Actual", "", "R1ExpiryAMC_With_Details")]
+    [InlineData("AssetCard.aspx?type=AssetCard&mode=Menu&pgID=98", "crAssetCard_General_Report.rpt|0|", "", "crAssetCard_General_Report")]
+    public void ReportPagePrintsTheChosenReport(string page, string filter, string check, string report)
+    {
+        Period(2091);
+        var s = new Site();
+        string html = s.Get(page);
+        foreach (string book in new[] { "ddlBook", "ddlBook1" })
+            if (Regex.IsMatch(html, "<select[^>]*name=\"" + Regex.Escape(P + book) + "\"[^>]*onchange"))
+                html = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + book }, { P + book, "Book2" } });
+        var post = new Dictionary<string, string> { { P + "hdnFilterIds", filter }, { P + "btnSetSession", "" }, { P + "ddlBook", "Book2" }, { P + "ddlBook1", "Book2" }, { P + "ddlBook2", "Book2" } };
+        foreach (string list in new[] { "ddlFrom", "ddlTo" }) if (First(html, list) != "") post[P + list] = First(html, list);
+        if (html.Contains("R1ExpiryAMC_With_Details.rpt")) { post[P + "ddlReportType"] = "R1ExpiryAMC_With_Details.rpt"; post[P + "txtDate"] = "01/01/2092"; post[P + "exp"] = "rdoDate"; }
+        if (check != "") post[P + check] = "on";
+        s.PostBack(post);
+        Assert.Contains("value=\"1\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        Assert.Contains("<h2>" + report + "</h2>", s.Print());
+    }
 }
