@@ -8,8 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using AjaxControlToolkit;
-using FAMS.classes;
 using Telerik.Web.UI;
 
 

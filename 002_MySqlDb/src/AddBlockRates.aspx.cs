@@ -7,11 +7,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Telerik.Web.UI;
-using FramsCommonClasses;
 using Conversion;
 using System.Collections;
-using DisplayMessage;
-using RightsManager;
 
 public partial class AddBlockRates : ViewStateToFS.BasePageViewState
 {

@@ -1,4 +1,3 @@
-using FamsData;
 using FieldNames;
 using RightsControl;
 using System;
@@ -10,12 +9,10 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using DisplayMessage;
 using Conversion;
 
 
 
-using FAMS_deploy.classes;
 
 
 public partial class AddGroup : ViewStateToFS.BasePageViewState
@@ -77,7 +74,7 @@ public partial class AddGroup : ViewStateToFS.BasePageViewState
     /// <param name="e"></param>
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("MstAssetGroup");
+        FamsData dataOperation = (FamsData)GetInstance.GetClass("MstAssetGroup");
 
         Hashtable htin = new Hashtable();
         htin["GroupName"] = txtName.Text;
@@ -107,7 +104,7 @@ public partial class AddGroup : ViewStateToFS.BasePageViewState
         }
         if (max > 0)
         {
-            FamsData.FamsData dataOperation1 = (FamsData.FamsData)Global.GetInstance.GetClass("TrackChanges");
+            FamsData dataOperation1 = (FamsData)GetInstance.GetClass("TrackChanges");
             dataOperation1.InsertData(htin);
             btnSubmit.Enabled = false;
 
@@ -135,7 +132,7 @@ public partial class AddGroup : ViewStateToFS.BasePageViewState
     {
         try
         {
-            FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("MstAssetGroup");
+            FamsData dataOperation = (FamsData)GetInstance.GetClass("MstAssetGroup");
             Hashtable htin = new Hashtable();
             htin["Id"] = Conversion.C.Int(id); ;
 

@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using msg;
+using ViewStateToFS;
 using Telerik.Web.UI;
 
 public partial class TelrilinMasterAssetCategory : BasePageViewState

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using FAMSDataAccess;
 
 
 public partial class AddHeadBlock : ViewStateToFS.BasePageViewState

@@ -10,9 +10,7 @@ using System.Web.UI.HtmlControls;
 
 using Telerik.Web.UI;
 using Conversion;
-using PrjFunctions;
 using msg;
-using PrjClass;
 
 public class CategoryNature_View : ViewStateToFS.BasePageViewState
 {
@@ -37,7 +35,7 @@ public class CategoryNature_View : ViewStateToFS.BasePageViewState
 
     public void BindGrid()
     {
-        FamsData objData = (FamsData)PrjClass.GetInstance.GetClass("MstCategoryNature");
+        FamsData objData = (FamsData)GetInstance.GetClass("MstCategoryNature");
         Hashtable ht = new Hashtable();
         ht["Type"] = "CategoryNaturelist";
         DataTable dt = objData.SelectData(ht);
@@ -53,14 +51,14 @@ public class CategoryNature_View : ViewStateToFS.BasePageViewState
             Hashtable htchk = new Hashtable();
             htchk["Type"] = "CategoryNatureDelete";
             htchk["ID"] = ((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]];
-            FamsData objData = (FamsData)PrjClass.GetInstance.GetClass("MstCategoryNature");
+            FamsData objData = (FamsData)GetInstance.GetClass("MstCategoryNature");
             GridItem gi = dgData.SelectedItems[0];
             int ret = objData.DeleteData(htchk);
 
             if (ret > 0)
             {
                 dgData.Rebind();
-                FamsData objt = (FamsData)PrjClass.GetInstance.GetClass("TrackChanges");
+                FamsData objt = (FamsData)GetInstance.GetClass("TrackChanges");
                 Hashtable htTrack = new Hashtable();
                 htTrack["parenttype"] = "Master";
                 htTrack["typem"] = "Category Nature";

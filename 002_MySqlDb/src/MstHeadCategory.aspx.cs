@@ -10,9 +10,7 @@ using System.Web.UI.HtmlControls;
 
 using Telerik.Web.UI;
 using Conversion;
-using PrjFunctions;
 using msg;
-using PrjClass;
 using FieldNames;
 public class MasterHeadCategory : ViewStateToFS.BasePageViewState
 {
@@ -30,7 +28,7 @@ public class MasterHeadCategory : ViewStateToFS.BasePageViewState
 
     public void BindGrid()
     {
-        FamsData objData = (FamsData)PrjClass.GetInstance.GetClass("MstHeadCategory");
+        FamsData objData = (FamsData)GetInstance.GetClass("MstHeadCategory");
         FieldNames.HeadBlock objVal = new FieldNames.HeadBlock();
         DataTable dt = objData.SelectData(objVal);
         dgData.DataSource = dt;
@@ -48,7 +46,7 @@ public class MasterHeadCategory : ViewStateToFS.BasePageViewState
             htTrack["modnum"] = "03";
             GridItem gi = dgData.SelectedItems[0];
             htTrack["typename"] = "'" + gi.Cells[2].Text + "'";
-            FamsData objData = (FamsData)PrjClass.GetInstance.GetClass("MstHeadCategory");
+            FamsData objData = (FamsData)GetInstance.GetClass("MstHeadCategory");
             FieldNames.HeadBlock obj = new FieldNames.HeadBlock();
             obj.HeadBlock_Pid =
                 Conversion.C.Int(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])
@@ -57,7 +55,7 @@ public class MasterHeadCategory : ViewStateToFS.BasePageViewState
             if (ret > 0)
             {
                 dgData.Rebind();
-                FamsData objTData = (FamsData)PrjClass.GetInstance.GetClass("TrackChanges");
+                FamsData objTData = (FamsData)GetInstance.GetClass("TrackChanges");
                 objTData.InsertData(htTrack);
             }
         }

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+namespace AssetExpert.Tests
+{
+    /// <summary>
+    /// The classification masters over HTTP as a user reaches them: the home page's menu opens the list,
+    /// the list opens its add page with its pgID, the add page saves and the list shows the row.
+    /// Asset categories and their rates per book, head categories, natures, head blocks, IT blocks and
+    /// their rates, depreciation methods, asset and inward types, groups, user-defined fields.
+    /// </summary>
+    [Collection("classification")]
+    public class ClassificationTests
+    {
+        const string P = "ctl00$ContentPlaceHolder1$";
+        static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7);
+
+        class Browser : WebSession.Browser
+        {
+            string home, pgID;
+            public Browser() { Prefix = P; home = LogIn(WebSession.Password); }
+
+            /// <summary>Opens a menu row's page (MDI.Open(pgID, url) on the home page).</summary>
+            public string Menu(string url)
+            {
+                Match m = Regex.Match(home, "MDI\\.Open\\(&#39;(\\d+)&#39;,&#39;" + Regex.Escape(url) + "&#39;\\)");
+                Assert.True(m.Success, url + " is not in the menu");
+                pgID = m.Groups[1].Value;
+                return Get(url + (url.Contains("?") ? "&" : "?") + "pgID=" + pgID + "&lvl=1");
+            }
+
+            /// <summary>Opens a page the last menu page opens (MDI.Open with its pgID).</summary>
+            public string Open(string url) { return Get(url + "&pgID=" + pgID + "&lvl=1"); }
+
+            public string Submit(IDictionary<string, string> values, string button = "Submit", string name = "btnSubmit")
+            {
+                values[name] = button;
+                return PostBack(values);
+            }
+
+            public string Message
+            {
+                get
+                {
+                    string v = HttpUtility.HtmlDecode(Regex.Match(Html, "name=\"" + Regex.Escape(P) + "ActionMessage1\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+                    return Regex.Match(v, "showActionMessage\\('([^']*)'").Groups[1].Value;
+                }
+            }
+
+            /// <summary>The grid row (cells' text) holding the given text, or null.</summary>
+            public string[] Row(string text)
+            {
+                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+                {
+                    var cells = new List<string>();
+                    foreach (Match c in Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline))
+                        cells.Add(HttpUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")).Trim());
+                    if (cells.Contains(text)) return cells.ToArray();
+                }
+                return null;
+            }
+
+            /// <summary>Checks the row holding text and clicks toolbar button index.</summary>
+            public void ClickOnRow(string text, int button)
+            {
+                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+                    if (r.Value.Contains(">" + HttpUtility.HtmlEncode(text) + "<"))
+                    {
+                        string box = Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value;
+                        PostBack(new Dictionary<string, string> { { box, "on" }, { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", button.ToString() } });
+                        return;
+                    }
+                Assert.Fail(text + " is not listed");
+            }
+        }
+
+        /// <summary>The TrackChanges row the page wrote (modtype "... record is created/updated/deleted.").</summary>
+        static bool Tracked(string typem, string name, string what)
+        {
+            return Convert.ToInt32(Scalar("select count(*) from tbl_trackchanges where typem=@p0 and typename=@p1 and modtype=@p2", typem, name, typem + " record is " + what + ".")) > 0;
+        }
+
+        static string CompanyId { get { return Convert.ToString(Scalar("select company_pid from tbl_company where companycode=@p0", Company)); } }
+
+        /// <summary>A period of the Companies Act book (Book2) for category rates: the first one there, or a new one.</summary>
+        static string Period()
+        {
+            object p = Scalar("select min(period_pid) from tbl_periods where book_fid='Book2' and company_fid=@p0", CompanyId);
+            if (p is DBNull)
+            {
+                Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening) values('Book2',@p0,'2001-04-01','2002-03-31',1)", CompanyId);
+                p = Scalar("select min(period_pid) from tbl_periods where book_fid='Book2' and company_fid=@p0", CompanyId);
+            }
+            return Convert.ToString(p);
+        }
+
+        // ---- asset categories
+
+        [Fact]
+        public void CategoryAddedOnAddAssetCetegoryGetsRatesPerBookThroughAddAssetCategory2()
+        {
+            string period = Period();
+            var b = new Browser();
+            b.Menu("MasterAssetCategory.aspx?Mode=Main");
+            Assert.Contains("'AddAssetCetegory.aspx?type=' + type + '&Mode=' + mode", b.Html);
+            b.Open("AddAssetCetegory.aspx?type=A&Mode=Main");
+            string name = "Plant " + Run;
+            b.Submit(new Dictionary<string, string> { { "txtName", name }, { "txtCode", "PL" + Run } });
+            Assert.Equal("Asset category was successfully created.", b.Message);
+            b.Menu("MasterAssetCategory.aspx?Mode=Main");
+            string id = b.Row(name)[3];
+            Assert.True(Tracked("Asset Category", name, "created"));
+
+            b.Open("AddAssetCategory2.aspx?type=A&Mode=Main&pid=" + id);
+            Assert.Contains("<option selected=\"selected\" value=\"" + id + "\">", b.Html);
+            b.PostBack(new Dictionary<string, string> { { "ddlBook", "Book2" }, { "__EVENTTARGET", P + "ddlBook" } });
+            b.Open("MasterDetailsOfCategory.aspx?type=A&catid=" + id + "&catname=" + HttpUtility.UrlEncode(name) + "&bookId=Book2");
+            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMethod", "SLM" }, { "txtDepRate", "12.5" } });
+            Assert.Equal("Asset category detail was successfully created.", b.Message);
+
+            b.Open("AddAssetCategory2.aspx?type=A&Mode=Main&pid=" + id);
+            b.PostBack(new Dictionary<string, string> { { "ddlBook", "Book2" }, { "__EVENTTARGET", P + "ddlBook" } });
+            string[] row = b.Row("Straight Line Method");
+            Assert.NotNull(row);
+            Assert.Equal("12.5", row[8]);
+        }
+    }
+}
