@@ -128,5 +128,37 @@ namespace AssetExpert.Tests
             Assert.NotNull(row);
             Assert.Equal("12.5", row[8]);
         }
+
+        // ---- masters with a name: add on the add page, listed, changed through edit, view read-only, deleted from the list
+
+        [Theory]
+        [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx", "txtHeadBlock", 4, "Head Category", "Head category was successfully created.")]
+        [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx", "txtHeadBlock", 4, "Head Block", "Head block was successfully created.")]
+        [InlineData("MasterAssetGroup.aspx", "AddGroup.aspx", "txtName", 3, "AssetGroup", "Group was successfully created.")]
+        [InlineData("MstCategoryNature_View.aspx", "CategoryNature_Add.aspx", "txtNature", 4, "Category Nature", "Category Nature was successfully created.")]
+        public void AddedOnTheAddPageIsListedChangedThroughEditAndDeletedFromTheList(string list, string add, string field, int idCell, string typem, string message)
+        {
+            var b = new Browser();
+            string name = typem + " " + Run;
+            b.Menu(list);
+            Assert.Contains("var url = '" + add + "?type=' + type", b.Html);
+            b.Open(add + "?type=A");
+            b.Submit(new Dictionary<string, string> { { field, name } });
+            Assert.Equal(message, b.Message);
+            b.Menu(list);
+            string id = b.Row(name)[idCell];
+
+            b.Open(add + "?type=V&pid=" + id);
+            Assert.Contains("value=\"" + name + "\"", b.Html);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
+            b.Open(add + "?type=E&pid=" + id);
+            b.Submit(new Dictionary<string, string> { { field, name + " E" } }, "Update");
+            b.Menu(list);
+            Assert.Equal(id, b.Row(name + " E")[idCell]);
+
+            b.ClickOnRow(name + " E", 3);
+            Assert.Null(b.Row(name + " E"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from tbl_trackchanges where typem=@p0 and typename=@p1 and modtype like '%deleted%'", typem, name + " E")));
+        }
     }
 }

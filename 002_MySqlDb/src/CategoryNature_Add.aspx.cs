@@ -66,7 +66,7 @@ public partial class CategoryNature_Add : ViewStateToFS.BasePageViewState
         Hashtable htHis = new Hashtable();
         htHis["parenttype"] = "Master";
         htHis["typem"] = "Category Nature";
-        htHis["typename"] = txtNature.Text;
+        htHis["typename"] = "'" + txtNature.Text.Replace("'", "''") + "'";
         htHis["typedescription"] = "Nature:" + txtNature.Text + ", Sub Nature:" + txtSubNature.Text + ", Useful Life:" + txtUsefullife.Text;
 
         int i = 0;

@@ -64,7 +64,7 @@ public class CategoryNature_View : ViewStateToFS.BasePageViewState
                 htTrack["typem"] = "Category Nature";
                 htTrack["modtype"] = "deleted";
                 htTrack["modnum"] = "07";
-                htTrack["typename"] = gi.Cells[2].Text;
+                htTrack["typename"] = "'" + gi.Cells[2].Text.Replace("'", "''") + "'";
                 htTrack["entityid"] = Conversion.C.Int(htchk["ID"]);
                 objt.InsertData(htTrack);
             }

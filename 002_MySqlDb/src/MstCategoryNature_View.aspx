@@ -1,0 +1,53 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="MstCategoryNature_View.aspx.cs" Inherits="CategoryNature_View" Title="Category Natures" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc:Global ID="Global1" runat="server" />
+    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <script type="text/javascript">
+        // The key of the first checked row (its hidden id cell), or '' after telling the user.
+        function CheckedId() {
+            var boxes = el('<%= dgData.ClientID %>').getElementsByTagName('input');
+            for (var i = 0; i < boxes.length; i++)
+                if (boxes[i].type == 'checkbox' && boxes[i].checked) { var r = boxes[i]; while (r.tagName != 'TR') r = r.parentNode; return r.cells[4].textContent; }
+            alert('Select a record.'); return '';
+        }
+        // Opens CategoryNature_Add.aspx: A adds; E and V take the key of the first checked row.
+        function OpenAdd(type, extra) {
+            var url = 'CategoryNature_Add.aspx?type=' + type + (extra || '');
+            if (type != 'A') { var pid = CheckedId(); if (pid == '') return false; url += '&pid=' + encodeURIComponent(pid); }
+            var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
+            return MDI.Open(pg ? pg[1] : '', url);
+        }
+        // Opened with ?PageCall (AddAssetCetegory's nature button) the list picks a nature for its opener.
+        var pageCall = '<%= HttpUtility.JavaScriptStringEncode(PageCall) %>';
+        function Pick() {
+            var pid = CheckedId(); if (pid == '') return false;
+            var r = el('<%= dgData.ClientID %>').querySelector('input[type=checkbox]:checked'); while (r.tagName != 'TR') r = r.parentNode;
+            if (window.opener && window.opener.SetNature) window.opener.SetNature(pid, r.cells[5].textContent, r.cells[6].textContent);
+            return CloseWindow();
+        }
+        window.addEventListener('load', function () { if (pageCall == '') el('lnkPick').style.display = 'none'; });
+    </script>
+    <div class="pageTitle">Category Natures</div>
+    <telerik:RadToolBar ID="RadToolBar1" runat="server" OnButtonClick="RadToolBar1_ButtonClick">
+        <Items>
+            <telerik:RadToolBarButton Value="A" CommandName="A"><ItemTemplate><a href="#" onclick="return OpenAdd('A');">Add</a></ItemTemplate></telerik:RadToolBarButton>
+            <telerik:RadToolBarButton Value="E" CommandName="E"><ItemTemplate><a href="#" onclick="return OpenAdd('E');">Edit</a></ItemTemplate></telerik:RadToolBarButton>
+            <telerik:RadToolBarButton Value="V" CommandName="V"><ItemTemplate><a href="#" onclick="return OpenAdd('V');">View</a></ItemTemplate></telerik:RadToolBarButton>
+            <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" />
+            <telerik:RadToolBarButton Value="S"><ItemTemplate><a href="#" id="lnkPick" onclick="return Pick();">Select</a></ItemTemplate></telerik:RadToolBarButton>
+        </Items>
+    </telerik:RadToolBar>
+    <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource">
+        <MasterTableView DataKeyNames="categorynature_pid" ClientDataKeyNames="categorynature_pid">
+            <Columns>
+                <telerik:GridBoundColumn DataField="nature" HeaderText="Nature" />
+                <telerik:GridClientSelectColumn UniqueName="Select" />
+                <telerik:GridBoundColumn DataField="categorynature_pid" HeaderText="Id" Display="false" />
+                <telerik:GridBoundColumn DataField="subnature" HeaderText="Sub Nature" />
+                <telerik:GridBoundColumn DataField="usefullife" HeaderText="Useful Life" />
+            </Columns>
+        </MasterTableView>
+    </telerik:RadGrid>
+</asp:Content>
