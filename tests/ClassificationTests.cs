@@ -160,5 +160,118 @@ namespace AssetExpert.Tests
             Assert.Null(b.Row(name + " E"));
             Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from tbl_trackchanges where typem=@p0 and typename=@p1 and modtype like '%deleted%'", typem, name + " E")));
         }
+
+        // ---- IT blocks and their rates
+
+        [Fact]
+        public void BlockAddedUnderAHeadBlockGetsARateForAnIncomeTaxPeriodOnAddBlockDetaiks()
+        {
+            Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening) select 'Book1',@p0,'2001-04-01','2002-03-31',1 from dual where not exists (select 1 from tbl_periods where book_fid='Book1' and company_fid=@p0)", CompanyId);
+            var b = new Browser();
+            b.Menu("MasterHeadBlock.aspx");
+            b.Open("MasterHeadBlockAdd.aspx?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtHeadBlock", "HB " + Run } });
+            b.Menu("MasterHeadBlock.aspx");
+            string head = b.Row("HB " + Run)[4];
+
+            b.Menu("Blocks.aspx");
+            Assert.Contains("var url = 'AddBlock.aspx?type=' + type", b.Html);
+            b.Open("AddBlock.aspx?type=A");
+            string name = "Block " + Run;
+            b.Submit(new Dictionary<string, string> { { "txtBlockName", name }, { "txtBlockCode", "B" + Run }, { "ddlHeadBlockName", head } });
+            Assert.Equal("Block was successfully created.", b.Message);
+            b.Menu("Blocks.aspx");
+            string[] row = b.Row(name);
+            Assert.Equal(new[] { "B" + Run, "HB " + Run }, new[] { row[5], row[6] });
+
+            string block = row[4];
+            b.Open("AddBlockRates.aspx?type=A&id=" + block);
+            Assert.Contains("'AddBlockDetaiks.aspx?type=' + type + '&blockid='", b.Html);
+            b.Open("AddBlockDetaiks.aspx?type=A&blockid=" + block + "&bname=" + HttpUtility.UrlEncode(name));
+            string period = Regex.Match(b.Html, "<option[^>]*value=\"(\\d+)\"[^>]*>\\d\\d-").Groups[1].Value;
+            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMthod", "WDV" }, { "txtDepRate", "15" }, { "txtAddDepRate", "20" } }, "Submit", "btnDetailSubmit");
+            Assert.Equal("Details for block were successfully added.", b.Message);
+            b.Open("AddBlockRates.aspx?type=A&id=" + block);
+            row = b.Row("Written Down Value");
+            Assert.Equal(new[] { name, period, "15", "20" }, new[] { row[2], row[3], row[8], row[9] });
+
+            // the period of a saved rate is not offered again
+            b.Open("AddBlockDetaiks.aspx?type=A&blockid=" + block);
+            Assert.DoesNotContain("value=\"" + period + "\"", b.Html);
+        }
+
+        // ---- depreciation methods, asset and inward types
+
+        [Fact]
+        public void DepreciationMethodRenamedForTheCompanyIsListedUnderItsNewName()
+        {
+            var b = new Browser();
+            b.Menu("MstDepreciationMethods.aspx");
+            b.Open("AddDepreciationMethods.aspx?type=E&pid=DDBM");
+            Assert.Contains("value=\"Double Declining Balance\"", b.Html);
+            try
+            {
+                b.Submit(new Dictionary<string, string> { { "txtDepMethodName", "DDB " + Run } }, "Update");
+                b.Menu("MstDepreciationMethods.aspx");
+                Assert.Equal("DDBM", b.Row("DDB " + Run)[3]);
+            }
+            finally
+            {
+                b.Open("AddDepreciationMethods.aspx?type=E&pid=DDBM");
+                b.Submit(new Dictionary<string, string> { { "txtDepMethodName", "Double Declining Balance" } }, "Update");
+            }
+        }
+
+        [Fact]
+        public void AssetTypesAreListedOnTheSuperGridShownReadOnlyAndKeptOnDelete()
+        {
+            var b = new Browser();
+            b.Menu("MasterAssetType.aspx");
+            Assert.Contains("new SuperGrid(", HttpUtility.HtmlDecode(b.Html));
+            Assert.NotNull(b.Row("Head Asset"));
+            b.Open("ViewAssetType.aspx?type=V&pid=head");
+            Assert.Contains("value=\"Head Asset\"", b.Html);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
+
+            // the types are the program's own: the data class writes none of them
+            b.Menu("MasterAssetType.aspx");
+            b.PostBack(new Dictionary<string, string> { { "hdnId", "other" }, { "btnDelete", "Delete" } });
+            Assert.NotNull(b.Row("Other Component"));
+            Assert.Equal("Other Component", Scalar("select assettypename from tbl_assettypes where assettype_pid='other'"));
+        }
+
+        [Fact]
+        public void InwardTypeIsShownReadOnlyFromTheList()
+        {
+            var b = new Browser();
+            b.Menu("MasterInwardTypes.aspx");
+            Assert.Equal("purchase", b.Row("Purchase")[3]);
+            Assert.Contains("var url = 'MasterInwardType_View.aspx?type=' + type", b.Html);
+            b.Open("MasterInwardType_View.aspx?type=V&pid=purchase");
+            Assert.Contains("value=\"Purchase\"", b.Html);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
+        }
+
+        // ---- user-defined fields
+
+        [Fact]
+        public void UserDefinedFieldAddedFromTheMenuTakesAValueForAnAsset()
+        {
+            var b = new Browser();
+            string name = "Colour " + Run;
+            b.Menu("AddUdfmaster.aspx?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtName", name } });
+            Assert.Equal("Udf master was successfully created.", b.Message);
+            b.Menu("AddUdfmaster.aspx?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtName", name } });
+            Assert.Equal("Udf with same name already exists.", b.Message);
+
+            string udf = Convert.ToString(Scalar("select udf_pid from tbl_udfmaster where fieldname=@p0", name));
+            b.Open("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=990" + "&udfText=" + HttpUtility.UrlEncode(name));
+            b.Submit(new Dictionary<string, string> { { "txtName", "Red" } });
+            Assert.Equal("Udf detail was successfully created.", b.Message);
+            b.Open("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=990");
+            Assert.Contains("value=\"Red\"", b.Html);
+        }
     }
 }

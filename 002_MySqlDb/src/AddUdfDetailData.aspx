@@ -1,0 +1,18 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="AddUdfDetailData.aspx.cs" Inherits="AddUdfDetailData" Title="User Defined Field Value" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc:Global ID="Global1" runat="server" />
+    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <script type="text/javascript">
+        // After a save hdnIsClose is 1: the list is refreshed and the window closed.
+        window.onload = function () { if (el('<%= hdnIsClose.ClientID %>').value == '1') CloseWindow(); };
+    </script>
+    <table class="dataEntry">
+        <tr><td>Field</td><td><asp:Label ID="lblUDF" runat="server" /></td></tr>
+        <tr><td>Value</td><td><asp:TextBox ID="txtName" runat="server" /></td></tr>
+    </table>
+    <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
+    <asp:Button ID="btnCancel" runat="server" Text="Cancel" />
+    <input type="hidden" id="hdnIsClose" runat="server" />
+</asp:Content>
