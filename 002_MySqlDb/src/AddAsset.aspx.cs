@@ -10,9 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
-using RightsManager;
 using Telerik.Web.UI;
-using GuidThread;
 using System.Text.RegularExpressions;
 using Conversion;
 

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using FieldNames;
-using FADB;
 using Conversion;
 using System.Data;
 using System.Collections;

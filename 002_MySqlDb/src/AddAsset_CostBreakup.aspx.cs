@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using FAMS.Conversion;
 using Telerik.Web.UI;
 using System.Web.Profile;
 using ViewStateToFS;

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using msg;
 using Telerik.Web.UI;
+using ViewStateToFS;
 
 public partial class AddAsset_CostBreakupDetails : BasePageViewState
 {

@@ -9,11 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Drawing.Drawing2D;
 using System.Data.Common;
-using ETA.BL;
-using ETA.DL;
-using ETA.Validation;
-using RKLib;
-using RKLib.ExportData;
 
 public partial class AddVoucher : ViewStateToFS.BasePageViewState
 {

@@ -8,9 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using PrjClass;
-using PrjFunctions;
-using ValidationControl;
 using Conversion;
 public class CopyAssetCode : ViewStateToFS.BasePageViewState
 {
@@ -27,7 +24,7 @@ public class CopyAssetCode : ViewStateToFS.BasePageViewState
 
     protected void btnHiddenButton_Click(object sender, EventArgs e)
     {
-        FamsData obj = (FamsData)PrjClass.GetInstance.GetClass("MstAssetDetails");
+        FamsData obj = (FamsData)GetInstance.GetClass("MstAssetDetails");
        
         string ht = hdnFilterIds.Value;
         Hashtable tbl = new Hashtable();

@@ -1,7 +1,5 @@
 using System;
 using Conversion;
-using DatabaseLayer;
-using ValidationCheck;
 using ViewStateToFS;
 
 public partial class EPCGDetail_Add : BasePageViewState

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
+using ViewStateToFS;
 
 public partial class EPCGDetail_ViewMain : BasePageViewState
 {

@@ -11,11 +11,7 @@ using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
 using msg;
 
-using FamsCommon;
-using m_BrokenRule;
-using FamsSQLGeneration;
 using FieldNames;
-using Message;
 
 
 public partial class EPCGDetail_View : ViewStateToFS.BasePageViewState

@@ -7,8 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using AjaxControlToolkit;
-using FAMS.classes;
 using Telerik.Web.UI;
 
 
