@@ -2787,6 +2787,11 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             ListItem li = new ListItem("<Please select>", "0");
             ddlCostCenter.Items.Insert(0, li);
         }
+        else
+        {
+            ListItem li = new ListItem("No cost centres defined so far.", "0");
+            ddlCostCenter.Items.Insert(0, li);
+        }
 
         AssetTypeview = FMS.SelectData("BlockName");
         if (AssetTypeview.Rows.Count > 0)
