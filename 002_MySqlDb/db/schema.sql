@@ -333,6 +333,7 @@ CREATE TABLE `tbl_assethistory` (
 );
 
 CREATE TABLE `tbl_assetimage` (
+  `assetimage_pid` int NOT NULL AUTO_INCREMENT,
   `assetdetail_fid` int DEFAULT 0,
   `company_fid` int DEFAULT 0,
   `image1` longblob,
@@ -340,6 +341,7 @@ CREATE TABLE `tbl_assetimage` (
   `image3` longblob,
   `image4` longblob,
   `image5` longblob,
+  PRIMARY KEY (`assetimage_pid`),
   UNIQUE KEY `uk_assetimage` (`assetdetail_fid`)
 );
 
