@@ -110,7 +110,7 @@
                 <telerik:GridBoundColumn DataField="DefaultDepreciation" HeaderText="Default Rates" />
                 <telerik:GridBoundColumn DataField="cenvat" HeaderText="Cenvat" />
                 <telerik:GridBoundColumn DataField="assetdetail_pid" HeaderText="Id" />
-                <telerik:GridBoundColumn DataField="assetcode" UniqueName="code" HeaderText="Code" Display="false" />
+                <telerik:GridBoundColumn DataField="assetcode" UniqueName="assetcode" Display="false" />
                 <telerik:GridBoundColumn DataField="book3cost" UniqueName="book3cost" HeaderText="Book 3 Cost" Display="false" />
                 <telerik:GridBoundColumn DataField="book3accdep" UniqueName="book3accdep" HeaderText="Book 3 Opening Dep." Display="false" />
                 <telerik:GridBoundColumn DataField="book3usedate" UniqueName="book3usedate" HeaderText="Book 3 Use Date" DataFormatString="{0:dd/MM/yyyy}" Display="false" />
