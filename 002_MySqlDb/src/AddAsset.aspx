@@ -175,6 +175,7 @@
 <telerik:GridTemplateColumn HeaderText="days180"><ItemTemplate><asp:CheckBox ID="chkDays" runat="server" Checked='<%# Conversion.C.Int(Eval("days180")) == 1 %>' /></ItemTemplate></telerik:GridTemplateColumn>
 <telerik:GridTemplateColumn HeaderText="lessthan180rate"><ItemTemplate><telerik:RadNumericTextBox ID="txtlessthan180rate" runat="server" Text='<%# Eval("lessthan180rate") %>' /></ItemTemplate></telerik:GridTemplateColumn>
 </Columns></MasterTableView></telerik:RadGrid>
+        <a href="#" onclick="return Open('ShowRates.aspx?type=E&pid=' + AssetId());">Rates history</a>
         <asp:Button ID="btnSubmitRates" runat="server" Text="Submit" OnClick="btnSubmitRates_Click" />
     </asp:View>
     <asp:View ID="viewOtherDetails" runat="server">

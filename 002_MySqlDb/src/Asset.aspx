@@ -7,7 +7,7 @@
     <script type="text/javascript">
         // The asset register (?type=A), work in progress (?type=WIP) and the mass-change list (?type=M).
         // OpenWindow(mode) opens the page of a toolbar button; E, V, VH, AC, AT, AI take the first checked row,
-        // CHS all checked rows; MC shows the copy form (Duplicate posts btnCopy).
+        // CHS and MM all checked rows; MC shows the copy form (Duplicate posts btnCopy).
         function F(id) { return document.getElementById('ctl00_ContentPlaceHolder1_' + id); }
         function Checked() {
             var boxes = F('dgData').getElementsByTagName('input'), rows = [];
@@ -20,12 +20,13 @@
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search), pgID = pg ? pg[1] : '', mk = F('hdnMode').value;
             if (mode == 'A') return MDI.Open(pgID, 'AddAsset.aspx?type=A');
             if (mode == 'MK_Add') return MDI.Open(pgID, 'AddAsset.aspx?type=A&Mode=MK_NEW');
-            if (mode == 'MM') return MDI.Open(pgID, 'AssetChangeMstr.aspx');
             if (mode == 'MC') { var c = F('pnlCopy'); c.style.display = c.style.display == 'none' ? '' : 'none'; return false; }
             var rows = Checked();
             if (rows.length == 0) { alert('Select a record.'); return false; }
             var id = Cell(rows[0], 26), code = Cell(rows[0], 3);
-            if (mode == 'CHS') { var ids = []; for (var i = 0; i < rows.length; i++) ids.push(Cell(rows[i], 26)); return MDI.Open(pgID, 'AddAssetWIP.aspx?ids=' + ids.join(',')); }
+            var ids = []; for (var i = 0; i < rows.length; i++) ids.push(Cell(rows[i], 26));
+            if (mode == 'CHS') return MDI.Open(pgID, 'AddAssetWIP.aspx?ids=' + ids.join(','));
+            if (mode == 'MM') return MDI.Open(pgID, 'AssetChangeMstr.aspx?ids=' + ids.join(','));
             if (mode == 'E' || mode == 'V') return MDI.Open(pgID, 'AddAsset.aspx?type=' + mode + '&assetDetailId=' + id + (mk ? '&Mode=' + mk : ''));
             if (mode == 'VH') return MDI.Open(pgID, 'AssetHistory.aspx?assetid=' + id + '&asset=' + encodeURIComponent(code));
             if (mode == 'AC') return MDI.Open(pgID, 'AddAsset_CostBreakup.aspx?AssetDetailId=' + id + '&Assetcost=' + Cell(rows[0], 10) + '&IsWip=0');

@@ -57,8 +57,9 @@ public class ViewComponent : ViewStateToFS.BasePageViewState, System.Web.Session
         GridExtender1.Grids["dgData"].AddToToolBar(btnChange);
         GridExtender1.Grids["dgData"].AddToToolBar(btnFilter, SuperGrid.GridProps.ControlPosition.Left);
 
-        // Query key is "id|use|filterIds", with "0" meaning no filter.
+        // Query key is "id|use|filterIds|False|" (no search text), with "0" meaning no filter.
         object selvalue = (hdnFilterIds.Value == "") ? Request.QueryString["id"] + "|use|" + "0" : Request.QueryString["id"] + "|use|" + hdnFilterIds.Value;
+        selvalue += "|False|";
         DataTable dt = fam.SelectData(selvalue);
 
         DataView dv = dt.DefaultView;

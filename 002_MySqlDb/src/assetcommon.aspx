@@ -6,6 +6,7 @@
     <script type="text/javascript">
         // The asset picker of a transaction (?name=Discard|Sale|...&id=<transaction>): Search lists the assets the transaction
         // may take, Filter narrows them through AssetFilter.aspx, Submit adds the checked ones (hdnSuccess 1: saved, the window closes).
+        function OpenFilter() { return OpenPopup('AssetFilter.aspx?type=assets'); }
         function FilterDone() { __doPostBack('ctl00$ContentPlaceHolder1$dgData', 'Page$0'); }
         window.onload = function () {
             if (document.getElementById('ctl00_ContentPlaceHolder1_hdnSuccess').value == '1') {

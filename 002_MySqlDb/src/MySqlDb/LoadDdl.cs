@@ -278,7 +278,7 @@ namespace MySqlDb
             else if (ss1 == "SubAssetCategory")
             {
                 uni = "0529";
-                ss = "select * from tbl_assetcategory left join tbl_categorynature on categorynature_pid = categorynature_fid where tbl_assetcategory.company_fid='" + Users.CompanyId + "' and assetcategory_ParentId <> 0 and assetcategory_ParentId=" + Conversion.C.Int(ds[1]) + " order by assetcategoryname";
+                ss = "select * from tbl_assetcategory left join tbl_categorynature on categorynature_pid = categorynature_fid where tbl_assetcategory.company_fid='" + Users.CompanyId + "' and assetcategory_ParentId <> 0" + (ds.Length > 1 ? " and assetcategory_ParentId=" + Conversion.C.Int(ds[1]) : "") + " order by assetcategoryname";
                 ddt = dtr.ExecuteDataTable(ss, out dtr.Err);
                 return ddt;
             }
