@@ -11,7 +11,7 @@ namespace FAMS
     using System.Web.UI.HtmlControls;
     using Conversion;
     using ViewStateToFS;
-    using FAMS.FieldNames;
+    using FieldNames;
     using System.Data.OleDb;
     using SuperGrid;
 
