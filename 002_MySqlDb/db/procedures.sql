@@ -167,4 +167,37 @@ BEGIN
     END IF;
 END $$
 
+-- AddUser with "New role" ticked (ViewUser.UpdateData, s_type adduser / updateuser): the role
+-- s_usertype is made for company s_companyid, then the user is added (adduser) or updated
+-- (updateuser; an empty s_password keeps the old one) with it. Both take the same parameters.
+DROP PROCEDURE IF EXISTS adduser $$
+CREATE PROCEDURE adduser(IN s_userid VARCHAR(20), IN s_fname VARCHAR(255), IN s_lname VARCHAR(255),
+    IN s_username VARCHAR(255), IN s_password VARCHAR(255), IN s_maker VARCHAR(20), IN s_checker VARCHAR(20),
+    IN s_Adusername VARCHAR(255), IN s_ActiveDirectoryID VARCHAR(20), IN useremailid VARCHAR(255),
+    IN remainderlist VARCHAR(1000), IN s_locid VARCHAR(1000), IN s_usertype VARCHAR(255), IN s_type VARCHAR(20),
+    IN s_oldnew VARCHAR(20), IN s_companyid VARCHAR(20))
+BEGIN
+    INSERT INTO tbl_usertypes(company_fid, usertype) VALUES (s_companyid, s_usertype);
+    INSERT INTO tbl_usermaster(fname, lname, username, password, usertype_id_fk, locations, ismaker, ischecker,
+        company_fid, adusername, activedirectory_fid, useremailid, remainderlist)
+    VALUES (s_fname, s_lname, s_username, s_password, LAST_INSERT_ID(), s_locid, s_maker, s_checker,
+        s_companyid, s_Adusername, s_ActiveDirectoryID, useremailid, remainderlist);
+END $$
+
+DROP PROCEDURE IF EXISTS updateuser $$
+CREATE PROCEDURE updateuser(IN s_userid VARCHAR(20), IN s_fname VARCHAR(255), IN s_lname VARCHAR(255),
+    IN s_username VARCHAR(255), IN s_password VARCHAR(255), IN s_maker VARCHAR(20), IN s_checker VARCHAR(20),
+    IN s_Adusername VARCHAR(255), IN s_ActiveDirectoryID VARCHAR(20), IN useremailid VARCHAR(255),
+    IN remainderlist VARCHAR(1000), IN s_locid VARCHAR(1000), IN s_usertype VARCHAR(255), IN s_type VARCHAR(20),
+    IN s_oldnew VARCHAR(20), IN s_companyid VARCHAR(20))
+BEGIN
+    INSERT INTO tbl_usertypes(company_fid, usertype) VALUES (s_companyid, s_usertype);
+    UPDATE tbl_usermaster SET fname = s_fname, lname = s_lname, username = s_username,
+        password = IF(IFNULL(s_password, '') = '', password, s_password), usertype_id_fk = LAST_INSERT_ID(),
+        locations = s_locid, ismaker = s_maker, ischecker = s_checker, adusername = s_Adusername,
+        activedirectory_fid = s_ActiveDirectoryID, tbl_usermaster.useremailid = useremailid,
+        tbl_usermaster.remainderlist = remainderlist
+    WHERE user_id_pk = s_userid;
+END $$
+
 DELIMITER ;

@@ -7,10 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data;
-using FamsData;
 using System.Collections;
 using FieldNames;
-using DisplayMessage;
 using Conversion;
 
 
@@ -75,7 +73,7 @@ public partial class AddUser : ViewStateToFS.BasePageViewState
     /// </summary>
     public void BindList()
     {
-        FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("LoadDdl");
+        FamsData dataOperation = (FamsData)GetInstance.GetClass("LoadDdl");
         DataTable dt = dataOperation.SelectData("Roles");
 
         ddlRoles.DataSource = dt;
@@ -87,7 +85,7 @@ public partial class AddUser : ViewStateToFS.BasePageViewState
     private void LoadAd()
     {
         //Get the Active Directory List created
-        FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("MstActiveDirectory");
+        FamsData dataOperation = (FamsData)GetInstance.GetClass("MstActiveDirectory");
         Hashtable htin = new Hashtable();
         htin["Mode"] = "D";
         htin["Type"] = "Activedirectorylist";
@@ -111,7 +109,7 @@ public partial class AddUser : ViewStateToFS.BasePageViewState
     /// </summary>
     public void GetRecords()
     {
-        FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("Tree");
+        FamsData dataOperation = (FamsData)GetInstance.GetClass("Tree");
         dtTree = dataOperation.SelectData("AllLocations");
 
         for (int j = 0; j < dtTree.Rows.Count; j++)
@@ -152,7 +150,7 @@ public partial class AddUser : ViewStateToFS.BasePageViewState
     {
         try
         {
-            FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("ViewUser");
+            FamsData dataOperation = (FamsData)GetInstance.GetClass("ViewUser");
 
             FieldNames.UserMaster mstUser = new FieldNames.UserMaster();
             mstUser.User_Id_Pk = Convert.ToInt32(id.ToString());
@@ -257,7 +255,7 @@ public partial class AddUser : ViewStateToFS.BasePageViewState
         int max = 0;
 
 
-        FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("ViewUser");
+        FamsData dataOperation = (FamsData)GetInstance.GetClass("ViewUser");
 
         FieldNames.UserMaster mstUser = new FieldNames.UserMaster();
         FieldNames.UserTypes mstUserContent = new FieldNames.UserTypes();
@@ -327,7 +325,7 @@ public partial class AddUser : ViewStateToFS.BasePageViewState
         if (max > 0)
         {
             hdnIsClose.Value = "1";
-            FamsData.FamsData dataOperation1 = (FamsData.FamsData)Global.GetInstance.GetClass("TrackChanges");
+            FamsData dataOperation1 = (FamsData)GetInstance.GetClass("TrackChanges");
             dataOperation1.InsertData(htin);
             Users.IsChecker = chkChecker.Checked;
             Users.IsMaker = chkMaker.Checked;

@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
-using telerikFAMS;
 
 public partial class ViewUsers : ViewStateToFS.BasePageViewState
 {

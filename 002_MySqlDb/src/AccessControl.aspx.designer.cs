@@ -1,0 +1,10 @@
+// Controls of AccessControl.aspx that the code uses.
+public partial class AccessControl
+{
+    protected global::System.Web.UI.WebControls.DropDownList ddlRoles;
+    protected global::Telerik.Web.UI.RadToolBar RadToolBar1;
+    protected global::Telerik.Web.UI.RadGrid dgData;
+    protected global::Global Global1;
+    protected global::msg.ActionMessage ActionMessage1;
+    protected global::RightsControl.RightsManager RightsManager1;
+}
