@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
-using Message;
 
 
 public partial class LetterDesigner_Add : ViewStateToFS.BasePageViewState

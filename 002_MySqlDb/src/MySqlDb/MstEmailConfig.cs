@@ -34,7 +34,7 @@ namespace MySqlDb
             if (n > 0)
             {
 
-                DisplayMessage.ShowMessage(1, "Active Directory was successfully created.", dtr.Err);
+                DisplayMessage.ShowMessage(1, "Email Config was successfully created.", dtr.Err);
             }
             else
             {
@@ -86,7 +86,7 @@ namespace MySqlDb
             int n = dtr.UpdateDB(sql, out dtr.Err);
             if (n > 0)
             {
-                DisplayMessage.ShowMessage(1, "Active Directory was successfully updated.", dtr.Err);
+                DisplayMessage.ShowMessage(1, "Email Config was successfully updated.", dtr.Err);
             }
             else
             {

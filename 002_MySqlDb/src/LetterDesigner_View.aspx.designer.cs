@@ -1,0 +1,9 @@
+// Controls of LetterDesigner_View.aspx that the code uses.
+public partial class LetterDesigner_View
+{
+    protected global::Telerik.Web.UI.RadGrid dgData;
+    protected global::Telerik.Web.UI.RadToolBar RadToolBar1;
+    protected global::Global Global1;
+    protected global::msg.ActionMessage ActionMessage1;
+    protected global::RightsControl.RightsManager RightsManager1;
+}
