@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the web application on http://127.0.0.1:8080/ : MariaDB (002_MySqlDb/db/start-db.sh),
-# Mono's FastCGI server on 127.0.0.1:9000 and nginx in front of it, all as background processes.
+# Mono's FastCGI server on 127.0.0.1:9000 (stubs/cmd on its PATH: the cmd.exe BackupRestore starts) and nginx in front of it, all as background processes.
 # On a new database it then runs the application's "Verify Database" once (menu, report definitions, category natures).
 # The web root must be writable: the application saves web.config at start and keeps ViewState in temp/.
 # Usage: ./start.sh [--no-build]      stop with ./stop.sh
@@ -16,7 +16,7 @@ export MONO_IOMAP=all
 002_MySqlDb/db/start-db.sh
 mkdir -p "$RUN" "$WEB/temp"
 if ! (exec 3<>/dev/tcp/127.0.0.1/$FCGI) 2>/dev/null; then
-  MONO_MANAGED_WATCHER=disabled nohup fastcgi-mono-server4 /applications=/:"$WEB"/ /socket=tcp:127.0.0.1:$FCGI > "$RUN/fastcgi.log" 2>&1 &
+  PATH="$ROOT/stubs/cmd:$PATH" MONO_MANAGED_WATCHER=disabled nohup fastcgi-mono-server4 /applications=/:"$WEB"/ /socket=tcp:127.0.0.1:$FCGI > "$RUN/fastcgi.log" 2>&1 &
   echo $! > "$RUN/fastcgi.pid"
 fi
 cat > "$RUN/nginx.conf" <<CONF

@@ -5,19 +5,15 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using DisplayMessage = PopupMessage.DisplayMessage;
 using System.Diagnostics;
 
 using System.Diagnostics;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
 using DAL;
-using FactoryObject;
 using System.Data;
 using System.Collections;
 using FieldNames;
-using FAMS_deploy;
-using FAMS_deploy.FactoryObject.AssetTracking.WriteOff;
 
 public partial class BR : ViewStateToFS.BasePageViewState
 {
@@ -154,8 +150,9 @@ new System.Diagnostics.ProcessStartInfo("cmd.exe");
         bat.Flush();
         bat.Close();
 
+        // a .bat file runs through the command shell (what Windows does when it is started itself)
         System.Diagnostics.ProcessStartInfo startInfo =
-         new System.Diagnostics.ProcessStartInfo(Server.MapPath("temp") + "\\" + batFile);
+         new System.Diagnostics.ProcessStartInfo("cmd.exe", "/c \"" + Server.MapPath("temp") + "\\" + batFile + "\"");
         startInfo.WorkingDirectory = Server.MapPath("temp");
         startInfo.UseShellExecute = false;
         startInfo.CreateNoWindow = true;
@@ -251,7 +248,7 @@ new System.Diagnostics.ProcessStartInfo("cmd.exe");
         bat.Close();
 
         System.Diagnostics.ProcessStartInfo startInfo =
-      new System.Diagnostics.ProcessStartInfo(Server.MapPath("temp") + "\\" + batFile);
+      new System.Diagnostics.ProcessStartInfo("cmd.exe", "/c \"" + Server.MapPath("temp") + "\\" + batFile + "\"");
         startInfo.WorkingDirectory = Server.MapPath("temp");
         startInfo.UseShellExecute = false;
         startInfo.CreateNoWindow = true;
@@ -308,7 +305,7 @@ new System.Diagnostics.ProcessStartInfo("cmd.exe");
         }
         catch (Exception ee)
         {
-            PopupMessage.DisplayMessage.ShowMessage(MessageType.ERROR, "There was an error while processing the request.", ee.Message);
+            DisplayMessage.ShowMessage(MessageType.ERROR, "There was an error while processing the request.", ee.Message);
         }
     }
 
@@ -348,7 +345,7 @@ new System.Diagnostics.ProcessStartInfo("cmd.exe");
         }
         catch (Exception ee)
         {
-            PopupMessage.DisplayMessage.ShowMessage(MessageType.ERROR, "There was an error while processing the request.", ee.Message);
+            DisplayMessage.ShowMessage(MessageType.ERROR, "There was an error while processing the request.", ee.Message);
         }
     }
 

@@ -13,7 +13,7 @@ using System.Text;
 using System.Data.Common;
 using System.Security.Cryptography;
 
-public partial class Barcode_Sync_Server : BasePageViewState
+public partial class Barcode_Sync_Server : ViewStateToFS.BasePageViewState
 {
     ///This program Syncs Barcode app with System.
 

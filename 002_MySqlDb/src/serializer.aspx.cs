@@ -61,7 +61,7 @@ public partial class serializer : ViewStateToFS.BasePageViewState
     {
         if (dbtype == "mysql")
         {
-            return "server=localhost;database=assetexpert;uid=root;pwd=<password>";
+            return "server=" + AppManager.Server + ";database=assetexpert;uid=" + AppManager.DBUser + ";pwd=" + AppManager.DBPassword + ";Allow User Variables=True";
         }
         else if (dbtype == "mssql")
         {
