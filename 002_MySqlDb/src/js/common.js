@@ -97,7 +97,7 @@ function CloseAll(all) {
 }
 
 function LogOut() { window.top.location = 'Logout.aspx'; return false; }
-function openReg() { return OpenPopup('ManReg.aspx?home=1'); }
+function openReg() { return OpenPopup('register.aspx?home=1'); }
 function updater() { return MDI.Open('120', 'UpdateDB.aspx'); }
 
 // Closes the page: its MDI window, or the popup window it was opened in.
