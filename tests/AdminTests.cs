@@ -331,6 +331,26 @@ public class AdminTests
     }
 
     [Fact]
+    public void ConfigSavesTheDatabaseSettingsToTheSettingsFile()
+    {
+        string path = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_MySqlDb/src/appSettings.config"));
+        string before = File.ReadAllText(path);
+        try
+        {
+            var b = new Site(false);
+            b.Get("Config.aspx?user=sysadmin&pass=Config123");
+            string user = Env("ASSETEXPERT_DB_USER", "assetexpert");
+            b.Post(new Dictionary<string, string> { { "txtServer", "127.0.0.1" }, { "ddlDatabase", "mysql" }, { "ddlDatabaseName", Database }, { "txtUser", user },
+                { "txtPwd", Env("ASSETEXPERT_DB_PASS", "assetexpert") }, { "txtProxy", "127.0.0.1" }, { "txtPort", "9" }, { "btnSubmit", "Save" } });
+            Assert.Contains("validate1();", b.Html);
+            string saved = File.ReadAllText(path);
+            Assert.Contains("key=\"Proxy\" value=\"http://127.0.0.1:9\"", saved);
+            Assert.Contains("key=\"database\" value=\"" + Database + "\"", saved);
+        }
+        finally { File.WriteAllText(path, before); }
+    }
+
+    [Fact]
     public void BackupZipRestoresTheDatabaseAsItWas()
     {
         var site = new Site();
