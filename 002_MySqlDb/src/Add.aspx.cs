@@ -93,7 +93,7 @@ public partial class Attachments_Add: ViewStateToFS.BasePageViewState
                 [dgData.MasterTableView.ClientDataKeyNames[0]]);
             if (C.Int(myID) > 0)
             {
-                FamsData fd = (FamsData)FactoryFAMS.GetInstance.GetClass("AssetAttachmentsStore");
+                FamsData fd = (FamsData)GetInstance.GetClass("AssetAttachmentsStore");
                 AssetAttachemntStore asa = new AssetAttachemntStore();
                 asa.AttachmentstoreID = C.Int(myID);
                 int i = fd.DeleteData(asa);
@@ -101,7 +101,7 @@ public partial class Attachments_Add: ViewStateToFS.BasePageViewState
                 {
                     dgData.Rebind();
 
-                    FamsData fdTrackChanges = (FamsData)FactoryFAMS.GetInstance.GetClass("TrackChanges");
+                    FamsData fdTrackChanges = (FamsData)GetInstance.GetClass("TrackChanges");
                     fdTrackChanges.InsertData(htTrackChanges);
                     hdnIsClose.Value = "1"; 
                  }
@@ -111,8 +111,8 @@ public partial class Attachments_Add: ViewStateToFS.BasePageViewState
 
     private void LoadData()
     {
-        FamsData fd = (FamsData)FactoryFAMS.GetInstance.GetClass("AssetAttachments");
-        AssetAttachments amc = new AssetAttachments();
+        FamsData fd = (FamsData)GetInstance.GetClass("AssetAttachments");
+        MySqlDb.AssetAttachments amc = new MySqlDb.AssetAttachments();
         amc.AttachmentID = C.Int(Request.QueryString["pid"]);
         DataTable ds = fd.SelectData(amc);
         if (ds != null && ds.Rows.Count > 0)
@@ -124,8 +124,8 @@ public partial class Attachments_Add: ViewStateToFS.BasePageViewState
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        FamsData fd = (FamsData)FactoryFAMS.GetInstance.GetClass("AssetAttachments");
-        AssetAttachments amc = new AssetAttachments();
+        FamsData fd = (FamsData)GetInstance.GetClass("AssetAttachments");
+        MySqlDb.AssetAttachments amc = new MySqlDb.AssetAttachments();
         
         Hashtable htTrackChanges = new Hashtable();
         amc.CompanyID = C.Int(Users.CompanyId);
@@ -172,7 +172,7 @@ public partial class Attachments_Add: ViewStateToFS.BasePageViewState
 
         if (i > 0)
         {
-            FamsData fdTrackChanges = (FamsData)FactoryFAMS.GetInstance.GetClass("TrackChanges");
+            FamsData fdTrackChanges = (FamsData)GetInstance.GetClass("TrackChanges");
             fdTrackChanges.InsertData(htTrackChanges);
         }
 
@@ -181,7 +181,7 @@ public partial class Attachments_Add: ViewStateToFS.BasePageViewState
 
     public void BindGrid()
     {
-        FamsData fd = (FamsData)FactoryFAMS.GetInstance.GetClass("AssetAttachmentsStore");
+        FamsData fd = (FamsData)GetInstance.GetClass("AssetAttachmentsStore");
         AssetAttachemntStore amc = new AssetAttachemntStore();
         amc.AttachmentID = C.Int(ViewState["upid"]);
         amc.AttachmentstoreID = 0;

@@ -4,7 +4,6 @@ using DAL;
 using Telerik.Web.UI;
 using Conversion;
 using System.Data;
-using FactoryObject;
 using FieldNames;
 
 public partial class AttachmentsComman_View : ViewStateToFS.BasePageViewState

@@ -2,8 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using FADB;
-using FieldNames.Organization;
 using Conversion;
 using System.Collections;
 using ViewStateToFS;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using DAL;
 using System.Data;
-using FactoryObject;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -76,7 +76,7 @@ public partial class Attachments_View : BasePageViewState, System.Web.SessionSta
     public void BindGrid()
     {
         FamsData components = (FamsData)GetInstance.GetClass("AssetAttachments");
-        FieldNames.AssetAttachments eAttachments = new FieldNames.AssetAttachments();
+        MySqlDb.AssetAttachments eAttachments = new MySqlDb.AssetAttachments();
         eAttachments.AssetdetailID = Conversion.C.Int(Request.QueryString["adid"]);
 
         DataTable dtData = components.SelectData(eAttachments);
@@ -102,7 +102,7 @@ public partial class Attachments_View : BasePageViewState, System.Web.SessionSta
             if (Conversion.C.Int(did) > 0)
             {
                 FamsData components = (FamsData)GetInstance.GetClass("AssetAttachments");
-                FieldNames.AssetAttachments eAttachments = new FieldNames.AssetAttachments();
+                MySqlDb.AssetAttachments eAttachments = new MySqlDb.AssetAttachments();
                 eAttachments.AttachmentID = Conversion.C.Int(did);
 
                 int iheader = components.DeleteData(eAttachments);
