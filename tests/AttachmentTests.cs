@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using AssetExpert.Tests;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+// Attachments, images, barcode and label profiles, barcode and label printing through the running site,
+// logged in as the first company's admin. Assets are made directly in MariaDB (the asset register is
+// another area). Files go up as a browser sends them (multipart) and come back as bytes.
+[Collection("web")]
+public class AttachmentTests
+{
+    const string P = "ctl00$ContentPlaceHolder1$";
+
+    class Site : WebSession.Browser
+    {
+        public Site() { AllFields = true; LogIn(WebSession.Password); }
+
+        public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
+
+        /// <summary>Posts the form of the page at path as multipart: its fields, the given values and one file.</summary>
+        public string Upload(string path, Dictionary<string, string> values, string fileField, string fileName, byte[] file)
+        {
+            string page = Get(path), b = "----h15" + Guid.NewGuid().ToString("N");
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"(?:hidden|text)\"[^>]*>"))
+            {
+                Match n = Regex.Match(m.Value, "\\sname=\"([^\"]*)\""), v = Regex.Match(m.Value, "\\svalue=\"([^\"]*)\"");
+                if (n.Success) form[HttpUtility.HtmlDecode(n.Groups[1].Value)] = v.Success ? HttpUtility.HtmlDecode(v.Groups[1].Value) : "";
+            }
+            foreach (var kv in values) form[kv.Key] = kv.Value;
+            var body = new MemoryStream();
+            Action<string> w = s => { byte[] d = Encoding.UTF8.GetBytes(s); body.Write(d, 0, d.Length); };
+            foreach (var kv in form) w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
+            w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            body.Write(file, 0, file.Length);
+            w("\r\n--" + b + "--\r\n");
+            var req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(WebSession.Site), path));
+            req.CookieContainer = Cookies; req.Method = "POST"; req.Referer = Url;
+            req.ContentType = "multipart/form-data; boundary=" + b;
+            byte[] data = body.ToArray();
+            using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
+            using (var resp = (HttpWebResponse)req.GetResponse())
+            using (var r = new StreamReader(resp.GetResponseStream())) { Url = resp.ResponseUri.ToString(); return Html = r.ReadToEnd(); }
+        }
+
+        /// <summary>The bytes the site sends for path, with the session cookie.</summary>
+        public byte[] Bytes(string path)
+        {
+            var req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(WebSession.Site), path));
+            req.CookieContainer = Cookies; req.Referer = Url;
+            using (var resp = req.GetResponse()) using (var ms = new MemoryStream()) { resp.GetResponseStream().CopyTo(ms); return ms.ToArray(); }
+        }
+    }
+
+    static string Message(string page)
+    {
+        Match m = Regex.Match(page, "showActionMessage\\('((?:[^'\\\\]|\\\\.)*)','([^']*)'");
+        return m.Success ? m.Groups[2].Value + ": " + m.Groups[1].Value.Replace("\\'", "'") : "(no message)";
+    }
+
+    static string Field(string page, string id)
+    {
+        return HttpUtility.HtmlDecode(Regex.Match(page, "id=\"ctl00_ContentPlaceHolder1_" + id + "\"[^>]*value=\"([^\"]*)\"|value=\"([^\"]*)\"[^>]*id=\"ctl00_ContentPlaceHolder1_" + id + "\"").Groups[1].Value);
+    }
+
+    /// <summary>Checks the grid rows whose text holds name and clicks the toolbar's button with that index.</summary>
+    static string Toolbar(Site site, string list, string name, int button)
+    {
+        string page = site.Get(list);
+        var values = new Dictionary<string, string> { { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", button.ToString() } };
+        foreach (Match r in Regex.Matches(page, "<tr[^>]*>((?:(?!</tr>).)*SelectCheckBox(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+            if (r.Groups[1].Value.Contains(name)) values[Regex.Match(r.Groups[1].Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value] = "on";
+        return site.Post(list, page, values);
+    }
+
+    static string Unique(string name) { return name + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+    static int CompanyId() { return Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode=@p0", Company)); }
+
+    /// <summary>An asset of the first company (tbl_assets and tbl_assetdetails), as the asset register saves one.</summary>
+    static int NewAsset(string code, string description)
+    {
+        int company = CompanyId();
+        Scalar("insert into tbl_assets(company_fid, assetdescription) values (@p0, @p1)", company, description);
+        return Convert.ToInt32(Scalar("insert into tbl_assetdetails(asset_fid, company_fid, assetcode, barcode, assetdetaildescription) "
+            + "values ((select max(asset_pid) from tbl_assets where company_fid=@p0), @p0, @p1, @p1, @p2); select last_insert_id()", company, code, description));
+    }
+
+    /// <summary>
+    /// An asset's attachment: the list (Attachments_View?adid) opens Add.aspx, which saves the attachment; its
+    /// Add Document opens Attachments_Documents_Add, which stores the file; Attachments_Show gives the same bytes
+    /// back; the list counts the document and its Delete removes attachment and document.
+    /// </summary>
+    [Fact]
+    public void AssetAttachment_AddDocumentShowDelete()
+    {
+        var site = new Site();
+        int asset = NewAsset(Unique("H15A"), "attached");
+        string name = Unique("h15 manual ");
+        site.Get("Add.aspx?type=A&pid=&ADID=" + asset);
+        string page = site.PostBack(new Dictionary<string, string> { { P + "txtAttachement", name }, { P + "txtDescription", "the manual" }, { P + "btnSubmit", "Submit" } });
+        Assert.Equal("success: Attachment successfuly created", Message(page));
+        int id = Convert.ToInt32(Field(page, "hdnId"));
+        Assert.Equal(asset, Convert.ToInt32(Scalar("select assetdetail_fid from tbl_assetattachments where attachment_pid=@p0 and attachmentname=@p1", id, name)));
+
+        byte[] file = Encoding.UTF8.GetBytes("%PDF-1.4 h15 " + name + "\n\u00e9\u0001");
+        page = site.Upload("Attachments_Documents_Add.aspx?type=A&attachemntid=" + id,
+            new Dictionary<string, string> { { P + "txtDocumentName", "warranty card" }, { P + "btnSubmit", "Submit" } }, P + "iupload", "C:\\docs\\card.pdf", file);
+        Assert.Equal("1", Field(page, "hdnSuccess"));
+        int store = Convert.ToInt32(Scalar("select attachmentstore_pid from tbl_attachmentstore where attachment_fid=@p0 and attachmentfilepath='card.pdf'", id));
+
+        Assert.Contains("warranty card", site.Get("Add.aspx?type=E&pid=" + id + "&ADID=" + asset));
+        page = site.Get("Attachments_Show.aspx?type=Attachment&pid=" + store);
+        Match f = Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]+\\.pdf)\"|value=\"([^\"]+\\.pdf)\"[^>]*id=\"hdnFile\"");
+        Assert.True(f.Success, page);
+        Assert.Equal(file, site.Bytes("temp/" + f.Groups[1].Value + f.Groups[2].Value));
+
+        string list = "Attachments_View.aspx?pgID=40&adid=" + asset;
+        Assert.Matches(name + "</td><td[^>]*>the manual</td><td[^>]*>1</td>", site.Get(list));
+        Assert.Equal("success: Attachment was successfully deleted.", Message(Toolbar(site, list, name, 3)));
+        Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from tbl_attachmentstore where attachment_fid=@p0", id)));
+        Assert.DoesNotContain(name, site.Get(list));
+    }
+}
