@@ -127,4 +127,84 @@ public class AttachmentTests
         Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from tbl_attachmentstore where attachment_fid=@p0", id)));
         Assert.DoesNotContain(name, site.Get(list));
     }
+
+    /// <summary>
+    /// An attachment of a transaction (here an AMC, Assetcompid): AttachmentsComman_View lists it, AttachmentsComman_Add
+    /// saves it, Comman_Documents_Add stores its file, Attachments_Show (PageCall=CommanAttachment) gives the bytes back;
+    /// the list's Delete removes it with its documents.
+    /// </summary>
+    [Fact]
+    public void CommonAttachment_AddDocumentShowDelete()
+    {
+        var site = new Site();
+        int amc = 900000 + new Random().Next(99999);
+        string name = Unique("h15 contract ");
+        site.Get("AttachmentsComman_Add.aspx?type=A&pid=&PageCall=AMC&Assetcompid=" + amc);
+        string page = site.PostBack(new Dictionary<string, string> { { P + "txtAttachement", name }, { P + "txtDescription", "signed" }, { P + "btnSubmit", "Submit" } });
+        int id = Convert.ToInt32(Field(page, "hdnId"));
+        Assert.True(id > 0, page);
+
+        byte[] file = { 0x89, 0x50, 0x4e, 0x47, 0, 1, 2, 255, 254, 13, 10 };
+        page = site.Upload("Comman_Documents_Add.aspx?type=A&Commanattachmentid=" + id,
+            new Dictionary<string, string> { { P + "txtDocumentName", "scan" }, { P + "btnSubmit", "Submit" } }, P + "iupload", "scan.png", file);
+        Assert.Equal("success: Image successfuly added", Message(page));
+        int store = Convert.ToInt32(Scalar("select commanattachmentstore_pid from tbl_commanattachmentstore where commanattachment_fid=@p0", id));
+        page = site.Get("Attachments_Show.aspx?type=Attachment&PageCall=CommanAttachment&pid=" + store);
+        Assert.Equal(file, site.Bytes("temp/" + Regex.Match(page, "[0-9A-Za-z]+\\.png").Value));
+
+        string list = "AttachmentsComman_View.aspx?pgID=48&PageCall=AMC&Assetcompid=" + amc;
+        Assert.Matches(name + "</td><td[^>]*>signed</td><td[^>]*>1</td>", site.Get(list));
+        Assert.Equal("success: successfully deleted.", Message(Toolbar(site, list, name, 3)));
+        Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from tbl_commanattachmentstore where commanattachment_fid=@p0", id)));
+        Assert.DoesNotContain(name, site.Get(list));
+    }
+
+    /// <summary>A document page refuses a save without a file (an error banner: the code gives its text only as the
+    /// message, which the error kind does not show) and stores nothing.</summary>
+    [Theory]
+    [InlineData("Attachments_Documents_Add.aspx?type=A&attachemntid=")]
+    [InlineData("Comman_Documents_Add.aspx?type=A&Commanattachmentid=")]
+    public void Document_WithoutFile_Refused(string path)
+    {
+        var site = new Site();
+        string doc = Unique("h15 nofile ");
+        site.Get(path + "1");
+        string page = site.PostBack(new Dictionary<string, string> { { P + "txtDocumentName", doc }, { P + "btnSubmit", "Submit" } });
+        Assert.Equal("error: ", Message(page));
+        Assert.Equal(0L, Convert.ToInt64(Scalar("select (select count(*) from tbl_attachmentstore where documentname=@p0) + (select count(*) from tbl_commanattachmentstore where documentname=@p0)", doc)));
+    }
+
+    /// <summary>
+    /// An asset's images (ShowImages?adid): Add on image 2 uploads it (sp_addimage2), the page shows it and
+    /// Attachments_Show (type=Image, SlideShow) streams the same bytes; Delete empties the slot and the row goes.
+    /// </summary>
+    [Fact]
+    public void AssetImage_UploadShowDelete()
+    {
+        var site = new Site();
+        int asset = NewAsset(Unique("H15I"), "pictured");
+        byte[] image = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
+        string path = "ShowImages.aspx?type=E&adid=" + asset;
+        string page = site.Upload(path, new Dictionary<string, string> { { P + "hdnId", "Image2" }, { P + "btnSubmit", "Upload" } }, P + "fiUpload", "p.png", image);
+        Assert.Contains("data:image;base64," + Convert.ToBase64String(image), page);
+        Assert.DoesNotContain("diImage1", page);
+        Assert.Equal(image, site.Bytes("Attachments_Show.aspx?type=Image&SlideShow=1&field=image2&pid=" + asset));
+
+        site.Get(path);
+        page = site.PostBack(new Dictionary<string, string> { { P + "btnDelete2", "Delete" } });
+        Assert.Equal("success: Image deleted", Message(page));
+        Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from tbl_assetimage where assetdetail_fid=@p0", asset)));
+    }
+
+    /// <summary>An upload without a file, or for a field that is not image1..image5, stores nothing (the page reloads).</summary>
+    [Fact]
+    public void AssetImage_NoFileOrOtherField_Refused()
+    {
+        var site = new Site();
+        int asset = NewAsset(Unique("H15J"), "no picture");
+        site.Get("ShowImages.aspx?type=E&adid=" + asset);
+        site.PostBack(new Dictionary<string, string> { { P + "hdnId", "Image1" }, { P + "btnSubmit", "Upload" } });
+        site.Upload("ShowImages.aspx?type=E&adid=" + asset, new Dictionary<string, string> { { P + "hdnId", "companylogo" }, { P + "btnSubmit", "Upload" } }, P + "fiUpload", "p.png", new byte[] { 1, 2 });
+        Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from tbl_assetimage where assetdetail_fid=@p0", asset)));
+    }
 }

@@ -80,6 +80,7 @@ public partial class Attachments_Show : ViewStateToFS.BasePageViewState
                 Response.ClearHeaders();
                 Response.BinaryWrite(bt);
                 Response.ContentType = "image/png";
+                Response.End();
             }
 
             fileName = Path.GetFileName(fileName);
