@@ -207,4 +207,48 @@ public class AttachmentTests
         site.Upload("ShowImages.aspx?type=E&adid=" + asset, new Dictionary<string, string> { { P + "hdnId", "companylogo" }, { P + "btnSubmit", "Upload" } }, P + "fiUpload", "p.png", new byte[] { 1, 2 });
         Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from tbl_assetimage where assetdetail_fid=@p0", asset)));
     }
+
+    /// <summary>The profile fields a test saves: a 1-column, 2-row page of 100 x 60 mm, the asset code as header and code.</summary>
+    static Dictionary<string, string> Profile(string name, string symbology)
+    {
+        var f = new Dictionary<string, string> { { "txtProfileName", name }, { "ddlHeaderCol1", "assetcode" },
+            { "ddlBarcodeCol1", "barcode" }, { "ddlFooterCol1", "assetdetaildescription" }, { "txtPageWidth", "100" }, { "txtPageHeight", "60" },
+            { "txtCols", "1" }, { "txtRows", "2" }, { "btnSubmit", "Submit" } };
+        if (symbology != null) { f["ddlSymbology"] = symbology; f["txtBarHeight"] = "8"; } // a label profile's page hides these
+        var values = new Dictionary<string, string>();
+        foreach (var kv in f) values[P + kv.Key] = kv.Value;
+        return values;
+    }
+
+    /// <summary>
+    /// Barcode and label profiles: AssetBarcodesProfile_Add saves one (reptype barcode, or label with
+    /// reptype=LabelProfile), the matching list shows it, edit (?type=E) loads and updates it, view (?type=V)
+    /// shows it with Update disabled, and the list's Delete removes it.
+    /// </summary>
+    [Theory]
+    [InlineData("", "barcode")]
+    [InlineData("LabelProfile", "label")]
+    public void Profile_AddEditViewDelete(string reptype, string stored)
+    {
+        var site = new Site();
+        string name = Unique("h15 profile "), renamed = name + " wide";
+        site.Get("AssetBarcodesProfile_Add.aspx?type=A&pid=&reptype=" + reptype);
+        Assert.Equal("success: Barcode Profile was successfully created.", Message(site.PostBack(Profile(name, reptype == "" ? "Code128" : null))));
+        object pid = Scalar("select barcodeprofile_pid from tbl_barcodeprofile where barcodeprofilename=@p0 and reptype=@p1 and pagerow=2 and header_col1='assetcode'", name, stored);
+        Assert.NotNull(pid);
+        string list = "AssetBarcodesProfile_View.aspx?pgID=100&reptype=" + reptype;
+        Assert.Contains(name, site.Get(list));
+        Assert.DoesNotContain(name, site.Get("AssetBarcodesProfile_View.aspx?pgID=100&reptype=" + (reptype == "" ? "LabelProfile" : "")));
+
+        string page = site.Get("AssetBarcodesProfile_Add.aspx?type=E&reptype=" + reptype + "&pid=" + pid);
+        if (reptype == "") Assert.Matches("selected=\"selected\" value=\"Code128\"", page);
+        Assert.Contains("value=\"" + name + "\"", page);
+        site.PostBack(new Dictionary<string, string> { { P + "txtProfileName", renamed }, { P + "txtCols", "3" }, { P + "btnSubmit", "Update" } });
+        Assert.Equal("success: Barcode Profile was successfully updated.", Message(site.Html));
+        Assert.Equal(3, Convert.ToInt32(Scalar("select pagecol from tbl_barcodeprofile where barcodeprofile_pid=@p0 and barcodeprofilename=@p1", pid, renamed)));
+        Assert.Matches("<input[^>]*value=\"Update\"[^>]*disabled", site.Get("AssetBarcodesProfile_Add.aspx?type=V&reptype=" + reptype + "&pid=" + pid));
+
+        Assert.Equal("success: Barcode Profile was successfully deleted.", Message(Toolbar(site, list, renamed, 3)));
+        Assert.Null(Scalar("select barcodeprofile_pid from tbl_barcodeprofile where barcodeprofile_pid=@p0", pid));
+    }
 }
