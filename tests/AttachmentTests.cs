@@ -26,7 +26,13 @@ public class AttachmentTests
         /// <summary>Posts the form of the page at path as multipart: its fields, the given values and one file.</summary>
         public string Upload(string path, Dictionary<string, string> values, string fileField, string fileName, byte[] file)
         {
-            string page = Get(path), b = "----h15" + Guid.NewGuid().ToString("N");
+            return Html = Encoding.UTF8.GetString(Multipart(path, Get(path), values, fileField, fileName, file));
+        }
+
+        /// <summary>Posts page's form to path as multipart (its fields, the values, a file if named); the answer's bytes.</summary>
+        public byte[] Multipart(string path, string page, Dictionary<string, string> values, string fileField = null, string fileName = null, byte[] file = null)
+        {
+            string b = "----h15" + Guid.NewGuid().ToString("N");
             var form = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"(?:hidden|text)\"[^>]*>"))
             {
@@ -37,16 +43,20 @@ public class AttachmentTests
             var body = new MemoryStream();
             Action<string> w = s => { byte[] d = Encoding.UTF8.GetBytes(s); body.Write(d, 0, d.Length); };
             foreach (var kv in form) w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
-            w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            body.Write(file, 0, file.Length);
-            w("\r\n--" + b + "--\r\n");
+            if (fileField != null)
+            {
+                w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+                body.Write(file, 0, file.Length);
+                w("\r\n");
+            }
+            w("--" + b + "--\r\n");
             var req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(WebSession.Site), path));
             req.CookieContainer = Cookies; req.Method = "POST"; req.Referer = Url;
             req.ContentType = "multipart/form-data; boundary=" + b;
             byte[] data = body.ToArray();
             using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
             using (var resp = (HttpWebResponse)req.GetResponse())
-            using (var r = new StreamReader(resp.GetResponseStream())) { Url = resp.ResponseUri.ToString(); return Html = r.ReadToEnd(); }
+            using (var ms = new MemoryStream()) { Url = resp.ResponseUri.ToString(); resp.GetResponseStream().CopyTo(ms); return ms.ToArray(); }
         }
 
         /// <summary>The bytes the site sends for path, with the session cookie.</summary>
@@ -250,5 +260,74 @@ public class AttachmentTests
 
         Assert.Equal("success: Barcode Profile was successfully deleted.", Message(Toolbar(site, list, renamed, 3)));
         Assert.Null(Scalar("select barcodeprofile_pid from tbl_barcodeprofile where barcodeprofile_pid=@p0", pid));
+    }
+
+    /// <summary>A barcode profile of the first company (1 column, rows as given, header the asset code, code the barcode).</summary>
+    static int NewProfile(string reptype, string symbology, int rows)
+    {
+        return Convert.ToInt32(Scalar("insert into tbl_barcodeprofile(barcodeprofilename, barcodeprofilesymbology, header_col1, barcode_col1, footer_col1, "
+            + "footer_col1_sep, footer_col2, company_fid, pagecol, pagerow, pagewidth, pageheight, barheight, reptype) values (@p0, @p1, 'assetcode', "
+            + "'barcode', 'assetdetaildescription', '/', 'assetcode', @p2, 1, @p3, 100, 200, 8, @p4); select last_insert_id()",
+            Unique("h15 print "), symbology, CompanyId(), rows, reptype));
+    }
+
+    /// <summary>The PDF Print.aspx makes from the choice kept in the session: the page, then its download link.</summary>
+    static iTextSharp.text.pdf.PdfReader PrintedPdf(Site site)
+    {
+        string page = site.Get("Print.aspx");
+        Assert.Contains("lnkbtnDownload", page);
+        byte[] pdf = site.Multipart("Print.aspx", page, new Dictionary<string, string> { { "__EVENTTARGET", "lnkbtnDownload" } });
+        Assert.True("%PDF" == Encoding.ASCII.GetString(pdf, 0, 4), Encoding.UTF8.GetString(pdf));
+        return new iTextSharp.text.pdf.PdfReader(pdf);
+    }
+
+    static string PageText(iTextSharp.text.pdf.PdfReader pdf, int page) { return Encoding.GetEncoding(1252).GetString(pdf.GetPageContent(page)); }
+
+    /// <summary>
+    /// Printing barcodes: AssetBarcodes keeps the assets the filter chose (hdnFilterIds) and the profile, and
+    /// Print.aspx lays them out as a PDF: one cell per asset with its header, its code drawn as an image
+    /// (Code 128 or Code 39) and its footer; a 1 x 1 profile puts each asset on its own page.
+    /// </summary>
+    [Theory]
+    [InlineData("Code128")]
+    [InlineData("Code39NC")]
+    public void Barcodes_PrintedAsPdf(string symbology)
+    {
+        var site = new Site();
+        string a = Unique("H15B"), b = Unique("H15C");
+        int first = NewAsset(a, "printer"), second = NewAsset(b, "scanner"), profile = NewProfile("barcode", symbology, 1);
+        site.Get("AssetBarcodes.aspx?pgID=101");
+        string page = site.PostBack(new Dictionary<string, string> { { P + "hdnFilterIds", first + "," + second + "|Asset: two" },
+            { P + "ddlBarcodeProfiles", profile.ToString() }, { P + "btnSetSession", "Set" } });
+        Assert.Equal("1", Field(page, "hdnClose"));
+
+        var pdf = PrintedPdf(site);
+        Assert.Equal(2, pdf.NumberOfPages);
+        Assert.Contains("(" + a + ")", PageText(pdf, 1));
+        Assert.Contains("(printer/" + a + ")", PageText(pdf, 1));
+        Assert.Contains("(" + b + ")", PageText(pdf, 2));
+        Assert.Matches(" cm /img[0-9]+ Do", PageText(pdf, 2));
+    }
+
+    /// <summary>
+    /// Printing labels: AssetLabel keeps the chosen lines (column and its text) with the filter's "ids|book|..." and
+    /// the label profile; Print.aspx writes each asset's lines into the PDF, a "None" line left empty.
+    /// </summary>
+    [Fact]
+    public void Labels_PrintedAsPdf()
+    {
+        var site = new Site();
+        string code = Unique("H15L");
+        int asset = NewAsset(code, "desk lamp"), profile = NewProfile("label", "Code128", 2);
+        site.Get("AssetLabel.aspx?pgID=102");
+        string page = site.PostBack(new Dictionary<string, string> { { P + "hdnFilterIds", "AssetLabel|" + asset + "|Book1|1|Rupees|Asset: one" },
+            { P + "ddlLabelProfiles", profile.ToString() }, { P + "ddlLabel1", "assetcode" }, { P + "ddlLabel2", "assetdetaildescription" },
+            { P + "btnSetSession", "Set" } });
+        Assert.Equal("1", Field(page, "hdnClose"));
+
+        string text = PageText(PrintedPdf(site), 1);
+        Assert.Contains("(Asset Code : " + code + ")", text);
+        Assert.Contains("(Description : desk lamp)", text);
+        Assert.DoesNotContain("None", text);
     }
 }

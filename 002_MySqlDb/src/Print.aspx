@@ -8,6 +8,7 @@
 </head>
 <body class="content">
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <asp:HiddenField ID="hdnIsClose" runat="server" />
         <input type="hidden" id="hdnFile" runat="server" />
         <asp:Label ID="Label1" runat="server" CssClass="pageTitle" />

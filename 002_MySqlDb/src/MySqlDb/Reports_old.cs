@@ -15,6 +15,10 @@ namespace MySqlDb
         public override dsReports ReturnDsReports(object o)
         {
             Hashtable hashtable = (Hashtable)o;
+            if (C.Str(hashtable["type"]) == "AssetBarCode" || C.Str(hashtable["type"]) == "AssetLabel")
+            {
+                return new Reports().ReturnDsBarcodes(hashtable);
+            }
             if (C.Str(hashtable["type"]) == "master")
             {
                 this.uni = "1101";
