@@ -105,7 +105,8 @@ public class AttachmentTests
     /// <summary>
     /// An asset's attachment: the list (Attachments_View?adid) opens Add.aspx, which saves the attachment; its
     /// Add Document opens Attachments_Documents_Add, which stores the file; Attachments_Show gives the same bytes
-    /// back; the list counts the document and its Delete removes attachment and document.
+    /// back; edit (?type=E) updates it, view (?type=V) disables Submit; the list counts the document and its
+    /// Delete removes attachment and document.
     /// </summary>
     [Fact]
     public void AssetAttachment_AddDocumentShowDelete()
@@ -125,14 +126,19 @@ public class AttachmentTests
         Assert.Equal("1", Field(page, "hdnSuccess"));
         int store = Convert.ToInt32(Scalar("select attachmentstore_pid from tbl_attachmentstore where attachment_fid=@p0 and attachmentfilepath='card.pdf'", id));
 
-        Assert.Contains("warranty card", site.Get("Add.aspx?type=E&pid=" + id + "&ADID=" + asset));
+        page = site.Get("Add.aspx?type=E&pid=" + id + "&ADID=" + asset);
+        Assert.Contains("warranty card", page);
+        Assert.Contains("value=\"" + name + "\"", page);
+        page = site.PostBack(new Dictionary<string, string> { { P + "txtDescription", "the manual, 2nd ed." }, { P + "btnSubmit", "Update" } });
+        Assert.Equal("success: Attachments was successfully updated.", Message(page));
+        Assert.Matches("<input[^>]*btnSubmit[^>]*disabled", site.Get("Add.aspx?type=V&pid=" + id + "&ADID=" + asset));
         page = site.Get("Attachments_Show.aspx?type=Attachment&pid=" + store);
         Match f = Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]+\\.pdf)\"|value=\"([^\"]+\\.pdf)\"[^>]*id=\"hdnFile\"");
         Assert.True(f.Success, page);
         Assert.Equal(file, site.Bytes("temp/" + f.Groups[1].Value + f.Groups[2].Value));
 
         string list = "Attachments_View.aspx?pgID=40&adid=" + asset;
-        Assert.Matches(name + "</td><td[^>]*>the manual</td><td[^>]*>1</td>", site.Get(list));
+        Assert.Matches(name + "</td><td[^>]*>the manual, 2nd ed.</td><td[^>]*>1</td>", site.Get(list));
         Assert.Equal("success: Attachment was successfully deleted.", Message(Toolbar(site, list, name, 3)));
         Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from tbl_attachmentstore where attachment_fid=@p0", id)));
         Assert.DoesNotContain(name, site.Get(list));
@@ -329,5 +335,24 @@ public class AttachmentTests
         Assert.Contains("(Asset Code : " + code + ")", text);
         Assert.Contains("(Description : desk lamp)", text);
         Assert.DoesNotContain("None", text);
+    }
+
+    /// <summary>The attachment page's own list of documents: its Delete removes the checked document only.</summary>
+    [Theory]
+    [InlineData("Add.aspx?type=E&ADID=1&pid=", "tbl_assetattachments(attachmentname, company_fid)", "tbl_attachmentstore(attachment_fid",
+        "success: Attachment was successfully deleted.")]
+    [InlineData("AttachmentsComman_Add.aspx?type=E&PageCall=AMC&pid=", "tbl_commanattachments(attachmentname, company_fid)", "tbl_commanattachmentstore(commanattachment_fid",
+        "success: successfully deleted.")]
+    public void Document_DeletedOnAttachmentPage(string page, string attachment, string store, string message)
+    {
+        var site = new Site();
+        string doc = Unique("h15 doc "), kept = Unique("h15 kept ");
+        int id = Convert.ToInt32(Scalar("insert into " + attachment + " values (@p0, @p1); select last_insert_id()", doc, CompanyId()));
+        foreach (string d in new[] { doc, kept })
+            Scalar("insert into " + store + ", company_fid, documentname, attachmentfilepath, attachmentstored) values (@p0, @p1, @p2, 'd.txt', 'x')", id, CompanyId(), d);
+        Assert.Equal(message, Message(Toolbar(site, page + id, doc, 1)));
+        Assert.Equal("1", Field(site.Html, "hdnIsClose"));
+        Assert.Contains(kept, site.Html);
+        Assert.DoesNotContain(doc + "<", site.Html);
     }
 }
