@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using DAL;
 using System.Data;
-using FactoryObject;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -81,6 +80,7 @@ public partial class Attachments_Show : ViewStateToFS.BasePageViewState
                 Response.ClearHeaders();
                 Response.BinaryWrite(bt);
                 Response.ContentType = "image/png";
+                Response.End();
             }
 
             fileName = Path.GetFileName(fileName);
