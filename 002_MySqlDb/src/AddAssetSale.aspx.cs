@@ -9,10 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.Common;
 using Telerik.Web.UI;
-using ETA.BL;
-using ETA.DL;
-using ETA.Validation;
-using RKLib;
 
 public partial class AddAssetSale : ViewStateToFS.BasePageViewState
 {
@@ -203,7 +199,7 @@ public partial class AddAssetSale : ViewStateToFS.BasePageViewState
                 Session[strSessionName] = dt19;
                 string sPopupSettings = "window.open('Download.aspx?IsFile=0&Type=Excel&FileName=" + strSessionName + "', '', 'height=1,width=1,resizable=no,status=no,toolbar=no,menubar=no,location=no,scroll=no');";
                 sPopupSettings = sPopupSettings.Replace("\\", "/");
-                ScriptManager.RegisterClientScriptBlock(this, this.GetType(), RKLib.AppManager.UniqueString, "function _download(){" + sPopupSettings + ";}  _download();", true);
+                ScriptManager.RegisterClientScriptBlock(this, this.GetType(), AppManager.UniqueString, "function _download(){" + sPopupSettings + ";}  _download();", true);
             }
         }
     }

@@ -9,7 +9,6 @@ using System.Web.Security;
 using System.Data;
 using Telerik.Web.UI;
 using System.Web.Services;
-using IMGUtility;
 using System.Resources;
 
 public partial class AddInsurance : ViewStateToFS.BasePageViewState

@@ -10,7 +10,6 @@ using System.IO;
 using System.Data;
 using Telerik.Web.UI;
 using System.Web.Services;
-using IMGUtility;
 using System.Collections.Generic;
 using System.Resources;
 public partial class AssetAmc : ViewStateToFS.BasePageViewState

@@ -13,7 +13,7 @@ using msg;
 using Telerik.Web.UI;
 using System.IO;
 
-public partial class AssetDiscard : BasePageViewState
+public partial class AssetDiscard : ViewStateToFS.BasePageViewState
 {
 
     #region Properties

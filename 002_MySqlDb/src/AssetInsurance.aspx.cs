@@ -15,7 +15,6 @@ using System.IO;
 using Telerik.Web;
 using Telerik.Web.UI;
 using System.Data.SqlClient;
-using AssetUsage;
 
 public class AssetInsurance : ViewStateToFS.BasePageViewState
 {

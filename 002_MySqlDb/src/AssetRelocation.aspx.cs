@@ -9,8 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 using FieldNames;
-using Configuration;
-using ClsFAMS;
 using Conversion;
 using RightsControl;
 using ViewStateToFS;

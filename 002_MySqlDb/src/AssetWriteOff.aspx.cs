@@ -144,7 +144,7 @@ public partial class AssetWriteOff : ViewStateToFS.BasePageViewState
             // are never removed here.
             if (checkPeriodLocked(gi.Cells[4].Text))
             {
-                this.DisplayMessage.ShowMessage(DisplayMessage.MsgType.Warning, "Record cannot be deleted for the locked period...", "");
+                DisplayMessage.ShowMessage(DisplayMessage.MsgType.Warning, "Record cannot be deleted for the locked period...", "");
                 return;
             }
 

@@ -12,8 +12,6 @@ using System.Web.UI.WebControls.WebParts;
 using Telerik.Web.UI;
 
 using Conversion;
-using SQLString;
-using Microsoft.ApplicationBlocks.Data;
 using System.Data.SqlClient;
 using FAMS;
 using System.Xml.Xsl;

@@ -1,0 +1,86 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="AssetInsurance.aspx.cs" Inherits="AssetInsurance" Title="Asset Insurance" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc:Global ID="Global1" runat="server" />
+    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <div class="pageTitle">Asset Insurance</div>
+    <asp:Panel ID="pnlSearch" runat="server" DefaultButton="btnSearch">
+        <telerik:RadTextBox ID="txtSearch" runat="server" />
+        <asp:DropDownList ID="ddlSearch" runat="server">
+            <asp:ListItem Value="0" Text="Exact match" />
+            <asp:ListItem Value="1" Text="Starts with" />
+            <asp:ListItem Value="2" Text="Contains" Selected="True" />
+            <asp:ListItem Value="3" Text="Ends with" />
+        </asp:DropDownList>
+        <asp:Button ID="btnSearch" runat="server" Text="Search" OnClick="btnSearch_Click" />
+        <asp:Button ID="btnFilter" runat="server" Text="Filter" />
+        <asp:CheckBox ID="chkSelectAll" runat="server" Text="Select all" />
+    </asp:Panel>
+    <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="20" OnNeedDataSource="dgData_NeedDataSource">
+        <MasterTableView CommandItemDisplay="Top" DataKeyNames="assetinsurance_pid" ClientDataKeyNames="assetinsurance_pid">
+            <CommandItemTemplate>
+                <telerik:RadToolBar ID="RadToolBar1" runat="server" OnButtonClick="RadToolBar1_ButtonClick" OnInit="OnInittoolbar">
+                    <Items>
+                        <telerik:RadToolBarButton Text="Add" CommandName="A" Value="A" onclick="return OpenAdd('A');" />
+                        <telerik:RadToolBarButton Text="Edit" CommandName="E" Value="E" onclick="return OpenAdd('E');" />
+                        <telerik:RadToolBarButton Text="View" CommandName="V" Value="V" onclick="return OpenAdd('V');" />
+                        <telerik:RadToolBarButton Text="Delete" CommandName="D" Value="D" />
+                        <telerik:RadToolBarButton Value="dropdown"><ItemTemplate><asp:DropDownList ID="ddlReportType" runat="server" /></ItemTemplate></telerik:RadToolBarButton>
+                        <telerik:RadToolBarButton Text="Print" Value="Print" onclick="return PrintReport('');" />
+                    </Items>
+                </telerik:RadToolBar>
+            </CommandItemTemplate>
+            <Columns>
+                <telerik:GridClientSelectColumn UniqueName="SelectColumn" />
+                <telerik:GridBoundColumn DataField="assetinsurancedocno" HeaderText="Document No" />
+                <telerik:GridBoundColumn DataField="assetinsurancedocdate" HeaderText="Document Date" DataFormatString="{0:dd-MM-yyyy}" />
+                <telerik:GridBoundColumn DataField="policyno" HeaderText="Policy No" />
+                <telerik:GridBoundColumn DataField="insurancefrom" HeaderText="Insurance From" DataFormatString="{0:dd-MM-yyyy}" />
+                <telerik:GridBoundColumn DataField="insuranceupto" HeaderText="Insurance Upto" DataFormatString="{0:dd-MM-yyyy}" />
+                <telerik:GridBoundColumn DataField="insurancevalue" HeaderText="Value" />
+                <telerik:GridBoundColumn DataField="insurancepremium" HeaderText="Premium" />
+                <telerik:GridBoundColumn DataField="assetcount" HeaderText="Assets" />
+                <telerik:GridBoundColumn DataField="assetinsurance_pid" UniqueName="assetinsurance_pid" HeaderText="Id" Visible="false" />
+            </Columns>
+        </MasterTableView>
+    </telerik:RadGrid>
+    <asp:Button ID="btnSetSession" runat="server" Text="Set report" OnClick="btnSetSession_Click" style="display:none" />
+    <input type="hidden" id="hdnSubFilter" runat="server" />
+    <input type="hidden" id="hdnFilterIds" runat="server" />
+    <input type="hidden" id="hdnClose" runat="server" />
+    <script type="text/javascript">
+        // Add opens AddInsurance.aspx in an MDI window with this page's pgID (for the rights check); Edit and View
+        // take the first checked row (its id is in the last, hidden column).
+        function OpenAdd(type) {
+            var pid = '';
+            if (type != 'A') {
+                var boxes = document.getElementById('<%= dgData.ClientID %>').getElementsByTagName('input');
+                for (var i = 0; i < boxes.length && pid == ''; i++)
+                    if (boxes[i].type == 'checkbox' && boxes[i].checked) {
+                        var row = boxes[i].parentNode;
+                        while (row.tagName != 'TR') row = row.parentNode;
+                        pid = row.cells[row.cells.length - 1].innerHTML.replace(/^\s+|\s+$/g, '');
+                    }
+                if (pid == '') { alert('Please select a record.'); return false; }
+            }
+            var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
+            return MDI.Open(pg ? pg[1] : '', 'AddInsurance.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
+        }
+        // The filter page fills Session["Reports"]; the list is then bound from it (hdnSubFilter 1).
+        function CallFilter() { return OpenPopup('SubFilterInsurance.aspx'); }
+        function FilterDone() {
+            document.getElementById('<%= hdnSubFilter.ClientID %>').value = '1';
+            __doPostBack('<%= btnSearch.UniqueID %>', '');
+        }
+        // Print: the report chosen in the toolbar is put into Session["Reports"] by btnSetSession, then
+        // hdnClose (1 with details, 2 without, 3 Excel) opens Print.aspx.
+        function PrintReport(kind) {
+            document.getElementById('<%= btnSetSession.ClientID %>').click();
+            return false;
+        }
+        window.onload = function () {
+            var c = document.getElementById('<%= hdnClose.ClientID %>');
+            if (c.value == '1' || c.value == '2' || c.value == '3') { c.value = ''; OpenPrint(); }
+        };
+    </script>
+</asp:Content>

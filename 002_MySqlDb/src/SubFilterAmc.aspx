@@ -1,0 +1,23 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="SubFilterAmc.aspx.cs" Inherits="SubFilterAmc" Title="AMC filter" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <div class="pageTitle">AMC filter</div>
+    <table class="dataEntry">
+            <tr><td>Document No</td><td><asp:TextBox ID="txtDocNo" runat="server" /></td></tr>
+            <tr><td>Document date from</td><td><asp:TextBox ID="txtFromDt" runat="server" /> <asp:CheckBox ID="chkDt" runat="server" Text="to" /> <asp:TextBox ID="txtToDt" runat="server" /></td></tr>
+            <tr><td>AMC upto from</td><td><asp:TextBox ID="txtAmcFrom" runat="server" /> <asp:CheckBox ID="chkAmcDt" runat="server" Text="to" /> <asp:TextBox ID="txtAmcUpTo" runat="server" /></td></tr>
+    </table>
+    <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
+    <asp:Button ID="btnCancel" runat="server" Text="Cancel" />
+    <script type="text/javascript">
+        // A checked box takes the range (from and to); otherwise the from date alone is used.
+        function enable() { return true; }
+        function enableAmc() { return true; }
+        function enableI() { return true; }
+        function CheckDate() { return true; }
+        <% if (IsPostBack) { %>
+        // The criteria are in Session["Reports"]: the list that opened this filter binds from them.
+        if (window.opener && !window.opener.closed && window.opener.FilterDone) window.opener.FilterDone();
+        window.close();
+        <% } %>
+    </script>
+</asp:Content>

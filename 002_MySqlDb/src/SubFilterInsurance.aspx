@@ -1,0 +1,23 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="SubFilterInsurance.aspx.cs" Inherits="SubFilterInsurance" Title="Insurance filter" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <div class="pageTitle">Insurance filter</div>
+    <table class="dataEntry">
+            <tr><td>Policy No</td><td><asp:TextBox ID="txtPolicyNo" runat="server" /></td></tr>
+            <tr><td>Document date from</td><td><asp:TextBox ID="txtDocFromDt" runat="server" /> <asp:CheckBox ID="chkDt" runat="server" Text="to" /> <asp:TextBox ID="txtDocToDt" runat="server" /></td></tr>
+            <tr><td>Insurance upto from</td><td><asp:TextBox ID="txtInsuraceFrom" runat="server" /> <asp:CheckBox ID="chkIdt" runat="server" Text="to" /> <asp:TextBox ID="txtInsuranceTo" runat="server" /></td></tr>
+    </table>
+    <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
+    <asp:Button ID="btnCancel" runat="server" Text="Cancel" />
+    <script type="text/javascript">
+        // A checked box takes the range (from and to); otherwise the from date alone is used.
+        function enable() { return true; }
+        function enableAmc() { return true; }
+        function enableI() { return true; }
+        function CheckDate() { return true; }
+        <% if (IsPostBack) { %>
+        // The criteria are in Session["Reports"]: the list that opened this filter binds from them.
+        if (window.opener && !window.opener.closed && window.opener.FilterDone) window.opener.FilterDone();
+        window.close();
+        <% } %>
+    </script>
+</asp:Content>
