@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Web;
+using AssetExpert.Tests;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+// Transactions A (AMC, insurance, relocation, sale, discard, write-off, expired assets) through the
+// running site on 127.0.0.1, logged in as the first company's admin (DEMO / Admin / 123). Assets are
+// made directly in MariaDB (parameterised SQL) at a location of this file's own, given to the admin
+// as AddUser gives locations, and put into a transaction as the asset picker (assetcommon.aspx) puts
+// them: one details row per asset.
+[Collection("web")]
+public class TransactionsATests
+{
+    const string P = "ctl00$ContentPlaceHolder1$";
+
+    class Site : WebSession.Browser
+    {
+        public Site() { AllFields = true; Location(); LogIn(WebSession.Password); }
+        public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
+
+        /// <summary>Opens path, sets the given fields (content names) and clicks the button.</summary>
+        public string Click(string path, string button, string text, Dictionary<string, string> fields = null)
+        {
+            string page = Get(path);
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            if (fields != null) foreach (KeyValuePair<string, string> f in fields) values[f.Key.StartsWith("__") || f.Key.Contains("$") ? f.Key : P + f.Key] = f.Value;
+            values[P + button] = text;
+            return Post(path, page, values);
+        }
+
+        /// <summary>Checks the grid rows holding text and clicks the toolbar item at index (in the grid's command row).</summary>
+        public string Toolbar(string path, int index, string text)
+        {
+            string page = Get(path);
+            Dictionary<string, string> values = new Dictionary<string, string> {
+                { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", index.ToString() } };
+            foreach (Match r in Regex.Matches(page, "<tr[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+                if (r.Value.Contains(">" + text + "<"))
+                    values[Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value] = "on";
+            return Post(path, page, values);
+        }
+    }
+
+    static string Message(string page)
+    {
+        Match m = Regex.Match(page, "showActionMessage\\('((?:[^'\\\\]|\\\\.)*)','([^']*)'");
+        return m.Success ? m.Groups[2].Value + ": " + m.Groups[1].Value.Replace("\\'", "'") : "(no message)";
+    }
+
+    static string Unique(string name) { return name + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+    static long Company() { return Convert.ToInt64(Scalar("select company_pid from tbl_company where companycode=@p0", WebSession.Company)); }
+
+    static long Id(string sql, params object[] args) { return Convert.ToInt64(Scalar(sql, args)); }
+
+    /// <summary>The location "TA location", among the admin's locations (the session reads them at login).</summary>
+    static long Location()
+    {
+        long c = Company();
+        object id = Scalar("select location_pid from tbl_location where locationname='TA location' and company_fid=@p0", c);
+        long loc = id == null ? Id("insert into tbl_location(locationname, location_ParentId, company_fid) values ('TA location', 0, @p0); select last_insert_id()", c) : Convert.ToInt64(id);
+        Scalar("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=@p2 and concat(',',locations,',') not like concat('%,',@p0,',%')", loc, WebSession.User, c);
+        return loc;
+    }
+
+    /// <summary>An asset at "TA location" with one detail of the given code and a cost in the Companies Act book; its detail id.</summary>
+    static long NewAsset(string code, string expiry = null)
+    {
+        long c = Company();
+        long asset = Id("insert into tbl_assets(assetdescription, location_fid, company_fid) values (@p0, @p1, @p2); select last_insert_id()", "TA asset " + code, Location(), c);
+        long detail = Id("insert into tbl_assetdetails(asset_fid, assetcode, assetdetaildescription, purchasedate, estimatedlifeexpirydate, company_fid) values (@p0, @p1, @p2, '2020-04-01', @p3, @p4); select last_insert_id()",
+            asset, code, "TA detail " + code, expiry, c);
+        Scalar("insert into tbl_assetcost(assetdetail_fid, book_fid, cost, accdep, usedate, company_fid) values (@p0, 'Book2', 1000, 0, '2020-04-01', @p1)", detail, c);
+        return detail;
+    }
+
+    /// <summary>The record's details row for the asset, as assetcommon.aspx writes it.</summary>
+    static void AddDetail(string table, string parentCol, long parent, long detail)
+    {
+        Scalar("insert into " + table + "(" + parentCol + ", assetdetail_fid, company_fid) values (@p0, @p1, @p2)", parent, detail, Company());
+    }
+
+    /// <summary>The name of a grid row's template box (e.g. txtamcvalue) in the row holding text.</summary>
+    static string BoxIn(string page, string text, string box)
+    {
+        foreach (Match r in Regex.Matches(page, "<tr[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+            if (r.Value.Contains(">" + text + "<")) return HttpUtility.HtmlDecode(Regex.Match(r.Value, "name=\"([^\"]*\\$" + box + ")\"").Groups[1].Value);
+        return null;
+    }
+
+    /// <summary>
+    /// AMC: added on AddAssetAmc (?type=A), shown on the list; an asset in it gets its AMC value on
+    /// Update, not above the AMC amount; the list refuses to delete an AMC that holds assets; the
+    /// asset is taken out on the Add page, then the list deletes the AMC.
+    /// </summary>
+    [Fact]
+    public void Amc_AddValueAndDelete()
+    {
+        Site site = new Site();
+        string doc = Unique("TA-AMC-"), code = Unique("TAA");
+        Assert.Equal("success: Assest AMC was successfully created.", Message(site.Click("AddAssetAmc.aspx?type=A&pgID=50", "btnSubmit", "Submit",
+            new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDate", "01-04-2026" }, { "txtFrom", "01-04-2026" }, { "txtTo", "31-03-2027" }, { "txtAmount", "1000" } })));
+        long amc = Id("select assetamc_pid from tbl_assetamc where amcdocno=@p0", doc);
+        Assert.Contains(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
+
+        AddDetail("tbl_assetamcdetails", "assetamc_fid", amc, NewAsset(code));
+        string edit = "AddAssetAmc.aspx?type=E&pid=" + amc + "&pgID=50";
+        string page = site.Get(edit);
+        Assert.Contains("value=\"" + doc + "\"", page);
+        string box = BoxIn(page, code, "txtamcvalue");
+        site.Click(edit, "btnSubmit", "Update", new Dictionary<string, string> { { box, "400" } });
+        Assert.Equal(400.0, Convert.ToDouble(Scalar("select assetamcvalue from tbl_assetamcdetails where assetamc_fid=@p0", amc)));
+        Assert.Equal("alert: Sum of asset amc cannot be greater than total amc",
+            Message(site.Click(edit, "btnSubmit", "Update", new Dictionary<string, string> { { box, "1500" } })));
+        Assert.Equal(400.0, Convert.ToDouble(Scalar("select assetamcvalue from tbl_assetamcdetails where assetamc_fid=@p0", amc)));
+
+        Assert.Equal("alert: You can not delete this AMC record.", Message(site.Toolbar("AssetAmc.aspx?pgID=50", 3, doc)));
+        site.Toolbar(edit, 1, code);
+        Assert.Equal(0L, Id("select count(*) from tbl_assetamcdetails where assetamc_fid=@p0", amc));
+        Assert.Equal("success: Asset AMC was successfully deleted.", Message(site.Toolbar("AssetAmc.aspx?pgID=50", 3, doc)));
+        Assert.DoesNotContain(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
+    }
+}
