@@ -123,4 +123,72 @@ public class TransactionsATests
         Assert.Equal("success: Asset AMC was successfully deleted.", Message(site.Toolbar("AssetAmc.aspx?pgID=50", 3, doc)));
         Assert.DoesNotContain(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
     }
+
+    /// <summary>A party named name; its id (the sale list and page read the party's name).</summary>
+    static long Party(string name)
+    {
+        return Id("insert into tbl_party(partyname, company_fid) values (@p0, @p1); select last_insert_id()", name, Company());
+    }
+
+    // list page and menu id, add page, the record's fields, its table, key and remarks column, details table and
+    // its parent column, the template box of the asset's value and the value column, the messages
+    public static IEnumerable<object[]> Disposals()
+    {
+        yield return new object[] { "AssetSale.aspx?pgID=53", "AddAssetSale.aspx", "txtDate", "tbl_assetsale", "assetsale_pid", "assetsaleremarks",
+            "tbl_assetsaledetails", "assetsale_fid", "txtsalevalue", "assetsalevalue",
+            "Asset Sale was successfully inserted.", "You can not delete this Sale record.", null };
+        yield return new object[] { "AssetDiscard.aspx?pgID=54", "AddAssetDiscard.aspx", "txtDate", "tbl_assetdiscard", "assetdiscard_pid", "assetdiscardremarks",
+            "tbl_assetdiscarddetails", "assetdiscard_fid", null, null,
+            "Discard Data was successfully inserted.", "You can not delete this Discard record.", "Discard data and its relative data was successfully deleted." };
+        yield return new object[] { "AssetWriteOff.aspx?pgID=55", "AddAssetwriteOff.aspx", "txtDate", "tbl_assetwriteoff", "assetwriteoff_pid", "assetwriteoffremarks",
+            "tbl_assetwriteoffdetails", "assetwriteoff_fid", "txtAssetWriteOffvalue", "assetwriteoffvalue",
+            "asset Write Off was successfully inserted.", "You can not delete this Write-off record since it contains records.", null };
+    }
+
+    static Dictionary<string, string> DisposalFields(string add, string date, string remarks)
+    {
+        Dictionary<string, string> f = new Dictionary<string, string> { { "txtDate", date }, { "txtRemarks", remarks } };
+        if (add == "AddAssetSale.aspx") { f["ddlParty"] = Party(remarks + " party").ToString(); f["txtVNo"] = remarks; }
+        if (add == "AddAssetwriteOff.aspx") f["ddlCommon"] = "W";
+        return f;
+    }
+
+    /// <summary>
+    /// Sale, discard and write-off: the record is added on its Add page, an asset put into it shows on the
+    /// list (and its value, where the page has one, is saved on Update); the list refuses to delete a
+    /// record that holds assets; the Add page takes the asset out, then the list deletes the record (the sale
+    /// and write-off lists show only records holding assets at the user's locations: there it leaves the list).
+    /// </summary>
+    [Theory]
+    [MemberData(nameof(Disposals))]
+    public void Disposal_AddAssetListDelete(string list, string add, string dateField, string table, string key, string remarksCol,
+        string detailTable, string parentCol, string valueBox, string valueCol, string added, string refused, string deleted)
+    {
+        Site site = new Site();
+        string remarks = Unique("TA-D-"), code = Unique("TAD");
+        Assert.Equal("success: " + added, Message(site.Click(add + "?type=A&pgID=55", "btnSubmit", "Submit", DisposalFields(add, "15-06-2026", remarks))));
+        long id = Id("select " + key + " from " + table + " where " + remarksCol + "=@p0", remarks);
+        AddDetail(detailTable, parentCol, id, NewAsset(code));
+        Assert.Contains(">" + remarks + "<", site.Get(list));
+
+        string edit = add + "?type=E&pid=" + id + "&pgID=55";
+        string page = site.Get(edit);
+        Assert.Contains(">" + code + "<", page);
+        if (valueBox != null)
+        {
+            site.Click(edit, "btnSubmit", "Update", new Dictionary<string, string> { { BoxIn(page, code, valueBox), "600" } });
+            Assert.Equal(600.0, Convert.ToDouble(Scalar("select " + valueCol + " from " + detailTable + " where " + parentCol + "=@p0", id)));
+        }
+
+        Assert.Equal("alert: " + refused, Message(site.Toolbar(list, 3, remarks)));
+        site.Toolbar(edit, 1, code);
+        Assert.Equal(0L, Id("select count(*) from " + detailTable + " where " + parentCol + "=@p0", id));
+        if (deleted == null)
+            Assert.DoesNotContain(">" + remarks + "<", site.Get(list));
+        else
+        {
+            Assert.Equal("success: " + deleted, Message(site.Toolbar(list, 3, remarks)));
+            Assert.Equal(0L, Id("select count(*) from " + table + " where " + key + "=@p0", id));
+        }
+    }
 }
