@@ -191,4 +191,42 @@ public class TransactionsATests
             Assert.Equal(0L, Id("select count(*) from " + table + " where " + key + "=@p0", id));
         }
     }
+
+    /// <summary>A locked period (1-4-1990 to 31-3-1991, Companies Act book) that no other test uses.</summary>
+    static void LockedPeriod()
+    {
+        long c = Company();
+        if (Id("select count(*) from tbl_periods where company_fid=@p0 and periodfrom='1990-04-01' and periodlocked=1", c) == 0)
+            Scalar("insert into tbl_periods(book_fid, company_fid, periodfrom, periodto, periodlocked) values ('Book2', @p0, '1990-04-01', '1991-03-31', 1)", c);
+    }
+
+    public static IEnumerable<object[]> LockedPages()
+    {
+        yield return new object[] { "AssetSale.aspx?pgID=53", "AddAssetSale.aspx", "insert into tbl_party(partyname, company_fid) values (@p0, @p1); insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('1990-06-15', @p0, last_insert_id(), @p1); select last_insert_id()", "tbl_assetsaledetails", "assetsale_fid", "tbl_assetsale", "assetsaleremarks" };
+        yield return new object[] { "AssetDiscard.aspx?pgID=54", "AddAssetDiscard.aspx", "insert into tbl_assetdiscard(assetdiscarddate, assetdiscardremarks, company_fid) values ('1990-06-15', @p0, @p1); select last_insert_id()", "tbl_assetdiscarddetails", "assetdiscard_fid", "tbl_assetdiscard", "assetdiscardremarks" };
+        yield return new object[] { "AssetWriteOff.aspx?pgID=55", "AddAssetwriteOff.aspx", "insert into tbl_assetwriteoff(assetwriteoffdate, assetwriteoffremarks, type, company_fid) values ('1990-06-15', @p0, 'W', @p1); select last_insert_id()", "tbl_assetwriteoffdetails", "assetwriteoff_fid", "tbl_assetwriteoff", "assetwriteoffremarks" };
+    }
+
+    /// <summary>
+    /// A date in a locked period: the Add page refuses to save, an existing record of that date opens
+    /// with Submit disabled and "Period Is locked...", and the list refuses to delete it.
+    /// </summary>
+    [Theory]
+    [MemberData(nameof(LockedPages))]
+    public void LockedPeriod_BlocksSaveEditDelete(string list, string add, string insert, string detailTable, string parentCol, string table, string remarksCol)
+    {
+        LockedPeriod();
+        Site site = new Site();
+        string remarks = Unique("TA-L-");
+        Assert.Equal("alert: Record cannot be added for locked period...", Message(site.Click(add + "?type=A&pgID=55", "btnSubmit", "Submit", DisposalFields(add, "15-06-1990", remarks))));
+        Assert.Equal(0L, Id("select count(*) from " + table + " where " + remarksCol + "=@p0", remarks));
+
+        long id = Id(insert, remarks, Company());
+        AddDetail(detailTable, parentCol, id, NewAsset(Unique("TAL")));
+        string page = site.Get(add + "?type=E&pid=" + id + "&pgID=55");
+        Assert.Equal("alert: Period Is locked...", Message(page));
+        Assert.Matches("<input[^>]*name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled=\"disabled\"", page);
+        Assert.Equal("alert: Record cannot be deleted for the locked period...", Message(site.Toolbar(list, 3, remarks)));
+        Assert.Equal(1L, Id("select count(*) from " + table + " where " + remarksCol + "=@p0", remarks));
+    }
 }
