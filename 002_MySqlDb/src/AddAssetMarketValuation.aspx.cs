@@ -7,13 +7,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using OthersRadGrid;
 using Telerik.Web.UI;
-using FramsCommonClasses;
 using Conversion;
 using System.Collections;
-using DisplayMessage;
-using RightsManager;
 
 public partial class AddAssetMarketValuation : ViewStateToFS.BasePageViewState
 {

@@ -8,12 +8,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using ArchivalActions;
 using Telerik.Web.UI;
 using FieldNames;
 using Conversion;
 using msg;
-using ManageData;
 
 public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
 {
@@ -153,7 +151,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
         try
         {
             FamsData fd = (FamsData)GetInstance.GetClass("AssetVerification");
-            AssetVerification av = new AssetVerification();
+            FieldNames.AssetVerification av = new FieldNames.AssetVerification();
             av.AssetVerification_Pid = C.Int(id);
             DataTable i = fd.SelectData(id + "|detailid");
             // Assumes the select returns at least one row. An empty result throws here, and the
@@ -183,7 +181,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
         FamsData objAssetVerification = (FamsData)GetInstance.GetClass("AssetVerification");
-        AssetVerification asv = new AssetVerification();
+        FieldNames.AssetVerification asv = new FieldNames.AssetVerification();
         asv.AssetVerificationDate = this.txtDate.Text;
 
         int d = 0;

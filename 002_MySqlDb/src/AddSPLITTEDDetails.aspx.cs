@@ -4,11 +4,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Telerik.Web.UI;
-using ClsFams;
-using cls;
 using System.Collections;
 using System.Data;
-using FAMSIIS.App_Code;
 
 public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
 {

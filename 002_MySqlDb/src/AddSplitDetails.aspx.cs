@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using Conversion;
-using DatabaseLayer;
-using ValidationCheck;
 using ViewStateToFS;
 
 public partial class AddSplitDetails : BasePageViewState

@@ -6,9 +6,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using FramsCommonClasses;
 using Conversion;
-using DisplayMessage;
 
 public partial class AssetImportIntermediate : ViewStateToFS.BasePageViewState
 {

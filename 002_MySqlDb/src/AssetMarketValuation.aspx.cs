@@ -10,9 +10,7 @@ using System.Web.UI.HtmlControls;
 
 using Telerik.Web.UI;
 using Conversion;
-using PrjFunctions;
 using msg;
-using PrjClass;
 using FieldNames;
 public class AssetMarketValuation : ViewStateToFS.BasePageViewState
 {
@@ -74,7 +72,7 @@ public class AssetMarketValuation : ViewStateToFS.BasePageViewState
         Hashtable ht = new Hashtable();
         ht["type"] = "AssetMarketValuationFilter";
         ht["filter"] = codecheck;
-        FamsData objData = (FamsData)PrjClass.GetInstance.GetClass("AssetMarketValuation");
+        FamsData objData = (FamsData)GetInstance.GetClass("AssetMarketValuation");
         FieldNames.AssetMarketValuation obj = new FieldNames.AssetMarketValuation();
         DataTable dt = new DataTable();
         if (hdnSubFilter.Value == "1")
@@ -107,7 +105,7 @@ public class AssetMarketValuation : ViewStateToFS.BasePageViewState
             GridItem gi = dgData.SelectedItems[0];
             htTrack["typename"] =  "' Date " +  gi.Cells[2].Text + "'";
 
-            FamsData objData = (FamsData)PrjClass.GetInstance.GetClass("AssetMarketValuation");
+            FamsData objData = (FamsData)GetInstance.GetClass("AssetMarketValuation");
             FieldNames.AssetMarketValuation obj = new FieldNames.AssetMarketValuation();
             obj.AssetMarketValuation_Pid =
                 Conversion.C.Int(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])
@@ -116,7 +114,7 @@ public class AssetMarketValuation : ViewStateToFS.BasePageViewState
             if (ret > 0)
             {
                 dgData.Rebind();
-                FamsData objTData = (FamsData)PrjClass.GetInstance.GetClass("TrackChanges");
+                FamsData objTData = (FamsData)GetInstance.GetClass("TrackChanges");
                 objTData.InsertData(htTrack);
             }
 

@@ -10,11 +10,7 @@ using System.Web.UI.HtmlControls;
 
 using Telerik.Web.UI;
 using msg;
-using m_BrokenRule;
-using FamsCommon;
-using FamsSQLGeneration;
 
-using Message;
 
 using FieldNames;
 

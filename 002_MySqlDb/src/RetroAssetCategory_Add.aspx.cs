@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using FAMS.classes;
 using Telerik.Web.UI;
 
     public partial class RetroAssetCategory_Add : ViewStateToFS.BasePageViewState   

@@ -13,11 +13,8 @@ using System.Web.UI.HtmlControls;
 using Telerik.Web.UI;
 using DAL;
 using Conversion;
-using ExcelHead;
-using DateManupulation;
 using FieldNames;
 using msg;
-using Global.SessionSubPeriod;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using FAMS.Conversion;
 using Telerik.Web.UI;
 using System.Web.Profile;
 using ViewStateToFS;

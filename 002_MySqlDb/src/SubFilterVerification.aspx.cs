@@ -6,14 +6,11 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
-using OthersRadGrid;
 using Telerik.Web.UI;
 
-using FramsCommonClasses;
 using Conversion;
 using System.Collections;
 using System.Collections.Generic;
-using DisplayMessage;
 
 
 public partial class SubFilterVerification : ViewStateToFS.BasePageViewState

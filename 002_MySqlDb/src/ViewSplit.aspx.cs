@@ -11,7 +11,6 @@ using Telerik.Web.UI;
 using FieldNames;
 using System.Data.SqlClient;
 using System.IO;
-using Newtonsoft.Json;
 
 public partial class ViewSplit : ViewStateToFS.BasePageViewState
 {

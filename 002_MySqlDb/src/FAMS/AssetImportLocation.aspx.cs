@@ -11,11 +11,9 @@ namespace FAMS
     using System.Web.UI;
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
-    using Microsoft.VisualBasic;
     using Telerik.Web.UI; //For Grid
     using System.Data.OleDb;
-    using FAMS.ViewStateToFS;
-    using Initiatior;
+    using ViewStateToFS;
 
     /// <summary>
     /// Summary description for AssetVerificationImport.

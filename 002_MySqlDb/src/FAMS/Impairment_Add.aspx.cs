@@ -149,7 +149,7 @@ namespace FAMS
 			if(((RadToolBarButton)e.Item).CommandName == "D")
 			{
 				FamsData obj;
-				obj = (FAMS.FamsData)FAMS.GetInstance.GetClass("Impairment");
+				obj = (FamsData)GetInstance.GetClass("Impairment");
 				
 				Hashtable hsbl = new Hashtable();
 				hsbl["Type"] = "ImpDetailDelete";
@@ -174,8 +174,8 @@ namespace FAMS
 
 		public void LoadDdl()
 		{
-			FAMS.FamsData objDDL;
-			objDDL = (FAMS.FamsData)FAMS.GetInstance.GetClass("LoadDdl");
+			FamsData objDDL;
+			objDDL = (FamsData)GetInstance.GetClass("LoadDdl");
 			DataTable dt = objDDL.SelectData("NonITBook");
 			if(dt.Rows.Count>0)  
 			{
@@ -196,9 +196,9 @@ namespace FAMS
         
 		public void LoadData()
 		{
-			FAMS.FamsData obj;
+			FamsData obj;
 
-			obj = (FAMS.FamsData)FAMS.GetInstance.GetClass("Impairment");
+			obj = (FamsData)GetInstance.GetClass("Impairment");
 			Hashtable hsbl = new Hashtable();
 			
 			hsbl["Type"] = "ImpairmentData";
@@ -217,9 +217,9 @@ namespace FAMS
 
 		public void BindGridIntermediate()
 		{
-			FAMS.FamsData obj;
+			FamsData obj;
 
-			obj = (FAMS.FamsData)FAMS.GetInstance.GetClass("Impairment");
+			obj = (FamsData)GetInstance.GetClass("Impairment");
 			Hashtable hsbl = new Hashtable();
 			
 			hsbl["Type"] = "ImpairmentDetails";
@@ -240,8 +240,8 @@ namespace FAMS
 		{
 			int temp=0;
 			
-			FAMS.FamsData objTrans;
-			objTrans = (FAMS.FamsData)FAMS.GetInstance.GetClass("Impairment");
+			FamsData objTrans;
+			objTrans = (FamsData)GetInstance.GetClass("Impairment");
 			
 			Hashtable hsbl = new Hashtable();
                    
@@ -277,8 +277,8 @@ namespace FAMS
 
 		protected void btnSubmitComp_Click(object sender, System.EventArgs e)
 		{
-			FAMS.FamsData objTrans;
-			objTrans = (FAMS.FamsData)FAMS.GetInstance.GetClass("Impairment");
+			FamsData objTrans;
+			objTrans = (FamsData)GetInstance.GetClass("Impairment");
 			
 			Hashtable hsbl = new Hashtable();
 			hsbl["Type"] = "AddComponents";
@@ -295,7 +295,7 @@ namespace FAMS
 		private void SaveData()
 		{
 			FieldNames.ImpairmentDetails[] objImpair;
-			FAMS.FamsData objData;
+			FamsData objData;
 
 			if(dgData.Items.Count>0)
 			{

@@ -1,0 +1,15 @@
+// Controls of AssetVerification.aspx that the code uses.
+public partial class AssetVerification
+{
+    protected global::System.Web.UI.WebControls.TextBox txtSearch;
+    protected global::System.Web.UI.WebControls.DropDownList ddlSearch;
+    protected global::System.Web.UI.WebControls.Button btnFilter;
+    protected global::System.Web.UI.WebControls.CheckBox chkSelectAll;
+    protected global::Telerik.Web.UI.RadGrid dgData;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnFilterIds;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnSubFilter;
+    protected global::System.Web.UI.HtmlControls.HtmlInputHidden hdnClose;
+    protected global::Global Global1;
+    protected global::msg.ActionMessage ActionMessage1;
+    protected global::RightsControl.RightsManager RightsManager1;
+}
