@@ -1,0 +1,53 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="AddAssetMarketValuation.aspx.cs" Inherits="AddAssetMarketValuation" Title="Market Valuation" %>
+<%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc:Global ID="Global1" runat="server" />
+    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <div class="pageTitle">Market Valuation</div>
+    <asp:Panel ID="pnlDataEntry" runat="server">
+    <table class="dataEntry">
+        <tr><td>Book</td><td><asp:DropDownList ID="ddlBook" runat="server" /></td></tr>
+        <tr><td>Market Valuation Date</td><td><asp:TextBox ID="txtDate" runat="server" /></td></tr>
+        <tr><td>Done By</td><td><asp:TextBox ID="txtDoneby" runat="server" /></td></tr>
+        <tr><td>Remarks</td><td><asp:TextBox ID="txtRemarks" runat="server" TextMode="MultiLine" /></td></tr>
+    </table>
+    </asp:Panel>
+    <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
+    <asp:Button ID="btnSave" runat="server" Text="Save" OnClick="btnSave_Click" />
+    <asp:Button ID="btnCancel" runat="server" Text="Cancel" />
+    <input type="hidden" id="hdnId" runat="server" />
+    <input type="hidden" id="hdnIsClose" runat="server" />
+    <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource">
+        <MasterTableView DataKeyNames="assetmarketvaluationdetails_pid" ClientDataKeyNames="assetmarketvaluationdetails_pid" CommandItemDisplay="Top">
+            <CommandItemTemplate>
+                <telerik:RadToolBar ID="RadToolBar1" runat="server" OnButtonClick="RadToolBar1_ButtonClick">
+                    <Items>
+                        <telerik:RadToolBarButton Text="Add Assets" CommandName="AA" Value="AA" onclick="return AddAssets();" />
+                        <telerik:RadToolBarButton Text="Import" CommandName="IM" Value="IM" onclick="return ImportFile();" />
+                        <telerik:RadToolBarButton Text="Delete" CommandName="D" Value="D" />
+                        <telerik:RadToolBarButton Text="Profit/Loss" CommandName="ViewReport" Value="ViewReport" />
+                    </Items>
+                </telerik:RadToolBar>
+            </CommandItemTemplate>
+            <Columns>
+                <telerik:GridClientSelectColumn UniqueName="SelectColumn" />
+                <telerik:GridBoundColumn DataField="assetmarketvaluationdetails_pid" HeaderText="Id" Display="false" />
+                <telerik:GridBoundColumn DataField="assetdescription" HeaderText="Asset" />
+                <telerik:GridBoundColumn DataField="assetcode" HeaderText="Asset Code" />
+                <telerik:GridBoundColumn DataField="assetdetaildescription" HeaderText="Description" />
+                <telerik:GridTemplateColumn HeaderText="Market Value"><ItemTemplate><telerik:RadNumericTextBox ID="txtMarketvalue" runat="server" Text='<%# Eval("marketvalue") %>' /></ItemTemplate></telerik:GridTemplateColumn>
+                <telerik:GridBoundColumn DataField="assetdetail_pid" HeaderText="Detail" Display="false" />
+            </Columns>
+        </MasterTableView>
+    </telerik:RadGrid>
+    <script type="text/javascript">
+        function PgID() { var pg = /[?&]pgID=([^&]*)/i.exec(location.search); return pg ? pg[1] : ''; }
+        // The saved record's id (hdnId): the asset picker and the import add rows to it.
+        function SavedId() { var id = document.getElementById('<%= hdnId.ClientID %>').value; if (id == '' || id == '0') { alert('Please save the record first.'); return ''; } return id; }
+        function AddAssets() { var id = SavedId(); return id != '' && MDI.Open(PgID(), 'assetcommon.aspx?name=MarketValuation&id=' + id); }
+        function ImportFile() { var id = SavedId(); return id != '' && MDI.Open(PgID(), 'AssetImportIntermediate.aspx?type=MarketValuationImport&id=' + id + '&VerificationDate=' + encodeURIComponent(document.getElementById('<%= txtDate.ClientID %>').value)); }
+        // After Profit/Loss the page sets hdnIsClose=2: the report opens through Print.aspx.
+        window.onload = function () { if (document.getElementById('<%= hdnIsClose.ClientID %>').value == '2') window.open('Print.aspx', '_blank'); };
+    </script>
+</asp:Content>

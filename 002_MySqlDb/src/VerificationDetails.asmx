@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="VerificationDetails.asmx.cs" Class="VerificationDetails" %>
