@@ -146,4 +146,172 @@ public class TransactionsBTests
         Assert.Equal("success: Verification was successfully deleted.", Message(page));
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetverification where assetverification_pid=@p0", id)));
     }
+
+    /// <summary>
+    /// The handheld's upload: a JSON POST to VerificationDetails.asmx/SaveVerificationData. A known code is
+    /// marked verified on today's verification with the location and remark; an unknown code is kept as
+    /// not found; the answer counts both.
+    /// </summary>
+    [Fact]
+    public void Verification_HandheldUpload()
+    {
+        string code = Code(), unknown = Code();
+        long detail = Asset(code);
+        string varData = "{\\\"DBName\\\":\\\"" + Database + "\\\",\\\"CompanyId\\\":\\\"1\\\",\\\"LocationId\\\":\\\"0\\\",\\\"UserName\\\":\\\"hand1\\\"}";
+        string assets = "[{\\\"AssetCode\\\":\\\"" + code + "\\\",\\\"Remark\\\":\\\"ok\\\"},{\\\"AssetCode\\\":\\\"" + unknown + "\\\",\\\"Remark\\\":\\\"\\\"}]";
+        WebClient wc = new WebClient();
+        wc.Headers[HttpRequestHeader.ContentType] = "application/json; charset=utf-8";
+        string answer = wc.UploadString(WebSession.Site + "VerificationDetails.asmx/SaveVerificationData",
+            "{\"varData\":\"" + varData + "\",\"AssetData\":\"" + assets + "\",\"LocDtl\":\"\\\"Store\\\"\"}");
+
+        Assert.Contains("\"Message\":\"SucessCount : 1, FailedCount : 1, Failed AssetCode (" + unknown + ")\"", answer);
+        Assert.Equal("0|Store.ok.From MobileApp|hand1", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail d "
+            + "join tbl_assetverification v on assetverification_pid=assetverification_fid where assetdetail_fid=@p0 and assetverificationdate=curdate()", detail));
+        Assert.Equal("Store.From MobileApp", Scalar("select assetverificationremarks from tbl_assetverificationdetail where assetcode_notfound=@p0", unknown));
+    }
+
+    // ---------------------------------------------------------------- transaction imports
+
+    /// <summary>Uploads the file on AssetImportIntermediate, which hands it to AssetVerificationImport; there the columns are mapped and imported.</summary>
+    static string Import(Site site, string type, long id, string format, string fileName, byte[] file, Dictionary<string, string> columns, string total = "")
+    {
+        string page = site.Upload("AssetImportIntermediate.aspx?type=" + type + "&id=" + id + "&VerificationDate=01-01-2024&totalvalue=" + total + "&pgID=58",
+            new Dictionary<string, string> { { "ddlFileFormat", format }, { "chkFristRowHeader", "on" }, { "btnSubmit", "Submit" } }, "iupload", fileName, file);
+        Assert.Contains("AssetVerificationImport.aspx?Type=" + type, site.Url);
+        Assert.Contains(">Code</option>", page);
+        Dictionary<string, string> values = new Dictionary<string, string> { { P + "ddlPhysicalcode", "None" }, { P + "ddlBarcode", "None" }, { P + "btnSubmit", "Import" } };
+        foreach (KeyValuePair<string, string> c in columns) values[P + c.Key] = c.Value;
+        return site.Post(site.Url, page, values);
+    }
+
+    /// <summary>
+    /// A verification imported from a CSV file: rows found by asset code land on the verification, the
+    /// "Verified" column's "no" marking the asset not verified; the done-by typed on the page is kept.
+    /// </summary>
+    [Fact]
+    public void Import_VerificationFromCsv()
+    {
+        Site site = new Site();
+        string a = Code(), b = Code();
+        long da = Asset(a), db = Asset(b);
+        long id = Id(Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values ('2024-01-01', 1); select last_insert_id()"));
+        byte[] csv = Encoding.ASCII.GetBytes("Code,Remark,Verified\r\n" + a + ",on shelf,yes\r\n" + b + ",missing,no\r\n");
+        string page = Import(site, "VerificationImport", id, "CSV", "ver.csv", csv,
+            new Dictionary<string, string> { { "ddlAssetcode", "0" }, { "ddlValue", "1" }, { "ddlVerify", "2" }, { "txtAssetVerificationDoneBy", "clerk" } });
+
+        Assert.Equal("success: Details for verification were successfully added.", Message(page));
+        Assert.Equal("1", Hidden(page, "hdnSuccess"));
+        Assert.Equal("0|on shelf|clerk", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, da));
+        Assert.Equal("1|missing|clerk", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, db));
+    }
+
+    /// <summary>A market valuation imported from an Excel workbook (Jet's [Sheet1$] through stubs/OleDb): each asset's market value lands on the valuation.</summary>
+    [Fact]
+    public void Import_MarketValuationFromExcel()
+    {
+        Site site = new Site();
+        string a = Code();
+        long da = Asset(a);
+        long id = Id(Scalar("insert into tbl_assetmarketvaluation(assetmarketvaluationdate, book_fid, company_fid) values ('2024-01-01', 'Book2', 1); select last_insert_id()"));
+        string xlsx = Xlsx.Write("Sheet1", new[] { "Code", "Value" }, new[] { a, "750.5" });
+        string page = Import(site, "MarketValuationImport", id, "EXCEL", "mv.xlsx", File.ReadAllBytes(xlsx), new Dictionary<string, string> { { "ddlAssetcode", "0" }, { "ddlValue", "1" } });
+
+        Assert.Equal("1", Hidden(page, "hdnSuccess"));
+        Assert.Equal(750.5, Convert.ToDouble(Scalar("select marketvalue from tbl_assetmarketvaluationdetails where assetmarketvaluation_fid=@p0 and assetdetail_fid=@p1", id, da)));
+    }
+
+    /// <summary>
+    /// The other imports land as their transactions: a sale's rows as sale details with the sale value.
+    /// An AMC whose imported values add up to more than its total is refused, and nothing is written.
+    /// </summary>
+    [Fact]
+    public void Import_SaleRowsAndAmcTotalRefused()
+    {
+        Site site = new Site();
+        string a = Code();
+        long da = Asset(a);
+        long sale = Id(Scalar("insert into tbl_assetsale(assetsaledate, company_fid) values ('2024-01-01', 1); select last_insert_id()"));
+        byte[] csv = Encoding.ASCII.GetBytes("Code,Value\r\n" + a + ",150\r\n");
+        Assert.Equal("1", Hidden(Import(site, "AssetSaleImport", sale, "CSV", "sale.csv", csv, new Dictionary<string, string> { { "ddlAssetcode", "0" }, { "ddlValue", "1" } }), "hdnSuccess"));
+        Assert.Equal(150.0, Convert.ToDouble(Scalar("select assetsalevalue from tbl_assetsaledetails where assetsale_fid=@p0 and assetdetail_fid=@p1", sale, da)));
+
+        long amc = Id(Scalar("insert into tbl_assetamc(amcdocdate, amcamount, company_fid) values ('2024-01-01', 100, 1); select last_insert_id()"));
+        string page = Import(site, "AMCImport", amc, "CSV", "amc.csv", csv, new Dictionary<string, string> { { "ddlAssetcode", "0" }, { "ddlValue", "1" } }, "100");
+        Assert.Equal("alert: sum of AMC value cannot be greater than total value", Message(page));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetamcdetails where assetamc_fid=@p0", amc)));
+    }
+
+    // ---------------------------------------------------------------- market valuation
+
+    /// <summary>
+    /// Market valuation: the Add page saves book, date and done-by; an asset's market value typed in its
+    /// grid is stored on Update, whose profit/loss run is refused without a sub-period for the date;
+    /// the list shows the valuation, and refuses to delete it while it has assets.
+    /// </summary>
+    [Fact]
+    public void MarketValuation_AddValueListDelete()
+    {
+        Site site = new Site();
+        string code = Code(), date = RandomDate(), by = Code();
+        long detail = Asset(code);
+        string page = site.Submit("AddAssetMarketValuation.aspx?type=A&pgID=59", new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "txtDate", date }, { "txtDoneby", by }, { "txtRemarks", "yearly" }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Market valuation was successfully created.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+
+        Scalar("insert into tbl_assetmarketvaluationdetails(assetmarketvaluation_fid, assetdetail_fid, company_fid) values (@p0, @p1, 1)", id, detail);
+        string edit = "AddAssetMarketValuation.aspx?type=E&pid=" + id + "&pgID=59";
+        page = site.Get(edit);
+        Assert.Contains("value=\"" + by + "\"", page);
+        Assert.Contains(">" + code + "<", page);
+        page = site.Post(edit, page, new Dictionary<string, string> { { Field(page, "txtMarketvalue"), "640" }, { P + "btnSubmit", "Update" } });
+        Assert.Equal("alert: No subperiod defined for this date. Profit/Loss could not be calculated.", Message(page));
+        Assert.Equal(640.0, Convert.ToDouble(Scalar("select marketvalue from tbl_assetmarketvaluationdetails where assetmarketvaluation_fid=@p0", id)));
+
+        string list = site.Get("AssetMarketValuation.aspx?pgID=59&lvl=1");
+        Assert.Contains(">" + by + "<", list);
+        page = site.Post("AssetMarketValuation.aspx?pgID=59&lvl=1", list, new Dictionary<string, string> {
+            { RowBox(list, by), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } });
+        Assert.Equal("alert: You can not delete this Market Valuation record.", Message(page));
+    }
+
+    // ---------------------------------------------------------------- impairment
+
+    /// <summary>
+    /// Impairment: the Add page saves book, date and remarks; the picked asset is added to it; its
+    /// impairment value is stored on Update; the list shows it and refuses to delete it while it has
+    /// assets; once the asset is deleted on the Add page, the list deletes it.
+    /// </summary>
+    [Fact]
+    public void Impairment_AddAssetValueDelete()
+    {
+        Site site = new Site();
+        string code = Code(), remarks = "impaired " + Code();
+        long detail = Asset(code);
+        const string add = "FAMS/Impairment_Add.aspx?type=A&pgID=60";
+        string page = site.Submit(add, new Dictionary<string, string> { { "ddlBook", "Book2" }, { "txtDate", "31-03-2024" }, { "txtRemarks", remarks }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Asset Impairment was successfully created.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnComps", detail.ToString() }, { P + "btnSubmitComp", "Add" } });
+        Assert.Equal("success: Asset impairment details was successfully inserted.", Message(page));
+        Assert.Contains(">" + code + "<", page);
+        page = site.Post(add, page, new Dictionary<string, string> { { Field(page, "txtimpvalue"), "200" }, { P + "btnSubmit", "Update" } });
+        Assert.Equal("success: Assets were successfully updated", Message(page));
+        Assert.Equal(200.0, Convert.ToDouble(Scalar("select impvalue from tbl_assetimpairmentdetails where imp_fid=@p0", id)));
+
+        const string listUrl = "Impairment_View.aspx?pgID=60&lvl=1";
+        string list = site.Get(listUrl);
+        Dictionary<string, string> del = new Dictionary<string, string> { { RowBox(list, remarks), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } };
+        Assert.Equal("alert: You cannot delete this Impairment record.", Message(site.Post(listUrl, list, del)));
+
+        string edit = "FAMS/Impairment_Add.aspx?type=E&pid=" + id + "&pgID=60";
+        page = site.Get(edit);
+        page = site.Post(edit, page, new Dictionary<string, string> { { RowBox(page, code), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
+        Assert.Equal("success: Record was successfully deleted.", Message(page));
+        list = site.Get(listUrl);
+        del[RowBox(list, remarks)] = "on";
+        Assert.Equal("success: Asset Impairment and its relative data was successfully deleted.", Message(site.Post(listUrl, list, del)));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetimpairment where imp_pid=@p0", id)));
+    }
 }

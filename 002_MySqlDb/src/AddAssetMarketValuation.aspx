@@ -10,7 +10,7 @@
         <tr><td>Book</td><td><asp:DropDownList ID="ddlBook" runat="server" /></td></tr>
         <tr><td>Market Valuation Date</td><td><asp:TextBox ID="txtDate" runat="server" /></td></tr>
         <tr><td>Done By</td><td><asp:TextBox ID="txtDoneby" runat="server" /></td></tr>
-        <tr><td>Remarks</td><td><asp:TextBox ID="txtRemarks" runat="server" TextMode="MultiLine" /></td></tr>
+        <tr><td>Remarks</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
     </table>
     </asp:Panel>
     <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />

@@ -8,7 +8,7 @@
     <table class="dataEntry">
         <tr><td>Split Date</td><td><asp:TextBox ID="txtSplitDate" runat="server" /></td></tr>
         <tr><td>Number of Parts</td><td><asp:TextBox ID="txtCount" runat="server" /></td></tr>
-        <tr><td>Remarks</td><td><asp:TextBox ID="txtRemarks" runat="server" TextMode="MultiLine" /></td></tr>
+        <tr><td>Remarks</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
         <tr><td>Asset Codes</td><td><asp:RadioButton ID="rdoNew" runat="server" GroupName="CodeType" Text="New codes" Checked="true" /> <asp:RadioButton ID="rdoOld" runat="server" GroupName="CodeType" Text="Old code with suffix" /></td></tr>
     </table>
     <asp:Button ID="btnDetailSubmit" runat="server" Text="Submit" OnClick="btnDetailSubmit_Click" />

@@ -27,7 +27,7 @@ public partial class AssetImportIntermediate : ViewStateToFS.BasePageViewState
         {
             // The temp folder path always ends in one separator, so the StartsWith test below
             // cannot match a sibling folder sharing the same prefix.
-            string tempDir = Path.GetFullPath(Server.MapPath("Temp")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string tempDir = Path.GetFullPath(Server.MapPath("temp")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             // Only the part after the last backslash is kept, since some browsers post the full
             // client path as the file name.
             string fileName = Path.GetFileName(iupload.PostedFile.FileName.Substring(iupload.PostedFile.FileName.LastIndexOf("\\") + 1));

@@ -26,7 +26,7 @@
                 <telerik:GridBoundColumn DataField="imp_pid" HeaderText="Id" Display="false" />
                 <telerik:GridBoundColumn DataField="impdate" HeaderText="Date" DataFormatString="{0:dd-MM-yyyy}" />
                 <telerik:GridBoundColumn DataField="impremarks" HeaderText="Remarks" />
-                <telerik:GridBoundColumn DataField="systembookname" HeaderText="Book" />
+                <telerik:GridBoundColumn DataField="book_name" HeaderText="Book" />
                 <telerik:GridBoundColumn DataField="assetcount" HeaderText="Assets" />
             </Columns>
         </MasterTableView>

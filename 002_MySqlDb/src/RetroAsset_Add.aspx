@@ -9,7 +9,7 @@
         <tr><td>Book</td><td><asp:DropDownList ID="ddlBook" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlBook_SelectedIndexChanged" /></td></tr>
         <tr><td>Date of Change</td><td><asp:TextBox ID="txtDC" runat="server" /></td></tr>
         <tr><td>Date of Effect</td><td><asp:DropDownList ID="ddlSubPeriods" runat="server" /></td></tr>
-        <tr><td>Remarks</td><td><asp:TextBox ID="txtRemarks" runat="server" TextMode="MultiLine" /></td></tr>
+        <tr><td>Remarks</td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
         <tr><td></td><td><asp:CheckBox ID="chkUpdate" runat="server" Text="Update the changes in the masters" /></td></tr>
     </table>
     <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />

@@ -9,7 +9,7 @@
     <table class="dataEntry">
         <tr><td><asp:Label ID="Label1" runat="server" Text="Book" /></td><td><asp:DropDownList ID="ddlBook" runat="server" /></td></tr>
         <tr><td><asp:Label ID="Label2" runat="server" Text="Date" /></td><td><asp:TextBox ID="txtDate" runat="server" /></td></tr>
-        <tr><td><asp:Label ID="Label4" runat="server" Text="Remarks" /></td><td><asp:TextBox ID="txtRemarks" runat="server" TextMode="MultiLine" /></td></tr>
+        <tr><td><asp:Label ID="Label4" runat="server" Text="Remarks" /></td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
         <tr><td></td><td><asp:CheckBox ID="chkStop" runat="server" Text="Stop depreciation" /></td></tr>
     </table>
     </asp:Panel>
