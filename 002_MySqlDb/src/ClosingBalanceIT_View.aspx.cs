@@ -6,10 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data;
-using FamsData;
 using System.Collections;
 using FieldNames;
-using DisplayMessage;
 using Conversion;
 
 using Telerik.Web.UI;
@@ -34,7 +32,7 @@ public partial class ClosingBalanceIT_View : ViewStateToFS.BasePageViewState
 
     public void BindGrid()
     {
-        FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("ClosingBalance");
+        FamsData dataOperation = (FamsData)GetInstance.GetClass("ClosingBalance");
         Hashtable htIn = new Hashtable();
         htIn["Type"] = "LoadITData";
         htIn["PeriodID"] = ddlPeriods.SelectedValue;
@@ -44,7 +42,7 @@ public partial class ClosingBalanceIT_View : ViewStateToFS.BasePageViewState
 
     public void LoadDdl()
     {
-        FamsData.FamsData dataOperation = (FamsData.FamsData)Global.GetInstance.GetClass("LoadDdl");
+        FamsData dataOperation = (FamsData)GetInstance.GetClass("LoadDdl");
         DataTable dt = dataOperation.SelectData("Period|book1");
         if (dt != null && dt.Rows.Count > 0)
         {

@@ -23,7 +23,9 @@ public class DepCalc
         RetroCategory,
         RetroAsset,
         RetroComponent,
-        Recalculate       
+        Recalculate,
+        AsOnDate,
+        BookClosing
     }
 
     #region Variables

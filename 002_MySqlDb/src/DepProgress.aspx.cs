@@ -3,6 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
+using FAMS;
 
 /// <summary>
 /// Shows the progress of the job whose status is stored under the query id, closing its window when

@@ -4,6 +4,7 @@ using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Telerik.Web.UI;
+using FAMS;
 
 public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionState.IRequiresSessionState {
     private System.DateTime DtFrom;

@@ -63,7 +63,7 @@ public partial class DepreciationFilter : ViewStateToFS.BasePageViewState
         ht["PeriodTo"] = txtToDt.Text;
         ht["PeriodId"] = Conversion.C.Int(Request.QueryString["PeriodId"]);
 
-        Reminder.FamsData fd = (Reminder.FamsData)GetInstance.GetClass("Depreciation");
+        FamsData fd = (FamsData)GetInstance.GetClass("Depreciation");
         string buttontext = Conversion.C.Str(Request.QueryString["type"]);
         int Result = 0;
         if (Conversion.C.Bool(Request.QueryString["FromMaster"]))
@@ -113,7 +113,7 @@ public partial class DepreciationFilter : ViewStateToFS.BasePageViewState
     {
         try
         {
-            Reminder.FamsData fd = (Reminder.FamsData)GetInstance.GetClass("MstPeriods");
+            FamsData fd = (FamsData)GetInstance.GetClass("MstPeriods");
             Hashtable ht = new Hashtable();
             ht["ID"] = id;
             ht["type"] = "SubperiodItem";

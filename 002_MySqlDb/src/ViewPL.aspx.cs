@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using FieldNames;
 using Conversion;
-using FADB;
 using System.Collections;
 using RightsControl;
 using System.Data;
