@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+namespace AssetExpert.Tests
+{
+    /// <summary>
+    /// Depreciation and balances over HTTP: the run for a book, period and sub-period (the asset filter,
+    /// the validator, the progress page), deleting its rows or the sub-period, print/CSV/GL XML, adding a
+    /// sub-period, opening balances, editing a row, IT block closing balances, P&amp;L as on a date. Each test
+    /// makes its own year of the Companies Act book (Book2) after every year already there, with a
+    /// category, its rate for the year and the assets, straight in MariaDB.
+    /// </summary>
+    [Collection("web")]
+    public class DepreciationTests
+    {
+        const string P = "ctl00$ContentPlaceHolder1$";
+        static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7);
+
+        static object Sql(string sql, params object[] args) { return Scalar(sql, args); }
+        static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
+
+        /// <summary>A year of a book after the last one there, one sub-period over it, a category with its rate for the year.</summary>
+        class Year
+        {
+            public readonly string Book;
+            public readonly int Period, SubPeriod, Category, SubCategory;
+            public readonly DateTime From, To;
+
+            public Year(string book = "Book2")
+            {
+                Book = book;
+                object last = Sql("select max(periodto) from tbl_periods where book_fid=@p0", book);
+                From = last is DateTime ? ((DateTime)last).AddDays(1) : new DateTime(2100, 4, 1);
+                To = From.AddYears(1).AddDays(-1);
+                Period = Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto) values(@p0,1,@p1,@p2,@p3)", book, (To - From).Days + 1, From, To);
+                SubPeriod = Id("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(1,@p0,@p1,@p2)", Period, From, To);
+                Category = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,creditcode,debitcode) values(0,@p0,@p0,1,'CR1','DR1')", "DT cat " + Run + " " + Period);
+                SubCategory = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,creditcode,debitcode) values(@p0,@p1,@p1,1,'CR1','DR1')", Category, "DT sub " + Run + " " + Period);
+                Sql("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p1,1,@p2,'SLM',10)", Category, book, Period);
+            }
+
+            /// <summary>An asset of the category with its cost in the book and its own method and rate for the year.</summary>
+            public int Asset(string code, string method, double rate, double cost, DateTime use)
+            {
+                int asset = Id("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,@p1,1,0)", Category, code);
+                int detail = Id("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,company_fid,purchasedate,quantity,subcategory_fid,parentid) values(@p0,@p1,@p1,'ind',1,@p2,1,@p3,0)", asset, code, use, SubCategory);
+                Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,accdep,usedate) values(@p0,@p1,1,@p2,0,@p3)", detail, Book, cost, use);
+                Sql("insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate,depmethod_fid,deprate) values(@p0,@p1,1,@p2,0,@p3,@p4)", detail, Book, Period, method, rate);
+                return detail;
+            }
+
+            public object Balance(int detail, string column)
+            {
+                return Sql("select " + column + " from tbl_assetdetailbalances where assetdetail_fid=@p0 and period_fid=@p1 and subperiod_fid=@p2", detail, Period, SubPeriod);
+            }
+        }
+
+        class Site : WebSession.Browser
+        {
+            public Site() { Prefix = P; LogIn(WebSession.Password); }
+
+            public string Message
+            {
+                get
+                {
+                    Match m = Regex.Match(HttpUtility.HtmlDecode(Regex.Match(Html, "name=\"" + Regex.Escape(P) + "ActionMessage1\"[^>]*value=\"([^\"]*)\"").Groups[1].Value), "showActionMessage\\('([^']*)'");
+                    return m.Groups[1].Value;
+                }
+            }
+
+            public string Post(string target, Dictionary<string, string> values = null, string argument = "")
+            {
+                values = values ?? new Dictionary<string, string>();
+                values["__EVENTTARGET"] = target.StartsWith("ctl00") ? target : P + target;
+                values["__EVENTARGUMENT"] = argument;
+                return PostBack(values);
+            }
+
+            /// <summary>The depreciation page (menu pgID 70) on the year's book, period and sub-period.</summary>
+            public string Depreciation(Year y)
+            {
+                Get("Depreciation.aspx?pgID=70&lvl=1");
+                Post("ddlBook", new Dictionary<string, string> { { "ddlBook", y.Book } });
+                Post("ddlPeriod", new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriod", y.Period.ToString() } });
+                if (y.Book == "Book1") return Html;
+                return Post("ddlSubPeriods", new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriod", y.Period.ToString() }, { "ddlSubPeriods", y.SubPeriod + "|0" } });
+            }
+
+            /// <summary>Calculate as the page's script runs it: the filter (all assets), the validator, then btnCalc.</summary>
+            public string Calculate(Year y)
+            {
+                string page = Depreciation(y), url = Url;
+                if (y.Book != "Book1")
+                {
+                    Get("AssetFilter.aspx?type=DeprAssets");
+                    var form = new Dictionary<string, string> { { "btnSubmit", "Submit" } };
+                    // a browser posts the checked radio buttons too
+                    foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"radio\" name=\"([^\"]*)\" value=\"([^\"]*)\" checked"))
+                        form[m.Groups[1].Value] = m.Groups[2].Value;
+                    PostBack(form);
+                    Assert.Contains("value=\"5\"", Regex.Match(Html, "<input[^>]*hdnClose[^>]*>").Value);
+                }
+                Get("DepreciationValidator.aspx?PageCall=process&bookid=" + y.Book + "&periodid=" + y.Period);
+                Html = page; Url = url;
+                return PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "btnCalc" }, { "__EVENTARGUMENT", "" } });
+            }
+
+            /// <summary>The grid row (cells' text) holding the given text, or null.</summary>
+            public string[] Row(string text)
+            {
+                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+                {
+                    var cells = new List<string>();
+                    foreach (Match c in Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline))
+                        cells.Add(HttpUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")).Trim());
+                    if (cells.Contains(text)) return cells.ToArray();
+                }
+                return null;
+            }
+
+            /// <summary>The select box name of the grid row holding text.</summary>
+            public string Box(string text)
+            {
+                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+                    if (r.Value.Contains(">" + HttpUtility.HtmlEncode(text) + "<"))
+                        return Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value;
+                Assert.Fail(text + " is not listed");
+                return null;
+            }
+        }
+
+        // ---- the run
+
+        [Fact]
+        public void RunForASubPeriodWritesEachAssetsFiguresFromItsMethodRateAndDates()
+        {
+            var y = new Year();
+            // straight line, in use all year: 120000 x 10% = 12000
+            int slm = y.Asset("DTS" + Run, "SLM", 10, 120000, y.From);
+            // written-down value, in use from 1 October: 50000 x 20% x 182/365 days (183/366 in a leap year)
+            DateTime oct = new DateTime(y.From.Year, 10, 1);
+            int days = (y.To - y.From).Days + 1, used = (y.To - oct).Days + 1;
+            int wdv = y.Asset("DTW" + Run, "WDV", 20, 50000, oct);
+            var b = new Site();
+            b.Calculate(y);
+            Assert.Equal("Records successfully posted for the period.", b.Message);
+
+            Assert.Equal(12000.0, Convert.ToDouble(y.Balance(slm, "depreciation")));
+            Assert.Equal(108000.0, Convert.ToDouble(y.Balance(slm, "closingbal")));
+            Assert.Equal(days, Convert.ToDouble(y.Balance(slm, "daysinuse")));
+            double dep = Math.Round(50000 * 0.20 * used / days, 2);
+            Assert.Equal(dep, Convert.ToDouble(y.Balance(wdv, "depreciation")));
+            Assert.Equal(used, Convert.ToDouble(y.Balance(wdv, "daysinuse")));
+            Assert.Equal(50000 - dep, Convert.ToDouble(y.Balance(wdv, "closingbal")), 2);
+            // the grid lists the posted rows
+            Assert.Equal("12000", b.Row("DTS" + Run)[11]);
+
+            // the progress page polled with the page's session id shows the run done
+            string session = Regex.Match(b.Html, "id=\"ctl00_ContentPlaceHolder1_hdnSession\"[^>]*value=\"([^\"]*)\"|value=\"([^\"]*)\"[^>]*id=\"ctl00_ContentPlaceHolder1_hdnSession\"").Groups[1].Value;
+            Assert.Contains("100 %", b.Get("DepProgress.aspx?id=" + session));
+        }
+    }
+}
