@@ -164,5 +164,175 @@ namespace AssetExpert.Tests
             string session = Regex.Match(b.Html, "id=\"ctl00_ContentPlaceHolder1_hdnSession\"[^>]*value=\"([^\"]*)\"|value=\"([^\"]*)\"[^>]*id=\"ctl00_ContentPlaceHolder1_hdnSession\"").Groups[1].Value;
             Assert.Contains("100 %", b.Get("DepProgress.aspx?id=" + session));
         }
+
+        [Fact]
+        public void DeleteUnlockedRowsThenTheSelectedRowThenTheSubPeriod()
+        {
+            var y = new Year();
+            int a = y.Asset("DTA" + Run, "SLM", 10, 1000, y.From), k = y.Asset("DTK" + Run, "SLM", 10, 2000, y.From);
+            var b = new Site();
+            b.Calculate(y);
+            Sql("update tbl_assetdetailbalances set locked=1 where assetdetail_fid=@p0", k);
+            // Delete unlocked (btnDelOthSel) keeps the locked row
+            b.PostBack(new Dictionary<string, string> { { "btnDelOthSel", "Delete unlocked" } });
+            Assert.Equal("Records successfully deleted for the period.", b.Message);
+            Assert.Null(y.Balance(a, "depreciation"));
+            Assert.Equal(200.0, Convert.ToDouble(y.Balance(k, "depreciation")));
+            // Delete selected removes the checked row whatever its lock
+            b.Depreciation(y);
+            b.PostBack(new Dictionary<string, string> { { b.Box("DTK" + Run), "on" }, { "btnDeleteSelected", "Delete selected" } });
+            Assert.Null(y.Balance(k, "depreciation"));
+            // the book's last sub-period goes with its rows (rights of page 263, D)
+            b.Calculate(y);
+            b.PostBack(new Dictionary<string, string> { { "btnDeleteSubPeriod", "Delete sub-period" } });
+            Assert.Equal(0L, Sql("select count(*) from tbl_subperiods where subperiod_pid=@p0", y.SubPeriod));
+            Assert.Null(y.Balance(a, "depreciation"));
+        }
+
+        [Fact]
+        public void AnEarlierSubPeriodIsNotPostedDeletedOrRemovedOnceALaterOneHoldsRows()
+        {
+            var y1 = new Year();
+            var y2 = new Year();
+            int a1 = y1.Asset("DTE" + Run, "SLM", 10, 1000, y1.From);
+            y2.Asset("DTL" + Run, "SLM", 10, 1000, y2.From);
+            var b = new Site();
+            b.Calculate(y2);
+            Assert.Equal("Records successfully posted for the period.", b.Message);
+            b.Calculate(y1);
+            Assert.Equal("Depreciation cannot be posted for this period", b.Message);
+            Assert.Null(y1.Balance(a1, "depreciation"));
+
+            Sql("insert into tbl_assetdetailbalances(assetdetail_fid,book_fid,period_fid,subperiod_fid,company_fid,depreciation) values(@p0,'Book2',@p1,@p2,1,100)", a1, y1.Period, y1.SubPeriod);
+            b.Depreciation(y1);
+            b.PostBack(new Dictionary<string, string> { { "btnDelOthAll", "Delete all" } });
+            Assert.Equal("Records cannot be deleted for this period.", b.Message);
+            Assert.Equal(100.0, Convert.ToDouble(y1.Balance(a1, "depreciation")));
+            b.Depreciation(y1);
+            b.PostBack(new Dictionary<string, string> { { "btnDeleteSubPeriod", "Delete sub-period" } });
+            Assert.Equal("Sub period canot be deleted", b.Message);
+            Assert.Equal(1L, Sql("select count(*) from tbl_subperiods where subperiod_pid=@p0", y1.SubPeriod));
+        }
+
+        /// <summary>The file the page's script opens through Download.aspx?IsFile=1&amp;FileName=...</summary>
+        static string Download(string html)
+        {
+            Match m = Regex.Match(html, "Download\\.aspx\\?IsFile=1&FileName=([^']*)'");
+            Assert.True(m.Success, "no download");
+            return File.ReadAllText(m.Groups[1].Value);
+        }
+
+        [Fact]
+        public void PrintCsvAndGlJournalXmlOfARun()
+        {
+            var y = new Year();
+            y.Asset("DTX" + Run, "SLM", 10, 3000, y.From);
+            y.Asset("DTY" + Run, "SLM", 10, 5000, y.From);
+            var b = new Site();
+            b.Calculate(y);
+            // P: the report goes to the session for Print.aspx (type dep)
+            b.Post("RadToolBar1", null, "2");
+            Assert.Matches("value=\"1\"[^>]*hdnPrint|hdnPrint[^>]*value=\"1\"", b.Html);
+            b.Post("RadToolBar1", null, "3");
+            Assert.Contains("DTX" + Run + ",", Download(b.Html));
+            // the GL journal: the category's credit code takes the sum of its assets' depreciation, the debit code gives it
+            b.Post("RadToolBar1", null, "4");
+            string xml = Download(b.Html);
+            Assert.Contains("<gl_code><![CDATA[CR1]]></gl_code>", xml);
+            Assert.Contains("<amount><![CDATA[-800]]></amount>", xml);
+            Assert.Contains("<gl_code><![CDATA[DR1]]></gl_code>", xml);
+            Assert.Contains("<amount><![CDATA[800]]></amount>", xml);
+        }
+
+        // ---- the validator and sub-periods
+
+        [Fact]
+        public void ValidatorListsACategoryWithoutARateForTheBookAndPeriod()
+        {
+            var y = new Year();
+            string name = "DT norate " + Run + " " + y.Period;
+            Sql("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,company_fid) values(0,@p0,1)", name);
+            var b = new Site();
+            b.Get("DepreciationValidator.aspx?PageCall=process&bookid=Book2&periodid=" + y.Period);
+            string[] row = b.Row(name);
+            Assert.NotNull(row);
+            Assert.Contains("No corresponding record for selected book, for selected period in asset category depreciation rate master", row);
+            Assert.Null(b.Row("DT cat " + Run + " " + y.Period));
+            // by hand: book and period chosen, Validate
+            b.Get("DepreciationValidator.aspx");
+            b.Post("ddlbook", new Dictionary<string, string> { { "ddlbook", "Book2" } });
+            b.PostBack(new Dictionary<string, string> { { "ddlbook", "Book2" }, { "ddlperiod", y.Period.ToString() }, { "btnValidate", "Validate" } });
+            Assert.NotNull(b.Row(name));
+        }
+
+        [Fact]
+        public void SubPeriodAddedFromDepreciationAndEditedFromThePeriodsMaster()
+        {
+            var y = new Year();
+            var b = new Site();
+            string to = y.To.ToString("dd-MM-yyyy");
+            b.Get("DepreciationFilter.aspx?PeriodId=" + y.Period + "&pgID=71&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtFromDt", y.From.AddMonths(6).ToString("dd-MM-yyyy") }, { "txtToDt", to }, { "btnSubmit", "Submit" } });
+            Assert.Contains("value=\"1\"", Regex.Match(b.Html, "<input[^>]*hdnClose[^>]*>").Value);
+            object id = Sql("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom=@p1", y.Period, y.From.AddMonths(6));
+            Assert.NotNull(id);
+
+            b.Get("DepreciationFilter.aspx?FromMaster=1&type=E&id=" + id + "&PeriodId=" + y.Period);
+            Assert.Contains("value=\"" + to + "\"", b.Html);
+            b.PostBack(new Dictionary<string, string> { { "txtFromDt", y.From.AddMonths(9).ToString("dd-MM-yyyy") }, { "txtToDt", to }, { "btnSubmit", "Update" } });
+            Assert.Equal(y.From.AddMonths(9), Sql("select subperiodfrom from tbl_subperiods where subperiod_pid=@p0", id));
+        }
+
+        // ---- opening balances and one row
+
+        [Fact]
+        public void OpeningBalancesListLockAndRecalculateARow()
+        {
+            var y = new Year();
+            int a = y.Asset("DTO" + Run, "SLM", 10, 10000, y.From);
+            var b = new Site();
+            b.Calculate(y);
+            Action<string> open = locked =>
+            {
+                b.Get("OpeningBalances.aspx?pgID=72&lvl=1");
+                b.Post("ddlBook", new Dictionary<string, string> { { "ddlBook", "Book2" } });
+                b.Post("ddlPeriods", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlPeriods", y.Period.ToString() } });
+                b.Post("ddlSubPeriods", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlPeriods", y.Period.ToString() }, { "ddlSubPeriods", y.SubPeriod + "|" + locked } });
+            };
+            open("0");
+            Assert.Equal("1000", b.Row("DTO" + Run)[7]);
+            // CSV of the list
+            b.Post("RadToolBar1", null, "1");
+            Assert.Contains("DTO" + Run + ",", Download(b.Html));
+            // recalculated after the rate changed: 10000 x 20%
+            Sql("update tbl_assetrates set deprate=20 where assetdetail_fid=@p0", a);
+            b.Post("RadToolBar1", new Dictionary<string, string> { { b.Box("DTO" + Run), "on" } }, "0");
+            Assert.Equal("Depreciation successfully recalculated for the asset.", b.Message);
+            Assert.Equal(2000.0, Convert.ToDouble(y.Balance(a, "depreciation")));
+            // lock the selected row
+            b.PostBack(new Dictionary<string, string> { { b.Box("DTO" + Run), "on" }, { "chkSel", "on" }, { "btnLock", "Lock" } });
+            Assert.Equal(1, Convert.ToInt32(y.Balance(a, "locked")));
+            // a locked sub-period is not recalculated
+            Sql("update tbl_subperiods set locked=1 where subperiod_pid=@p0", y.SubPeriod);
+            open("1");
+            b.Post("RadToolBar1", new Dictionary<string, string> { { b.Box("DTO" + Run), "on" } }, "0");
+            Assert.Equal("Asset depreciation cannot be recalculated for the locked subperiod", b.Message);
+        }
+
+        [Fact]
+        public void EditDepreciationSavesOneRow()
+        {
+            var y = new Year();
+            int a = y.Asset("DTR" + Run, "SLM", 10, 10000, y.From);
+            var b = new Site();
+            b.Calculate(y);
+            b.Get("EditDepreciation.aspx?type=E&pid=" + a + "&bookid=Book2&periodid=" + y.Period + "&subperiodid=" + y.SubPeriod + "&pgID=73&lvl=1");
+            Assert.Matches("value=\"1000\"[^>]*txtDep\"|txtDep\"[^>]*value=\"1000\"", b.Html);
+            b.AllFields = true;
+            b.PostBack(new Dictionary<string, string> { { "txtDep", "900" }, { "txtClosing", "9100" }, { "btnSubmit", "Update" } });
+            Assert.Equal("Record successfully updated", b.Message);
+            Assert.Equal(900.0, Convert.ToDouble(y.Balance(a, "depreciation")));
+            Assert.Equal(9100.0, Convert.ToDouble(y.Balance(a, "closingbal")));
+        }
     }
 }

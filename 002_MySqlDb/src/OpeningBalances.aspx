@@ -29,8 +29,8 @@
             <telerik:RadToolBarButton Value="E" CommandName="E"><ItemTemplate><a href="#" onclick="return OpenEdit();">Edit</a></ItemTemplate></telerik:RadToolBarButton>
         </Items>
     </telerik:RadToolBar>
-    <asp:RadioButton ID="chkSel" runat="server" GroupName="lock" Text="Selected assets" Checked="true" />
-    <asp:RadioButton ID="chkAll" runat="server" GroupName="lock" Text="All (as filtered)" />
+    <asp:CheckBox ID="chkSel" runat="server" Text="Selected assets" />
+    <asp:CheckBox ID="chkAll" runat="server" Text="All (as filtered)" />
     <asp:Button ID="btnLock" runat="server" Text="Lock" OnClick="btnLockUnlock_Click" />
     <asp:Button ID="btnUnlock" runat="server" Text="Unlock" OnClick="btnLockUnlock_Click" />
     <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource">
