@@ -31,13 +31,13 @@ namespace AssetExpert.Tests
             public readonly int Period, SubPeriod, Category, SubCategory;
             public readonly DateTime From, To;
 
-            public Year(string book = "Book2")
+            public Year(string book = "Book2", int opening = 0)
             {
                 Book = book;
                 object last = Sql("select max(periodto) from tbl_periods where book_fid=@p0", book);
                 From = last is DateTime ? ((DateTime)last).AddDays(1) : new DateTime(2100, 4, 1);
                 To = From.AddYears(1).AddDays(-1);
-                Period = Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto) values(@p0,1,@p1,@p2,@p3)", book, (To - From).Days + 1, From, To);
+                Period = Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,1,@p1,@p2,@p3,@p4)", book, (To - From).Days + 1, From, To, opening);
                 SubPeriod = Id("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(1,@p0,@p1,@p2)", Period, From, To);
                 Category = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,creditcode,debitcode) values(0,@p0,@p0,1,'CR1','DR1')", "DT cat " + Run + " " + Period);
                 SubCategory = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,creditcode,debitcode) values(@p0,@p1,@p1,1,'CR1','DR1')", Category, "DT sub " + Run + " " + Period);
@@ -333,6 +333,105 @@ namespace AssetExpert.Tests
             Assert.Equal("Record successfully updated", b.Message);
             Assert.Equal(900.0, Convert.ToDouble(y.Balance(a, "depreciation")));
             Assert.Equal(9100.0, Convert.ToDouble(y.Balance(a, "closingbal")));
+        }
+
+        // ---- the IT book (block-wise, year by year)
+
+        /// <summary>A head block and block with its opening WDV and rate for the year, and one asset in it bought before the year.</summary>
+        static int Block(Year y, double opwdv, double rate)
+        {
+            int head = Id("insert into tbl_headblock(company_fid,headblockname) values(1,@p0)", "DT head " + Run + " " + y.Period);
+            int block = Id("insert into tbl_block(blockcode,blockname,company_fid,headblock_fid) values(@p0,@p0,1,@p1)", "DT block " + Run + " " + y.Period, head);
+            Sql("insert into tbl_blockdetails(block_fid,company_fid,period_fid,opwdv,deprate,addldeprate) values(@p0,1,@p1,@p2,@p3,0)", block, y.Period, opwdv, rate);
+            int asset = Id("insert into tbl_assets(assetcategory_fid,company_fid,location_fid,block_fid) values(@p0,1,0,@p1)", y.Category, block);
+            int detail = Id("insert into tbl_assetdetails(asset_fid,assetcode,assettype_fid,company_fid,purchasedate,quantity) values(@p0,@p1,'ind',1,@p2,1)", asset, "DTB" + Run + y.Period, y.From.AddYears(-2));
+            Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,usedate) values(@p0,'Book1',1,@p1,@p2)", detail, opwdv, y.From.AddYears(-2));
+            return block;
+        }
+
+        [Fact]
+        public void ItBookRunDepreciatesTheBlockAtItsRateThenIsDeleted()
+        {
+            new Year("Book1", 1);
+            var y = new Year("Book1");
+            int block = Block(y, 100000, 15);
+            var b = new Site();
+            b.Calculate(y);
+            Assert.Equal("Records successfully posted for the period.", b.Message);
+            // full year on the opening WDV: 100000 x 15% = 15000, closing 85000
+            Func<string, object> bal = c => Sql("select " + c + " from tbl_assetblockbalances where block_fid=@p0 and period_fid=@p1", block, y.Period);
+            Assert.Equal(15000.0, Convert.ToDouble(bal("depreciationfullrate")));
+            Assert.Equal(85000.0, Convert.ToDouble(bal("blockclosingbal")));
+            Assert.NotNull(b.Row("DT block " + Run + " " + y.Period));
+            // Delete (RadToolBar2's second button) removes the year's block balances
+            b.Post("RadToolBar2", null, "1");
+            Assert.Equal("Records successfully deleted for the period.", b.Message);
+            Assert.Null(bal("depreciationfullrate"));
+        }
+
+        [Fact]
+        public void ItBookRunIsRefusedWhileThePreviousYearHasNone()
+        {
+            new Year("Book1");
+            var y = new Year("Book1");
+            Block(y, 1000, 15);
+            var b = new Site();
+            b.Calculate(y);
+            Assert.Equal("Dep not calculated for previous period", b.Message);
+            Assert.Equal(0L, Sql("select count(*) from tbl_assetblockbalances where period_fid=@p0", y.Period));
+        }
+
+        [Fact]
+        public void ItClosingBalanceListedForItsYearIsChangedOnTheEditPage()
+        {
+            var y = new Year("Book1");
+            int block = Block(y, 1000, 15);
+            int id = Id("insert into tbl_assetblockbalances(book_fid,block_fid,period_fid,blockopeningbal,depreciationfullrate,blockclosingbal) values('Book1',@p0,@p1,1000,150,850)", block, y.Period);
+            var b = new Site();
+            b.Get("ClosingBalanceIT_View.aspx?pgID=241&lvl=1");
+            b.Post("ddlPeriods", new Dictionary<string, string> { { "ddlPeriods", y.Period.ToString() } });
+            string[] row = b.Row("DT block " + Run + " " + y.Period);
+            Assert.Equal(new[] { id.ToString(), "DT head " + Run + " " + y.Period }, new[] { row[3], row[4] });
+            Assert.Contains("'ClosingBalanceIT-Edit.aspx?type=' + type + '&pid='", b.Html);
+
+            b.Get("ClosingBalanceIT-Edit.aspx?type=E&pid=" + id + "&pgID=241&lvl=1");
+            Assert.Matches("value=\"850\"[^>]*txtClosing\"|txtClosing\"[^>]*value=\"850\"", b.Html);
+            b.AllFields = true;
+            b.PostBack(new Dictionary<string, string> { { "txtDepFull", "100" }, { "txtClosing", "900" }, { "btnSubmit", "Update" } });
+            Assert.Contains("value=\"1\"", Regex.Match(b.Html, "<input[^>]*hdnIsClose[^>]*>").Value);
+            Assert.Equal(900.0, Convert.ToDouble(Sql("select blockclosingbal from tbl_assetblockbalances where assetblockbalance_pid=@p0", id)));
+            Assert.Equal(100.0, Convert.ToDouble(Sql("select depreciationfullrate from tbl_assetblockbalances where assetblockbalance_pid=@p0", id)));
+        }
+
+        // ---- profit and loss
+
+        [Fact]
+        public void ViewPlShowsADiscardedAssetsDepreciationToItsDateAndPrints()
+        {
+            var y = new Year();
+            int a = y.Asset("DTP" + Run, "SLM", 10, 36500, y.From);
+            DateTime on = y.From.AddDays(99);
+            int discard = Id("insert into tbl_assetdiscard(assetdiscarddate,company_fid) values(@p0,1)", on);
+            Sql("insert into tbl_assetdiscarddetails(assetdetail_fid,assetdiscard_fid,company_fid,discardvalue) values(@p0,@p1,1,0)", a, discard);
+            var b = new Site();
+            b.Get("ViewPL.aspx?mode=Discard&id=" + discard + "&date=" + on.ToString("dd-MM-yyyy") + "&pgID=74&lvl=1");
+            string[] row = b.Row("DTP" + Run);
+            Assert.NotNull(row);
+            Assert.Equal("Discard Value", Regex.Match(b.Html, "Discard Value").Value);
+            // 36500 x 10% x 100 days / the year's days
+            Assert.Equal(Math.Round(3650.0 * 100 / ((y.To - y.From).Days + 1), 2).ToString(), row[3]);
+            b.PostBack(new Dictionary<string, string> { { "btnPrint", "Print" } });
+            Assert.Matches("value=\"1\"[^>]*hdnPrint|hdnPrint[^>]*value=\"1\"", b.Html);
+        }
+
+        [Fact]
+        public void PlReportPutsTheReportInTheSessionForPrint()
+        {
+            var b = new Site();
+            b.Get("FAMS/PLReport.aspx");
+            Assert.Contains("<option value=\"Book2\">", b.Html);
+            b.Post("btnSetSession", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "txtFromDt", "01-04-2100" }, { "hdnFilterIds", "|0|All assets" } });
+            Assert.Contains("value=\"1\"", Regex.Match(b.Html, "<input[^>]*hdnClose[^>]*>").Value);
         }
     }
 }
