@@ -277,6 +277,7 @@ namespace AssetExpert.Tests
             object id = Sql("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom=@p1", y.Period, y.From.AddMonths(6));
             Assert.NotNull(id);
 
+            // as the periods master opens it in sub-period mode (MasteBooks.aspx?PageCall=subperiod)
             b.Get("DepreciationFilter.aspx?FromMaster=1&type=E&id=" + id + "&PeriodId=" + y.Period);
             Assert.Contains("value=\"" + to + "\"", b.Html);
             b.PostBack(new Dictionary<string, string> { { "txtFromDt", y.From.AddMonths(9).ToString("dd-MM-yyyy") }, { "txtToDt", to }, { "btnSubmit", "Update" } });

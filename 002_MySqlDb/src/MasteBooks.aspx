@@ -5,7 +5,7 @@
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
     <rm:RightsManager ID="RightsManager1" runat="server" />
     <script type="text/javascript">
-        // Opens AddPeriod.aspx: A adds; E and V take the key of the first checked row.
+        // Opens AddPeriod.aspx (sub-periods: DepreciationFilter.aspx): A adds; E and V take the key of the first checked row.
         function OpenAdd(type, extra) {
             var url = 'AddPeriod.aspx?type=' + type + (extra || '');
             if (type != 'A') {
@@ -15,6 +15,7 @@
                 if (pid == '') { alert('Select a record.'); return false; }
                 url += '&pid=' + encodeURIComponent(pid);
             }
+            if (/[?&]PageCall=subperiod/i.test(location.search)) url = 'DepreciationFilter.aspx?FromMaster=1&PeriodId=' + el('ctl00_ContentPlaceHolder1_ddlPeriod').value + '&type=' + type + (pid ? '&id=' + pid : '');
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
             return MDI.Open(pg ? pg[1] : '', url);
         }
