@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DepProgress.aspx.cs" Inherits="DepProgress" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DepProgress.aspx.cs" Inherits="DepProgress" EnableSessionState="False" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
@@ -6,7 +6,8 @@
     <link href="css/site.css" rel="stylesheet" type="text/css" />
     <script src="js/common.js" type="text/javascript"></script>
     <script type="text/javascript">
-        // Polls: the page reloads itself each second until the run is done (hdnClose reaches 100).
+        // Polls: the page reloads itself each second until the run is done (hdnClose reaches 100). The status is
+        // application state, so the page takes no session and is not held up by the run's request.
         window.onload = function () {
             if (document.getElementById('hdnClose').value != '100') setTimeout(function () { location.reload(); }, 1000);
         };
