@@ -1275,7 +1275,7 @@ public class ReportExportEngine
             DataRow drOption = dtOptions.Rows[0];
 
             // Create the Page rectangle.
-            Rectangle pgSize = PageSize.GetRectangle("Letter");
+            Rectangle pgSize = PageSize.Letter;
 
             // Set margins of the page.
             pdfDoc.SetMargins(Conversion.C.Flt(drOption["MarginLeft"]) * 72, Conversion.C.Flt(drOption["MarginRight"]) * 72

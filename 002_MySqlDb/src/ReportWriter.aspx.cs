@@ -77,7 +77,7 @@ public partial class ReportWriter : ViewStateToFS.BasePageViewState
     }
     public void LoadData()
     {
-        FamsData fd = (FamsData)FactoryFAMS.GetInstance.GetClass("ReportWriter");
+        FamsData fd = (FamsData)GetInstance.GetClass("ReportWriter");
         Hashtable htPar = new Hashtable();
         htPar["Type"] = "ReportData";
         htPar["RptMainID"] = RptMainID;
@@ -178,7 +178,7 @@ public partial class ReportWriter : ViewStateToFS.BasePageViewState
 
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        FamsData fd = (FamsData)FactoryFAMS.GetInstance.GetClass("ReportWriter");
+        FamsData fd = (FamsData)GetInstance.GetClass("ReportWriter");
 
         Hashtable htPar = new Hashtable();
         htPar["Type"] = "ReportSubmit";
@@ -218,7 +218,7 @@ public partial class ReportWriter : ViewStateToFS.BasePageViewState
     }
     public void btnUpdateMaster_Click(object sender, EventArgs e)
     {
-        FamsData fd = (FamsData)FactoryFAMS.GetInstance.GetClass("ReportWriter");
+        FamsData fd = (FamsData)GetInstance.GetClass("ReportWriter");
         
         Hashtable htPar = new Hashtable();
         htPar["Type"] = "ReportMasterUpdate";
