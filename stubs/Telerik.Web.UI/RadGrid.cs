@@ -134,12 +134,18 @@ namespace Telerik.Web.UI
         public event GridPageChangedEventHandler PageIndexChanged;
         public event GridCommandEventHandler ItemCommand;
 
-        /// <summary>Asks the page for data (NeedDataSource) and binds it.</summary>
+        /// <summary>Asks the page for data (NeedDataSource) and binds it; a Rebind from within NeedDataSource only binds.</summary>
         public void Rebind()
         {
-            if (NeedDataSource != null) NeedDataSource(this, new GridNeedDataSourceEventArgs());
+            if (NeedDataSource != null && !needingData)
+            {
+                needingData = true;
+                try { NeedDataSource(this, new GridNeedDataSourceEventArgs()); }
+                finally { needingData = false; }
+            }
             Bind();
         }
+        private bool needingData;
 
         public override void DataBind()
         {
