@@ -10,9 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
-using RightsManager;
 using Telerik.Web.UI;
-using GuidThread;
 using System.Text.RegularExpressions;
 using Conversion;
 
@@ -2787,6 +2785,11 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             ddlCostCenter.DataValueField = AssetTypeview.Columns["costcenter_pid"].Str();
             ddlCostCenter.DataBind();
             ListItem li = new ListItem("<Please select>", "0");
+            ddlCostCenter.Items.Insert(0, li);
+        }
+        else
+        {
+            ListItem li = new ListItem("No cost centres defined so far.", "0");
             ddlCostCenter.Items.Insert(0, li);
         }
 
