@@ -278,4 +278,15 @@ public class ReportTests
         Assert.Contains("value=\"1\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
         Assert.Contains("<h2>" + report + "</h2>", s.Print());
     }
+
+    [Fact]
+    public void CommonFilterListsTheReportsOfThePagesType()
+    {
+        var s = new Site();
+        Assert.Contains("value=\"r_Register_Bookwise.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=Register"));
+        string page = s.Get("AssetFilter.aspx?type=report&reptype=Schedule");
+        Assert.Contains("value=\"crSchedule_Cost.rpt\"", page);
+        Assert.DoesNotContain("value=\"crScheduleITA", page);
+        Assert.Contains("value=\"crDepCalculationNonIT_General.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=DepCalculationNonIT"));
+    }
 }
