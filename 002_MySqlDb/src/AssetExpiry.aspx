@@ -7,10 +7,10 @@
         function Enable() { return true; }
         var ReportType = 'expiry';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
-        window.onload = function () {
+        function pageLoad() {   // after each load, the partial postbacks too
             var c = document.getElementById('<%= hdnClose.ClientID %>').value;
             if (c == '1') OpenPrint();
-        };
+        }
     </script>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>

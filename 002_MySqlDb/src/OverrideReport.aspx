@@ -6,10 +6,10 @@
         // the report in the session (btnSetSession), then hdnClose 1 prints it.
         var ReportType = 'Override';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
-        window.onload = function () {
+        function pageLoad() {   // after each load, the partial postbacks too
             var c = document.getElementById('<%= hdnClose.ClientID %>').value;
             if (c == '1') OpenPrint();
-        };
+        }
     </script>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>

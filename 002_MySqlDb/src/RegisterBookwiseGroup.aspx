@@ -8,11 +8,11 @@
         function EnablePurchaseToDt(c) { }
         var ReportType = '<%= HttpUtility.JavaScriptStringEncode(Request.QueryString["type"]) %>';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
-        window.onload = function () {
+        function pageLoad() {   // after each load, the partial postbacks too
             var c = document.getElementById('<%= hdnClose.ClientID %>').value;
             if (c == '1') OpenPrint();
             else if (c == '2') OpenPopup('ExportData.aspx?type=AssetAquisition&name=Acquisitions');
-        };
+        }
     </script>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>

@@ -6,11 +6,11 @@
         // the report in the session (btnSetSession), then hdnClose 1 prints it, 2 shows it as a grid to export.
         var ReportType = 'relocation';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
-        window.onload = function () {
+        function pageLoad() {   // after each load, the partial postbacks too
             var c = document.getElementById('<%= hdnClose.ClientID %>').value;
             if (c == '1') OpenPrint();
             else if (c == '2') OpenPopup('ExportData.aspx?type=RelocationReport&name=Relocations');
-        };
+        }
     </script>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>

@@ -3,10 +3,10 @@
     <rm:RightsManager ID="RightsManager1" runat="server" />
     <script type="text/javascript">
         // Submit keeps the report in the session; then hdnClose 1 prints it.
-        window.onload = function () {
+        function pageLoad() {   // after each load, the partial postbacks too
             var c = document.getElementById('<%= hdnClose.ClientID %>').value;
             if (c == '1') OpenPrint();
-        };
+        }
     </script>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>

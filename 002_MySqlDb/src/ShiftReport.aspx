@@ -5,7 +5,7 @@
         // The common filter gives hdnFilterIds; the page keeps the report in the session, then prints it.
         var ReportType = 'Shift';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
-        window.onload = function () { if (document.getElementById('<%= hdnClose.ClientID %>').value == '1') OpenPrint(); };
+        function pageLoad() { if (document.getElementById('<%= hdnClose.ClientID %>').value == '1') OpenPrint(); }   // after each load, the partial postbacks too
     </script>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
