@@ -11,8 +11,15 @@ using static AssetExpert.Tests.WebSession;
 // Print.aspx fills the report from it (Reports.ReturnDsReports) and exports it through the Crystal
 // stand-in to temp/; Download.aspx and tmp.aspx stream files. Logged in as the first company's admin.
 [Collection("web")]
-public class ReportTests
+public class ReportTests : IDisposable
 {
+    /// <summary>The assets a test made (codes H13...) go again: the evaluation copy holds 25.</summary>
+    public void Dispose()
+    {
+        Scalar("delete b, c from tbl_assetdetails d left join tbl_assetdetailbalances b on b.assetdetail_fid=d.assetdetail_pid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.assetcode like 'H13%'");
+        Scalar("delete d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid where d.assetcode like 'H13%'");
+    }
+
     const string P = "ctl00$ContentPlaceHolder1$";
 
     class Site : WebSession.Browser
