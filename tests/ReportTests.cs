@@ -58,12 +58,13 @@ public class ReportTests : IDisposable
         return new[] { Convert.ToInt32(p), Convert.ToInt32(sp) };
     }
 
-    /// <summary>An asset of category H13 with its cost in Book2 and its depreciation for the period; its detail id.</summary>
+    /// <summary>An asset of category H13 at location 0 (the admin's locations are "0") with its cost in Book2 and its
+    /// depreciation for the period; its detail id.</summary>
     static int Asset(string code, int period, decimal cost, decimal dep)
     {
         object cat = Scalar("select assetcategory_pid from tbl_assetcategory where assetcategorycode='H13'")
             ?? Scalar("insert into tbl_assetcategory (assetcategorycode, assetcategoryname, company_fid) values ('H13', 'H13 machines', 1); select last_insert_id()");
-        object a = Scalar("insert into tbl_assets (assetcategory_fid, assetdescription, company_fid) values (@p0, @p1, 1); select last_insert_id()", cat, code);
+        object a = Scalar("insert into tbl_assets (assetcategory_fid, assetdescription, company_fid, location_fid) values (@p0, @p1, 1, 0); select last_insert_id()", cat, code);
         object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, @p1, @p2, 1, '2020-04-01', 1); select last_insert_id()", a, code, code + " lathe");
         Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost) values (@p0, 'Book2', 1, @p1)", d, cost);
         Scalar("insert into tbl_assetdetailbalances (assetdetail_fid, book_fid, company_fid, period_fid, progcost, depreciation, closingbal, daysinuse) values (@p0, 'Book2', 1, @p1, @p2, @p3, @p2 - @p3, 365)", d, period, cost, dep);
@@ -202,7 +203,6 @@ public class ReportTests : IDisposable
         string living = Code("H13L"), expired = Code("H13E");
         Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2099-07-01' where assetdetail_pid=@p0", Asset(living, Period(2091)[0], 100m, 10m));
         Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2080-01-01' where assetdetail_pid=@p0", Asset(expired, Period(2091)[0], 100m, 10m));
-        Scalar("update tbl_assets set location_fid=0 where assetdescription in (@p0, @p1)", living, expired);   // the admin's locations are "0"
         var s = new Site();
         s.Get("ReportAssetUsefulLife.aspx?pgID=97");
         string grid = s.PostBack(new Dictionary<string, string> { { P + "txtdate", "2090-01-01" }, { P + "btnsubmit", "Show" } });
@@ -239,7 +239,6 @@ public class ReportTests : IDisposable
         string percent = Code("H13P"), amount = Code("H13A");
         Scalar("update tbl_assetcost set residualvalue=5, residualtype='%' where assetdetail_fid=@p0", Asset(percent, period[0], 1000m, 10m));
         Scalar("update tbl_assetcost set residualvalue=30, residualtype='=' where assetdetail_fid=@p0", Asset(amount, period[0], 1000m, 10m));
-        Scalar("update tbl_assets set location_fid=0 where assetdescription in (@p0, @p1)", percent, amount);
         var s = new Site();
         s.Get("ReportAssetCalculatedResidualValue.aspx?pgID=96");
         s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
@@ -295,5 +294,20 @@ public class ReportTests : IDisposable
         Assert.Contains("value=\"crSchedule_Cost.rpt\"", page);
         Assert.DoesNotContain("value=\"crScheduleITA", page);
         Assert.Contains("value=\"crDepCalculationNonIT_General.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=DepCalculationNonIT"));
+    }
+
+    [Fact]
+    public void AcquisitionReportFromTheCommonFilterPrintsTheAssetsOfTheBook()
+    {
+        string code = Code("H13Q");
+        Asset(code, Period(2091)[0], 700m, 70m);
+        var s = new Site();
+        s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondate&pgID=88");
+        s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "ddlReports", "crAcquisitionDate_General.rpt" }, { P + "btnSubmit", "Print" },
+            { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } });
+        Assert.Contains("value=\"2\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        string report = s.Print();
+        Assert.Contains("<h2>crAcquisitionDate_General</h2>", report);
+        Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td>(<td>[^<]*</td>){3}<td>700</td>", report);
     }
 }
