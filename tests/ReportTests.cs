@@ -310,4 +310,24 @@ public class ReportTests : IDisposable
         Assert.Contains("<h2>crAcquisitionDate_General</h2>", report);
         Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td>(<td>[^<]*</td>){3}<td>700</td>", report);
     }
+
+    [Fact]
+    public void ExportDataShowsTheKeptReportAndExportsItAsExcelAndCsv()
+    {
+        string code = Code("H13D");
+        Asset(code, Period(2091)[0], 640m, 64m);
+        var s = new Site();
+        s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondate&pgID=88");
+        s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "ddlReports", "crAcquisitionDate_General.rpt" }, { P + "btnSubmit", "Print" },
+            { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } });
+        string grid = s.Get("ExportData.aspx?type=AssetAquisition&name=Acquisitions");
+        Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td>", grid);
+        string xml = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "0" } });
+        Assert.Contains("urn:schemas-microsoft-com:office:spreadsheet", xml);
+        Assert.Contains(code, xml);
+        s.Get("ExportData.aspx?type=AssetAquisition&name=Acquisitions");
+        string page = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
+        string file = HttpUtility.UrlDecode(Regex.Match(page, "Download.aspx\\?IsFile=1&FileName=([^'\\\\]*)").Groups[1].Value);
+        Assert.Contains(code, File.ReadAllText(file));
+    }
 }
