@@ -23,47 +23,38 @@ public class AttachmentTests
 
         public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
 
-        /// <summary>Posts the form of the page at path as multipart: its fields, the given values and one file.</summary>
+        /// <summary>Gets the page at path and posts its form back as a file upload (multipart): the given values and one file.</summary>
         public string Upload(string path, Dictionary<string, string> values, string fileField, string fileName, byte[] file)
         {
-            return Html = Encoding.UTF8.GetString(Multipart(path, Get(path), values, fileField, fileName, file));
+            Get(path);
+            return Upload(values, fileField, fileName, file);
         }
 
-        /// <summary>Posts page's form to path as multipart (its fields, the values, a file if named); the answer's bytes.</summary>
-        public byte[] Multipart(string path, string page, Dictionary<string, string> values, string fileField = null, string fileName = null, byte[] file = null)
+        /// <summary>Posts page's form (its hidden fields and the values) to path: the bytes of the answer.</summary>
+        public byte[] PostBytes(string path, string page, Dictionary<string, string> values)
         {
-            string b = "----h15" + Guid.NewGuid().ToString("N");
-            var form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"(?:hidden|text)\"[^>]*>"))
+            var form = new StringBuilder();
+            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"hidden\"[^>]*>"))
             {
                 Match n = Regex.Match(m.Value, "\\sname=\"([^\"]*)\""), v = Regex.Match(m.Value, "\\svalue=\"([^\"]*)\"");
-                if (n.Success) form[HttpUtility.HtmlDecode(n.Groups[1].Value)] = v.Success ? HttpUtility.HtmlDecode(v.Groups[1].Value) : "";
+                if (n.Success && !values.ContainsKey(n.Groups[1].Value))
+                    form.Append(n.Groups[1].Value).Append('=').Append(HttpUtility.UrlEncode(v.Success ? HttpUtility.HtmlDecode(v.Groups[1].Value) : "")).Append('&');
             }
-            foreach (var kv in values) form[kv.Key] = kv.Value;
-            var body = new MemoryStream();
-            Action<string> w = s => { byte[] d = Encoding.UTF8.GetBytes(s); body.Write(d, 0, d.Length); };
-            foreach (var kv in form) w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
-            if (fileField != null)
-            {
-                w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-                body.Write(file, 0, file.Length);
-                w("\r\n");
-            }
-            w("--" + b + "--\r\n");
-            var req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(WebSession.Site), path));
-            req.CookieContainer = Cookies; req.Method = "POST"; req.Referer = Url;
-            req.ContentType = "multipart/form-data; boundary=" + b;
-            byte[] data = body.ToArray();
-            using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
-            using (var resp = (HttpWebResponse)req.GetResponse())
-            using (var ms = new MemoryStream()) { Url = resp.ResponseUri.ToString(); resp.GetResponseStream().CopyTo(ms); return ms.ToArray(); }
+            foreach (var kv in values) form.Append(HttpUtility.UrlEncode(kv.Key)).Append('=').Append(HttpUtility.UrlEncode(kv.Value)).Append('&');
+            return Bytes(path, form.ToString());
         }
 
-        /// <summary>The bytes the site sends for path, with the session cookie.</summary>
-        public byte[] Bytes(string path)
+        /// <summary>The bytes the site sends for path (a GET, or a form post of body), with the session cookie.</summary>
+        public byte[] Bytes(string path, string body = null)
         {
             var req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(WebSession.Site), path));
             req.CookieContainer = Cookies; req.Referer = Url;
+            if (body != null)
+            {
+                req.Method = "POST"; req.ContentType = "application/x-www-form-urlencoded";
+                byte[] data = Encoding.UTF8.GetBytes(body);
+                using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
+            }
             using (var resp = req.GetResponse()) using (var ms = new MemoryStream()) { resp.GetResponseStream().CopyTo(ms); return ms.ToArray(); }
         }
     }
@@ -282,7 +273,7 @@ public class AttachmentTests
     {
         string page = site.Get("Print.aspx");
         Assert.Contains("lnkbtnDownload", page);
-        byte[] pdf = site.Multipart("Print.aspx", page, new Dictionary<string, string> { { "__EVENTTARGET", "lnkbtnDownload" } });
+        byte[] pdf = site.PostBytes("Print.aspx", page, new Dictionary<string, string> { { "__EVENTTARGET", "lnkbtnDownload" } });
         Assert.True("%PDF" == Encoding.ASCII.GetString(pdf, 0, 4), Encoding.UTF8.GetString(pdf));
         return new iTextSharp.text.pdf.PdfReader(pdf);
     }
