@@ -13,7 +13,7 @@ using static AssetExpert.Tests.WebSession;
 // logged in as the first company's admin. Assets are made directly in MariaDB (the asset register is
 // another area). Files go up as a browser sends them (multipart) and come back as bytes.
 [Collection("web")]
-public class AttachmentTests
+public class AttachmentTests : IDisposable
 {
     const string P = "ctl00$ContentPlaceHolder1$";
 
@@ -84,13 +84,22 @@ public class AttachmentTests
 
     static int CompanyId() { return Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode=@p0", Company)); }
 
+    readonly List<int> assets = new List<int>();
+
     /// <summary>An asset of the first company (tbl_assets and tbl_assetdetails), as the asset register saves one.</summary>
-    static int NewAsset(string code, string description)
+    int NewAsset(string code, string description)
     {
-        int company = CompanyId();
-        Scalar("insert into tbl_assets(company_fid, assetdescription) values (@p0, @p1)", company, description);
-        return Convert.ToInt32(Scalar("insert into tbl_assetdetails(asset_fid, company_fid, assetcode, barcode, assetdetaildescription) "
-            + "values ((select max(asset_pid) from tbl_assets where company_fid=@p0), @p0, @p1, @p1, @p2); select last_insert_id()", company, code, description));
+        assets.Add(Convert.ToInt32(Scalar("insert into tbl_assets(company_fid, assetdescription) values (@p0, @p2); "
+            + "insert into tbl_assetdetails(asset_fid, company_fid, assetcode, barcode, assetdetaildescription) "
+            + "values (last_insert_id(), @p0, @p1, @p1, @p2); select last_insert_id()", CompanyId(), code, description)));
+        return assets[assets.Count - 1];
+    }
+
+    /// <summary>The assets a test made go again: the evaluation copy takes 25 assets, and other areas add theirs.</summary>
+    public void Dispose()
+    {
+        foreach (int id in assets)
+            Scalar("delete from tbl_assets where asset_pid=(select asset_fid from tbl_assetdetails where assetdetail_pid=@p0); delete from tbl_assetdetails where assetdetail_pid=@p0", id);
     }
 
     /// <summary>

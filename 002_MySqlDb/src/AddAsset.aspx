@@ -25,7 +25,7 @@
         function OpenUdf(t) { return Open('AddUdfmaster.aspx'); }
         function OpenHistory(id) { return Open('AssetHistory.aspx?assetid=' + id + '&asset=' + encodeURIComponent(F('txtDAssetCode').value)); }
         function ShowImages(id, t) { return Open('ShowImages.aspx?type=' + t + '&adid=' + id); }
-        function ShowAttachments(id, t) { return Open('AttachmentsComman_View.aspx?type=' + t + '&PageCall=Asset&Assetcompid=' + id); }
+        function ShowAttachments(id, t) { return Open('Attachments_View.aspx?type=' + t + '&adid=' + id); }
         function OpenParent(id) { return Open('AddAsset.aspx?type=V&assetDetailId=' + id); }
         function CostBreakup(wip) { return Open('AddAsset_CostBreakup.aspx?AssetDetailId=' + AssetId() + '&Assetcost=' + F('txtAstCost').value + '&IsWip=' + wip); }
         function ShowAdvOpt(a) { var t = F('dgData'); if (t) t.style.display = t.style.display == 'none' ? '' : 'none'; return false; }

@@ -30,7 +30,7 @@
             if (mode == 'E' || mode == 'V') return MDI.Open(pgID, 'AddAsset.aspx?type=' + mode + '&assetDetailId=' + id + (mk ? '&Mode=' + mk : ''));
             if (mode == 'VH') return MDI.Open(pgID, 'AssetHistory.aspx?assetid=' + id + '&asset=' + encodeURIComponent(code));
             if (mode == 'AC') return MDI.Open(pgID, 'AddAsset_CostBreakup.aspx?AssetDetailId=' + id + '&Assetcost=' + Cell(rows[0], 10) + '&IsWip=0');
-            if (mode == 'AT') return MDI.Open(pgID, 'AttachmentsComman_View.aspx?type=E&PageCall=Asset&Assetcompid=' + id);
+            if (mode == 'AT') return MDI.Open(pgID, 'Attachments_View.aspx?type=E&adid=' + id);
             if (mode == 'AI') return MDI.Open(pgID, 'ShowImages.aspx?type=E&adid=' + id);
             return false;
         }
