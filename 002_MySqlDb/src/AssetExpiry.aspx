@@ -4,7 +4,13 @@
     <script type="text/javascript">
         // Submit opens the common filter for ReportType; its choice comes back in hdnFilterIds, the page keeps
         // the report in the session (btnSetSession), then hdnClose 1 prints it.
-        function Enable() { return true; }
+        // The radio chosen says which of the two boxes the expiry is read from.
+        function Enable() {
+            var d = document.getElementById('<%= rdoDate.ClientID %>').checked;
+            document.getElementById('<%= txtDate.ClientID %>').disabled = !d;
+            document.getElementById('<%= txtDays.ClientID %>').disabled = d;
+            return true;
+        }
         var ReportType = 'expiry';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
         function pageLoad() {   // after each load, the partial postbacks too

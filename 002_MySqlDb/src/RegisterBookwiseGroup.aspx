@@ -4,8 +4,10 @@
     <script type="text/javascript">
         // Submit opens the common filter for ReportType; its choice comes back in hdnFilterIds, the page keeps
         // the report in the session (btnSetSession), then hdnClose 1 prints it, 2 shows it as a grid to export.
-        function PeriodDate(t) { }
-        function EnablePurchaseToDt(c) { }
+        // Acquisitions by period or by purchase date; the second date only when its box is checked.
+        function F(id) { return document.getElementById('ctl00_ContentPlaceHolder1_' + id); }
+        function PeriodDate(t) { F('ddlFrom').disabled = F('ddlTo').disabled = t != 'Period'; F('txtPurchaseDateFrom').disabled = t == 'Period'; }
+        function EnablePurchaseToDt(c) { F('txtPurchaseDateTo').disabled = !c.checked; }
         var ReportType = '<%= HttpUtility.JavaScriptStringEncode(Request.QueryString["type"]) %>';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
         function pageLoad() {   // after each load, the partial postbacks too
