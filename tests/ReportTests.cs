@@ -18,6 +18,7 @@ public class ReportTests : IDisposable
     {
         Scalar("delete b, c from tbl_assetdetails d left join tbl_assetdetailbalances b on b.assetdetail_fid=d.assetdetail_pid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.assetcode like 'H13%'");
         Scalar("delete d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid where d.assetcode like 'H13%'");
+        Scalar("delete m, d from tbl_assetamc m left join tbl_assetamcdetails d on d.assetamc_fid=m.assetamc_pid where m.amcdocno like 'H13%'");
     }
 
     const string P = "ctl00$ContentPlaceHolder1$";
@@ -265,8 +266,8 @@ public class ReportTests : IDisposable
     [InlineData("AcquisitionReportGroupwise.aspx?type=acquisitiondate&pgID=87", "crAcquisitionDate_General.rpt|0|", "", "crAcquisitionDate_General")]
     [InlineData("CapitalizationReport.aspx?type=report&reptype=Capital&pgID=89", "|0|", "", "crCapitalization_General")]
     [InlineData("OverrideReport.aspx?type=report&reptype=Override&pgID=94", "|0|", "", "crOverride_General")]
-    [InlineData("RelocationReport.aspx?type=relocation&pgID=90", "crRelocation_General.rpt|0|", "", "crRelocation_General")]
-    [InlineData("AssetExpiry.aspx?type=AMC&pgID=92", "0|Book2|1|Actual", "", "R1ExpiryAMC_With_Details")]
+    [InlineData("RelocationReport.aspx?type=relocation&pgID=90", "crRelocationReport_General.rpt|0|", "", "crRelocationReport_General")]
+    [InlineData("AssetExpiry.aspx?type=amc&pgID=92", "0|Book2|1|Actual", "", "R1ExpiryAMC_With_Details")]
     [InlineData("AssetCard.aspx?type=AssetCard&mode=Menu&pgID=98", "crAssetCard_General_Report.rpt|0|", "", "crAssetCard_General_Report")]
     public void ReportPagePrintsTheChosenReport(string page, string filter, string check, string report)
     {
@@ -294,6 +295,7 @@ public class ReportTests : IDisposable
         Assert.Contains("value=\"crSchedule_Cost.rpt\"", page);
         Assert.DoesNotContain("value=\"crScheduleITA", page);
         Assert.Contains("value=\"crDepCalculationNonIT_General.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=DepCalculationNonIT"));
+        Assert.Contains("value=\"crCapital_General.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=Capital"));
     }
 
     [Fact]
@@ -329,5 +331,27 @@ public class ReportTests : IDisposable
         string page = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
         string file = HttpUtility.UrlDecode(Regex.Match(page, "Download.aspx\\?IsFile=1&FileName=([^'\\\\]*)").Groups[1].Value);
         Assert.Contains(code, File.ReadAllText(file));
+    }
+
+    [Fact]
+    public void AmcExpiryListsTheContractsEndingWithinTheDaysGiven()
+    {
+        int[] period = Period(2091);
+        string near = Code("H13N"), far = Code("H13F");
+        var ids = new List<string>();
+        foreach (var c in new[] { new { Code = near, Days = 10 }, new { Code = far, Days = 60 } })
+        {
+            int id = Asset(c.Code, period[0], 300m, 30m);
+            ids.Add(id.ToString());
+            object amc = Scalar("insert into tbl_assetamc (amcdocno, amcdocdate, amcfrom, amcupto, amcamount, company_fid) values (@p0, curdate(), curdate(), curdate() + interval @p1 day, 90, 1); select last_insert_id()", c.Code, c.Days);
+            Scalar("insert into tbl_assetamcdetails (assetamc_fid, assetdetail_fid, company_fid) values (@p0, @p1, 1)", amc, id);
+        }
+        var s = new Site();
+        s.Get("AssetExpiry.aspx?type=amc&pgID=92");
+        s.PostBack(new Dictionary<string, string> { { P + "exp", "rdoDays" }, { P + "txtDays", "30" }, { P + "ddlReportType", "R1ExpiryAMC_With_Details.rpt" },
+            { P + "hdnFilterIds", string.Join(",", ids) + "|Book2|1|Actual" }, { P + "btnSetSession", "" } });
+        string report = s.Print();
+        Assert.Contains("<td>" + near + "</td>", report);
+        Assert.DoesNotContain(far, report);
     }
 }

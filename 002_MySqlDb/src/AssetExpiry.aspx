@@ -11,7 +11,7 @@
             document.getElementById('<%= txtDays.ClientID %>').disabled = d;
             return true;
         }
-        var ReportType = 'expiry';
+        var ReportType = 'Expiry';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
         function pageLoad() {   // after each load, the partial postbacks too
             var c = document.getElementById('<%= hdnClose.ClientID %>').value;

@@ -28,7 +28,7 @@
             if (c == '') return;
             if (c == '1' && o && !o.closed) {
                 var ids = o.document.getElementById('ctl00_ContentPlaceHolder1_hdnFilterIds'), ids2 = o.document.getElementById('ctl00_ContentPlaceHolder1_hdnFilterIds2');
-                if (ids) ids.value = (F('ddlReports') ? F('ddlReports').value + '|' : '') + F('hdnFilter').value + (/[?&]type=report/.test(location.search) ? F('hdnFilterText').value : '');
+                if (ids) ids.value = (F('ddlReports') && F('ddlReports').options.length ? F('ddlReports').value + '|' : '') + F('hdnFilter').value + (/[?&]type=report/.test(location.search) ? F('hdnFilterText').value : '');
                 if (ids2) ids2.value = '1';
                 if (o.FilterDone) o.FilterDone(); else if (o.__doPostBack) o.__doPostBack('', 'filter');
             }

@@ -4,7 +4,7 @@
     <script type="text/javascript">
         // Submit opens the common filter for ReportType; its choice comes back in hdnFilterIds, the page keeps
         // the report in the session (btnSetSession), then hdnClose 1 prints it, 2 shows it as a grid to export.
-        var ReportType = 'relocation';
+        var ReportType = 'RelocationReport';
         function FilterDone() { document.getElementById('<%= btnSetSession.ClientID %>').click(); }
         function pageLoad() {   // after each load, the partial postbacks too
             var c = document.getElementById('<%= hdnClose.ClientID %>').value;
