@@ -14,12 +14,14 @@ namespace AssetExpert.Tests
     /// the admin may see and periods for the books in use are put in MariaDB first (the masters' pages are another area).
     /// </summary>
     [Collection("asset register")]
-    public class AssetRegisterTests
+    public class AssetRegisterTests : IDisposable
     {
         const string P = "ctl00$ContentPlaceHolder1$";
         static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7);
         static readonly int Location, Category;
         const string Purchase = "15/04/2026";
+
+        public AssetRegisterTests() { Dispose(); }
 
         static AssetRegisterTests()
         {
@@ -29,6 +31,16 @@ namespace AssetExpert.Tests
             foreach (string book in new[] { "Book1", "Book2" })
                 if (Convert.ToInt32(Scalar("select count(*) from tbl_periods where book_fid=@p0 and company_fid=1 and periodfrom<='2026-04-15' and periodto>='2026-04-15'", book)) == 0)
                     Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values(@p0,1,'2026-04-01','2027-03-31',1,365,0)", book);
+        }
+
+        /// <summary>The copy is unlicensed and holds 26 assets at most: each test removes the assets it made (codes H12...).</summary>
+        public void Dispose()
+        {
+            const string mine = "(select assetdetail_pid from tbl_assetdetails where assetcode like 'H12%')";
+            foreach (string t in new[] { "tbl_assetcost", "tbl_assetrates", "tbl_assetvouchers", "tbl_assetcostbreakup", "tbl_assetshiftdetails", "tbl_epcg", "tbl_epcgexportdetails", "tbl_assetsaledetails" })
+                Scalar("delete from " + t + " where assetdetail_fid in " + mine);
+            Scalar("delete from tbl_assethistory where type_id in " + mine);
+            Scalar("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.assetcode like 'H12%'");
         }
 
         static int Insert(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
@@ -110,6 +122,17 @@ namespace AssetExpert.Tests
             }
         }
 
+        /// <summary>An asset added through AddAsset; returns its id.</summary>
+        static int NewAsset(Browser b, string code, string cost = "1000", Dictionary<string, string> more = null)
+        {
+            b.AddAsset(code, cost, more);
+            int id = AssetId(code);
+            Assert.True(id > 0, b.Message);
+            return id;
+        }
+
+        static long Count(string sql, params object[] args) { return Convert.ToInt64(Scalar(sql, args)); }
+
         static int AssetId(string code) { return Convert.ToInt32(Scalar("select ifnull(max(assetdetail_pid),0) from tbl_assetdetails where assetcode=@p0 and company_fid=1", code)); }
 
         // ---- the register: add, list, delete, duplicate, export
@@ -180,6 +203,204 @@ namespace AssetExpert.Tests
             Match m = Regex.Match(b.Html, "Download\\.aspx\\?IsFile=1&FileName=([^']*)'");
             Assert.True(m.Success);
             Assert.Contains(code, File.ReadAllText(m.Groups[1].Value));
+        }
+
+        [Fact]
+        public void AssetEditedOnAddAssetIsSavedAndShownReadOnlyInView()
+        {
+            var b = new Browser();
+            string code = "H12U" + Run;
+            int id = NewAsset(b, code);
+            b.AllFields = true;
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\" value=\"Update\"", b.Html);
+            b.PostBack(new Dictionary<string, string> { { "txtDDescription", "H12 changed " + code }, { "btnAssetDetailsSubmit", "Update" } });
+            Assert.Equal("H12 changed " + code, Scalar("select assetdetaildescription from tbl_assetdetails where assetdetail_pid=@p0", id));
+            b.Get("AddAsset.aspx?type=V&assetDetailId=" + id + "&pgID=40&lvl=1");
+            Assert.Contains("value=\"H12 changed " + code + "\"", b.Html);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\"[^>]*disabled", b.Html);
+        }
+
+        [Fact]
+        public void TheEvaluationCopyRefusesAnAssetPastItsCap()
+        {
+            long have = Count("select count(*) from tbl_assetdetails where company_fid=1");
+            int asset = Insert("insert into tbl_assets(location_fid,assetcategory_fid,company_fid) values(@p0,@p1,1)", Location, Category);
+            try
+            {
+                for (long i = have; i <= 25; i++)
+                    Scalar("insert into tbl_assetdetails(assetdetail_pid,asset_fid,assetcode,company_fid) values((select ifnull(max(d.assetdetail_pid),0)+1 from tbl_assetdetails d),@p0,@p1,1)", asset, "H12F" + Run + i);
+                var b = new Browser();
+                string code = "H12Z" + Run;
+                b.AddAsset(code);
+                Assert.Equal("Evaluation copy does not permit adding more than 25 assets.", b.Message);
+                Assert.Equal(0, AssetId(code));
+            }
+            finally
+            {
+                Scalar("delete from tbl_assetdetails where asset_fid=@p0", asset);
+                Scalar("delete from tbl_assets where asset_pid=@p0", asset);
+            }
+        }
+
+        [Fact]
+        public void VoucherAddedOnAddVoucherIsListedOnTheAssetsVoucherTab()
+        {
+            var b = new Browser();
+            string code = "H12V" + Run;
+            int id = NewAsset(b, code);
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            Assert.Contains("'AddVoucher.aspx?type=' + t + '&assetdetailid=' + AssetId()", b.Html);
+            b.Get("AddVoucher.aspx?type=A&assetdetailid=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtVoucherNo", "VN" + Run }, { "txtVVoucherDate", "16/04/2026" }, { "txtVAmount", "1000" }, { "btnSubmitVoucher", "Submit" } });
+            Assert.Equal(1L, Count("select count(*) from tbl_assetvouchers where assetdetail_fid=@p0 and voucherno=@p1 and voucheramount=1000", id, "VN" + Run));
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "imgVoucher", "" }, { "__EVENTTARGET", P + "imgVoucher" } });
+            Assert.NotNull(b.Row("VN" + Run));
+        }
+
+        [Fact]
+        public void CostBreakupLineAddedIsListedAndEditedOnItsDetailsPage()
+        {
+            var b = new Browser();
+            int id = NewAsset(b, "H12B" + Run);
+            string q = "AssetDetailId=" + id + "&Assetcost=1000&IsWip=0&pgID=40&lvl=1";
+            b.Get("AddAsset_CostBreakup.aspx?" + q);
+            b.PostBack(new Dictionary<string, string> { { "txtDetails", "Motor" + Run }, { "txtamount", "400" }, { "btnAddBreakCost", "Add" } });
+            Assert.Contains("value=\"Motor" + Run + "\"", b.Html);
+            Assert.Contains("Total: 400", b.Html);
+            object pid = Scalar("select costbreakup_pid from tbl_assetcostbreakup where assetdetail_fid=@p0", id);
+            b.Get("AddAsset_CostBreakupDetails.aspx?type=E&" + q + "&pid=" + pid);
+            Assert.Contains("value=\"400\"", b.Html);
+            b.PostBack(new Dictionary<string, string> { { "txtDesc", "Pump" + Run }, { "txtAmount", "450" }, { "btnSubmit", "Update" } });
+            Assert.Equal(1L, Count("select count(*) from tbl_assetcostbreakup where costbreakup_pid=@p0 and details=@p1 and amount=450", pid, "Pump" + Run));
+        }
+
+        [Fact]
+        public void MassChangeMovesTheAssetsTheHistoryListsItAndUndoRestoresIt()
+        {
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,1)", "H12M" + Run);
+            var b = new Browser();
+            string code = "H12M" + Run;
+            int id = NewAsset(b, code);
+            b.OpenFromMenu("Asset.aspx?type=M");
+            Assert.Contains("'AssetChangeMstr.aspx?ids=' + ids.join(',')", b.Html);
+            b.Get("AssetChangeMstr.aspx?ids=" + id + "&pgID=43&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlDepartment", dept.ToString() }, { "txtDate", "20/04/2026" }, { "txtChallanNo", "CH" + Run }, { "btnSubmit", "Submit" } });
+            Assert.Equal(dept, Convert.ToInt32(Scalar("select department_fid from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
+
+            b.Get("AssetHistory.aspx?assetid=" + id + "&asset=" + code + "&pgID=40&lvl=1");
+            Assert.NotNull(b.Row("H12M" + Run));
+            b.Toolbar(0, null, "H12M" + Run);
+            Assert.Null(b.Row("H12M" + Run));
+            Assert.Equal(0, Convert.ToInt32(Scalar("select ifnull(department_fid,0) from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
+        }
+
+        [Fact]
+        public void MassChangeRefusesSoldAssets()
+        {
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,1)", "H12S" + Run);
+            var b = new Browser();
+            int id = NewAsset(b, "H12S" + Run);
+            Scalar("insert into tbl_assetsaledetails(assetdetail_fid,company_fid) values(@p0,1)", id);
+            b.Get("AssetChangeMstr.aspx?ids=" + id + "&pgID=43&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlDepartment", dept.ToString() }, { "txtDate", "20/04/2026" }, { "btnSubmit", "Submit" } });
+            Assert.Equal("Assets cannot be modified,assets may contain sold or discard asset.", b.Message);
+            Assert.Equal(0L, Count("select count(*) from tbl_assethistory where type_id=@p0", id));
+        }
+
+        [Fact]
+        public void ComponentAttributeChangeIsShownInTheComponentHistory()
+        {
+            var b = new Browser();
+            string code = "H12K" + Run;
+            int id = NewAsset(b, code);
+            b.OpenFromMenu("ViewComponent.aspx");
+            Assert.Contains(">" + code + "<", b.Html);
+            b.Get("CompChangeMstr.aspx?astId=" + id + "&pgID=42&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtDate", "21/04/2026" }, { "ddlDAssetType", "head" }, { "btnSubmit", "Submit" } });
+            Assert.Equal("head", Scalar("select assettype_fid from tbl_assetdetails where assetdetail_pid=@p0", id));
+            b.Get("ComponentHistory.aspx?compid=" + id + "&asset=" + code + "&pgID=42&lvl=1");
+            Assert.Contains("21-04-2026", b.Html);
+        }
+
+        [Fact]
+        public void WorkInProgressIsCapitalisedFromTheWipList()
+        {
+            var b = new Browser();
+            string code = "H12W" + Run;
+            int id = NewAsset(b, code, "1000", new Dictionary<string, string> { { "ddlDAssetType", "wip" } });
+            b.Register(code, "WIP");
+            Assert.NotNull(b.Row(code));
+            Assert.Contains("'AddAssetWIP.aspx?ids=' + ids.join(',')", b.Html);
+            b.Get("AddAssetWIP.aspx?ids=" + id + "&pgID=41&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlAssetType", "ind" }, { "txtDate", "22/04/2026" }, { "txtChangeDate", "22/04/2026" }, { "btnSubmitAsset", "Submit" } });
+            Assert.Matches("hdnIsClose\"[^>]*value=\"1\"", b.Html);
+            Assert.Equal("ind", Scalar("select assettype_fid from tbl_assetdetails where assetdetail_pid=@p0", id));
+        }
+
+        [Fact]
+        public void CopyAssetCodeFillsTheEmptyBarcodeOfTheFilteredAssets()
+        {
+            var b = new Browser();
+            string code = "H12Q" + Run;
+            int id = NewAsset(b, code);
+            b.OpenFromMenu("CloneCode.aspx");
+            b.PostBack(new Dictionary<string, string> { { "hdnFilterIds", id.ToString() }, { "chkBarcode", "on" }, { "btnHiddenButton", "Copy" } });
+            Assert.Equal(code, Scalar("select barcode from tbl_assetdetails where assetdetail_pid=@p0", id));
+        }
+
+        [Fact]
+        public void ShiftsSetOnAssetUseAreKeptForTheAsset()
+        {
+            var b = new Browser();
+            string code = "H12N" + Run;
+            int id = NewAsset(b, code);
+            b.OpenFromMenu("ViewAssetUse.aspx");
+            b.PostBack(new Dictionary<string, string> { { "txtPager", "1000" }, { "btnPaging", "Go" } });
+            Assert.NotNull(b.Row(code));
+            b.Get("AssetUse.aspx?type=A&id=" + id + "&sdate=01-05-2026&edate=03-05-2026&assetcode=" + code + "&pgID=45&lvl=1");
+            string box = Regex.Match(b.Html, "name=\"([^\"]*)chkDS\"").Groups[1].Value;
+            b.PostBack(new Dictionary<string, string> { { box + "chkDS", "on" }, { "btnSubmit", "Submit" } });
+            Assert.Equal(1L, Count("select count(*) from tbl_assetshiftdetails where assetdetail_fid=@p0 and shiftdate='2026-05-01' and shiftused=1", id));
+            Assert.Equal(1L, Count("select count(*) from tbl_assetshiftdetails where assetdetail_fid=@p0", id)); // single shift, the default, is not kept
+        }
+
+        [Fact]
+        public void RateEditedOnEditShowRatesIsListedOnShowRates()
+        {
+            var b = new Browser();
+            int id = NewAsset(b, "H12R" + Run);
+            b.Get("ShowRates.aspx?type=E&pid=" + id + "&pgID=46&lvl=1");
+            object rate = Scalar("select assetrate_pid from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2'", id);
+            object period = Scalar("select period_fid from tbl_assetrates where assetrate_pid=@p0", rate);
+            Assert.NotNull(b.Row(rate.ToString()));
+            b.Get("EditShowRates.aspx?type=E&assetdetailid=" + id + "&assetrateid=" + rate + "&period=" + period + "&book=Book2&pgID=46&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtDepRate", "12.5" }, { "btnUpdate", "Update" } });
+            Assert.Matches("hdnId\"[^>]*value=\"1\"", b.Html);
+            b.Get("ShowRates.aspx?type=E&pid=" + id + "&pgID=46&lvl=1");
+            Assert.Contains("12.5", b.Row(rate.ToString()));
+        }
+
+        [Fact]
+        public void EpcgExportAddedAgainstAnEpcgAssetLowersWhatIsPending()
+        {
+            var b = new Browser();
+            string code = "H12G" + Run;
+            int id = NewAsset(b, code);
+            b.AllFields = true;
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "imgEpcg", "" }, { "__EVENTTARGET", P + "imgEpcg" } });
+            b.PostBack(new Dictionary<string, string> { { "ddlIsEpcg", "1" }, { "txtLicense", "L" + Run }, { "txtTotalObl", "5000" }, { "btnEpcg", "Submit" } });
+            b.AllFields = false;
+            b.OpenFromMenu("EPCGDetail_ViewMain.aspx");
+            Assert.Equal("5000", b.Row(code)[7]);
+            b.Get("EPCGDetail_Add.aspx?type=A&AID=" + id + "&pgID=47&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtInvNo", "INV" + Run }, { "txtDate", "23/04/2026" }, { "txtAmount", "1500" }, { "btnSubmit", "Submit" } });
+            b.Get("EPCGDetails_View.aspx?type=E&AID=" + id + "&pgID=47&lvl=1");
+            Assert.NotNull(b.Row("INV" + Run));
+            b.OpenFromMenu("EPCGDetail_ViewMain.aspx");
+            Assert.Equal("3500", b.Row(code)[7]);
         }
 
         // ---- the common filter

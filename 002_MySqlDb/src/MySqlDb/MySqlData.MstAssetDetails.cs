@@ -231,6 +231,20 @@ namespace MySqlDb
                 }
                 isdone = dtr.UpdateDB(sql, out dtr.Err);
             }
+            else if (ht.ContainsKey("Modify") && ht["Fields"] is FieldNames.AssetDetails)
+            {
+                // Component attribute change (CompChangeMstr): per asset a history row of type 'C' with the old and new
+                // type, inward type, ownership, sub-category and user, then the new values ("0" or 0: no change).
+                FieldNames.AssetDetails f = (FieldNames.AssetDetails)ht["Fields"];
+                string vals = "if(@t='0',assettype_fid,@t),if(@i='0',inwardtype_fid,@i),if(@o='0',ownershiptype_fid,@o),if(@s=0,subcategory_fid,@s),if(@u=0,assetuser_fid,@u)";
+                foreach (string cid in Conversion.C.Str(ht["CompIds"]).Split(','))
+                {
+                    object[] args = { "@d", DAL.DataTier.yymmdd(Conversion.C.Str(ht["Cdate"])), "@t", f.AssetType_Fid, "@i", f.InwardType_Fid, "@o", f.OwnershipType_Fid, "@s", f.SubCategory_fid, "@u", f.AssetUser_Fid, "@id", Conversion.C.Int(cid) };
+                    if (dtr.ParamaterizedUpdateDB("insert into tbl_assethistory(type,type_id,changedate,company_fid,oldassettype_fid,oldinwardtype_fid,oldownershiptype_fid,oldsubcategory_fid,oldassetuser_fid,newassettype_fid,newinwardtype_fid,newownershiptype_fid,newsubcategory_fid,newassetuser_fid) select 'C',assetdetail_pid,@d,company_fid,assettype_fid,inwardtype_fid,ownershiptype_fid,subcategory_fid,assetuser_fid," + vals + " from tbl_assetdetails where assetdetail_pid=@id", out dtr.Err, args) > 0)
+                        isdone += dtr.ParamaterizedUpdateDB("update tbl_assetdetails set assettype_fid=if(@t='0',assettype_fid,@t),inwardtype_fid=if(@i='0',inwardtype_fid,@i),ownershiptype_fid=if(@o='0',ownershiptype_fid,@o),subcategory_fid=if(@s=0,subcategory_fid,@s),assetuser_fid=if(@u=0,assetuser_fid,@u) where assetdetail_pid=@id", out dtr.Err, args);
+                }
+                return isdone;
+            }
             else if (ht.ContainsKey("Modify"))
             {
                 string[] Ids = Conversion.C.Str(ht["CompIds"]).Split(',');
