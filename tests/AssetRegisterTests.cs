@@ -112,11 +112,11 @@ namespace AssetExpert.Tests
                 string pg = OpenFromMenu("Asset.aspx?type=A");
                 Assert.Contains("return MDI.Open(pgID, 'AddAsset.aspx?type=A')", Html);
                 Get("AddAsset.aspx?type=A&pgID=" + pg + "&lvl=1");
-                PostBack(new Dictionary<string, string> { { "ddlAssetCat", Category.ToString() }, { "__EVENTTARGET", P + "ddlAssetCat" } });
+                PostBack(new Dictionary<string, string> { { "ddlAssetCat", Category.ToString() }, { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "ddlAssetCat" } });
                 var v = new Dictionary<string, string> {
                     { "ddlDInwardType", "purchase" }, { "ddlDAssetType", "ind" }, { "ddlDOwnershipType", "owned" }, { "ddlLocation", Location.ToString() },
                     { "txtDDescription", "H12 asset " + code }, { "txtDAssetCode", code }, { "txtDPurchaseDate", Purchase }, { "txtUse", Purchase },
-                    { "txtAstCost", cost }, { "txtDQuantity", "1" }, { "btnAssetDetailsSubmit", "Submit" }, { "__EVENTTARGET", "" } };
+                    { "txtAstCost", cost }, { "txtDQuantity", "1" }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Submit" }, { "__EVENTTARGET", "" } };
                 if (more != null) foreach (var kv in more) v[kv.Key] = kv.Value;
                 PostBack(v);
             }
@@ -214,7 +214,7 @@ namespace AssetExpert.Tests
             b.AllFields = true;
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\" value=\"Update\"", b.Html);
-            b.PostBack(new Dictionary<string, string> { { "txtDDescription", "H12 changed " + code }, { "btnAssetDetailsSubmit", "Update" } });
+            b.PostBack(new Dictionary<string, string> { { "txtDDescription", "H12 changed " + code }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" } });
             Assert.Equal("H12 changed " + code, Scalar("select assetdetaildescription from tbl_assetdetails where assetdetail_pid=@p0", id));
             b.Get("AddAsset.aspx?type=V&assetDetailId=" + id + "&pgID=40&lvl=1");
             Assert.Contains("value=\"H12 changed " + code + "\"", b.Html);
@@ -255,7 +255,7 @@ namespace AssetExpert.Tests
             b.PostBack(new Dictionary<string, string> { { "txtVoucherNo", "VN" + Run }, { "txtVVoucherDate", "16/04/2026" }, { "txtVAmount", "1000" }, { "btnSubmitVoucher", "Submit" } });
             Assert.Equal(1L, Count("select count(*) from tbl_assetvouchers where assetdetail_fid=@p0 and voucherno=@p1 and voucheramount=1000", id, "VN" + Run));
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
-            b.PostBack(new Dictionary<string, string> { { "imgVoucher", "" }, { "__EVENTTARGET", P + "imgVoucher" } });
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgVoucher" } });
             Assert.NotNull(b.Row("VN" + Run));
         }
 
@@ -379,7 +379,8 @@ namespace AssetExpert.Tests
             b.PostBack(new Dictionary<string, string> { { "txtDepRate", "12.5" }, { "btnUpdate", "Update" } });
             Assert.Matches("hdnId\"[^>]*value=\"1\"", b.Html);
             b.Get("ShowRates.aspx?type=E&pid=" + id + "&pgID=46&lvl=1");
-            Assert.Contains("12.5", b.Row(rate.ToString()));
+            Assert.Equal(1L, Count("select count(*) from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2' and deprate=12.5", id));
+            Assert.Contains("12.5", b.Row("01-04-2026 To 31-03-2027"));
         }
 
         [Fact]
@@ -390,8 +391,8 @@ namespace AssetExpert.Tests
             int id = NewAsset(b, code);
             b.AllFields = true;
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
-            b.PostBack(new Dictionary<string, string> { { "imgEpcg", "" }, { "__EVENTTARGET", P + "imgEpcg" } });
-            b.PostBack(new Dictionary<string, string> { { "ddlIsEpcg", "1" }, { "txtLicense", "L" + Run }, { "txtTotalObl", "5000" }, { "btnEpcg", "Submit" } });
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgEpcg" } });
+            b.PostBack(new Dictionary<string, string> { { "ddlIsEpcg", "1" }, { "txtLicense", "L" + Run }, { "txtTotalObl", "5000" }, { P + "excise", "rdoExciseYes" }, { "btnEpcg", "Submit" } });
             b.AllFields = false;
             b.OpenFromMenu("EPCGDetail_ViewMain.aspx");
             Assert.Equal("5000", b.Row(code)[7]);

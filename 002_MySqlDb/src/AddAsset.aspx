@@ -264,8 +264,8 @@
         <br /><asp:Label ID="Label48" runat="server" Text="Address" />
         <asp:TextBox ID="txtEpcgAddress" runat="server" />
         <br /><asp:Label ID="Label47" runat="server" Text="Excise certificate" />
-        <telerik:RadioButton ID="rdoExciseYes" runat="server" />
-        <telerik:RadioButton ID="rdoExciseNo" runat="server" />
+        <asp:RadioButton ID="rdoExciseYes" runat="server" GroupName="excise" Text="Yes" />
+        <asp:RadioButton ID="rdoExciseNo" runat="server" GroupName="excise" Text="No" Checked="true" />
         <asp:Button ID="btnEpcg" runat="server" Text="Submit" OnClick="btnEpcg_Click" />
         <asp:Button ID="btnExportDetail" runat="server" Text="Export Details" />
     </asp:View>
