@@ -4,6 +4,17 @@
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
     <rm:RightsManager ID="RightsManager1" runat="server" />
+    <script type="text/javascript">
+        // The Submit button's script calls CloseWindow() once the form checks out: here that lets the form post,
+        // and the window closes after the save (hdnSuccess 1), reloading the asset's voucher list.
+        function CloseWindow() { return true; }
+        window.onload = function () {
+            if (document.getElementById('ctl00_ContentPlaceHolder1_hdnSuccess').value == '1') {
+                if (window.opener && !window.opener.closed) window.opener.location.reload();
+                MDI.Close();
+            }
+        };
+    </script>
     <table class="dataEntry">
         <tr><td>Vendor</td><td><asp:DropDownList ID="ddlVVendor" runat="server" /></td></tr>
         <tr><td>Voucher No</td><td><asp:TextBox ID="txtVoucherNo" runat="server" /></td></tr>
