@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using AssetExpert.Tests;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+// Reports (issue 13) through the running site: a report page keeps its choice in Session["Reports"],
+// Print.aspx fills the report from it (Reports.ReturnDsReports) and exports it through the Crystal
+// stand-in to temp/; Download.aspx and tmp.aspx stream files. Logged in as the first company's admin.
+[Collection("web")]
+public class ReportTests
+{
+    const string P = "ctl00$ContentPlaceHolder1$";
+
+    class Site : WebSession.Browser
+    {
+        public Site() { AllFields = true; LogIn(WebSession.Password); }
+
+        /// <summary>Opens a report page and posts its form back with the given values.</summary>
+        public string Post(string path, Dictionary<string, string> values)
+        {
+            Get(path);
+            var v = new Dictionary<string, string>();
+            foreach (var kv in values) v[kv.Key.StartsWith("__") ? kv.Key : P + kv.Key] = kv.Value;
+            return PostBack(v, path);
+        }
+
+        /// <summary>Print.aspx as the report page opens it: the exported file's text ("" if none) and the page.</summary>
+        public string Print(string export = null)
+        {
+            string page = Get("Print.aspx");
+            if (export != null) page = PostBack(new Dictionary<string, string> { { "ddlExp", export }, { "btnExp", "Export" } });
+            string file = HttpUtility.HtmlDecode(Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+            if (file == "" || file == "1") return file;
+            return new System.Net.WebClient().DownloadString(WebSession.Site + "temp/" + file);
+        }
+    }
+
+    /// <summary>A period of book Book2 with one sub-period, in a year no other test uses; its ids.</summary>
+    static int[] Period(int year)
+    {
+        object p = Scalar("select period_pid from tbl_periods where book_fid='Book2' and company_fid=1 and periodfrom=@p0", year + "-04-01");
+        if (p == null)
+            p = Scalar("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', 1, @p0, @p1); select last_insert_id()", year + "-04-01", (year + 1) + "-03-31");
+        object sp = Scalar("select subperiod_pid from tbl_subperiods where period_fid=@p0", p);
+        if (sp == null)
+            sp = Scalar("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, 1, @p1, @p2); select last_insert_id()", p, year + "-04-01", (year + 1) + "-03-31");
+        return new[] { Convert.ToInt32(p), Convert.ToInt32(sp) };
+    }
+
+    /// <summary>An asset of category H13 with its cost in Book2 and its depreciation for the period; its detail id.</summary>
+    static int Asset(string code, int period, decimal cost, decimal dep)
+    {
+        object cat = Scalar("select assetcategory_pid from tbl_assetcategory where assetcategorycode='H13'")
+            ?? Scalar("insert into tbl_assetcategory (assetcategorycode, assetcategoryname, company_fid) values ('H13', 'H13 machines', 1); select last_insert_id()");
+        object a = Scalar("insert into tbl_assets (assetcategory_fid, assetdescription, company_fid) values (@p0, @p1, 1); select last_insert_id()", cat, code);
+        object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, @p1, @p2, 1, '2020-04-01', 1); select last_insert_id()", a, code, code + " lathe");
+        Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost) values (@p0, 'Book2', 1, @p1)", d, cost);
+        Scalar("insert into tbl_assetdetailbalances (assetdetail_fid, book_fid, company_fid, period_fid, progcost, depreciation, closingbal, daysinuse) values (@p0, 'Book2', 1, @p1, @p2, @p3, @p2 - @p3, 365)", d, period, cost, dep);
+        return Convert.ToInt32(d);
+    }
+
+    static string Code(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant(); }
+
+    [Fact]
+    public void RegisterPrintsTheFilteredAssetsOfThePeriod()
+    {
+        int[] period = Period(2091);
+        string inside = Code("H13R"), outside = Code("H13X");
+        int id = Asset(inside, period[0], 1000m, 250m);
+        Asset(outside, period[0], 500m, 50m);
+        var s = new Site();
+        s.Get("RegisterBookwise.aspx?type=Register&pgID=81");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        s.PostBack(new Dictionary<string, string> { { P + "ddlFrom", period[1].ToString() }, { P + "ddlTo", period[1].ToString() },
+            { P + "hdnFilterIds", "r_Register_Bookwise.rpt|" + id + "|" + inside }, { P + "btnSetSession", "" } });
+        Assert.Contains("value=\"1\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        string report = s.Print();
+        Assert.Contains("<h2>r_Register_Bookwise</h2>", report);
+        Assert.Contains("<td>" + inside + "</td>", report);
+        Assert.DoesNotContain(outside, report);
+        Assert.Contains("<td>250</td>", report);
+    }
+
+    [Fact]
+    public void ShiftReportPrintsTheShiftDetailsReport()
+    {
+        var s = new Site();
+        s.Post("ShiftReport.aspx?pgID=93", new Dictionary<string, string> {
+            { "hdnFilterIds", "0|" }, { "txtFromDt", "01/04/2020" }, { "txtToDt", "31/03/2021" }, { "btnSetSession", "" } });
+        Assert.Contains("value=\"1\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        string report = s.Print();
+        Assert.Contains("<h2>CrShiftDetails</h2>", report);
+    }
+
+    /// <summary>Keeps the register of one asset in the session through RegisterBookwise; the asset's code.</summary>
+    static string KeepRegister(Site s)
+    {
+        int[] period = Period(2091);
+        string code = Code("H13R");
+        int id = Asset(code, period[0], 1000m, 250m);
+        s.Get("RegisterBookwise.aspx?type=Register&pgID=81");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        s.PostBack(new Dictionary<string, string> { { P + "ddlFrom", period[1].ToString() }, { P + "ddlTo", period[1].ToString() },
+            { P + "hdnFilterIds", "r_Register_Bookwise.rpt|" + id + "|" + code }, { P + "btnSetSession", "" } });
+        return code;
+    }
+
+    [Fact]
+    public void PrintExportsInTheChosenFormatOrKeepsTheReportForTheViewer()
+    {
+        var s = new Site();
+        string code = KeepRegister(s);
+        Assert.StartsWith("%PDF", s.Print("pdf"));
+        string xls = s.Print("xls");
+        Assert.StartsWith("r_Register_Bookwise", xls);
+        Assert.Contains("\t" + code + "\t", xls);
+        Assert.Equal("1", s.Print("rpt"));
+        Assert.Contains("<td>" + code + "</td>", s.Get("PrintCRV.aspx"));
+    }
+
+    [Fact]
+    public void PrintWithoutAReportOrFromAnotherSiteExportsNothing()
+    {
+        var s = new Site();
+        s.Get("Reports.aspx?type=Register");              // Reports.aspx drops the report kept before
+        Assert.Equal("", s.Print());
+        KeepRegister(s);
+        s.Url = "http://elsewhere.example/";               // another host's page: error page
+        s.Get("PrintCRV.aspx");
+        Assert.EndsWith("/error.aspx", new Uri(s.Url).AbsolutePath);
+    }
+
+    [Fact]
+    public void ScheduleListsTheReportsForItsTypeAndPrintsTheChosenOne()
+    {
+        Scalar("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) select 'Book1', 1, '2091-04-01', '2092-03-31' from dual where not exists (select 1 from tbl_periods where book_fid='Book1' and periodfrom='2091-04-01')");
+        var s = new Site();
+        string page = s.Get("ScheduleITA.aspx?type=ScheduleITA&pgID=86");
+        Assert.Contains("value=\"crScheduleITAWithoutDep_General.rpt\"", page);
+        Assert.DoesNotContain("crScheduleITAWithDep_General.rpt", page);
+        page = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "chkDepSep" }, { P + "chkDepSep", "on" } });
+        Assert.Contains("value=\"crScheduleITAWithDep_General.rpt\"", page);
+        string year = Regex.Match(page, "<option value=\"(\\d+)\">01-04-2091 To 31-03-2092</option>").Groups[1].Value;
+        s.PostBack(new Dictionary<string, string> { { P + "chkDepSep", "on" }, { P + "ddlFinancialYear", year },
+            { P + "ddlReports", "crScheduleITAWithDep_General.rpt" }, { P + "btnSubmit", "Submit" } });
+        Assert.Contains("<h2>crScheduleITAWithDep_General</h2>", s.Print());
+    }
+
+    [Fact]
+    public void TaxAuditReportKeepsItsTypeForTheNextExport()
+    {
+        Scalar("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) select 'Book1', 1, '2091-04-01', '2092-03-31' from dual where not exists (select 1 from tbl_periods where book_fid='Book1' and periodfrom='2091-04-01')");
+        var s = new Site();
+        string page = s.Get("ScheduleITA.aspx?type=3CD&pgID=86");
+        string year = Regex.Match(page, "<option value=\"(\\d+)\">01-04-2091 To 31-03-2092</option>").Groups[1].Value;
+        s.PostBack(new Dictionary<string, string> { { P + "ddlFinancialYear", year }, { P + "ddlReports", "cr3CD_General.rpt" }, { P + "btnSubmit", "Submit" } });
+        Assert.Contains("<h2>cr3CD_General</h2>", s.Print());
+        Assert.Contains("<h2>cr3CD_General</h2>", s.Print("htm"));   // main and subreport data again: the type is 3CD still
+    }
+
+    [Fact]
+    public void MonthwiseDepreciationShowsAGridThatDownloadsAsCsvAndExcel()
+    {
+        int[] period = Period(2093);
+        string code = Code("H13M");
+        int id = Asset(code, period[0], 800m, 120m);
+        var s = new Site();
+        s.Get("ScheduleBookwise.aspx?type=DepCalculationMonthwise&pgID=85");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        s.PostBack(new Dictionary<string, string> { { P + "ddlFrom", period[0].ToString() }, { P + "ddlTo", period[0].ToString() },
+            { P + "hdnFilterIds", "crDepCalculationMonthwise_General.rpt|" + id + "|" + code }, { P + "btnSetSession", "" } });
+        Assert.Contains("value=\"2\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        string grid = s.Get("DepriciationReports.aspx?PageType=period");
+        Assert.Contains(code, grid);
+        Assert.Contains("Dep for period 01-04-2093 - 31-03-2094", grid);
+        string page = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "0" } });
+        string file = Regex.Match(page, "Download.aspx\\?IsFile=1&FileName=([^']*)'").Groups[1].Value;
+        s.Get("Download.aspx?IsFile=1&FileName=" + HttpUtility.UrlEncode(file));
+        string csv = s.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
+        Assert.Contains(code, csv);
+        Assert.Contains("120", csv);
+        s.Get("Download.aspx?IsFile=0&Type=Excel&FileName=dtdata");
+        string xls = s.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
+        Assert.StartsWith("Asset Code\tAsset Description", xls);
+        Assert.Contains(code + "\t" + code + " lathe", xls);
+    }
+
+    [Fact]
+    public void UsefulLifeListsTheRemainingLifeAndExpiredAssetsOnlyWhenAsked()
+    {
+        string living = Code("H13L"), expired = Code("H13E");
+        Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2099-07-01' where assetdetail_pid=@p0", Asset(living, Period(2091)[0], 100m, 10m));
+        Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2080-01-01' where assetdetail_pid=@p0", Asset(expired, Period(2091)[0], 100m, 10m));
+        Scalar("update tbl_assets set location_fid=0 where assetdescription in (@p0, @p1)", living, expired);   // the admin's locations are "0"
+        var s = new Site();
+        s.Get("ReportAssetUsefulLife.aspx?pgID=97");
+        string grid = s.PostBack(new Dictionary<string, string> { { P + "txtdate", "2090-01-01" }, { P + "btnsubmit", "Show" } });
+        Assert.Matches("<td>" + living + "</td>.*<td>9</td><td>6</td><td>\\d+</td>", Regex.Replace(grid, "\\s+", ""));
+        Assert.DoesNotContain(expired, grid);
+        grid = s.PostBack(new Dictionary<string, string> { { P + "txtdate", "2090-01-01" }, { P + "chkExpiredAsset", "on" }, { P + "btnsubmit", "Show" } });
+        Assert.Contains(expired, grid);
+    }
+
+    [Fact]
+    public void AssetCardFromTheAssetPrintsAtOnce()
+    {
+        var s = new Site();
+        s.Get("AssetCard.aspx?type=AssetCard&mode=AssetDetail&pid=1");
+        Assert.EndsWith("/Print.aspx", new Uri(s.Url).AbsolutePath);
+        string file = HttpUtility.HtmlDecode(Regex.Match(s.Html, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+        Assert.StartsWith("crAssetCard_General_Report/", file);
+    }
+
+    [Fact]
+    public void TmpStreamsAFileInlineAndDeletesIt()
+    {
+        string path = Path.Combine(Path.GetTempPath(), Code("h13") + ".pdf");
+        File.WriteAllText(path, "%PDF-1.4 h13");
+        var s = new Site();
+        Assert.Equal("%PDF-1.4 h13", s.Get("tmp.aspx?fname=" + HttpUtility.UrlEncode(path)));
+        Assert.False(File.Exists(path));
+    }
+
+    [Fact]
+    public void ResidualValuesAreWorkedOutFromTheAssetsPercentOrAmount()
+    {
+        int[] period = Period(2091);
+        string percent = Code("H13P"), amount = Code("H13A");
+        Scalar("update tbl_assetcost set residualvalue=5, residualtype='%' where assetdetail_fid=@p0", Asset(percent, period[0], 1000m, 10m));
+        Scalar("update tbl_assetcost set residualvalue=30, residualtype='=' where assetdetail_fid=@p0", Asset(amount, period[0], 1000m, 10m));
+        Scalar("update tbl_assets set location_fid=0 where assetdescription in (@p0, @p1)", percent, amount);
+        var s = new Site();
+        s.Get("ReportAssetCalculatedResidualValue.aspx?pgID=96");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        string grid = Regex.Replace(s.PostBack(new Dictionary<string, string> { { P + "ddlPeriod", period[0].ToString() }, { P + "btnsubmit", "Show" } }), "\\s+", "");
+        Assert.Matches("<td>" + percent + "</td>.*<td>5</td><td>%</td><td>50</td></tr>", grid);
+        Assert.Matches("<td>" + amount + "</td>.*<td>30</td><td>=</td><td>30</td></tr>", grid);
+    }
+}
