@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using System.Web;
+using MySql.Data.MySqlClient;
 using Xunit;
 using static AssetExpert.Tests.WebSession;
 
@@ -21,37 +22,65 @@ namespace AssetExpert.Tests
     {
         const string P = "ctl00$ContentPlaceHolder1$";
         static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7);
-        static readonly int Location, Category;
+        static readonly int Co, Location, Category;
+        static readonly string ConStr = "server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
+            + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True";
+
+        /// <summary>Runs sql with args as @p0, @p1, ... and this area's company as @co; gives the first column of the first row.</summary>
+        static object Sql(string sql, params object[] args)
+        {
+            using (var con = new MySqlConnection(ConStr))
+            {
+                con.Open();
+                var cmd = new MySqlCommand(sql, con);
+                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                cmd.Parameters.AddWithValue("@co", Co);
+                return cmd.ExecuteScalar();
+            }
+        }
         const string Purchase = "15/04/2026";
 
         public AssetRegisterTests() { Dispose(); }
 
         static AssetRegisterTests()
         {
-            Location = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,1)", "H12L" + Run);
-            Scalar("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=1", Location, User);
-            Category = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,1,1)", "H12C" + Run);
+            // the company H12CO and its admin, made by the code's own sp_company as first-company.sql makes DEMO
+            const string co = "select ifnull(max(company_pid),0) from tbl_company where companycode='H12CO'";
+            if (Convert.ToInt32(Sql(co)) == 0)
+                Sql("CALL sp_company('H12 Company','H12CO','','','Admin','123','admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                    + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)");
+            Co = Convert.ToInt32(Sql(co));
+            Location = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H12L" + Run);
+            Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=@co", Location, User);
+            Category = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@co,1)", "H12C" + Run);
             foreach (string book in new[] { "Book1", "Book2" })
-                if (Convert.ToInt32(Scalar("select count(*) from tbl_periods where book_fid=@p0 and company_fid=1 and periodfrom<='2026-04-15' and periodto>='2026-04-15'", book)) == 0)
-                    Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values(@p0,1,'2026-04-01','2027-03-31',1,365,0)", book);
+                if (Convert.ToInt32(Sql("select count(*) from tbl_periods where book_fid=@p0 and company_fid=@co and periodfrom<='2026-04-15' and periodto>='2026-04-15'", book)) == 0)
+                    Sql("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values(@p0,@co,'2026-04-01','2027-03-31',1,365,0)", book);
         }
 
-        /// <summary>The copy is unlicensed and holds 26 assets at most: each test removes the assets it made (codes H12...).</summary>
+        /// <summary>The copy is unlicensed and holds 26 assets a company at most: the tests work in their own company, and each removes the assets it made.</summary>
         public void Dispose()
         {
-            const string mine = "(select assetdetail_pid from tbl_assetdetails where assetcode like 'H12%')";
+            const string mine = "(select assetdetail_pid from tbl_assetdetails where company_fid=@co)";
             foreach (string t in new[] { "tbl_assetcost", "tbl_assetrates", "tbl_assetvouchers", "tbl_assetcostbreakup", "tbl_assetshiftdetails", "tbl_epcg", "tbl_epcgexportdetails", "tbl_assetsaledetails" })
-                Scalar("delete from " + t + " where assetdetail_fid in " + mine);
-            Scalar("delete from tbl_assethistory where type_id in " + mine);
-            Scalar("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.assetcode like 'H12%'");
+                Sql("delete from " + t + " where assetdetail_fid in " + mine);
+            Sql("delete from tbl_assethistory where type_id in " + mine);
+            Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@co");
         }
 
-        static int Insert(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
+        static int Insert(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select last_insert_id()", args)); }
 
         class Browser : WebSession.Browser
         {
             public string Home;
-            public Browser() { Prefix = P; Home = LogIn(WebSession.Password); }
+            /// <summary>Logged in as the admin of this area's company (the login page's form, with the company the login service gives).</summary>
+            public Browser()
+            {
+                Get("login.aspx");
+                Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", User }, { "hdnCompanyID", Co.ToString() },
+                    { "txtLoginPassword", WebSession.Password }, { "btnLoginSubmit", "Login" } });
+                Prefix = P;
+            }
 
             /// <summary>Opens a page of the Assets menu (MDI.Open(pgID, url)); returns its pgID.</summary>
             public string OpenFromMenu(string url)
@@ -134,9 +163,9 @@ namespace AssetExpert.Tests
             return id;
         }
 
-        static long Count(string sql, params object[] args) { return Convert.ToInt64(Scalar(sql, args)); }
+        static long Count(string sql, params object[] args) { return Convert.ToInt64(Sql(sql, args)); }
 
-        static int AssetId(string code) { return Convert.ToInt32(Scalar("select ifnull(max(assetdetail_pid),0) from tbl_assetdetails where assetcode=@p0 and company_fid=1", code)); }
+        static int AssetId(string code) { return Convert.ToInt32(Sql("select ifnull(max(assetdetail_pid),0) from tbl_assetdetails where assetcode=@p0 and company_fid=@co", code)); }
 
         // ---- the register: add, list, delete, duplicate, export
 
@@ -149,8 +178,8 @@ namespace AssetExpert.Tests
             Assert.Equal("Asset details  was successfully created.", b.Message);
             int id = AssetId(code);
             Assert.True(id > 0);
-            Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from tbl_assetcost where assetdetail_fid=@p0 and cost=1000 and book_fid in ('Book1','Book2')", id)));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%created.'", "Asset Code  " + code)));
+            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetcost where assetdetail_fid=@p0 and cost=1000 and book_fid in ('Book1','Book2')", id)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%created.'", "Asset Code  " + code)));
 
             b.Register(code);
             string[] row = b.Row(code);
@@ -168,7 +197,7 @@ namespace AssetExpert.Tests
             b.AddAsset(code);
             b.AddAsset(code);
             Assert.Equal("Asset with same code  already exists.", b.Message);
-            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_assetdetails where assetcode=@p0", code)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_assetdetails where assetcode=@p0", code)));
         }
 
         [Fact]
@@ -181,7 +210,7 @@ namespace AssetExpert.Tests
             b.Toolbar(3, null, code);
             Assert.Null(b.Row(code));
             Assert.Equal(0, AssetId(code));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%deleted.'", "H12 asset " + code)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%deleted.'", "H12 asset " + code)));
         }
 
         [Fact]
@@ -192,7 +221,7 @@ namespace AssetExpert.Tests
             b.AddAsset(code);
             b.Register(code);
             b.PostBack(new Dictionary<string, string> { { b.Box(code), "on" }, { "txtCount", "2" }, { "txtCode", code + "C" }, { "btnCopy", "Duplicate" } });
-            Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from tbl_assetdetails where assetcode like @p0 and assetdetaildescription=@p1", code + "C%", "H12 asset " + code)));
+            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetdetails where assetcode like @p0 and assetdetaildescription=@p1", code + "C%", "H12 asset " + code)));
         }
 
         [Fact]
@@ -218,7 +247,7 @@ namespace AssetExpert.Tests
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\" value=\"Update\"", b.Html);
             b.PostBack(new Dictionary<string, string> { { "txtDDescription", "H12 changed " + code }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" } });
-            Assert.Equal("H12 changed " + code, Scalar("select assetdetaildescription from tbl_assetdetails where assetdetail_pid=@p0", id));
+            Assert.Equal("H12 changed " + code, Sql("select assetdetaildescription from tbl_assetdetails where assetdetail_pid=@p0", id));
             b.Get("AddAsset.aspx?type=V&assetDetailId=" + id + "&pgID=40&lvl=1");
             Assert.Contains("value=\"H12 changed " + code + "\"", b.Html);
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\"[^>]*disabled", b.Html);
@@ -227,12 +256,12 @@ namespace AssetExpert.Tests
         [Fact]
         public void TheEvaluationCopyRefusesAnAssetPastItsCap()
         {
-            long have = Count("select count(*) from tbl_assetdetails where company_fid=1");
-            int asset = Insert("insert into tbl_assets(location_fid,assetcategory_fid,company_fid) values(@p0,@p1,1)", Location, Category);
+            long have = Count("select count(*) from tbl_assetdetails where company_fid=@co");
+            int asset = Insert("insert into tbl_assets(location_fid,assetcategory_fid,company_fid) values(@p0,@p1,@co)", Location, Category);
             try
             {
                 for (long i = have; i <= 25; i++)
-                    Scalar("insert into tbl_assetdetails(assetdetail_pid,asset_fid,assetcode,company_fid) values((select ifnull(max(d.assetdetail_pid),0)+1 from tbl_assetdetails d),@p0,@p1,1)", asset, "H12F" + Run + i);
+                    Sql("insert into tbl_assetdetails(assetdetail_pid,asset_fid,assetcode,company_fid) values((select ifnull(max(d.assetdetail_pid),0)+1 from tbl_assetdetails d),@p0,@p1,@co)", asset, "H12F" + Run + i);
                 var b = new Browser();
                 string code = "H12Z" + Run;
                 b.AddAsset(code);
@@ -241,8 +270,8 @@ namespace AssetExpert.Tests
             }
             finally
             {
-                Scalar("delete from tbl_assetdetails where asset_fid=@p0", asset);
-                Scalar("delete from tbl_assets where asset_pid=@p0", asset);
+                Sql("delete from tbl_assetdetails where asset_fid=@p0", asset);
+                Sql("delete from tbl_assets where asset_pid=@p0", asset);
             }
         }
 
@@ -272,7 +301,7 @@ namespace AssetExpert.Tests
             b.PostBack(new Dictionary<string, string> { { "txtDetails", "Motor" + Run }, { "txtamount", "400" }, { "btnAddBreakCost", "Add" } });
             Assert.Contains("value=\"Motor" + Run + "\"", b.Html);
             Assert.Contains("Total: 400", b.Html);
-            object pid = Scalar("select costbreakup_pid from tbl_assetcostbreakup where assetdetail_fid=@p0", id);
+            object pid = Sql("select costbreakup_pid from tbl_assetcostbreakup where assetdetail_fid=@p0", id);
             b.Get("AddAsset_CostBreakupDetails.aspx?type=E&" + q + "&pid=" + pid);
             Assert.Contains("value=\"400\"", b.Html);
             b.PostBack(new Dictionary<string, string> { { "txtDesc", "Pump" + Run }, { "txtAmount", "450" }, { "btnSubmit", "Update" } });
@@ -282,7 +311,7 @@ namespace AssetExpert.Tests
         [Fact]
         public void MassChangeMovesTheAssetsTheHistoryListsItAndUndoRestoresIt()
         {
-            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,1)", "H12M" + Run);
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12M" + Run);
             var b = new Browser();
             string code = "H12M" + Run;
             int id = NewAsset(b, code);
@@ -290,22 +319,22 @@ namespace AssetExpert.Tests
             Assert.Contains("'AssetChangeMstr.aspx?ids=' + ids.join(',')", b.Html);
             b.Get("AssetChangeMstr.aspx?ids=" + id + "&pgID=43&lvl=1");
             b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlDepartment", dept.ToString() }, { "txtDate", "20/04/2026" }, { "txtChallanNo", "CH" + Run }, { "btnSubmit", "Submit" } });
-            Assert.Equal(dept, Convert.ToInt32(Scalar("select department_fid from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
+            Assert.Equal(dept, Convert.ToInt32(Sql("select department_fid from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
 
             b.Get("AssetHistory.aspx?assetid=" + id + "&asset=" + code + "&pgID=40&lvl=1");
             Assert.NotNull(b.Row("H12M" + Run));
             b.Toolbar(0, null, "H12M" + Run);
             Assert.Null(b.Row("H12M" + Run));
-            Assert.Equal(0, Convert.ToInt32(Scalar("select ifnull(department_fid,0) from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
+            Assert.Equal(0, Convert.ToInt32(Sql("select ifnull(department_fid,0) from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
         }
 
         [Fact]
         public void MassChangeRefusesSoldAssets()
         {
-            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,1)", "H12S" + Run);
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12S" + Run);
             var b = new Browser();
             int id = NewAsset(b, "H12S" + Run);
-            Scalar("insert into tbl_assetsaledetails(assetdetail_fid,company_fid) values(@p0,1)", id);
+            Sql("insert into tbl_assetsaledetails(assetdetail_fid,company_fid) values(@p0,@co)", id);
             b.Get("AssetChangeMstr.aspx?ids=" + id + "&pgID=43&lvl=1");
             b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlDepartment", dept.ToString() }, { "txtDate", "20/04/2026" }, { "btnSubmit", "Submit" } });
             Assert.Equal("Assets cannot be modified,assets may contain sold or discard asset.", b.Message);
@@ -322,7 +351,7 @@ namespace AssetExpert.Tests
             Assert.Contains(">" + code + "<", b.Html);
             b.Get("CompChangeMstr.aspx?astId=" + id + "&pgID=42&lvl=1");
             b.PostBack(new Dictionary<string, string> { { "txtDate", "21/04/2026" }, { "ddlDAssetType", "head" }, { "btnSubmit", "Submit" } });
-            Assert.Equal("head", Scalar("select assettype_fid from tbl_assetdetails where assetdetail_pid=@p0", id));
+            Assert.Equal("head", Sql("select assettype_fid from tbl_assetdetails where assetdetail_pid=@p0", id));
             b.Get("ComponentHistory.aspx?compid=" + id + "&asset=" + code + "&pgID=42&lvl=1");
             Assert.Contains("21-04-2026", b.Html);
         }
@@ -339,7 +368,7 @@ namespace AssetExpert.Tests
             b.Get("AddAssetWIP.aspx?ids=" + id + "&pgID=41&lvl=1");
             b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlAssetType", "ind" }, { "txtDate", "22/04/2026" }, { "txtChangeDate", "22/04/2026" }, { "btnSubmitAsset", "Submit" } });
             Assert.Matches("hdnIsClose\"[^>]*value=\"1\"", b.Html);
-            Assert.Equal("ind", Scalar("select assettype_fid from tbl_assetdetails where assetdetail_pid=@p0", id));
+            Assert.Equal("ind", Sql("select assettype_fid from tbl_assetdetails where assetdetail_pid=@p0", id));
         }
 
         [Fact]
@@ -350,7 +379,7 @@ namespace AssetExpert.Tests
             int id = NewAsset(b, code);
             b.OpenFromMenu("CloneCode.aspx");
             b.PostBack(new Dictionary<string, string> { { "hdnFilterIds", id.ToString() }, { "chkBarcode", "on" }, { "btnHiddenButton", "Copy" } });
-            Assert.Equal(code, Scalar("select barcode from tbl_assetdetails where assetdetail_pid=@p0", id));
+            Assert.Equal(code, Sql("select barcode from tbl_assetdetails where assetdetail_pid=@p0", id));
         }
 
         [Fact]
@@ -375,8 +404,8 @@ namespace AssetExpert.Tests
             var b = new Browser();
             int id = NewAsset(b, "H12R" + Run);
             b.Get("ShowRates.aspx?type=E&pid=" + id + "&pgID=46&lvl=1");
-            object rate = Scalar("select assetrate_pid from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2'", id);
-            object period = Scalar("select period_fid from tbl_assetrates where assetrate_pid=@p0", rate);
+            object rate = Sql("select assetrate_pid from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2'", id);
+            object period = Sql("select period_fid from tbl_assetrates where assetrate_pid=@p0", rate);
             Assert.NotNull(b.Row(rate.ToString()));
             b.Get("EditShowRates.aspx?type=E&assetdetailid=" + id + "&assetrateid=" + rate + "&period=" + period + "&book=Book2&pgID=46&lvl=1");
             b.PostBack(new Dictionary<string, string> { { "txtDepRate", "12.5" }, { "btnUpdate", "Update" } });
@@ -435,9 +464,9 @@ namespace AssetExpert.Tests
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('H12','fams@h12.test','127.0.0.1',@p0,'SMTP',0,1)", ((IPEndPoint)listener.LocalEndpoint).Port);
-            int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,1,'H12','Asset H12 for you','An asset is yours.')");
-            int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@h12.test',@p1,1)", "H12User" + Run, Location);
+            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('H12','fams@h12.test','127.0.0.1',@p0,'SMTP',0,@co)", ((IPEndPoint)listener.LocalEndpoint).Port);
+            int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,@co,'H12','Asset H12 for you','An asset is yours.')");
+            int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@h12.test',@p1,@co)", "H12User" + Run, Location);
             try
             {
                 Task<string> mail = OneMail(listener);
@@ -451,8 +480,8 @@ namespace AssetExpert.Tests
             finally
             {
                 listener.Stop();
-                Scalar("delete from tbl_emailconfig where emailconfig_pid=@p0", config);
-                Scalar("delete from tbl_letter where letter_pid=@p0", letter);
+                Sql("delete from tbl_emailconfig where emailconfig_pid=@p0", config);
+                Sql("delete from tbl_letter where letter_pid=@p0", letter);
             }
         }
 
@@ -461,7 +490,7 @@ namespace AssetExpert.Tests
         [Fact]
         public void AssetFilterGivesTheRegisterTheClauseOfTheCheckedDepartment()
         {
-            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,1)", "H12Dep" + Run);
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12Dep" + Run);
             var b = new Browser();
             b.Get("AssetFilter.aspx?type=query");
             var radios = new Dictionary<string, string> { { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } };
