@@ -503,5 +503,15 @@ namespace AssetExpert.Tests
             Assert.Matches("hdnClose\"[^>]*value=\"1\"", b.Html);
             Assert.Contains("department_fid in (" + dept + ")", HttpUtility.HtmlDecode(Regex.Match(b.Html, "hdnFilter\"[^>]*value=\"([^\"]*)\"").Groups[1].Value));
         }
+
+        [Fact]
+        public void AssetFilterForAReportListsItsReportsAndLeavesThePrintToPrintAspx()
+        {
+            var b = new Browser();
+            b.Get("AssetFilter.aspx?type=report&reptype=acquisitiondate");
+            Assert.Contains("<option value=\"crAcquisitionDate_General.rpt\">General</option>", b.Html);
+            b.PostBack(new Dictionary<string, string> { { P + "acq", "rdoPeriod" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" }, { "btnSubmit", "Print" } });
+            Assert.Matches("hdnClose\"[^>]*value=\"2\"", b.Html);
+        }
     }
 }
