@@ -42,14 +42,19 @@ namespace AssetExpert.Tests
 
         public AssetRegisterTests() { Dispose(); }
 
+        /// <summary>A company and its admin (Admin/123), made by the code's own sp_company as first-company.sql makes DEMO; workflow "1" turns it on.</summary>
+        static int Company(string code, string workflow)
+        {
+            const string co = "select ifnull(max(company_pid),0) from tbl_company where companycode=@p0";
+            if (Convert.ToInt32(Sql(co, code)) == 0)
+                Sql("CALL sp_company(@p0,@p0,'','','Admin','123','admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                    + "'0','0','0','0',@p1,'0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", code, workflow);
+            return Convert.ToInt32(Sql(co, code));
+        }
+
         static AssetRegisterTests()
         {
-            // the company H12CO and its admin, made by the code's own sp_company as first-company.sql makes DEMO
-            const string co = "select ifnull(max(company_pid),0) from tbl_company where companycode='H12CO'";
-            if (Convert.ToInt32(Sql(co)) == 0)
-                Sql("CALL sp_company('H12 Company','H12CO','','','Admin','123','admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                    + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)");
-            Co = Convert.ToInt32(Sql(co));
+            Co = Company("H12CO", "0");
             Location = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H12L" + Run);
             Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=@co", Location, User);
             Category = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@co,1)", "H12C" + Run);
@@ -74,10 +79,10 @@ namespace AssetExpert.Tests
         {
             public string Home;
             /// <summary>Logged in as the admin of this area's company (the login page's form, with the company the login service gives).</summary>
-            public Browser()
+            public Browser(int company = 0)
             {
                 Get("login.aspx");
-                Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", User }, { "hdnCompanyID", Co.ToString() },
+                Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", User }, { "hdnCompanyID", (company == 0 ? Co : company).ToString() },
                     { "txtLoginPassword", WebSession.Password }, { "btnLoginSubmit", "Login" } });
                 Prefix = P;
             }
@@ -139,14 +144,14 @@ namespace AssetExpert.Tests
             }
 
             /// <summary>AddAsset ?type=A from the register's toolbar, details saved with the given code.</summary>
-            public void AddAsset(string code, string cost = "1000", Dictionary<string, string> more = null)
+            public void AddAsset(string code, string cost = "1000", Dictionary<string, string> more = null, string mode = "", int cat = 0, int loc = 0)
             {
                 string pg = OpenFromMenu("Asset.aspx?type=A");
-                Assert.Contains("return MDI.Open(pgID, 'AddAsset.aspx?type=A')", Html);
-                Get("AddAsset.aspx?type=A&pgID=" + pg + "&lvl=1");
-                PostBack(new Dictionary<string, string> { { "ddlAssetCat", Category.ToString() }, { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "ddlAssetCat" } });
+                Assert.Contains(mode == "" ? "return MDI.Open(pgID, 'AddAsset.aspx?type=A')" : "'AddAsset.aspx?type=A&Mode=" + mode + "'", Html);
+                Get("AddAsset.aspx?type=A" + (mode == "" ? "" : "&Mode=" + mode) + "&pgID=" + pg + "&lvl=1");
+                PostBack(new Dictionary<string, string> { { "ddlAssetCat", (cat == 0 ? Category : cat).ToString() }, { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "ddlAssetCat" } });
                 var v = new Dictionary<string, string> {
-                    { "ddlDInwardType", "purchase" }, { "ddlDAssetType", "ind" }, { "ddlDOwnershipType", "owned" }, { "ddlLocation", Location.ToString() },
+                    { "ddlDInwardType", "purchase" }, { "ddlDAssetType", "ind" }, { "ddlDOwnershipType", "owned" }, { "ddlLocation", (loc == 0 ? Location : loc).ToString() },
                     { "txtDDescription", "H12 asset " + code }, { "txtDAssetCode", code }, { "txtDPurchaseDate", Purchase }, { "txtUse", Purchase },
                     { "txtAstCost", cost }, { "txtDQuantity", "1" }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Submit" }, { "__EVENTTARGET", "" } };
                 if (more != null) foreach (var kv in more) v[kv.Key] = kv.Value;
@@ -482,6 +487,45 @@ namespace AssetExpert.Tests
                 listener.Stop();
                 Sql("delete from tbl_emailconfig where emailconfig_pid=@p0", config);
                 Sql("delete from tbl_letter where letter_pid=@p0", letter);
+            }
+        }
+
+        [Fact]
+        public void AssetOfAMakerWaitsInTheCheckersQueueUntilAccepted()
+        {
+            // a company with workflow, whose admin is maker and checker (the EnableWorkflow setting is on)
+            int wf = Company("H12WF", "1");
+            Sql("update tbl_usermaster set ismaker=1, ischecker=1 where company_fid=@p0", wf);
+            int loc = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@p1)", "H12WL" + Run, wf);
+            Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where company_fid=@p1", loc, wf);
+            int cat = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@p1,1)", "H12WC" + Run, wf);
+            Sql("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values('Book1',@p0,'2026-04-01','2027-03-31',1,365,0),('Book2',@p0,'2026-04-01','2027-03-31',1,365,0)", wf);
+            string code = "H12WF" + Run;
+            try
+            {
+                var b = new Browser(wf);
+                b.AddAsset(code, "1000", null, "MK_NEW", cat, loc);
+                int id = Convert.ToInt32(Sql("select assetdetail_pid from tbl_assetdetailstemp where assetcode=@p0", code));
+                Assert.Equal(0, AssetId(code));
+                b.OpenFromMenu("Asset.aspx?type=A");
+                Assert.Matches("hdnMode\"[^>]*value=\"CK_NEW\"", b.Html);
+                Assert.NotNull(b.Row(code));
+
+                b.Get("AddAsset.aspx?type=V&assetDetailId=" + id + "&Mode=CK_NEW&pgID=40&lvl=1");
+                b.PostBack(new Dictionary<string, string> { { "ddlWF_Action", "ACCEPT" }, { "txtWF_Remark", "H12 fine" }, { P + "excise", "rdoExciseNo" }, { "btnWF_Submit", "Submit" } });
+                Assert.Equal("Status succefully set", b.Message);
+                Assert.Equal(0L, Count("select count(*) from tbl_assetdetailstemp where assetdetail_pid=@p0", id));
+                Assert.Equal(code, Sql("select assetcode from tbl_assetdetails where assetdetail_pid=@p0", id));
+                b.OpenFromMenu("Asset.aspx?type=A");
+                b.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "lbnCK_ACC" } });
+                Assert.NotNull(b.Row(code));
+            }
+            finally
+            {
+                Sql("delete from tbl_entityworkflowstatus where entityid in (select assetdetail_pid from tbl_assetdetails where company_fid=@p0 union select assetdetail_pid from tbl_assetdetailstemp where company_fid=@p0)", wf);
+                Sql("delete from tbl_assetdetailstemp where company_fid=@p0", wf);
+                Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@p0", wf);
+                Sql("delete from tbl_periods where company_fid=@p0", wf);
             }
         }
 
