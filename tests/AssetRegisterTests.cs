@@ -183,7 +183,7 @@ namespace AssetExpert.Tests
             Assert.Equal("Asset details  was successfully created.", b.Message);
             int id = AssetId(code);
             Assert.True(id > 0);
-            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetcost where assetdetail_fid=@p0 and cost=1000 and book_fid in ('Book1','Book2')", id)));
+            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetcost where assetdetail_fid=@p0 and company_fid=@co and cost=1000 and book_fid in ('Book1','Book2')", id)));
             Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%created.'", "Asset Code  " + code)));
 
             b.Register(code);
@@ -522,7 +522,9 @@ namespace AssetExpert.Tests
             }
             finally
             {
-                Sql("delete from tbl_entityworkflowstatus where entityid in (select assetdetail_pid from tbl_assetdetails where company_fid=@p0 union select assetdetail_pid from tbl_assetdetailstemp where company_fid=@p0)", wf);
+                foreach (string t in new[] { "tbl_entityworkflowstatus", "tbl_assetcost", "tbl_assetrates" })
+                    Sql("delete from " + t + " where " + (t == "tbl_entityworkflowstatus" ? "entityid" : "assetdetail_fid")
+                        + " in (select assetdetail_pid from tbl_assetdetails where company_fid=@p0 union select assetdetail_pid from tbl_assetdetailstemp where company_fid=@p0)", wf);
                 Sql("delete from tbl_assetdetailstemp where company_fid=@p0", wf);
                 Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@p0", wf);
                 Sql("delete from tbl_periods where company_fid=@p0", wf);
