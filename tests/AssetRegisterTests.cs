@@ -531,6 +531,24 @@ namespace AssetExpert.Tests
             }
         }
 
+        [Fact]
+        public void UdfValueAddedOnAddUdfDetailDataIsListedOnTheAssetsUdfTab()
+        {
+            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "H12Field" + Run);
+            var b = new Browser();
+            int id = NewAsset(b, "H12T" + Run);
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgMiscellaneous" } });
+            Assert.NotNull(b.Row("H12Field" + Run));
+            Assert.Contains("'AddUdfDetailData.aspx?type=' + t + '&udf=' + r.cells[4]", b.Html);
+            b.Get("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=" + id + "&udfText=H12Field" + Run + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtName", "blue " + Run }, { "btnSubmit", "Submit" } });
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgMiscellaneous" } });
+            Assert.Equal("blue " + Run, b.Row("H12Field" + Run)[3]);
+            Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
+        }
+
         // ---- the common filter
 
         [Fact]

@@ -22,7 +22,12 @@
             }
             return Open(url);
         }
-        function OpenUdf(t) { return Open('AddUdfmaster.aspx'); }
+        function OpenUdf(t) {
+            var boxes = F('dgUdf').getElementsByTagName('input'), r = null;
+            for (var i = 0; i < boxes.length && !r; i++) if (boxes[i].type == 'checkbox' && boxes[i].checked) { r = boxes[i]; while (r.tagName != 'TR') r = r.parentNode; }
+            if (!r) { alert('Select a field.'); return false; }
+            return Open('AddUdfDetailData.aspx?type=' + t + '&udf=' + r.cells[4].textContent.trim() + '&assid=' + AssetId() + '&udfText=' + encodeURIComponent(r.cells[2].textContent.trim()));
+        }
         function OpenHistory(id) { return Open('AssetHistory.aspx?assetid=' + id + '&asset=' + encodeURIComponent(F('txtDAssetCode').value)); }
         function ShowImages(id, t) { return Open('ShowImages.aspx?type=' + t + '&adid=' + id); }
         function ShowAttachments(id, t) { return Open('Attachments_View.aspx?type=' + t + '&adid=' + id); }
@@ -235,7 +240,7 @@
 </Items></telerik:RadToolBar>
 <telerik:RadGrid ID="dgUdf" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgUdf_NeedDataSource">
 <MasterTableView DataKeyNames="udf_pid" ClientDataKeyNames="udf_pid"><Columns>
-<telerik:GridBoundColumn DataField="fieldname" HeaderText="Field" /><telerik:GridBoundColumn DataField="udfdata" HeaderText="Value" /><telerik:GridBoundColumn DataField="udf_pid" HeaderText="Id" Display="false" />
+<telerik:GridBoundColumn DataField="fieldname" HeaderText="Field" /><telerik:GridBoundColumn DataField="udfdata" HeaderText="Value" /><telerik:GridBoundColumn DataField="udf_pid" HeaderText="Id" Display="false" /><telerik:GridClientSelectColumn UniqueName="Select" />
 </Columns></MasterTableView></telerik:RadGrid>
         <asp:Button ID="btnMisellaneousSubmit" runat="server" Text="Submit" OnClick="btnMisellaneousSubmit_Click" />
     </asp:View>
