@@ -129,6 +129,73 @@ namespace AssetExpert.Tests
             Assert.Equal("12.5", row[8]);
         }
 
+        [Fact]
+        public void SubCategoriesHangUnderTheirParentNotUnderTheirOwnChildAndGoThroughTheCategoryTree()
+        {
+            var b = new Browser();
+            Func<string, string, string> add = (name, parent) =>
+            {
+                b.Open("AddAssetCetegory.aspx?type=A&Mode=" + (parent == null ? "Main" : "Sub"));
+                var v = new Dictionary<string, string> { { "txtName", name } };
+                if (parent != null) v["ddlData"] = parent;
+                b.Submit(v);
+                return b.Message;
+            };
+            b.Menu("MasterAssetCategory.aspx?Mode=Main");
+            add("Main " + Run, null);
+            b.Menu("MasterAssetCategory.aspx?Mode=Main");
+            string main = b.Row("Main " + Run)[3];
+            add("Sub " + Run, main);
+            Assert.Equal("Category with same name already exists.", add("Sub " + Run, main));
+            b.Get("MasterAssetCategory.aspx?Mode=Sub&pgID=14&lvl=1");
+            string[] sub = b.Row("Sub " + Run);
+            Assert.Equal("Main " + Run, sub[6]);
+            add("Leaf " + Run, sub[3]);
+            b.Get("MasterAssetCategory.aspx?Mode=Sub&pgID=14&lvl=1");
+            string leaf = b.Row("Leaf " + Run)[3];
+
+            b.Open("AddAssetCetegory.aspx?type=E&Mode=Sub&pid=" + sub[3]);
+            Assert.Contains("<option selected=\"selected\" value=\"" + main + "\">", b.Html);
+            b.Submit(new Dictionary<string, string> { { "txtName", "Sub " + Run }, { "ddlData", leaf } }, "Update");
+            Assert.Equal("selected parent category is not valid", b.Message);
+
+            // the list's tree deletes a category with what hangs under it (the page checks the children)
+            b.Get("Tree.aspx?type=Category&todo=del&pgID=14");
+            Func<string, string> box = name => Regex.Match(b.Html, "name=\"([^\"]*)\" type=\"checkbox\" /><a[^>]*>" + name + "<").Groups[1].Value;
+            b.PostBack(new Dictionary<string, string> { { box("Sub " + Run), "on" }, { box("Leaf " + Run), "on" }, { "btnDelete", "Delete" } });
+            Assert.Contains("value=\"-1\"", b.Html);
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from tbl_assetcategory where assetcategory_pid in (@p0,@p1)", sub[3], leaf)));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_assetcategory where assetcategory_pid=@p0", main)));
+        }
+
+        [Fact]
+        public void RatesOfALockedPeriodAreNeitherAddedNorDeletedAndShowReadOnly()
+        {
+            Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto) values('Book2',@p0,'1991-04-01','1992-03-31')", CompanyId);
+            string period = Convert.ToString(Scalar("select max(period_pid) from tbl_periods where book_fid='Book2' and periodfrom='1991-04-01'"));
+            Scalar("insert into tbl_assetcategory(assetcategoryname,company_fid) values(@p0,@p1)", "Locked " + Run, CompanyId);
+            string cat = Convert.ToString(Scalar("select max(assetcategory_pid) from tbl_assetcategory where assetcategoryname=@p0", "Locked " + Run));
+            var b = new Browser();
+            b.Menu("AddAssetCategory2.aspx?Mode=Main");
+            b.Open("MasterDetailsOfCategory.aspx?type=A&catid=" + cat + "&catname=L&bookId=Book2");
+            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMethod", "WDV" }, { "txtDepRate", "10" } });
+            string detail = Convert.ToString(Scalar("select assetcategorydetail_pid from tbl_assetcategorydetails where assetcategory_fid=@p0", cat));
+
+            Scalar("insert into tbl_subperiods(company_fid,locked,period_fid,subperiodfrom,subperiodto) values(@p0,1,@p1,'1991-04-01','1992-03-31')", CompanyId, period);
+            b.Open("MasterDetailsOfCategory.aspx?type=E&catid=" + cat + "&pid=" + detail);
+            Assert.Equal("Period is locked...", b.Message);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
+            b.Open("MasterDetailsOfCategory.aspx?type=A&catid=0&bookId=Book2");
+            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMethod", "WDV" }, { "txtDepRate", "10" } });
+            Assert.Equal("Record cannot be added for locked period...", b.Message);
+
+            b.Open("AddAssetCategory2.aspx?type=A&Mode=Main&pid=" + cat);
+            b.PostBack(new Dictionary<string, string> { { "ddlBook", "Book2" }, { "__EVENTTARGET", P + "ddlBook" } });
+            b.ClickOnRow("Written Down Value", 3);
+            Assert.Equal("Record cannot be deleted for the locked period...", b.Message);
+            Assert.NotNull(b.Row("Written Down Value"));
+        }
+
         // ---- masters with a name: add on the add page, listed, changed through edit, view read-only, deleted from the list
 
         [Theory]
@@ -198,6 +265,30 @@ namespace AssetExpert.Tests
             // the period of a saved rate is not offered again
             b.Open("AddBlockDetaiks.aspx?type=A&blockid=" + block);
             Assert.DoesNotContain("value=\"" + period + "\"", b.Html);
+            b.Menu("Blocks.aspx");
+            b.ClickOnRow(name, 3);
+            Assert.Equal("Cannot delete block, it is in use.", b.Message);
+        }
+
+        [Fact]
+        public void BlockRatesOfALockedIncomeTaxPeriodAreNeitherAddedNorDeleted()
+        {
+            Scalar("insert into tbl_headblock(headblockname,company_fid) values(@p0,@p1)", "LHB " + Run, CompanyId);
+            Scalar("insert into tbl_block(blockname,company_fid,headblock_fid) select @p0,@p1,max(headblock_pid) from tbl_headblock where headblockname=@p2", "LB " + Run, CompanyId, "LHB " + Run);
+            string block = Convert.ToString(Scalar("select max(block_pid) from tbl_block where blockname=@p0", "LB " + Run));
+            Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,periodlocked) values('Book1',@p0,'1992-04-01','1993-03-31',1)", CompanyId);
+            string period = Convert.ToString(Scalar("select max(period_pid) from tbl_periods where book_fid='Book1' and periodfrom='1992-04-01'"));
+            var b = new Browser();
+            b.Menu("AddBlockRates.aspx");
+            b.Open("AddBlockDetaiks.aspx?type=A&blockid=" + block + "&bname=LB");
+            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMthod", "WDV" }, { "txtDepRate", "40" } }, "Submit", "btnDetailSubmit");
+            Assert.Equal("Record cannot be added for the locked period...", b.Message);
+
+            Scalar("insert into tbl_blockdetails(block_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p1,@p2,'WDV',40)", block, CompanyId, period);
+            b.Open("AddBlockRates.aspx?type=A&id=" + block);
+            b.ClickOnRow("Written Down Value", 3);
+            Assert.Equal("Record cannot be deleted for the locked period", b.Message);
+            Assert.NotNull(b.Row("Written Down Value"));
         }
 
         // ---- depreciation methods, asset and inward types
