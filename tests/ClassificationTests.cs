@@ -320,8 +320,8 @@ namespace AssetExpert.Tests
             b.Menu("MasterAssetType.aspx");
             Assert.Contains("new SuperGrid(", HttpUtility.HtmlDecode(b.Html));
             Assert.NotNull(b.Row("Head Asset"));
-            b.Open("ViewAssetType.aspx?type=V&pid=head");
-            Assert.Contains("value=\"Head Asset\"", b.Html);
+            b.Open("ViewAssetType.aspx?type=V&pid=ind");
+            Assert.Contains("value=\"Independent\"", b.Html);
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
 
             // the types are the program's own: the data class writes none of them

@@ -9,12 +9,13 @@
         window.onload = function () {
             if (el('<%= hdnIsClose.ClientID %>').value == '1') CloseWindow();
             Enable();
-            el('<%= txtMapNature.ClientID %>').readOnly = el('<%= txtusefullife.ClientID %>').readOnly = true;
+            var n = el('<%= txtMapNature.ClientID %>');
+            if (n) n.readOnly = el('<%= txtusefullife.ClientID %>').readOnly = true;
         };
         // A new head category (AddHeadCategory.aspx); Reload then refills the list.
         function openhead() { return MDI.Open('13', 'AddHeadCategory.aspx?type=A'); }
         // The parent category from the category tree (Tree.aspx calls SetTreeValue).
-        function CallTree() { return OpenPopup('Tree.aspx?type=Category&catid=' + el('<%= ddlData.ClientID %>').value, 400, 500); }
+        function CallTree() { return OpenPopup('Tree.aspx?type=Category', 400, 500); }
         function SetTreeValue(type, value, text) { el('<%= ddlData.ClientID %>').value = value; }
         // The category nature from the nature list (MstCategoryNature_View.aspx?PageCall=Category calls SetNature).
         function OpenNature() { return OpenPopup('MstCategoryNature_View.aspx?PageCall=Category&pgID=16&lvl=1'); }

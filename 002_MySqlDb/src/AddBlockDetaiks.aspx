@@ -6,7 +6,7 @@
     <rm:RightsManager ID="RightsManager1" runat="server" />
     <script type="text/javascript">
         // After a save hdnIsClose is 1: the list is refreshed and the window closed.
-        window.onload = function () { if (el('<%= hdnIsClose.ClientID %>').value == '1') CloseWindow(); };
+        window.onload = function () { if (el('<%= hdnIsClose.ClientID %>').value == '1') CloseWindow(); else enableRow(el('<%= ddlPeriod.ClientID %>')); };
         // The opening WDV is typed only for the book's opening period (its option carries opening="1").
         function enableRow(ddl) {
             var o = ddl.options[ddl.selectedIndex];

@@ -68,8 +68,10 @@ public partial class ViewAssetType : BasePageViewState
             FieldNames.AssetTypes Ty = new FieldNames.AssetTypes();
             Ty.AssetType_Pid = id.ToString();
             DataTable table = fdata.SelectData(Ty);
-            txtAssetTypePid.Text = table.Rows[0]["assettype_pid"].ToString();
-            txtAssetTypeName.Text = table.Rows[0]["assettypename"].ToString();
+            // MstAssetTypes.SelectData gives every type: the one asked for is picked here.
+            DataRow row = table.Select("assettype_pid = '" + Ty.AssetType_Pid + "'")[0];
+            txtAssetTypePid.Text = row["assettype_pid"].ToString();
+            txtAssetTypeName.Text = row["assettypename"].ToString();
         }
         catch (Exception ex)
         {
