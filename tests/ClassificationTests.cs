@@ -86,14 +86,15 @@ namespace AssetExpert.Tests
 
         static string CompanyId { get { return Convert.ToString(Scalar("select company_pid from tbl_company where companycode=@p0", Company)); } }
 
-        /// <summary>A period of the Companies Act book (Book2) for category rates: the first one there, or a new one.</summary>
+        /// <summary>An unlocked period of the Companies Act book (Book2) for category rates: the first one there, or a new one.</summary>
         static string Period()
         {
-            object p = Scalar("select min(period_pid) from tbl_periods where book_fid='Book2' and company_fid=@p0", CompanyId);
+            const string open = "select min(period_pid) from tbl_periods where book_fid='Book2' and company_fid=@p0 and periodlocked=0 and period_pid not in (select period_fid from tbl_subperiods where locked=1)";
+            object p = Scalar(open, CompanyId);
             if (p is DBNull)
             {
                 Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening) values('Book2',@p0,'2001-04-01','2002-03-31',1)", CompanyId);
-                p = Scalar("select min(period_pid) from tbl_periods where book_fid='Book2' and company_fid=@p0", CompanyId);
+                p = Scalar(open, CompanyId);
             }
             return Convert.ToString(p);
         }
@@ -175,25 +176,29 @@ namespace AssetExpert.Tests
             string period = Convert.ToString(Scalar("select max(period_pid) from tbl_periods where book_fid='Book2' and periodfrom='1991-04-01'"));
             Scalar("insert into tbl_assetcategory(assetcategoryname,company_fid) values(@p0,@p1)", "Locked " + Run, CompanyId);
             string cat = Convert.ToString(Scalar("select max(assetcategory_pid) from tbl_assetcategory where assetcategoryname=@p0", "Locked " + Run));
-            var b = new Browser();
-            b.Menu("AddAssetCategory2.aspx?Mode=Main");
-            b.Open("MasterDetailsOfCategory.aspx?type=A&catid=" + cat + "&catname=L&bookId=Book2");
-            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMethod", "WDV" }, { "txtDepRate", "10" } });
-            string detail = Convert.ToString(Scalar("select assetcategorydetail_pid from tbl_assetcategorydetails where assetcategory_fid=@p0", cat));
+            try
+            {
+                var b = new Browser();
+                b.Menu("AddAssetCategory2.aspx?Mode=Main");
+                b.Open("MasterDetailsOfCategory.aspx?type=A&catid=" + cat + "&catname=L&bookId=Book2");
+                b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMethod", "WDV" }, { "txtDepRate", "10" } });
+                string detail = Convert.ToString(Scalar("select assetcategorydetail_pid from tbl_assetcategorydetails where assetcategory_fid=@p0", cat));
 
-            Scalar("insert into tbl_subperiods(company_fid,locked,period_fid,subperiodfrom,subperiodto) values(@p0,1,@p1,'1991-04-01','1992-03-31')", CompanyId, period);
-            b.Open("MasterDetailsOfCategory.aspx?type=E&catid=" + cat + "&pid=" + detail);
-            Assert.Equal("Period is locked...", b.Message);
-            Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
-            b.Open("MasterDetailsOfCategory.aspx?type=A&catid=0&bookId=Book2");
-            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMethod", "WDV" }, { "txtDepRate", "10" } });
-            Assert.Equal("Record cannot be added for locked period...", b.Message);
+                Scalar("insert into tbl_subperiods(company_fid,locked,period_fid,subperiodfrom,subperiodto) values(@p0,1,@p1,'1991-04-01','1992-03-31')", CompanyId, period);
+                b.Open("MasterDetailsOfCategory.aspx?type=E&catid=" + cat + "&pid=" + detail);
+                Assert.Equal("Period is locked...", b.Message);
+                Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
+                b.Open("MasterDetailsOfCategory.aspx?type=A&catid=0&bookId=Book2");
+                b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMethod", "WDV" }, { "txtDepRate", "10" } });
+                Assert.Equal("Record cannot be added for locked period...", b.Message);
 
-            b.Open("AddAssetCategory2.aspx?type=A&Mode=Main&pid=" + cat);
-            b.PostBack(new Dictionary<string, string> { { "ddlBook", "Book2" }, { "__EVENTTARGET", P + "ddlBook" } });
-            b.ClickOnRow("Written Down Value", 3);
-            Assert.Equal("Record cannot be deleted for the locked period...", b.Message);
-            Assert.NotNull(b.Row("Written Down Value"));
+                b.Open("AddAssetCategory2.aspx?type=A&Mode=Main&pid=" + cat);
+                b.PostBack(new Dictionary<string, string> { { "ddlBook", "Book2" }, { "__EVENTTARGET", P + "ddlBook" } });
+                b.ClickOnRow("Written Down Value", 3);
+                Assert.Equal("Record cannot be deleted for the locked period...", b.Message);
+                Assert.NotNull(b.Row("Written Down Value"));
+            }
+            finally { Scalar("delete from tbl_subperiods where period_fid=@p0; delete from tbl_assetcategorydetails where period_fid=@p0; delete from tbl_periods where period_pid=@p0", period); }
         }
 
         // ---- masters with a name: add on the add page, listed, changed through edit, view read-only, deleted from the list
@@ -278,17 +283,21 @@ namespace AssetExpert.Tests
             string block = Convert.ToString(Scalar("select max(block_pid) from tbl_block where blockname=@p0", "LB " + Run));
             Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,periodlocked) values('Book1',@p0,'1992-04-01','1993-03-31',1)", CompanyId);
             string period = Convert.ToString(Scalar("select max(period_pid) from tbl_periods where book_fid='Book1' and periodfrom='1992-04-01'"));
-            var b = new Browser();
-            b.Menu("AddBlockRates.aspx");
-            b.Open("AddBlockDetaiks.aspx?type=A&blockid=" + block + "&bname=LB");
-            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMthod", "WDV" }, { "txtDepRate", "40" } }, "Submit", "btnDetailSubmit");
-            Assert.Equal("Record cannot be added for the locked period...", b.Message);
+            try
+            {
+                var b = new Browser();
+                b.Menu("AddBlockRates.aspx");
+                b.Open("AddBlockDetaiks.aspx?type=A&blockid=" + block + "&bname=LB");
+                b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMthod", "WDV" }, { "txtDepRate", "40" } }, "Submit", "btnDetailSubmit");
+                Assert.Equal("Record cannot be added for the locked period...", b.Message);
 
-            Scalar("insert into tbl_blockdetails(block_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p1,@p2,'WDV',40)", block, CompanyId, period);
-            b.Open("AddBlockRates.aspx?type=A&id=" + block);
-            b.ClickOnRow("Written Down Value", 3);
-            Assert.Equal("Record cannot be deleted for the locked period", b.Message);
-            Assert.NotNull(b.Row("Written Down Value"));
+                Scalar("insert into tbl_blockdetails(block_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p1,@p2,'WDV',40)", block, CompanyId, period);
+                b.Open("AddBlockRates.aspx?type=A&id=" + block);
+                b.ClickOnRow("Written Down Value", 3);
+                Assert.Equal("Record cannot be deleted for the locked period", b.Message);
+                Assert.NotNull(b.Row("Written Down Value"));
+            }
+            finally { Scalar("delete from tbl_blockdetails where period_fid=@p0; delete from tbl_periods where period_pid=@p0", period); }
         }
 
         // ---- depreciation methods, asset and inward types
@@ -302,9 +311,9 @@ namespace AssetExpert.Tests
             Assert.Contains("value=\"Double Declining Balance\"", b.Html);
             try
             {
-                b.Submit(new Dictionary<string, string> { { "txtDepMethodName", "DDB " + Run } }, "Update");
-                b.Menu("MstDepreciationMethods.aspx");
-                Assert.Equal("DDBM", b.Row("DDB " + Run)[3]);
+                    b.Submit(new Dictionary<string, string> { { "txtDepMethodName", "DDB " + Run } }, "Update");
+                    b.Menu("MstDepreciationMethods.aspx");
+                    Assert.Equal("DDBM", b.Row("DDB " + Run)[3]);
             }
             finally
             {
