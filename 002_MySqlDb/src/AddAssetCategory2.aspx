@@ -45,7 +45,7 @@
                 <telerik:GridBoundColumn DataField="period" HeaderText="Period" />
                 <telerik:GridBoundColumn DataField="depmethodname" HeaderText="Method" />
                 <telerik:GridBoundColumn DataField="deprate" HeaderText="Rate" />
-                <telerik:GridBoundColumn DataField="shiftapplicable" HeaderText="Shift" />
+                <telerik:GridTemplateColumn HeaderText="Shift"><ItemTemplate><asp:CheckBox ID="chkShift" runat="server" Enabled="false" Checked='<%# check(Eval("shiftapplicable")) %>' /></ItemTemplate></telerik:GridTemplateColumn>
                 <telerik:GridBoundColumn DataField="doubledeprate" HeaderText="Double Shift Rate" />
                 <telerik:GridBoundColumn DataField="tripledeprate" HeaderText="Triple Shift Rate" />
                 <telerik:GridBoundColumn DataField="writeoffbelowlimit" HeaderText="Write-off Limit" />
