@@ -233,6 +233,25 @@ namespace AssetExpert.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from tbl_trackchanges where typem=@p0 and typename=@p1 and modtype like '%deleted%'", typem, name + " E")));
         }
 
+        [Theory]
+        [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx", "txtHeadBlock", "Head category with same name already exists.")]
+        [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx", "txtHeadBlock", "Head block with same name already exists.")]
+        [InlineData("MasterAssetGroup.aspx", "AddGroup.aspx", "txtName", "Group with same name already exists.")]
+        public void ASecondRecordWithTheSameNameIsRefused(string list, string add, string field, string message)
+        {
+            var b = new Browser();
+            string name = "Twin " + Run;
+            for (int i = 0; i < 2; i++)
+            {
+                b.Menu(list);
+                b.Open(add + "?type=A");
+                b.Submit(new Dictionary<string, string> { { field, name } });
+            }
+            Assert.Equal(message, b.Message);
+            b.Menu(list);
+            Assert.Single(Regex.Matches(b.Html, ">" + name + "<"));
+        }
+
         // ---- IT blocks and their rates
 
         [Fact]
