@@ -11,8 +11,15 @@ using static AssetExpert.Tests.WebSession;
 // Print.aspx fills the report from it (Reports.ReturnDsReports) and exports it through the Crystal
 // stand-in to temp/; Download.aspx and tmp.aspx stream files. Logged in as the first company's admin.
 [Collection("web")]
-public class ReportTests
+public class ReportTests : IDisposable
 {
+    /// <summary>The assets a test made (codes H13...) go again: the evaluation copy holds 25.</summary>
+    public void Dispose()
+    {
+        Scalar("delete b, c from tbl_assetdetails d left join tbl_assetdetailbalances b on b.assetdetail_fid=d.assetdetail_pid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.assetcode like 'H13%'");
+        Scalar("delete d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid where d.assetcode like 'H13%'");
+    }
+
     const string P = "ctl00$ContentPlaceHolder1$";
 
     class Site : WebSession.Browser
@@ -51,12 +58,13 @@ public class ReportTests
         return new[] { Convert.ToInt32(p), Convert.ToInt32(sp) };
     }
 
-    /// <summary>An asset of category H13 with its cost in Book2 and its depreciation for the period; its detail id.</summary>
+    /// <summary>An asset of category H13 at location 0 (the admin's locations are "0") with its cost in Book2 and its
+    /// depreciation for the period; its detail id.</summary>
     static int Asset(string code, int period, decimal cost, decimal dep)
     {
         object cat = Scalar("select assetcategory_pid from tbl_assetcategory where assetcategorycode='H13'")
             ?? Scalar("insert into tbl_assetcategory (assetcategorycode, assetcategoryname, company_fid) values ('H13', 'H13 machines', 1); select last_insert_id()");
-        object a = Scalar("insert into tbl_assets (assetcategory_fid, assetdescription, company_fid) values (@p0, @p1, 1); select last_insert_id()", cat, code);
+        object a = Scalar("insert into tbl_assets (assetcategory_fid, assetdescription, company_fid, location_fid) values (@p0, @p1, 1, 0); select last_insert_id()", cat, code);
         object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, @p1, @p2, 1, '2020-04-01', 1); select last_insert_id()", a, code, code + " lathe");
         Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost) values (@p0, 'Book2', 1, @p1)", d, cost);
         Scalar("insert into tbl_assetdetailbalances (assetdetail_fid, book_fid, company_fid, period_fid, progcost, depreciation, closingbal, daysinuse) values (@p0, 'Book2', 1, @p1, @p2, @p3, @p2 - @p3, 365)", d, period, cost, dep);
@@ -195,7 +203,6 @@ public class ReportTests
         string living = Code("H13L"), expired = Code("H13E");
         Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2099-07-01' where assetdetail_pid=@p0", Asset(living, Period(2091)[0], 100m, 10m));
         Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2080-01-01' where assetdetail_pid=@p0", Asset(expired, Period(2091)[0], 100m, 10m));
-        Scalar("update tbl_assets set location_fid=0 where assetdescription in (@p0, @p1)", living, expired);   // the admin's locations are "0"
         var s = new Site();
         s.Get("ReportAssetUsefulLife.aspx?pgID=97");
         string grid = s.PostBack(new Dictionary<string, string> { { P + "txtdate", "2090-01-01" }, { P + "btnsubmit", "Show" } });
@@ -232,12 +239,95 @@ public class ReportTests
         string percent = Code("H13P"), amount = Code("H13A");
         Scalar("update tbl_assetcost set residualvalue=5, residualtype='%' where assetdetail_fid=@p0", Asset(percent, period[0], 1000m, 10m));
         Scalar("update tbl_assetcost set residualvalue=30, residualtype='=' where assetdetail_fid=@p0", Asset(amount, period[0], 1000m, 10m));
-        Scalar("update tbl_assets set location_fid=0 where assetdescription in (@p0, @p1)", percent, amount);
         var s = new Site();
         s.Get("ReportAssetCalculatedResidualValue.aspx?pgID=96");
         s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
         string grid = Regex.Replace(s.PostBack(new Dictionary<string, string> { { P + "ddlPeriod", period[0].ToString() }, { P + "btnsubmit", "Show" } }), "\\s+", "");
         Assert.Matches("<td>" + percent + "</td>.*<td>5</td><td>%</td><td>50</td></tr>", grid);
         Assert.Matches("<td>" + amount + "</td>.*<td>30</td><td>=</td><td>30</td></tr>", grid);
+    }
+
+    /// <summary>The first real choice (not the "0" placeholder) of a drop-down on the current page.</summary>
+    static string First(string html, string list)
+    {
+        string select = Regex.Match(html, "<select[^>]*name=\"" + Regex.Escape(P + list) + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
+        return Regex.Match(select, "<option[^>]*value=\"([^\"0][^\"]*)\"").Groups[1].Value;
+    }
+
+    // Each report page keeps its report (the one the common filter or its own list gives) in the session, and
+    // Print.aspx prints that report; the fixed names and the impairment variant come from the pages' own code.
+    [Theory]
+    [InlineData("FAScheduleBookwise.aspx?type=ScheduleBW&pgID=80", "crSchedule_Cost.rpt|0|", "chkImp", "crSchedule_Cost_Impairment")]
+    [InlineData("FAScheduleBookwise.aspx?type=ScheduleBW&pgID=80", "crSchedule_Cost.rpt|0|", "", "crSchedule_Cost")]
+    [InlineData("ScheduleBookwise.aspx?type=DepCalculationNonIT&pgID=83", "crDepCalculationNonIT_General.rpt|0|", "", "crDepCalculationNonIT_General")]
+    [InlineData("RegisterBookwiseGroup.aspx?type=RegisterGroup&pgID=82", "crRegisterGroup_General.rpt|0|", "", "crRegisterGroup_General")]
+    [InlineData("DepComparisonReport.aspx?type=DepComparison&pgID=84", "crDepComparison_General.rpt|0|", "", "crDepComparison_General")]
+    [InlineData("AcquisitionReportGroupwise.aspx?type=acquisitiondate&pgID=87", "crAcquisitionDate_General.rpt|0|", "", "crAcquisitionDate_General")]
+    [InlineData("CapitalizationReport.aspx?type=report&reptype=Capital&pgID=89", "|0|", "", "crCapitalization_General")]
+    [InlineData("OverrideReport.aspx?type=report&reptype=Override&pgID=94", "|0|", "", "crOverride_General")]
+    [InlineData("RelocationReport.aspx?type=relocation&pgID=90", "crRelocation_General.rpt|0|", "", "crRelocation_General")]
+    [InlineData("AssetExpiry.aspx?type=AMC&pgID=92", "0|Book2|1|Actual", "", "R1ExpiryAMC_With_Details")]
+    [InlineData("AssetCard.aspx?type=AssetCard&mode=Menu&pgID=98", "crAssetCard_General_Report.rpt|0|", "", "crAssetCard_General_Report")]
+    public void ReportPagePrintsTheChosenReport(string page, string filter, string check, string report)
+    {
+        Period(2091);
+        var s = new Site();
+        string html = s.Get(page);
+        foreach (string book in new[] { "ddlBook", "ddlBook1" })
+            if (Regex.IsMatch(html, "<select[^>]*name=\"" + Regex.Escape(P + book) + "\"[^>]*onchange"))
+                html = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + book }, { P + book, "Book2" } });
+        var post = new Dictionary<string, string> { { P + "hdnFilterIds", filter }, { P + "btnSetSession", "" }, { P + "ddlBook", "Book2" }, { P + "ddlBook1", "Book2" }, { P + "ddlBook2", "Book2" } };
+        foreach (string list in new[] { "ddlFrom", "ddlTo" }) if (First(html, list) != "") post[P + list] = First(html, list);
+        if (html.Contains("R1ExpiryAMC_With_Details.rpt")) { post[P + "ddlReportType"] = "R1ExpiryAMC_With_Details.rpt"; post[P + "txtDate"] = "01/01/2092"; post[P + "exp"] = "rdoDate"; }
+        if (check != "") post[P + check] = "on";
+        s.PostBack(post);
+        Assert.Contains("value=\"1\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        Assert.Contains("<h2>" + report + "</h2>", s.Print());
+    }
+
+    [Fact]
+    public void CommonFilterListsTheReportsOfThePagesType()
+    {
+        var s = new Site();
+        Assert.Contains("value=\"r_Register_Bookwise.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=Register"));
+        string page = s.Get("AssetFilter.aspx?type=report&reptype=Schedule");
+        Assert.Contains("value=\"crSchedule_Cost.rpt\"", page);
+        Assert.DoesNotContain("value=\"crScheduleITA", page);
+        Assert.Contains("value=\"crDepCalculationNonIT_General.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=DepCalculationNonIT"));
+    }
+
+    [Fact]
+    public void AcquisitionReportFromTheCommonFilterPrintsTheAssetsOfTheBook()
+    {
+        string code = Code("H13Q");
+        Asset(code, Period(2091)[0], 700m, 70m);
+        var s = new Site();
+        s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondate&pgID=88");
+        s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "ddlReports", "crAcquisitionDate_General.rpt" }, { P + "btnSubmit", "Print" },
+            { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } });
+        Assert.Contains("value=\"2\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        string report = s.Print();
+        Assert.Contains("<h2>crAcquisitionDate_General</h2>", report);
+        Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td>(<td>[^<]*</td>){3}<td>700</td>", report);
+    }
+
+    [Fact]
+    public void ExportDataShowsTheKeptReportAndExportsItAsExcelAndCsv()
+    {
+        string code = Code("H13D");
+        Asset(code, Period(2091)[0], 640m, 64m);
+        var s = new Site();
+        s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondate&pgID=88");
+        s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "ddlReports", "crAcquisitionDate_General.rpt" }, { P + "btnSubmit", "Print" },
+            { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } });
+        string grid = s.Get("ExportData.aspx?type=AssetAquisition&name=Acquisitions");
+        Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td>", grid);
+        string xml = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "0" } });
+        Assert.Contains("urn:schemas-microsoft-com:office:spreadsheet", xml);
+        Assert.Contains(code, xml);
+        s.Get("ExportData.aspx?type=AssetAquisition&name=Acquisitions");
+        string page = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
+        string file = HttpUtility.UrlDecode(Regex.Match(page, "Download.aspx\\?IsFile=1&FileName=([^'\\\\]*)").Groups[1].Value);
+        Assert.Contains(code, File.ReadAllText(file));
     }
 }
