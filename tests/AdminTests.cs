@@ -192,6 +192,17 @@ public class AdminTests
         Assert.Equal(0L, Count("select count(*) from tbl_rights where controlid=@p0", "btnY" + Run));
     }
 
+    [Fact]
+    public void AccessControlReportPrintsThroughPrintAspx()
+    {
+        var site = new Site();
+        site.Post("AccessControlReports.aspx?pgID=113", new Dictionary<string, string> { { "radLstRole", "0" }, { "btnSubmit", "Print" } });
+        Assert.EndsWith("/Print.aspx", new Uri(site.Url).AbsolutePath);
+        site.Post(new Dictionary<string, string> { { "ddlExp", "htm" }, { "btnExp", "Export" } });
+        string file = HttpUtility.HtmlDecode(Regex.Match(site.Html, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+        Assert.StartsWith("crAccessControl_General_Report/", file);
+    }
+
     // ---- audit trail
 
     [Fact]
@@ -443,5 +454,16 @@ public class AdminTests
         string page = new Browser().Get("register.aspx?home=1");
         Assert.Contains("Go('ManReg.aspx')", page);
         Assert.Contains("Go('AutoReg.aspx')", page);
+    }
+
+    [Fact]
+    public void OnlineRegistrationReportsTheServiceUnreachableAndCancelGoesBackToRegister()
+    {
+        var b = new Site(false);
+        b.Post("AutoReg.aspx?home=1&mackey=M" + Run, new Dictionary<string, string> { { "user", "rdoNewUser" }, { "txtCompanyName", "c" }, { "txtContactPerson", "p" }, { "txtAddress", "a" },
+            { "txtPhone1", "1" }, { "txtEmail", "e@example.test" }, { "txtUserName", "u" }, { "txtPwd", "p" }, { "txtConfirmPwd", "p" }, { "btnOk", "Register" } });
+        Assert.Matches("id=\"hdnClose\"[^>]*value=\"Error:", b.Html);
+        b.Post(new Dictionary<string, string> { { "user", "rdoNewUser" }, { "btnCancel", "Cancel" } });
+        Assert.EndsWith("/register.aspx", new Uri(b.Url).AbsolutePath);
     }
 }
