@@ -379,6 +379,7 @@ public class AdminTests
         string html = Upload(site, form, P + "FileUpload1", "backup.pib", zip);
         Assert.Contains("Database successfully restored.", html);
         Assert.Equal(0L, Count("select count(*) from tbl_department where departmentname=@p0", "gone " + Run));
+        Assert.Equal("VIEW", Scalar("select table_type from information_schema.tables where table_schema=@p0 and table_name='tbl_retrospectivedataview'", Database));
         Assert.True(Count("select count(*) from tbl_trackchanges where typem='Data Restored '") > 0);
     }
 

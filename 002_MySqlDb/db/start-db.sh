@@ -77,7 +77,10 @@ if [ -z "$(root_sql -N -e "show databases like '$DB'")" ]; then
         create user if not exists '$APPUSER'@'localhost' identified by '$APPPASS';
         grant all privileges on \`$DB\`.* to '$APPUSER'@'%';
         grant all privileges on \`$DB\`.* to '$APPUSER'@'localhost';
+        grant set user on *.* to '$APPUSER'@'%';
+        grant set user on *.* to '$APPUSER'@'localhost';
         flush privileges;"
+    # (set user above: a Backup/Restore dump, restored as the application user, recreates the views root defined)
     root_sql "$DB" < "$HERE/schema.sql"
     root_sql "$DB" < "$HERE/procedures.sql"
     root_sql "$DB" < "$HERE/seed.sql"
