@@ -21,6 +21,7 @@
                 CloseWindow();
             }
             if (fld('chkChange')) fld('txtPassword').disabled = !fld('chkChange').checked;
+            fld('txtRoles').disabled = !fld('chkNewRole').checked;
         };
     </script>
     <table class="dataEntry">
