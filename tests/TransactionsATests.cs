@@ -57,21 +57,21 @@ public class TransactionsATests
     static long Id(string sql, params object[] args) { return Convert.ToInt64(Scalar(sql, args)); }
 
     /// <summary>The location "TA location", among the admin's locations (the session reads them at login).</summary>
-    static long Location()
+    static long Location(string name = "TA location")
     {
         long c = Company();
-        object id = Scalar("select location_pid from tbl_location where locationname='TA location' and company_fid=@p0", c);
-        long loc = id == null ? Id("insert into tbl_location(locationname, location_ParentId, company_fid) values ('TA location', 0, @p0); select last_insert_id()", c) : Convert.ToInt64(id);
+        object id = Scalar("select location_pid from tbl_location where locationname=@p1 and company_fid=@p0", c, name);
+        long loc = id == null ? Id("insert into tbl_location(locationname, location_ParentId, company_fid) values (@p1, 0, @p0); select last_insert_id()", c, name) : Convert.ToInt64(id);
         Scalar("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=@p2 and concat(',',locations,',') not like concat('%,',@p0,',%')", loc, WebSession.User, c);
         return loc;
     }
 
     /// <summary>An asset at "TA location" with one detail of the given code and a cost in the Companies Act book; its detail id.</summary>
-    static long NewAsset(string code, string expiry = null)
+    static long NewAsset(string code, string expiry = null, string location = "TA location")
     {
         long c = Company();
-        long asset = Id("insert into tbl_assets(assetdescription, location_fid, company_fid) values (@p0, @p1, @p2); select last_insert_id()", "TA asset " + code, Location(), c);
-        long detail = Id("insert into tbl_assetdetails(asset_fid, assetcode, assetdetaildescription, purchasedate, estimatedlifeexpirydate, company_fid) values (@p0, @p1, @p2, '2020-04-01', @p3, @p4); select last_insert_id()",
+        long asset = Id("insert into tbl_assets(assetdescription, location_fid, company_fid) values (@p0, @p1, @p2); select last_insert_id()", "TA asset " + code, Location(location), c);
+        long detail = Id("insert into tbl_assetdetails(asset_fid, assetcode, assetdetaildescription, assettype_fid, purchasedate, estimatedlifeexpirydate, company_fid) values (@p0, @p1, @p2, 'ind', '2020-04-01', @p3, @p4); select last_insert_id()",
             asset, code, "TA detail " + code, expiry, c);
         Scalar("insert into tbl_assetcost(assetdetail_fid, book_fid, cost, accdep, usedate, company_fid) values (@p0, 'Book2', 1000, 0, '2020-04-01', @p1)", detail, c);
         return detail;
@@ -228,5 +228,49 @@ public class TransactionsATests
         Assert.Matches("<input[^>]*name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled=\"disabled\"", page);
         Assert.Equal("alert: Record cannot be deleted for the locked period...", Message(site.Toolbar(list, 3, remarks)));
         Assert.Equal(1L, Id("select count(*) from " + table + " where " + remarksCol + "=@p0", remarks));
+    }
+
+    /// <summary>
+    /// Relocation: a challan added on AddAssetRelocation; RelocationCommon lists the assets, and an asset
+    /// checked there moves into an existing asset at another location (its detail now belongs to that
+    /// asset); the relocation page shows it and restores it; the list deletes the challan.
+    /// </summary>
+    [Fact]
+    public void Relocation_MoveRestoreDelete()
+    {
+        Location("TA location 2");
+        Site site = new Site();
+        string challan = Unique("TA-R-"), code = Unique("TAR"), target = Unique("TAT");
+        long detail = NewAsset(code);
+        long oldAsset = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail);
+        long newAsset = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", NewAsset(target, null, "TA location 2"));
+        Assert.Equal("alert: Relocation  was successfully created.", Message(site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit",
+            new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" }, { "txtTransport", "Truck" }, { "txtRemarks", "TA" } })));
+        long reloc = Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
+
+        string common = "RelocationCommon.aspx?relocateid=" + reloc + "&pgID=52";
+        // the checked radio button (move into an existing asset) posts as a browser posts it
+        string page = site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
+        string box = BoxIn(page, code, "chkAsset");
+        Assert.NotNull(box);
+        page = site.Post(common, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlLocationExist" }, { P + "mode", "rdoAddExist" }, { P + "ddlLocationExist", Location("TA location 2").ToString() } });
+        Assert.Contains("value=\"" + newAsset + "\"", page);
+        page = site.Post(common, page, new Dictionary<string, string> { { box, "on" }, { P + "mode", "rdoAddExist" }, { P + "ddlAsset", newAsset.ToString() }, { P + "btnSubmit", "Submit" } });
+        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        Assert.Equal(newAsset, Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
+
+        string edit = "AddAssetRelocation.aspx?type=E&pid=" + reloc + "&pgID=52";
+        page = site.Get(edit);
+        Assert.Contains(">" + code + "<", page);
+        long row = Id("select assetrelocationdetail_pid from tbl_assetrelocationdetails where assetrelocation_fid=@p0", reloc);
+        Assert.Equal("success: Relocated assets were successfully restored.", Message(site.Post(edit, page, new Dictionary<string, string> {
+            { P + "GridExtender1", "|PostData|dgIntermediate{" + row + "####,}" }, { P + "btnDelete", "Restore" } })));
+        Assert.Equal(oldAsset, Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
+
+        page = site.Get("AssetRelocation.aspx?pgID=52");
+        Assert.Contains(">" + challan + "<", page);
+        Assert.Equal("alert: Relocation was successfully deleted.", Message(site.Post("AssetRelocation.aspx?pgID=52", page, new Dictionary<string, string> {
+            { P + "GridExtender1", "|PostData|dgData{" + reloc + "####,}" }, { P + "btnDelete", "Delete" } })));
+        Assert.DoesNotContain(">" + challan + "<", site.Get("AssetRelocation.aspx?pgID=52"));
     }
 }
