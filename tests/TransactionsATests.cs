@@ -273,4 +273,62 @@ public class TransactionsATests
             { P + "GridExtender1", "|PostData|dgData{" + reloc + "####,}" }, { P + "btnDelete", "Delete" } })));
         Assert.DoesNotContain(">" + challan + "<", site.Get("AssetRelocation.aspx?pgID=52"));
     }
+
+    /// <summary>
+    /// Insurance: added on AddInsurance, shown on the list, opened read-only (?type=V: Submit disabled),
+    /// a second policy document with the same number is refused; the list deletes it.
+    /// </summary>
+    [Fact]
+    public void Insurance_AddViewDuplicateDelete()
+    {
+        Site site = new Site();
+        string doc = Unique("TA-INS-");
+        Dictionary<string, string> fields = new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDt", "01-04-2026" }, { "txtPolicyNo", "P" + doc },
+            { "txtFrom", "01-04-2026" }, { "txtUpTo", "31-03-2027" }, { "txtValue", "50000" }, { "txtPremium", "700" } };
+        Assert.Equal("success: Insurance was successfully created.", Message(site.Click("AddInsurance.aspx?type=A&pgID=51", "btnSubmit", "Submit", fields)));
+        long id = Id("select assetinsurance_pid from tbl_assetinsurance where assetinsurancedocno=@p0", doc);
+        Assert.Contains(">" + doc + "<", site.Get("AssetInsurance.aspx?pgID=51"));
+
+        string view = site.Get("AddInsurance.aspx?type=V&pid=" + id + "&pgID=51");
+        Assert.Contains("value=\"P" + doc + "\"", view);
+        Assert.Matches("<input[^>]*name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled=\"disabled\"", view);
+        Assert.Equal("alert: Asset Insurance  with same Document No. already exists.", Message(site.Click("AddInsurance.aspx?type=A&pgID=51", "btnSubmit", "Submit", fields)));
+        Assert.Equal(1L, Id("select count(*) from tbl_assetinsurance where assetinsurancedocno=@p0", doc));
+
+        Assert.Equal("success: Insurance was successfully deleted.", Message(site.Toolbar("AssetInsurance.aspx?pgID=51", 3, doc)));
+        Assert.DoesNotContain(">" + doc + "<", site.Get("AssetInsurance.aspx?pgID=51"));
+    }
+
+    /// <summary>
+    /// Filter and report: SubFilterAmc puts the document number into Session["Reports"]; the list bound
+    /// from it (hdnSubFilter 1) shows that AMC alone. As a report page (?type=R) the list puts the
+    /// chosen report and the checked AMC into Session["Reports"] (hdnClose 2), and Print.aspx prints that AMC.
+    /// </summary>
+    [Fact]
+    public void Amc_FilterAndReport()
+    {
+        Site site = new Site();
+        string a = Unique("TA-F-"), b = Unique("TA-F-");
+        foreach (string doc in new[] { a, b })
+            site.Click("AddAssetAmc.aspx?type=A&pgID=50", "btnSubmit", "Submit", new Dictionary<string, string> {
+                { "txtDocNo", doc }, { "txtDocDate", "01-05-2026" }, { "txtFrom", "01-05-2026" }, { "txtTo", "30-04-2027" }, { "txtAmount", "100" } });
+
+        site.Get("AssetAmc.aspx?type=R&pgID=50");
+        site.Click("SubFilterAmc.aspx", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtDocNo", a } });
+        string page = site.Get("AssetAmc.aspx?type=R&pgID=50");
+        page = site.Post("AssetAmc.aspx?type=R&pgID=50", page, new Dictionary<string, string> { { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
+        Assert.Contains(">" + a + "<", page);
+        Assert.DoesNotContain(">" + b + "<", page);
+
+        string select = HttpUtility.HtmlDecode(Regex.Match(page, "<select[^>]*name=\"([^\"]*ddlReportType)\"").Groups[1].Value);
+        Dictionary<string, string> values = new Dictionary<string, string> { { select, "CRAMC_Without_Details.rpt" }, { P + "btnSetSession", "Set report" } };
+        foreach (Match r in Regex.Matches(page, "<tr[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+            if (r.Value.Contains(">" + a + "<")) values[Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value] = "on";
+        page = site.Post("AssetAmc.aspx?type=R&pgID=50", page, values);
+        Assert.Matches("name=\"" + Regex.Escape(P) + "hdnClose\"[^>]*value=\"2\"|value=\"2\"[^>]*name=\"" + Regex.Escape(P) + "hdnClose\"", page);
+        string file = HttpUtility.HtmlDecode(Regex.Match(site.Get("Print.aspx"), "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+        string report = new System.Net.WebClient().DownloadString(WebSession.Site + "temp/" + file);
+        Assert.Contains(a, report);
+        Assert.DoesNotContain(b, report);
+    }
 }

@@ -160,7 +160,7 @@ public partial class AssetAmc : ViewStateToFS.BasePageViewState
     protected void btnSearch_Click(object sender, EventArgs e)
     {
         hdnFilterIds.Value = "";
-        BindGrid();
+        dgData.Rebind();
     }
     protected void btnSetSession_Click(object sender, EventArgs e)
     {

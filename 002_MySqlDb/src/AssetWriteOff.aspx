@@ -62,11 +62,12 @@
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
             return MDI.Open(pg ? pg[1] : '', 'AddAssetwriteOff.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
         }
-        // The filter page fills Session["Reports"]; the list is then bound from it (hdnSubFilter 1).
+        // The filter page fills Session["Reports"]; the list is then bound from it (hdnSubFilter 1) by
+        // the grid's own refresh (its first page).
         function CallFilter() { return OpenPopup('SubFilterWriteOff.aspx'); }
         function FilterDone() {
             document.getElementById('<%= hdnSubFilter.ClientID %>').value = '1';
-            __doPostBack('<%= btnSearch.UniqueID %>', '');
+            __doPostBack('<%= dgData.UniqueID %>', 'Page$0');
         }
         // Print: the report chosen in the toolbar is put into Session["Reports"] by btnSetSession, then
         // hdnClose (1 with details, 2 without, 3 Excel) opens Print.aspx.
