@@ -331,4 +331,36 @@ public class TransactionsATests
         Assert.Contains(a, report);
         Assert.DoesNotContain(b, report);
     }
+
+    /// <summary>
+    /// Expired assets (?Pagecall=writeoffvalue): for a period of the Companies Act book an asset whose life
+    /// ended before it is listed with its WDV to transfer; "Transfer to General Reserve" on the checked
+    /// asset writes a reserve write-off of that value, and the asset leaves the list.
+    /// </summary>
+    [Fact]
+    public void ExpiredAssets_WriteOffToReserve()
+    {
+        long c = Company();
+        if (Id("select count(*) from tbl_periods where book_fid='Book2' and company_fid=@p0 and periodfrom='2035-04-01'", c) == 0)
+            Scalar("insert into tbl_periods(book_fid, company_fid, periodfrom, periodto, periodlocked) values ('Book2', @p0, '2035-04-01', '2036-03-31', 0)", c);
+        long period = Id("select period_pid from tbl_periods where book_fid='Book2' and company_fid=@p0 and periodfrom='2035-04-01'", c);
+        string code = Unique("TAE");
+        long detail = NewAsset(code, "2030-01-01");
+        long category = Id("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, @p1); select last_insert_id()", "TA cat " + code, c);
+        Scalar("update tbl_assets set assetcategory_fid=@p0 where asset_pid=(select asset_fid from tbl_assetdetails where assetdetail_pid=@p1)", category, detail);
+
+        Site site = new Site();
+        string path = "ShowExpiredAssets.aspx?Pagecall=writeoffvalue&pgID=56";
+        string page = site.Get(path);
+        page = site.Post(path, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlPeriod" }, { P + "ddlBook", "Book2" }, { P + "ddlPeriod", period.ToString() } });
+        Match row = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*>" + code + "<(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
+        Assert.True(row.Success);
+        Assert.Contains(">1000<", row.Value);
+
+        page = site.Post(path, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "0" },
+            { HttpUtility.HtmlDecode(Regex.Match(row.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value), "on" } });
+        Assert.Equal("alert: successfully created.", Message(page));
+        Assert.Equal(1000.0, Convert.ToDouble(Scalar("select assetwriteoffvalue from tbl_assetwriteoffdetails d join tbl_assetwriteoff w on assetwriteoff_pid=assetwriteoff_fid where assetdetail_fid=@p0 and isreserves=1 and assetwriteoffdate='2035-04-01'", detail)));
+        Assert.DoesNotContain(">" + code + "<", page);
+    }
 }

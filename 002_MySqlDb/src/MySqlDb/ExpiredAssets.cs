@@ -68,7 +68,7 @@ namespace MySqlDb
                 query = @"set @subperiodid = (select subperiod_pid from tbl_subperiods join tbl_periods on period_pid = period_fid where subperiodfrom<'" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + @"' and book_fid='" + C.Str(ht["BookId"]) + @"' and tbl_subperiods.company_fid=" + Users.CompanyId + @" order by subperiodfrom desc limit 1);
                        set @periodid= (select period_pid from tbl_periods where book_fid='" + C.Str(ht["BookId"]) + "' and periodfrom>='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and  periodto<='" + DataTier.yymmdd(ht["PeriodTo"].ToString()) + "' and tbl_periods.company_fid=" + Users.CompanyId + @"  order by periodfrom desc limit 1);
 
-                CREATE TEMPORARY TABLE tblB 
+                DROP TEMPORARY TABLE IF EXISTS tblB; CREATE TEMPORARY TABLE tblB 
                 (INDEX my_index_name (assetdetail_fid))
                 as
                 (select openingbal,costaddition,depreciation,closingbal,assetdetail_fid,book_fid from tbl_assetdetailbalances where book_fid='" + C.Str(ht["BookId"]) + @"' and
@@ -107,7 +107,7 @@ namespace MySqlDb
                 query = @"set @subperiodid = (select subperiod_pid from tbl_subperiods join tbl_periods on period_pid = period_fid where subperiodfrom<'" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + @"' and book_fid='" + C.Str(ht["BookId"]) + @"' and tbl_subperiods.company_fid=" + Users.CompanyId + @" order by subperiodfrom desc limit 1);
                        set @periodid= (select period_pid from tbl_periods where book_fid='" + C.Str(ht["BookId"]) + "' and periodfrom>='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and  periodto<='" + DataTier.yymmdd(ht["PeriodTo"].ToString()) + "' and tbl_periods.company_fid=" + Users.CompanyId + @"  order by periodfrom desc limit 1);
 
-                CREATE TEMPORARY TABLE tblB 
+                DROP TEMPORARY TABLE IF EXISTS tblB; CREATE TEMPORARY TABLE tblB 
                 (INDEX my_index_name (assetdetail_fid))
                 as
                 (select openingbal,costaddition,depreciation,closingbal,assetdetail_fid,book_fid from tbl_assetdetailbalances where book_fid='" + C.Str(ht["BookId"]) + @"' and
