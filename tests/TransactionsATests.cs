@@ -83,6 +83,18 @@ public class TransactionsATests
         Scalar("insert into " + table + "(" + parentCol + ", assetdetail_fid, company_fid) values (@p0, @p1, @p2)", parent, detail, Company());
     }
 
+    /// <summary>The asset picker as the Add page opens it (assetcommon.aspx?name&amp;id): Search finds the asset, Submit adds the checked row.</summary>
+    static void Pick(Site site, string name, long id, string code)
+    {
+        string path = "assetcommon.aspx?type=Transaction&name=" + name + "&id=" + id;
+        string page = site.Click(path, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code } });
+        Match row = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*>" + code + "<(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
+        Assert.True(row.Success, "picker lists " + code);
+        page = site.Post(path, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "0" }, { P + "txtSearch", code },
+            { HttpUtility.HtmlDecode(Regex.Match(row.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value), "on" } });
+        Assert.Matches("name=\"" + Regex.Escape(P) + "hdnSuccess\"[^>]*value=\"1\"|value=\"1\"[^>]*name=\"" + Regex.Escape(P) + "hdnSuccess\"", page);
+    }
+
     /// <summary>The name of a grid row's template box (e.g. txtamcvalue) in the row holding text.</summary>
     static string BoxIn(string page, string text, string box)
     {
@@ -136,13 +148,13 @@ public class TransactionsATests
     {
         yield return new object[] { "AssetSale.aspx?pgID=53", "AddAssetSale.aspx", "txtDate", "tbl_assetsale", "assetsale_pid", "assetsaleremarks",
             "tbl_assetsaledetails", "assetsale_fid", "txtsalevalue", "assetsalevalue",
-            "Asset Sale was successfully inserted.", "You can not delete this Sale record.", null };
+            "Asset Sale was successfully inserted.", "You can not delete this Sale record.", null, "Sale" };
         yield return new object[] { "AssetDiscard.aspx?pgID=54", "AddAssetDiscard.aspx", "txtDate", "tbl_assetdiscard", "assetdiscard_pid", "assetdiscardremarks",
             "tbl_assetdiscarddetails", "assetdiscard_fid", null, null,
-            "Discard Data was successfully inserted.", "You can not delete this Discard record.", "Discard data and its relative data was successfully deleted." };
+            "Discard Data was successfully inserted.", "You can not delete this Discard record.", "Discard data and its relative data was successfully deleted.", "Discard" };
         yield return new object[] { "AssetWriteOff.aspx?pgID=55", "AddAssetwriteOff.aspx", "txtDate", "tbl_assetwriteoff", "assetwriteoff_pid", "assetwriteoffremarks",
             "tbl_assetwriteoffdetails", "assetwriteoff_fid", "txtAssetWriteOffvalue", "assetwriteoffvalue",
-            "asset Write Off was successfully inserted.", "You can not delete this Write-off record since it contains records.", null };
+            "asset Write Off was successfully inserted.", "You can not delete this Write-off record since it contains records.", null, "WriteOff" };
     }
 
     static Dictionary<string, string> DisposalFields(string add, string date, string remarks)
@@ -154,22 +166,25 @@ public class TransactionsATests
     }
 
     /// <summary>
-    /// Sale, discard and write-off: the record is added on its Add page, an asset put into it shows on the
-    /// list (and its value, where the page has one, is saved on Update); the list refuses to delete a
+    /// Sale, discard and write-off: the record is added on its Add page, an asset picked for it on
+    /// assetcommon.aspx shows on the list (and its value, where the page has one, is saved on Update); the list refuses to delete a
     /// record that holds assets; the Add page takes the asset out, then the list deletes the record (the sale
     /// and write-off lists show only records holding assets at the user's locations: there it leaves the list).
     /// </summary>
     [Theory]
     [MemberData(nameof(Disposals))]
     public void Disposal_AddAssetListDelete(string list, string add, string dateField, string table, string key, string remarksCol,
-        string detailTable, string parentCol, string valueBox, string valueCol, string added, string refused, string deleted)
+        string detailTable, string parentCol, string valueBox, string valueCol, string added, string refused, string deleted, string picker)
     {
         Site site = new Site();
         string remarks = Unique("TA-D-"), code = Unique("TAD");
         Assert.Equal("success: " + added, Message(site.Click(add + "?type=A&pgID=55", "btnSubmit", "Submit", DisposalFields(add, "15-06-2026", remarks))));
         long id = Id("select " + key + " from " + table + " where " + remarksCol + "=@p0", remarks);
-        AddDetail(detailTable, parentCol, id, NewAsset(code));
+        NewAsset(code);
+        Pick(site, picker, id, code);
         Assert.Contains(">" + remarks + "<", site.Get(list));
+        // the asset's history, as the code records it: the audit trail names the asset added to the record
+        Assert.Equal(1L, Id("select count(*) from tbl_trackchanges where modtype like concat('Details for % with assetcode ', @p0, ' is added.')", code));
 
         string edit = add + "?type=E&pid=" + id + "&pgID=55";
         string page = site.Get(edit);
