@@ -378,4 +378,38 @@ public class TransactionsATests
         Assert.Equal(1000.0, Convert.ToDouble(Scalar("select assetwriteoffvalue from tbl_assetwriteoffdetails d join tbl_assetwriteoff w on assetwriteoff_pid=assetwriteoff_fid where assetdetail_fid=@p0 and isreserves=1 and assetwriteoffdate='2035-04-01'", detail)));
         Assert.DoesNotContain(">" + code + "<", page);
     }
+
+    /// <summary>
+    /// Sale: SubFilterSales narrows the list to one party's sales (Session["Reports"]); on the Add page
+    /// "Export" puts the sale's assets into the session for Download.aspx (Excel), and "Profit/Loss"
+    /// refuses a sale date for which the book has no period and sub-period.
+    /// </summary>
+    [Fact]
+    public void Sale_FilterExportProfitLoss()
+    {
+        Site site = new Site();
+        long c = Company();
+        string a = Unique("TA-S-"), b = Unique("TA-S-"), code = Unique("TAS");
+        long partyA = Party(a), partyB = Party(b), detail = NewAsset(code);
+        long saleA = Id("insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('2041-06-15', @p0, @p1, @p2); select last_insert_id()", a, partyA, c);
+        long saleB = Id("insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('2041-06-15', @p0, @p1, @p2); select last_insert_id()", b, partyB, c);
+        AddDetail("tbl_assetsaledetails", "assetsale_fid", saleA, detail);
+        AddDetail("tbl_assetsaledetails", "assetsale_fid", saleB, NewAsset(Unique("TAS")));
+
+        site.Get("AssetSale.aspx?pgID=53");
+        site.Click("SubFilterSales.aspx", "btnSubmit", "Submit", new Dictionary<string, string> { { "ddlParty", partyA.ToString() } });
+        string page = site.Get("AssetSale.aspx?pgID=53");
+        page = site.Post("AssetSale.aspx?pgID=53", page, new Dictionary<string, string> { { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
+        Assert.Contains(">" + a + "<", page);
+        Assert.DoesNotContain(">" + b + "<", page);
+
+        string edit = "AddAssetSale.aspx?type=E&pid=" + saleA + "&pgID=53";
+        string ex = site.Toolbar(edit, 5, "(none)");
+        Assert.Contains("Download.aspx?IsFile=0&Type=Excel&FileName=AssetSaleDetails", ex);
+        site.Get("Download.aspx?IsFile=0&Type=Excel&FileName=AssetSaleDetails");
+        string xls = site.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
+        Assert.StartsWith("Asset Code\tAsset Desc", xls);
+        Assert.Contains(code, xls);
+        Assert.Equal("alert: Period & SubPeriod  does not exist", Message(site.Toolbar(edit, 4, "(none)")));
+    }
 }
