@@ -12,9 +12,20 @@ using static AssetExpert.Tests.WebSession;
 // as AddUser gives locations, and put into a transaction as the asset picker (assetcommon.aspx) puts
 // them: one details row per asset.
 [Collection("web")]
-public class TransactionsATests
+public class TransactionsATests : IDisposable
 {
     const string P = "ctl00$ContentPlaceHolder1$";
+
+    // The assets a test made (asset, detail): removed after it, so the company stays under the
+    // evaluation copy's 25-asset cap that the other tests' asset register meets.
+    static readonly List<long[]> made = new List<long[]>();
+
+    public void Dispose()
+    {
+        foreach (long[] m in made)
+            Scalar("delete from tbl_assetcost where assetdetail_fid=@p1; delete from tbl_assetdetails where assetdetail_pid=@p1; delete from tbl_assets where asset_pid=@p0", m[0], m[1]);
+        made.Clear();
+    }
 
     class Site : WebSession.Browser
     {
@@ -74,6 +85,7 @@ public class TransactionsATests
         long detail = Id("insert into tbl_assetdetails(asset_fid, assetcode, assetdetaildescription, assettype_fid, purchasedate, estimatedlifeexpirydate, company_fid) values (@p0, @p1, @p2, 'ind', '2020-04-01', @p3, @p4); select last_insert_id()",
             asset, code, "TA detail " + code, expiry, c);
         Scalar("insert into tbl_assetcost(assetdetail_fid, book_fid, cost, accdep, usedate, company_fid) values (@p0, 'Book2', 1000, 0, '2020-04-01', @p1)", detail, c);
+        made.Add(new[] { asset, detail });
         return detail;
     }
 
@@ -114,7 +126,7 @@ public class TransactionsATests
         Site site = new Site();
         string doc = Unique("TA-AMC-"), code = Unique("TAA");
         Assert.Equal("success: Assest AMC was successfully created.", Message(site.Click("AddAssetAmc.aspx?type=A&pgID=50", "btnSubmit", "Submit",
-            new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDate", "01-04-2026" }, { "txtFrom", "01-04-2026" }, { "txtTo", "31-03-2027" }, { "txtAmount", "1000" } })));
+            new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDate", "01-04-2026" }, { "txtFrom", "01-04-2026" }, { "txtTo", "31-03-2027" }, { "txtAmount", "1000" }, { "ddlServiceProvider", Master("serviceprovider", doc) } })));
         long amc = Id("select assetamc_pid from tbl_assetamc where amcdocno=@p0", doc);
         Assert.Contains(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
 
@@ -134,6 +146,12 @@ public class TransactionsATests
         Assert.Equal(0L, Id("select count(*) from tbl_assetamcdetails where assetamc_fid=@p0", amc));
         Assert.Equal("success: Asset AMC was successfully deleted.", Message(site.Toolbar("AssetAmc.aspx?pgID=50", 3, doc)));
         Assert.DoesNotContain(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
+    }
+
+    /// <summary>A service provider or insurance authority (the Add page asks for one); its id.</summary>
+    static string Master(string kind, string name)
+    {
+        return Id("insert into tbl_" + kind + "(" + kind + "name, company_fid) values (@p0, @p1); select last_insert_id()", name, Company()).ToString();
     }
 
     /// <summary>A party named name; its id (the sale list and page read the party's name).</summary>
@@ -248,7 +266,8 @@ public class TransactionsATests
     /// <summary>
     /// Relocation: a challan added on AddAssetRelocation; RelocationCommon lists the assets, and an asset
     /// checked there moves into an existing asset at another location (its detail now belongs to that
-    /// asset); the relocation page shows it and restores it; the list deletes the challan.
+    /// asset), or as a new asset made there; the relocation page shows a moved asset and restores it;
+    /// the list refuses to delete a challan that still holds a moved asset, and deletes it once none is left.
     /// </summary>
     [Fact]
     public void Relocation_MoveRestoreDelete()
@@ -274,16 +293,31 @@ public class TransactionsATests
         Assert.Equal("success: Asset were successfully relocated.", Message(page));
         Assert.Equal(newAsset, Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
 
+        // moved as a new asset: the asset is made at the new location and the detail belongs to it
+        string code2 = Unique("TAR"), described = Unique("TA new asset ");
+        long detail2 = NewAsset(code2);
+        page = site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code2 }, { "mode", "rdoNewAsset" } });
+        page = site.Post(common, page, new Dictionary<string, string> { { BoxIn(page, code2, "chkAsset"), "on" }, { P + "mode", "rdoNewAsset" },
+            { P + "ddlDataLocation", Location("TA location 2").ToString() }, { P + "txtDescription", described }, { P + "btnSubmitAsset", "Submit" } });
+        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        Assert.Equal(Location("TA location 2"), Id("select location_fid from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0 and assetdescription=@p1 and tbl_assets.newasset=1", detail2, described));
+
         string edit = "AddAssetRelocation.aspx?type=E&pid=" + reloc + "&pgID=52";
         page = site.Get(edit);
         Assert.Contains(">" + code + "<", page);
-        long row = Id("select assetrelocationdetail_pid from tbl_assetrelocationdetails where assetrelocation_fid=@p0", reloc);
+        long row = Id("select assetrelocationdetail_pid from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail);
         Assert.Equal("success: Relocated assets were successfully restored.", Message(site.Post(edit, page, new Dictionary<string, string> {
             { P + "GridExtender1", "|PostData|dgIntermediate{" + row + "####,}" }, { P + "btnDelete", "Restore" } })));
         Assert.Equal(oldAsset, Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
 
         page = site.Get("AssetRelocation.aspx?pgID=52");
         Assert.Contains(">" + challan + "<", page);
+        Assert.Equal("alert: Cannot delete relocation, it contains details.", Message(site.Post("AssetRelocation.aspx?pgID=52", page, new Dictionary<string, string> {
+            { P + "GridExtender1", "|PostData|dgData{" + reloc + "####,}" }, { P + "btnDelete", "Delete" } })));
+        page = site.Get(edit);
+        long row2 = Id("select assetrelocationdetail_pid from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail2);
+        site.Post(edit, page, new Dictionary<string, string> { { P + "GridExtender1", "|PostData|dgIntermediate{" + row2 + "####,}" }, { P + "btnDelete", "Restore" } });
+        page = site.Get("AssetRelocation.aspx?pgID=52");
         Assert.Equal("alert: Relocation was successfully deleted.", Message(site.Post("AssetRelocation.aspx?pgID=52", page, new Dictionary<string, string> {
             { P + "GridExtender1", "|PostData|dgData{" + reloc + "####,}" }, { P + "btnDelete", "Delete" } })));
         Assert.DoesNotContain(">" + challan + "<", site.Get("AssetRelocation.aspx?pgID=52"));
@@ -299,7 +333,7 @@ public class TransactionsATests
         Site site = new Site();
         string doc = Unique("TA-INS-");
         Dictionary<string, string> fields = new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDt", "01-04-2026" }, { "txtPolicyNo", "P" + doc },
-            { "txtFrom", "01-04-2026" }, { "txtUpTo", "31-03-2027" }, { "txtValue", "50000" }, { "txtPremium", "700" } };
+            { "txtFrom", "01-04-2026" }, { "txtUpTo", "31-03-2027" }, { "txtValue", "50000" }, { "txtPremium", "700" }, { "ddlInsuranceAuthority", Master("insuranceauthority", doc) } };
         Assert.Equal("success: Insurance was successfully created.", Message(site.Click("AddInsurance.aspx?type=A&pgID=51", "btnSubmit", "Submit", fields)));
         long id = Id("select assetinsurance_pid from tbl_assetinsurance where assetinsurancedocno=@p0", doc);
         Assert.Contains(">" + doc + "<", site.Get("AssetInsurance.aspx?pgID=51"));
@@ -326,7 +360,7 @@ public class TransactionsATests
         string a = Unique("TA-F-"), b = Unique("TA-F-");
         foreach (string doc in new[] { a, b })
             site.Click("AddAssetAmc.aspx?type=A&pgID=50", "btnSubmit", "Submit", new Dictionary<string, string> {
-                { "txtDocNo", doc }, { "txtDocDate", "01-05-2026" }, { "txtFrom", "01-05-2026" }, { "txtTo", "30-04-2027" }, { "txtAmount", "100" } });
+                { "txtDocNo", doc }, { "txtDocDate", "01-05-2026" }, { "txtFrom", "01-05-2026" }, { "txtTo", "30-04-2027" }, { "txtAmount", "100" }, { "ddlServiceProvider", Master("serviceprovider", doc) } });
 
         site.Get("AssetAmc.aspx?type=R&pgID=50");
         site.Click("SubFilterAmc.aspx", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtDocNo", a } });
@@ -382,7 +416,7 @@ public class TransactionsATests
     /// <summary>
     /// Sale: SubFilterSales narrows the list to one party's sales (Session["Reports"]); on the Add page
     /// "Export" puts the sale's assets into the session for Download.aspx (Excel), and "Profit/Loss"
-    /// refuses a sale date for which the book has no period and sub-period.
+    /// refuses a sale date (1905) for which the book has no period and sub-period.
     /// </summary>
     [Fact]
     public void Sale_FilterExportProfitLoss()
@@ -391,8 +425,8 @@ public class TransactionsATests
         long c = Company();
         string a = Unique("TA-S-"), b = Unique("TA-S-"), code = Unique("TAS");
         long partyA = Party(a), partyB = Party(b), detail = NewAsset(code);
-        long saleA = Id("insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('2041-06-15', @p0, @p1, @p2); select last_insert_id()", a, partyA, c);
-        long saleB = Id("insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('2041-06-15', @p0, @p1, @p2); select last_insert_id()", b, partyB, c);
+        long saleA = Id("insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('1905-06-15', @p0, @p1, @p2); select last_insert_id()", a, partyA, c);
+        long saleB = Id("insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('1905-06-15', @p0, @p1, @p2); select last_insert_id()", b, partyB, c);
         AddDetail("tbl_assetsaledetails", "assetsale_fid", saleA, detail);
         AddDetail("tbl_assetsaledetails", "assetsale_fid", saleB, NewAsset(Unique("TAS")));
 
