@@ -314,4 +314,107 @@ public class TransactionsBTests
         Assert.Equal("success: Asset Impairment and its relative data was successfully deleted.", Message(site.Post(listUrl, list, del)));
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetimpairment where imp_pid=@p0", id)));
     }
+
+    // ---------------------------------------------------------------- retrospective change
+
+    /// <summary>A period of Book2 in a year no one else uses, in two half-year sub-periods; gives the second's id.</summary>
+    static long HalfYears(int year)
+    {
+        long period = Id(Scalar("insert into tbl_periods(book_fid, company_fid, periodfrom, periodto) values ('Book2', 1, @p0, @p1); select last_insert_id()",
+            new DateTime(year, 4, 1), new DateTime(year + 1, 3, 31)));
+        Scalar("insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (1, @p0, @p1, @p2)", period, new DateTime(year, 4, 1), new DateTime(year, 9, 30));
+        return Id(Scalar("insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (1, @p0, @p1, @p2); select last_insert_id()", period, new DateTime(year, 10, 1), new DateTime(year + 1, 3, 31)));
+    }
+
+    /// <summary>
+    /// Retrospective change of assets: the Add page saves the change (book, date of change, the
+    /// sub-period it takes effect from); the picked asset joins it with its old category; the list
+    /// (Mode=ASSET) refuses to delete the change while it has assets, and deletes it once the asset is
+    /// deleted on the Add page.
+    /// </summary>
+    [Fact]
+    public void Retrospective_AssetChangeAddAssetDelete()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        string code = Code(), remarks = "retro " + Code();
+        long detail = Asset(code);
+        long asset = Id(Scalar("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
+        const string add = "RetroAsset_Add.aspx?type=A&pgID=61";
+        string page = site.Submit(add, new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "txtRemarks", remarks }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Successfully saved.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+        Assert.Equal("ASSET|" + year + "-10-01|" + sub, Scalar("select concat(rcmtype, '|', date_format(dateofeffect, '%Y-%m-%d'), '|', subperiod_fid) from tbl_retrochangemaster where rcm_pid=@p0", id));
+
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnAssets", asset + "," }, { P + "btnSubmitAsset", "Add" } });
+        Assert.Equal("success: Records successfully saved.", Message(page));
+        Assert.Contains(">" + code + "<", page);
+
+        const string listUrl = "RetrospectiveEffect_View.aspx?pgID=61&Mode=ASSET";
+        string list = site.Get(listUrl);
+        Dictionary<string, string> del = new Dictionary<string, string> { { RowBox(list, remarks), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } };
+        Assert.Equal("alert: Please delete all details for this record first.", Message(site.Post(listUrl, list, del)));
+
+        string edit = "RetroAsset_Add.aspx?type=E&pid=" + id + "&pgID=61";
+        page = site.Get(edit);
+        page = site.Post(edit, page, new Dictionary<string, string> { { RowBox(page, code), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
+        Assert.Equal("success: Record was successfully deleted.", Message(page));
+        list = site.Get(listUrl);
+        del[RowBox(list, remarks)] = "on";
+        Assert.Equal("success: Record was successfully deleted.", Message(site.Post(listUrl, list, del)));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_retrochangemaster where rcm_pid=@p0", id)));
+    }
+
+    /// <summary>A date of change that falls in no sub-period is refused, and nothing is saved.</summary>
+    [Fact]
+    public void Retrospective_DateOutsideSubPeriodsRefused()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        string remarks = "retro " + Code();
+        string page = site.Submit("RetroAssetCategory_Add.aspx?type=A&pgID=61", new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-1901" }, { "txtRemarks", remarks }, { "btnSubmit", "Submit" } });
+        Assert.Equal("alert: No subperiod defined for this date of Change.", Message(page));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_retrochangemaster where description=@p0", remarks)));
+    }
+
+    // ---------------------------------------------------------------- split
+
+    /// <summary>
+    /// Split: the list finds the asset; AddSplitDetails saves the split and opens splitSelectedAsset with
+    /// the parts, each an equal share of the cost; Submit creates the parts as assets; the splits list
+    /// shows the split; Unsplit restores the asset and removes the parts.
+    /// </summary>
+    [Fact]
+    public void Split_SplitIntoPartsAndUnsplit()
+    {
+        Site site = new Site();
+        string code = Code(), remarks = "halves " + code;
+        long detail = Asset(code, 1000, 100);
+        string list = site.Get("AssetSplit.aspx?pgID=57&lvl=1");
+        list = site.Post("AssetSplit.aspx?pgID=57&lvl=1", list, new Dictionary<string, string> { { P + "txtSearch", code }, { P + "ddlSearch", "0" }, { P + "btnSearch", "Search" } });
+        Assert.Contains(">" + code + "<", list);
+
+        string page = site.Submit("AddSplitDetails.aspx?type=A&pgID=57&assetDtlId=" + detail + "&assetCode=" + code + "&assetCode1=" + code + "P&description=" + code + "%20desk",
+            new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "txtRemarks", remarks }, { "CodeType", "rdoOld" }, { "btnDetailSubmit", "Submit" } });
+        Assert.Contains("splitSelectedAsset.aspx?count=2&sid=", site.Url);
+        Assert.Equal(2, Regex.Matches(page, "<input[^>]*value=\"500\"[^>]*txtCost\"").Count);
+        long sid = Id(Scalar("select assetsplit_pid from tbl_assetsplit where assetdetail_fid=@p0", detail));
+
+        page = site.Post(site.Url, page, new Dictionary<string, string> { { P + "btnSubmit", "Submit" } });
+        Assert.Equal("1", Hidden(page, "hdnIsClose"));
+        Assert.Equal(2L, Id(Scalar("select count(*) from tbl_assetsplitdetails where assetsplit_fid=@p0", sid)));
+        Assert.Equal(1000.0, Convert.ToDouble(Scalar("select sum(cost) from tbl_assetcost join tbl_assetsplitdetails on newassetdetail_fid=assetdetail_fid where assetsplit_fid=@p0 and book_fid='Book2'", sid)));
+
+        const string splits = "ViewSplit.aspx?pgID=95&lvl=1";
+        string view = site.Get(splits);
+        Assert.Contains(">" + remarks + "<", view);
+        page = site.Post(splits, view, new Dictionary<string, string> { { RowBox(view, remarks), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
+        Assert.Equal("success: Asset successfully restored.", Message(page));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetsplit where assetsplit_pid=@p0", sid)));
+        Assert.Equal("1|0", Scalar("select concat(sum(assetcode=@p0), '|', sum(assetcode like concat(@p0, '-%'))) from tbl_assetdetails", code));
+    }
 }

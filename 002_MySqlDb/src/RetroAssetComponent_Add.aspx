@@ -39,7 +39,7 @@
                 <telerik:GridBoundColumn DataField="assetdetaildescription" HeaderText="Description" />
                 <telerik:GridBoundColumn DataField="oldrate" HeaderText="Old Rate" />
                 <telerik:GridBoundColumn DataField="olddepmethod" HeaderText="Old Method" />
-                <telerik:GridTemplateColumn HeaderText="New Method"><ItemTemplate><asp:DropDownList ID="ddlDep" runat="server" DataSource='<%# LoadDepMethod() %>' DataTextField="depmethodname" DataValueField="depmethod_pid" SelectedValue='<%# Eval("newdepmethod") %>' /></ItemTemplate></telerik:GridTemplateColumn>
+                <telerik:GridTemplateColumn HeaderText="New Method"><ItemTemplate><asp:DropDownList ID="ddlDep" runat="server" DataSource='<%# LoadDepMethod() %>' DataTextField="depmethodname" DataValueField="depmethod_pid" SelectedValue='<%# Eval("newdepmethod") %>' AppendDataBoundItems="true"><asp:ListItem Value="" Text="" /></asp:DropDownList></ItemTemplate></telerik:GridTemplateColumn>
                 <telerik:GridTemplateColumn HeaderText="New Rate"><ItemTemplate><telerik:RadNumericTextBox ID="txtRate" runat="server" Text='<%# Eval("newrate") %>' /></ItemTemplate></telerik:GridTemplateColumn>
                 <telerik:GridBoundColumn DataField="rcd_pid" HeaderText="Id" Display="false" />
             </Columns>

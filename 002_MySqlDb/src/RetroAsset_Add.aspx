@@ -38,7 +38,7 @@
                 <telerik:GridBoundColumn DataField="assetcode" HeaderText="Asset Code" />
                 <telerik:GridBoundColumn DataField="assetdetaildescription" HeaderText="Description" />
                 <telerik:GridBoundColumn DataField="oldcategory" HeaderText="Old Category" />
-                <telerik:GridTemplateColumn HeaderText="New Category"><ItemTemplate><asp:DropDownList ID="ddlCat" runat="server" DataSource='<%# LoadCategory() %>' DataTextField="assetcategoryname" DataValueField="assetcategory_pid" SelectedValue='<%# Eval("newcategory_fid") %>' /></ItemTemplate></telerik:GridTemplateColumn>
+                <telerik:GridTemplateColumn HeaderText="New Category"><ItemTemplate><asp:DropDownList ID="ddlCat" runat="server" DataSource='<%# LoadCategory() %>' DataTextField="assetcategoryname" DataValueField="assetcategory_pid" SelectedValue='<%# Eval("newcategory_fid") %>' AppendDataBoundItems="true"><asp:ListItem Value="0" Text="" /></asp:DropDownList></ItemTemplate></telerik:GridTemplateColumn>
                 <telerik:GridBoundColumn DataField="rcd_pid" HeaderText="Id" Display="false" />
             </Columns>
         </MasterTableView>

@@ -31,7 +31,7 @@
     <script type="text/javascript">
         // The list shows one kind of change (Mode=ASSET, CAT or COMP); its Add page is the one for that kind.
         function CurMode() { var m = /[?&]Mode=([^&]*)/i.exec(location.search); return m ? m[1] : 'ASSET'; }
-        function Mode(m) { location.href = 'RetrospectiveEffect_View.aspx?pgID=' + PgID() + '&Mode=' + m; return false; }
+        function Mode(m) { var pg = /[?&]pgID=([^&]*)/i.exec(location.search); location.href = 'RetrospectiveEffect_View.aspx?pgID=' + (pg ? pg[1] : '') + '&Mode=' + m; return false; }
         if (!/[?&]Mode=/i.test(location.search)) Mode('ASSET');
         function AddPage() { return { ASSET: 'RetroAsset_Add.aspx', CAT: 'RetroAssetCategory_Add.aspx', COMP: 'RetroAssetComponent_Add.aspx' }[CurMode()]; }
     </script>

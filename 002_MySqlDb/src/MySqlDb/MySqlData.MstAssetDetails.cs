@@ -598,6 +598,7 @@ namespace MySqlDb
                     sql = "select tbl_assets.* from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=" + aid;
 
                 DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
+                sql = "";
                 if (dt == null)
                     return "";
 
