@@ -417,4 +417,32 @@ public class TransactionsBTests
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetsplit where assetsplit_pid=@p0", sid)));
         Assert.Equal("1|0", Scalar("select concat(sum(assetcode=@p0), '|', sum(assetcode like concat(@p0, '-%'))) from tbl_assetdetails", code));
     }
+
+    // ---------------------------------------------------------------- reports
+
+    /// <summary>
+    /// The verification report (the list with ?type=R): the chosen verification, a "With details" report
+    /// and the common filter's answer (assets|book|amount|words) go to Session["Reports"], the page
+    /// answers hdnClose=1, and Print.aspx exports the report with the verification's asset.
+    /// </summary>
+    [Fact]
+    public void Verification_Report()
+    {
+        Site site = new Site();
+        string code = Code(), date = RandomDate();
+        long detail = Asset(code);
+        long id = Id(Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values (@p0, 1); select last_insert_id()", DateTime.ParseExact(date, "dd-MM-yyyy", null)));
+        Scalar("insert into tbl_assetverificationdetail(assetverification_fid, assetdetail_fid, company_fid, notverified) values (@p0, @p1, 1, 0)", id, detail);
+        const string url = "AssetVerification.aspx?type=R&pgID=58&lvl=1";
+        string list = site.Get(url);
+        Assert.Contains(">With Details</option>", list);
+        string page = site.Post(url, list, new Dictionary<string, string> {
+            { RowBox(list, date), "on" }, { Field(list, "ddlReportType"), "crVerification_With_Details.rpt" },
+            { P + "hdnFilterIds", detail + "|Book2|1|Actual" }, { P + "btnSetSession", "Print" } });
+        Assert.Equal("1", Hidden(page, "hdnClose"));
+        page = site.Get("Print.aspx");
+        string file = HttpUtility.HtmlDecode(Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+        string rep = new WebClient().DownloadString(WebSession.Site + "temp/" + file);
+        Assert.Contains(code, rep);
+    }
 }
