@@ -445,4 +445,23 @@ public class TransactionsBTests
         string rep = new WebClient().DownloadString(WebSession.Site + "temp/" + file);
         Assert.Contains(code, rep);
     }
+
+    /// <summary>
+    /// The verification filter: from and to dates kept in Session["Reports"]; the list reloaded with
+    /// hdnSubFilter=1 shows the verifications in that range only.
+    /// </summary>
+    [Fact]
+    public void Verification_SubFilterByDates()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values (@p0, 1), (@p1, 1)", new DateTime(year, 1, 15), new DateTime(year, 6, 15));
+        site.Submit("SubFilterVerification.aspx?pgID=58", new Dictionary<string, string> {
+            { "txtFromDt", "01-01-" + year }, { "chkDt", "on" }, { "txtToDt", "31-03-" + year }, { "btnSubmit", "Submit" } });
+        const string url = "AssetVerification.aspx?pgID=58&lvl=1";
+        string list = site.Post(url, site.Get(url), new Dictionary<string, string> {
+            { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
+        Assert.Contains(">15-01-" + year + "<", list);
+        Assert.DoesNotContain(">15-06-" + year + "<", list);
+    }
 }
