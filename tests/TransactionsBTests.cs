@@ -149,8 +149,8 @@ public class TransactionsBTests
 
     /// <summary>
     /// The handheld's upload: a JSON POST to VerificationDetails.asmx/SaveVerificationData. A known code is
-    /// marked verified on today's verification with the location and remark; an unknown code is kept as
-    /// not found; the answer counts both.
+    /// marked verified on today's verification with the location and remark; an unknown code is kept and
+    /// listed on the verification as not found; the answer counts both.
     /// </summary>
     [Fact]
     public void Verification_HandheldUpload()
@@ -168,6 +168,9 @@ public class TransactionsBTests
         Assert.Equal("0|Store.ok.From MobileApp|hand1", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail d "
             + "join tbl_assetverification v on assetverification_pid=assetverification_fid where assetdetail_fid=@p0 and assetverificationdate=curdate()", detail));
         Assert.Equal("Store.From MobileApp", Scalar("select assetverificationremarks from tbl_assetverificationdetail where assetcode_notfound=@p0", unknown));
+        // The verification's page lists the unknown code as not found.
+        object id = Scalar("select assetverification_fid from tbl_assetverificationdetail where assetcode_notfound=@p0", unknown);
+        Assert.Matches(">" + unknown + "<(?:(?!</tr>).)*>Assetcode not found<", new Site().Get("AddAssetVerification.aspx?type=V&pid=" + id + "&pgID=58"));
     }
 
     // ---------------------------------------------------------------- transaction imports
@@ -463,5 +466,20 @@ public class TransactionsBTests
             { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
         Assert.Contains(">15-01-" + year + "<", list);
         Assert.DoesNotContain(">15-06-" + year + "<", list);
+    }
+
+    /// <summary>An asset sold on or before the split date is refused, and no split is saved.</summary>
+    [Fact]
+    public void Split_SoldAssetRefused()
+    {
+        Site site = new Site();
+        string code = Code();
+        long detail = Asset(code);
+        long sale = Id(Scalar("insert into tbl_assetsale(assetsaledate, company_fid) values ('2024-05-01', 1); select last_insert_id()"));
+        Scalar("insert into tbl_assetsaledetails(assetsale_fid, assetdetail_fid, company_fid) values (@p0, @p1, 1)", sale, detail);
+        string page = site.Submit("AddSplitDetails.aspx?type=A&pgID=57&assetDtlId=" + detail + "&assetCode=" + code,
+            new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "CodeType", "rdoNew" }, { "btnDetailSubmit", "Submit" } });
+        Assert.Equal("alert: The specified asset has already been sold/discarded.", Message(page));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetsplit where assetdetail_fid=@p0", detail)));
     }
 }

@@ -565,7 +565,7 @@ CREATE TABLE `tbl_assetverification` (
 CREATE TABLE `tbl_assetverificationdetail` (
   `assetverificationdetail_pid` int NOT NULL AUTO_INCREMENT,
   `assetcode_notfound` varchar(255) DEFAULT NULL,
-  `assetdetail_fid` int DEFAULT 0,
+  `assetdetail_fid` int DEFAULT NULL,
   `assetverification_fid` int DEFAULT 0,
   `assetverificationdoneby` varchar(255) DEFAULT NULL,
   `assetverificationremarks` varchar(1000) DEFAULT NULL,
