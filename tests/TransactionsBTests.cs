@@ -14,7 +14,7 @@ using static AssetExpert.Tests.WebSession;
 // first company's admin. The asset register is another issue's: the assets these jobs work on are put
 // in MariaDB directly, with codes that start "TB" and a random part.
 [Collection("web")]
-public class TransactionsBTests
+public class TransactionsBTests : IDisposable
 {
     const string P = "ctl00$ContentPlaceHolder1$";
 
@@ -93,9 +93,20 @@ public class TransactionsBTests
 
     static string Code() { return "TB" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant(); }
 
-    /// <summary>An asset of the first company (location 0, the admin's), with its cost and depreciation in Book2.</summary>
-    static long Asset(string code, double cost = 1000, double accdep = 100)
+    readonly List<string> assets = new List<string>();
+
+    /// <summary>The test's assets (and the parts split from them) go again, so they do not count towards the 25-asset cap of later tests.</summary>
+    public void Dispose()
     {
+        foreach (string code in assets)
+            Scalar("delete d, a, k from tbl_assetdetails d left join tbl_assets a on asset_pid=asset_fid left join tbl_assetcost k on k.assetdetail_fid=assetdetail_pid "
+                + "where d.company_fid=1 and (d.assetcode=@p0 or d.assetcode like concat(@p0, '-%'))", code);
+    }
+
+    /// <summary>An asset of the first company (location 0, the admin's), with its cost and depreciation in Book2.</summary>
+    long Asset(string code, double cost = 1000, double accdep = 100)
+    {
+        assets.Add(code);
         long asset = Id(Scalar("insert into tbl_assets(assetdescription, company_fid, location_fid) values (@p0, 1, 0); select last_insert_id()", code + " asset"));
         long detail = Id(Scalar("insert into tbl_assetdetails(asset_fid, assetcode, assetcode1, assetdetaildescription, company_fid, quantity, parentid, assettype_fid, purchasedate) "
             + "values (@p0, @p1, @p2, @p3, 1, 2, 0, 'main', '2024-04-01'); select last_insert_id()", asset, code, code + "P", code + " desk"));
