@@ -99,7 +99,8 @@ public class TransactionsBTests : IDisposable
     public void Dispose()
     {
         foreach (string code in assets)
-            Scalar("delete d, a, k from tbl_assetdetails d left join tbl_assets a on asset_pid=asset_fid left join tbl_assetcost k on k.assetdetail_fid=assetdetail_pid "
+            Scalar("delete d, a, k, r from tbl_assetdetails d left join tbl_assets a on asset_pid=asset_fid left join tbl_assetcost k on k.assetdetail_fid=assetdetail_pid "
+                + "left join tbl_assetrates r on r.assetdetail_fid=assetdetail_pid "
                 + "where d.company_fid=1 and (d.assetcode=@p0 or d.assetcode like concat(@p0, '-%'))", code);
     }
 
@@ -492,5 +493,34 @@ public class TransactionsBTests : IDisposable
             new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "CodeType", "rdoNew" }, { "btnDetailSubmit", "Submit" } });
         Assert.Equal("alert: The specified asset has already been sold/discarded.", Message(page));
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetsplit where assetdetail_fid=@p0", detail)));
+    }
+
+    /// <summary>
+    /// A valuation dated in a sub-period: Update stores the depreciation up to that date per asset
+    /// (tbl_retrospectivedata, VALUATION); Profit/Loss keeps the report (PLMain, VALUATION) in
+    /// Session["Reports"], answers hdnIsClose=2, and Print.aspx exports it.
+    /// </summary>
+    [Fact]
+    public void MarketValuation_ProfitLoss()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        string code = Code();
+        long detail = Asset(code);
+        Scalar("insert into tbl_assetrates(assetdetail_fid, book_fid, company_fid, period_fid, defaultdeprate, depmethod_fid, deprate) "
+            + "select @p0, 'Book2', 1, period_fid, 0, 'SLM', 10 from tbl_subperiods where subperiod_pid=@p1", detail, sub);
+        string page = site.Submit("AddAssetMarketValuation.aspx?type=A&pgID=59", new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "txtDate", "15-11-" + year }, { "txtDoneby", "valuer" }, { "btnSubmit", "Submit" } });
+        long id = Id(Hidden(page, "hdnId"));
+        Scalar("insert into tbl_assetmarketvaluationdetails(assetmarketvaluation_fid, assetdetail_fid, company_fid) values (@p0, @p1, 1)", id, detail);
+        string edit = "AddAssetMarketValuation.aspx?type=E&pid=" + id + "&pgID=59";
+        page = site.Get(edit);
+        page = site.Post(edit, page, new Dictionary<string, string> { { Field(page, "txtMarketvalue"), "640" }, { P + "btnSubmit", "Update" } });
+        Assert.Equal(1L, Id(Scalar("select count(*) from tbl_retrospectivedata where rcdtype='VALUATION' and assetdetail_fid=@p0 and book_fid='Book2'", detail)));
+        page = site.Post(edit, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } });
+        Assert.Equal("2", Hidden(page, "hdnIsClose"));
+        page = site.Get("Print.aspx");
+        Assert.StartsWith("crPLMain/", HttpUtility.HtmlDecode(Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value));
     }
 }
