@@ -73,8 +73,8 @@ public class TransactionsBTests : IDisposable
 
     static string Hidden(string page, string id)
     {
-        return HttpUtility.HtmlDecode(Regex.Match(page, "<input[^>]*id=\"ctl00_ContentPlaceHolder1_" + id + "\"[^>]*>").Value is string tag
-            ? Regex.Match(tag, "value=\"([^\"]*)\"").Groups[1].Value : "");
+        string tag = Regex.Match(page, "<input[^>]*id=\"ctl00_ContentPlaceHolder1_" + id + "\"[^>]*>").Value;
+        return HttpUtility.HtmlDecode(Regex.Match(tag, "value=\"([^\"]*)\"").Groups[1].Value);
     }
 
     /// <summary>The name the grid gives a row's control (first match), e.g. its check box or text box.</summary>
