@@ -364,6 +364,11 @@ namespace AssetExpert.Tests
             Assert.Equal(15000.0, Convert.ToDouble(bal("depreciationfullrate")));
             Assert.Equal(85000.0, Convert.ToDouble(bal("blockclosingbal")));
             Assert.NotNull(b.Row("DT block " + Run + " " + y.Period));
+            // Print and CSV of the blocks (RadToolBar2's third and fourth buttons)
+            b.Post("RadToolBar2", null, "2");
+            Assert.Matches("value=\"1\"[^>]*hdnPrint|hdnPrint[^>]*value=\"1\"", b.Html);
+            b.Post("RadToolBar2", null, "3");
+            Assert.Contains("DT block " + Run + " " + y.Period + ",", Download(b.Html));
             // Delete (RadToolBar2's second button) removes the year's block balances
             b.Post("RadToolBar2", null, "1");
             Assert.Equal("Records successfully deleted for the period.", b.Message);
