@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+namespace AssetExpert.Tests
+{
+    /// <summary>
+    /// The classification masters over HTTP as a user reaches them: the home page's menu opens the list,
+    /// the list opens its add page with its pgID, the add page saves and the list shows the row.
+    /// Asset categories and their rates per book, head categories, natures, head blocks, IT blocks and
+    /// their rates, depreciation methods, asset and inward types, groups, user-defined fields.
+    /// </summary>
+    [Collection("classification")]
+    public class ClassificationTests
+    {
+        const string P = "ctl00$ContentPlaceHolder1$";
+        static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7);
+
+        class Browser : WebSession.Browser
+        {
+            string home, pgID;
+            public Browser() { Prefix = P; home = LogIn(WebSession.Password); }
+
+            /// <summary>Opens a menu row's page (MDI.Open(pgID, url) on the home page).</summary>
+            public string Menu(string url)
+            {
+                Match m = Regex.Match(home, "MDI\\.Open\\(&#39;(\\d+)&#39;,&#39;" + Regex.Escape(url) + "&#39;\\)");
+                Assert.True(m.Success, url + " is not in the menu");
+                pgID = m.Groups[1].Value;
+                return Get(url + (url.Contains("?") ? "&" : "?") + "pgID=" + pgID + "&lvl=1");
+            }
+
+            /// <summary>Opens a page the last menu page opens (MDI.Open with its pgID).</summary>
+            public string Open(string url) { return Get(url + "&pgID=" + pgID + "&lvl=1"); }
+
+            public string Submit(IDictionary<string, string> values, string button = "Submit", string name = "btnSubmit")
+            {
+                values[name] = button;
+                return PostBack(values);
+            }
+
+            public string Message
+            {
+                get
+                {
+                    string v = HttpUtility.HtmlDecode(Regex.Match(Html, "name=\"" + Regex.Escape(P) + "ActionMessage1\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+                    return Regex.Match(v, "showActionMessage\\('([^']*)'").Groups[1].Value;
+                }
+            }
+
+            /// <summary>The grid row (cells' text) holding the given text, or null.</summary>
+            public string[] Row(string text)
+            {
+                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+                {
+                    var cells = new List<string>();
+                    foreach (Match c in Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline))
+                        cells.Add(HttpUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")).Trim());
+                    if (cells.Contains(text)) return cells.ToArray();
+                }
+                return null;
+            }
+
+            /// <summary>Checks the row holding text and clicks toolbar button index.</summary>
+            public void ClickOnRow(string text, int button)
+            {
+                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+                    if (r.Value.Contains(">" + HttpUtility.HtmlEncode(text) + "<"))
+                    {
+                        string box = Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value;
+                        PostBack(new Dictionary<string, string> { { box, "on" }, { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", button.ToString() } });
+                        return;
+                    }
+                Assert.Fail(text + " is not listed");
+            }
+        }
+
+        /// <summary>The TrackChanges row the page wrote (modtype "... record is created/updated/deleted.").</summary>
+        static bool Tracked(string typem, string name, string what)
+        {
+            return Convert.ToInt32(Scalar("select count(*) from tbl_trackchanges where typem=@p0 and typename=@p1 and modtype=@p2", typem, name, typem + " record is " + what + ".")) > 0;
+        }
+
+        static string CompanyId { get { return Convert.ToString(Scalar("select company_pid from tbl_company where companycode=@p0", Company)); } }
+
+        /// <summary>A period of the Companies Act book (Book2) for category rates: the first one there, or a new one.</summary>
+        static string Period()
+        {
+            object p = Scalar("select min(period_pid) from tbl_periods where book_fid='Book2' and company_fid=@p0", CompanyId);
+            if (p is DBNull)
+            {
+                Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening) values('Book2',@p0,'2001-04-01','2002-03-31',1)", CompanyId);
+                p = Scalar("select min(period_pid) from tbl_periods where book_fid='Book2' and company_fid=@p0", CompanyId);
+            }
+            return Convert.ToString(p);
+        }
+
+        // ---- asset categories
+
+        [Fact]
+        public void CategoryAddedOnAddAssetCetegoryGetsRatesPerBookThroughAddAssetCategory2()
+        {
+            string period = Period();
+            var b = new Browser();
+            b.Menu("MasterAssetCategory.aspx?Mode=Main");
+            Assert.Contains("'AddAssetCetegory.aspx?type=' + type + '&Mode=' + mode", b.Html);
+            b.Open("AddAssetCetegory.aspx?type=A&Mode=Main");
+            string name = "Plant " + Run;
+            b.Submit(new Dictionary<string, string> { { "txtName", name }, { "txtCode", "PL" + Run } });
+            Assert.Equal("Asset category was successfully created.", b.Message);
+            b.Menu("MasterAssetCategory.aspx?Mode=Main");
+            string id = b.Row(name)[3];
+            Assert.True(Tracked("Asset Category", name, "created"));
+
+            b.Open("AddAssetCategory2.aspx?type=A&Mode=Main&pid=" + id);
+            Assert.Contains("<option selected=\"selected\" value=\"" + id + "\">", b.Html);
+            b.PostBack(new Dictionary<string, string> { { "ddlBook", "Book2" }, { "__EVENTTARGET", P + "ddlBook" } });
+            b.Open("MasterDetailsOfCategory.aspx?type=A&catid=" + id + "&catname=" + HttpUtility.UrlEncode(name) + "&bookId=Book2");
+            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMethod", "SLM" }, { "txtDepRate", "12.5" } });
+            Assert.Equal("Asset category detail was successfully created.", b.Message);
+
+            b.Open("AddAssetCategory2.aspx?type=A&Mode=Main&pid=" + id);
+            b.PostBack(new Dictionary<string, string> { { "ddlBook", "Book2" }, { "__EVENTTARGET", P + "ddlBook" } });
+            string[] row = b.Row("Straight Line Method");
+            Assert.NotNull(row);
+            Assert.Equal("12.5", row[8]);
+        }
+
+        // ---- masters with a name: add on the add page, listed, changed through edit, view read-only, deleted from the list
+
+        [Theory]
+        [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx", "txtHeadBlock", 4, "Head Category", "Head category was successfully created.")]
+        [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx", "txtHeadBlock", 4, "Head Block", "Head block was successfully created.")]
+        [InlineData("MasterAssetGroup.aspx", "AddGroup.aspx", "txtName", 3, "AssetGroup", "Group was successfully created.")]
+        [InlineData("MstCategoryNature_View.aspx", "CategoryNature_Add.aspx", "txtNature", 4, "Category Nature", "Category Nature was successfully created.")]
+        public void AddedOnTheAddPageIsListedChangedThroughEditAndDeletedFromTheList(string list, string add, string field, int idCell, string typem, string message)
+        {
+            var b = new Browser();
+            string name = typem + " " + Run;
+            b.Menu(list);
+            Assert.Contains("var url = '" + add + "?type=' + type", b.Html);
+            b.Open(add + "?type=A");
+            b.Submit(new Dictionary<string, string> { { field, name } });
+            Assert.Equal(message, b.Message);
+            b.Menu(list);
+            string id = b.Row(name)[idCell];
+
+            b.Open(add + "?type=V&pid=" + id);
+            Assert.Contains("value=\"" + name + "\"", b.Html);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
+            b.Open(add + "?type=E&pid=" + id);
+            b.Submit(new Dictionary<string, string> { { field, name + " E" } }, "Update");
+            b.Menu(list);
+            Assert.Equal(id, b.Row(name + " E")[idCell]);
+
+            b.ClickOnRow(name + " E", 3);
+            Assert.Null(b.Row(name + " E"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from tbl_trackchanges where typem=@p0 and typename=@p1 and modtype like '%deleted%'", typem, name + " E")));
+        }
+
+        // ---- IT blocks and their rates
+
+        [Fact]
+        public void BlockAddedUnderAHeadBlockGetsARateForAnIncomeTaxPeriodOnAddBlockDetaiks()
+        {
+            Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening) select 'Book1',@p0,'2001-04-01','2002-03-31',1 from dual where not exists (select 1 from tbl_periods where book_fid='Book1' and company_fid=@p0)", CompanyId);
+            var b = new Browser();
+            b.Menu("MasterHeadBlock.aspx");
+            b.Open("MasterHeadBlockAdd.aspx?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtHeadBlock", "HB " + Run } });
+            b.Menu("MasterHeadBlock.aspx");
+            string head = b.Row("HB " + Run)[4];
+
+            b.Menu("Blocks.aspx");
+            Assert.Contains("var url = 'AddBlock.aspx?type=' + type", b.Html);
+            b.Open("AddBlock.aspx?type=A");
+            string name = "Block " + Run;
+            b.Submit(new Dictionary<string, string> { { "txtBlockName", name }, { "txtBlockCode", "B" + Run }, { "ddlHeadBlockName", head } });
+            Assert.Equal("Block was successfully created.", b.Message);
+            b.Menu("Blocks.aspx");
+            string[] row = b.Row(name);
+            Assert.Equal(new[] { "B" + Run, "HB " + Run }, new[] { row[5], row[6] });
+
+            string block = row[4];
+            b.Open("AddBlockRates.aspx?type=A&id=" + block);
+            Assert.Contains("'AddBlockDetaiks.aspx?type=' + type + '&blockid='", b.Html);
+            b.Open("AddBlockDetaiks.aspx?type=A&blockid=" + block + "&bname=" + HttpUtility.UrlEncode(name));
+            string period = Regex.Match(b.Html, "<option[^>]*value=\"(\\d+)\"[^>]*>\\d\\d-").Groups[1].Value;
+            b.Submit(new Dictionary<string, string> { { "ddlPeriod", period }, { "ddlDepMthod", "WDV" }, { "txtDepRate", "15" }, { "txtAddDepRate", "20" } }, "Submit", "btnDetailSubmit");
+            Assert.Equal("Details for block were successfully added.", b.Message);
+            b.Open("AddBlockRates.aspx?type=A&id=" + block);
+            row = b.Row("Written Down Value");
+            Assert.Equal(new[] { name, period, "15", "20" }, new[] { row[2], row[3], row[8], row[9] });
+
+            // the period of a saved rate is not offered again
+            b.Open("AddBlockDetaiks.aspx?type=A&blockid=" + block);
+            Assert.DoesNotContain("value=\"" + period + "\"", b.Html);
+        }
+
+        // ---- depreciation methods, asset and inward types
+
+        [Fact]
+        public void DepreciationMethodRenamedForTheCompanyIsListedUnderItsNewName()
+        {
+            var b = new Browser();
+            b.Menu("MstDepreciationMethods.aspx");
+            b.Open("AddDepreciationMethods.aspx?type=E&pid=DDBM");
+            Assert.Contains("value=\"Double Declining Balance\"", b.Html);
+            try
+            {
+                b.Submit(new Dictionary<string, string> { { "txtDepMethodName", "DDB " + Run } }, "Update");
+                b.Menu("MstDepreciationMethods.aspx");
+                Assert.Equal("DDBM", b.Row("DDB " + Run)[3]);
+            }
+            finally
+            {
+                b.Open("AddDepreciationMethods.aspx?type=E&pid=DDBM");
+                b.Submit(new Dictionary<string, string> { { "txtDepMethodName", "Double Declining Balance" } }, "Update");
+            }
+        }
+
+        [Fact]
+        public void AssetTypesAreListedOnTheSuperGridShownReadOnlyAndKeptOnDelete()
+        {
+            var b = new Browser();
+            b.Menu("MasterAssetType.aspx");
+            Assert.Contains("new SuperGrid(", HttpUtility.HtmlDecode(b.Html));
+            Assert.NotNull(b.Row("Head Asset"));
+            b.Open("ViewAssetType.aspx?type=V&pid=head");
+            Assert.Contains("value=\"Head Asset\"", b.Html);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
+
+            // the types are the program's own: the data class writes none of them
+            b.Menu("MasterAssetType.aspx");
+            b.PostBack(new Dictionary<string, string> { { "hdnId", "other" }, { "btnDelete", "Delete" } });
+            Assert.NotNull(b.Row("Other Component"));
+            Assert.Equal("Other Component", Scalar("select assettypename from tbl_assettypes where assettype_pid='other'"));
+        }
+
+        [Fact]
+        public void InwardTypeIsShownReadOnlyFromTheList()
+        {
+            var b = new Browser();
+            b.Menu("MasterInwardTypes.aspx");
+            Assert.Equal("purchase", b.Row("Purchase")[3]);
+            Assert.Contains("var url = 'MasterInwardType_View.aspx?type=' + type", b.Html);
+            b.Open("MasterInwardType_View.aspx?type=V&pid=purchase");
+            Assert.Contains("value=\"Purchase\"", b.Html);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", b.Html);
+        }
+
+        // ---- user-defined fields
+
+        [Fact]
+        public void UserDefinedFieldAddedFromTheMenuTakesAValueForAnAsset()
+        {
+            var b = new Browser();
+            string name = "Colour " + Run;
+            b.Menu("AddUdfmaster.aspx?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtName", name } });
+            Assert.Equal("Udf master was successfully created.", b.Message);
+            b.Menu("AddUdfmaster.aspx?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtName", name } });
+            Assert.Equal("Udf with same name already exists.", b.Message);
+
+            string udf = Convert.ToString(Scalar("select udf_pid from tbl_udfmaster where fieldname=@p0", name));
+            b.Open("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=990" + "&udfText=" + HttpUtility.UrlEncode(name));
+            b.Submit(new Dictionary<string, string> { { "txtName", "Red" } });
+            Assert.Equal("Udf detail was successfully created.", b.Message);
+            b.Open("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=990");
+            Assert.Contains("value=\"Red\"", b.Html);
+        }
+    }
+}
