@@ -7,10 +7,13 @@
         window.ReportType = 'ProfitLoss';
         function P(id) { return document.getElementById('ctl00_ContentPlaceHolder1_' + id); }
         // To date only with its box checked.
+        // The page sits in FAMS/: the common filter and Print.aspx are one folder up.
+        function OpenCommonFilter() { return OpenPopup('../AssetFilter.aspx?type=report&reptype=' + window.ReportType); }
         function enable() { P('txtToDt').disabled = !P('chkDt').checked; return true; }
-        // The common filter leaves its choice in hdnFilterIds ("|ids|text") and calls FilterDone: the report goes to the session.
-        function FilterDone() { __doPostBack('ctl00$ContentPlaceHolder1$btnSetSession', ''); }
-        (window.Sys && Sys.Application ? function (f) { Sys.Application.add_load(f); } : function (f) { window.onload = f; })(function () { enable(); if (P('hdnClose').value == '1') { P('hdnClose').value = ''; OpenPrint(); } });
+        // The common filter leaves its choice in hdnFilterIds ("ids|text") and calls FilterDone; the code reads "|ids|text",
+        // and the report goes to the session.
+        function FilterDone() { P('hdnFilterIds').value = '|' + P('hdnFilterIds').value; __doPostBack('ctl00$ContentPlaceHolder1$btnSetSession', ''); }
+        (window.Sys && Sys.Application ? function (f) { Sys.Application.add_load(f); } : function (f) { window.onload = f; })(function () { enable(); if (P('hdnClose').value == '1') { P('hdnClose').value = ''; OpenPopup('../Print.aspx'); } });
     </script>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
