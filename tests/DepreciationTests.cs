@@ -16,10 +16,22 @@ namespace AssetExpert.Tests
     /// category, its rate for the year and the assets, straight in MariaDB.
     /// </summary>
     [Collection("web")]
-    public class DepreciationTests
+    public class DepreciationTests : IDisposable
     {
         const string P = "ctl00$ContentPlaceHolder1$";
         static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7);
+        // the assets a test made (asset, detail): removed after it, so they do not count towards the evaluation copy's 25
+        static readonly List<int[]> Made = new List<int[]>();
+
+        public void Dispose()
+        {
+            foreach (int[] a in Made)
+            {
+                Sql("delete from tbl_assetdetails where assetdetail_pid=@p0", a[1]);
+                Sql("delete from tbl_assets where asset_pid=@p0", a[0]);
+            }
+            Made.Clear();
+        }
 
         static object Sql(string sql, params object[] args) { return Scalar(sql, args); }
         static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
@@ -49,6 +61,7 @@ namespace AssetExpert.Tests
             {
                 int asset = Id("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,@p1,1,0)", Category, code);
                 int detail = Id("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,company_fid,purchasedate,quantity,subcategory_fid,parentid) values(@p0,@p1,@p1,'ind',1,@p2,1,@p3,0)", asset, code, use, SubCategory);
+                Made.Add(new[] { asset, detail });
                 Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,accdep,usedate) values(@p0,@p1,1,@p2,0,@p3)", detail, Book, cost, use);
                 Sql("insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate,depmethod_fid,deprate) values(@p0,@p1,1,@p2,0,@p3,@p4)", detail, Book, Period, method, rate);
                 return detail;
@@ -346,6 +359,7 @@ namespace AssetExpert.Tests
             Sql("insert into tbl_blockdetails(block_fid,company_fid,period_fid,opwdv,deprate,addldeprate) values(@p0,1,@p1,@p2,@p3,0)", block, y.Period, opwdv, rate);
             int asset = Id("insert into tbl_assets(assetcategory_fid,company_fid,location_fid,block_fid) values(@p0,1,0,@p1)", y.Category, block);
             int detail = Id("insert into tbl_assetdetails(asset_fid,assetcode,assettype_fid,company_fid,purchasedate,quantity) values(@p0,@p1,'ind',1,@p2,1)", asset, "DTB" + Run + y.Period, y.From.AddYears(-2));
+            Made.Add(new[] { asset, detail });
             Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,usedate) values(@p0,'Book1',1,@p1,@p2)", detail, opwdv, y.From.AddYears(-2));
             return block;
         }
