@@ -43,7 +43,7 @@ public class ReportWriterTests
     }
 
     /// <summary>Saves a report on the master "Asset List" with the given fields; gives its id.</summary>
-    static int SaveReport(Site site, string name, params string[] fields)
+    static int SaveReport(Site site, string name, string conditions, params string[] fields)
     {
         string master = Convert.ToString(WebSession.Scalar("select rpt_pid from tbl_reportmaster where rptname = 'Asset List'"));
         string url = "ReportWriter.aspx?type=A&RptMainID=0&MasterID=" + master + "&pgID=99";
@@ -52,7 +52,7 @@ public class ReportWriterTests
         foreach (string f in fields) cols.Add("{[FieldName:" + f + "],[FriendlyName:" + f + "],[DisplayName:" + f + "],[DisplayString:#" + f + "#],[FieldWidth:100],[DataType:text]}");
         site.Post(url, page, new Dictionary<string, string> {
             { P + "txtName", name }, { P + "txtHeading", name }, { P + "hdnDetails", string.Join(",", cols) },
-            { P + "hdnGroup", "" }, { P + "hdnSort", "" }, { P + "hdnConditions", "" }, { P + "btnSubmit", "Submit" } });
+            { P + "hdnGroup", "" }, { P + "hdnSort", "" }, { P + "hdnConditions", conditions }, { P + "btnSubmit", "Submit" } });
         return Convert.ToInt32(WebSession.Scalar("select rptmain_pid from tbl_reportmain where rptname = @p0", name));
     }
 
@@ -84,7 +84,7 @@ public class ReportWriterTests
         try
         {
             Assert.Contains(">Asset List<", site.Get("ReportWriter_View.aspx?pgID=99&lvl=1"));
-            int report = SaveReport(site, "Report " + code, "assetcode", "assetdetaildescription");
+            int report = SaveReport(site, "Report " + code, "", "assetcode", "assetdetaildescription");
             Assert.True(report > 0);
             string master = Convert.ToString(WebSession.Scalar("select rpt_pid from tbl_reportmaster where rptname = 'Asset List'"));
             string list = site.Get("ReportWriter_View.aspx?pgID=99&lvl=1");
@@ -98,5 +98,22 @@ public class ReportWriterTests
             }
         }
         finally { RemoveAsset(asset); }
+    }
+
+    /// <summary>A report whose condition names one asset code prints that asset and not the company's other assets.</summary>
+    [Fact]
+    public void Report_ConditionSelectsItsRows()
+    {
+        var site = new Site();
+        string code = "RC" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        int chosen = AddAsset(code + "A"), other = AddAsset(code + "B");
+        try
+        {
+            int report = SaveReport(site, "Report " + code, "{[FieldName:assetcode],[Condition:=],[Value:" + code + "A]}", "assetcode");
+            string text = Print(site, report, "csv");
+            Assert.Contains(code + "A", text);
+            Assert.DoesNotContain(code + "B", text);
+        }
+        finally { RemoveAsset(chosen); RemoveAsset(other); }
     }
 }

@@ -24,6 +24,11 @@
                 if (f != '') html += '<label><input type="checkbox" name="fld" value="' + i + '"' + (chosen[f] ? ' checked' : '') + ' /> ' + Val(master[i], 'FriendlyName') + '</label><br />';
             }
             el('divFields').innerHTML = html;
+            // one condition: field, operator and value (the first saved one is shown)
+            var cond = Arr('hdnConditions')[0] || [], opts = '<option value=""></option>';
+            for (var i = 0; i < master.length; i++) opts += '<option value="' + Val(master[i], 'FieldName') + '">' + Val(master[i], 'FriendlyName') + '</option>';
+            el('selCondField').innerHTML = opts;
+            el('selCondField').value = Val(cond, 'FieldName'); el('selCondOp').value = Val(cond, 'Condition') || '='; el('txtCondValue').value = Val(cond, 'Value');
             if (H('hdnUpdated').value == '1' && window.opener && !window.opener.closed) window.opener.location.reload();
         };
         function SubmitData() {
@@ -38,7 +43,8 @@
             H('hdnDetails').value = Str(cols);
             H('hdnGroup').value = Str(Arr('hdnGroup'));
             H('hdnSort').value = Str(Arr('hdnSort'));
-            H('hdnConditions').value = Str(Arr('hdnConditions'));
+            var f = el('selCondField').value;
+            H('hdnConditions').value = f == '' ? '' : Str([['FieldName:' + f, 'Condition:' + el('selCondOp').value, 'Value:' + el('txtCondValue').value]]);
             return true;
         }
         function CloseWin() { return MDI.Close(); }
@@ -62,6 +68,7 @@
             <asp:ListItem Value="">Units</asp:ListItem><asp:ListItem Value="1000">Thousands</asp:ListItem><asp:ListItem Value="100000">Lakhs</asp:ListItem><asp:ListItem Value="1000000">Millions</asp:ListItem>
         </asp:DropDownList></td></tr>
         <tr><td>Fields</td><td><div id="divFields"></div></td></tr>
+        <tr><td>Condition</td><td><select id="selCondField"></select> <select id="selCondOp"><option value="=">equals</option><option value="!=">is not</option><option value="%">contains</option><option value="&lt;">less than</option><option value="&gt;">greater than</option></select> <input type="text" id="txtCondValue" /></td></tr>
     </table>
     <asp:Button ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmit_Click" />
     <asp:Button ID="btnUpdateMaster" runat="server" Text="Update Master" OnClick="btnUpdateMaster_Click" />

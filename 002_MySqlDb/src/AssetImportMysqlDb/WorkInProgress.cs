@@ -72,7 +72,12 @@ namespace AssetImportMysqlDb
                         + " where d.assetdetail_pid=@id;";
                 }
                 sql += "insert into tbl_wipstatus (company_fid,assetdetail_fid,changedate,description) values (@company,@id,@changedate,@description);";
-                dtr.ParamaterizedUpdateDB(sql, out dtr.Err, p);
+                // one statement at a time: the command is prepared, and a prepared statement holds one
+                foreach (string statement in sql.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    dtr.ParamaterizedUpdateDB(statement, out dtr.Err, p);
+                    if (dtr.Err != "") break;
+                }
                 if (dtr.Err != "")
                     sb.AppendLine("- Asset code " + assetcode + ". Error details : " + dtr.Err);
                 else
