@@ -12,9 +12,20 @@ using static AssetExpert.Tests.WebSession;
 // as AddUser gives locations, and put into a transaction as the asset picker (assetcommon.aspx) puts
 // them: one details row per asset.
 [Collection("web")]
-public class TransactionsATests
+public class TransactionsATests : IDisposable
 {
     const string P = "ctl00$ContentPlaceHolder1$";
+
+    // The assets a test made (asset, detail): removed after it, so the company stays under the
+    // evaluation copy's 25-asset cap that the other tests' asset register meets.
+    static readonly List<long[]> made = new List<long[]>();
+
+    public void Dispose()
+    {
+        foreach (long[] m in made)
+            Scalar("delete from tbl_assetcost where assetdetail_fid=@p1; delete from tbl_assetdetails where assetdetail_pid=@p1; delete from tbl_assets where asset_pid=@p0", m[0], m[1]);
+        made.Clear();
+    }
 
     class Site : WebSession.Browser
     {
@@ -57,23 +68,24 @@ public class TransactionsATests
     static long Id(string sql, params object[] args) { return Convert.ToInt64(Scalar(sql, args)); }
 
     /// <summary>The location "TA location", among the admin's locations (the session reads them at login).</summary>
-    static long Location()
+    static long Location(string name = "TA location")
     {
         long c = Company();
-        object id = Scalar("select location_pid from tbl_location where locationname='TA location' and company_fid=@p0", c);
-        long loc = id == null ? Id("insert into tbl_location(locationname, location_ParentId, company_fid) values ('TA location', 0, @p0); select last_insert_id()", c) : Convert.ToInt64(id);
+        object id = Scalar("select location_pid from tbl_location where locationname=@p1 and company_fid=@p0", c, name);
+        long loc = id == null ? Id("insert into tbl_location(locationname, location_ParentId, company_fid) values (@p1, 0, @p0); select last_insert_id()", c, name) : Convert.ToInt64(id);
         Scalar("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=@p2 and concat(',',locations,',') not like concat('%,',@p0,',%')", loc, WebSession.User, c);
         return loc;
     }
 
     /// <summary>An asset at "TA location" with one detail of the given code and a cost in the Companies Act book; its detail id.</summary>
-    static long NewAsset(string code, string expiry = null)
+    static long NewAsset(string code, string expiry = null, string location = "TA location")
     {
         long c = Company();
-        long asset = Id("insert into tbl_assets(assetdescription, location_fid, company_fid) values (@p0, @p1, @p2); select last_insert_id()", "TA asset " + code, Location(), c);
-        long detail = Id("insert into tbl_assetdetails(asset_fid, assetcode, assetdetaildescription, purchasedate, estimatedlifeexpirydate, company_fid) values (@p0, @p1, @p2, '2020-04-01', @p3, @p4); select last_insert_id()",
+        long asset = Id("insert into tbl_assets(assetdescription, location_fid, company_fid) values (@p0, @p1, @p2); select last_insert_id()", "TA asset " + code, Location(location), c);
+        long detail = Id("insert into tbl_assetdetails(asset_fid, assetcode, assetdetaildescription, assettype_fid, purchasedate, estimatedlifeexpirydate, company_fid) values (@p0, @p1, @p2, 'ind', '2020-04-01', @p3, @p4); select last_insert_id()",
             asset, code, "TA detail " + code, expiry, c);
         Scalar("insert into tbl_assetcost(assetdetail_fid, book_fid, cost, accdep, usedate, company_fid) values (@p0, 'Book2', 1000, 0, '2020-04-01', @p1)", detail, c);
+        made.Add(new[] { asset, detail });
         return detail;
     }
 
@@ -81,6 +93,18 @@ public class TransactionsATests
     static void AddDetail(string table, string parentCol, long parent, long detail)
     {
         Scalar("insert into " + table + "(" + parentCol + ", assetdetail_fid, company_fid) values (@p0, @p1, @p2)", parent, detail, Company());
+    }
+
+    /// <summary>The asset picker as the Add page opens it (assetcommon.aspx?name&amp;id): Search finds the asset, Submit adds the checked row.</summary>
+    static void Pick(Site site, string name, long id, string code)
+    {
+        string path = "assetcommon.aspx?type=Transaction&name=" + name + "&id=" + id;
+        string page = site.Click(path, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code } });
+        Match row = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*>" + code + "<(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
+        Assert.True(row.Success, "picker lists " + code);
+        page = site.Post(path, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "0" }, { P + "txtSearch", code },
+            { HttpUtility.HtmlDecode(Regex.Match(row.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value), "on" } });
+        Assert.Matches("name=\"" + Regex.Escape(P) + "hdnSuccess\"[^>]*value=\"1\"|value=\"1\"[^>]*name=\"" + Regex.Escape(P) + "hdnSuccess\"", page);
     }
 
     /// <summary>The name of a grid row's template box (e.g. txtamcvalue) in the row holding text.</summary>
@@ -102,7 +126,7 @@ public class TransactionsATests
         Site site = new Site();
         string doc = Unique("TA-AMC-"), code = Unique("TAA");
         Assert.Equal("success: Assest AMC was successfully created.", Message(site.Click("AddAssetAmc.aspx?type=A&pgID=50", "btnSubmit", "Submit",
-            new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDate", "01-04-2026" }, { "txtFrom", "01-04-2026" }, { "txtTo", "31-03-2027" }, { "txtAmount", "1000" } })));
+            new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDate", "01-04-2026" }, { "txtFrom", "01-04-2026" }, { "txtTo", "31-03-2027" }, { "txtAmount", "1000" }, { "ddlServiceProvider", Master("serviceprovider", doc) } })));
         long amc = Id("select assetamc_pid from tbl_assetamc where amcdocno=@p0", doc);
         Assert.Contains(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
 
@@ -124,6 +148,12 @@ public class TransactionsATests
         Assert.DoesNotContain(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
     }
 
+    /// <summary>A service provider or insurance authority (the Add page asks for one); its id.</summary>
+    static string Master(string kind, string name)
+    {
+        return Id("insert into tbl_" + kind + "(" + kind + "name, company_fid) values (@p0, @p1); select last_insert_id()", name, Company()).ToString();
+    }
+
     /// <summary>A party named name; its id (the sale list and page read the party's name).</summary>
     static long Party(string name)
     {
@@ -136,13 +166,13 @@ public class TransactionsATests
     {
         yield return new object[] { "AssetSale.aspx?pgID=53", "AddAssetSale.aspx", "txtDate", "tbl_assetsale", "assetsale_pid", "assetsaleremarks",
             "tbl_assetsaledetails", "assetsale_fid", "txtsalevalue", "assetsalevalue",
-            "Asset Sale was successfully inserted.", "You can not delete this Sale record.", null };
+            "Asset Sale was successfully inserted.", "You can not delete this Sale record.", null, "Sale" };
         yield return new object[] { "AssetDiscard.aspx?pgID=54", "AddAssetDiscard.aspx", "txtDate", "tbl_assetdiscard", "assetdiscard_pid", "assetdiscardremarks",
             "tbl_assetdiscarddetails", "assetdiscard_fid", null, null,
-            "Discard Data was successfully inserted.", "You can not delete this Discard record.", "Discard data and its relative data was successfully deleted." };
+            "Discard Data was successfully inserted.", "You can not delete this Discard record.", "Discard data and its relative data was successfully deleted.", "Discard" };
         yield return new object[] { "AssetWriteOff.aspx?pgID=55", "AddAssetwriteOff.aspx", "txtDate", "tbl_assetwriteoff", "assetwriteoff_pid", "assetwriteoffremarks",
             "tbl_assetwriteoffdetails", "assetwriteoff_fid", "txtAssetWriteOffvalue", "assetwriteoffvalue",
-            "asset Write Off was successfully inserted.", "You can not delete this Write-off record since it contains records.", null };
+            "asset Write Off was successfully inserted.", "You can not delete this Write-off record since it contains records.", null, "WriteOff" };
     }
 
     static Dictionary<string, string> DisposalFields(string add, string date, string remarks)
@@ -154,22 +184,25 @@ public class TransactionsATests
     }
 
     /// <summary>
-    /// Sale, discard and write-off: the record is added on its Add page, an asset put into it shows on the
-    /// list (and its value, where the page has one, is saved on Update); the list refuses to delete a
+    /// Sale, discard and write-off: the record is added on its Add page, an asset picked for it on
+    /// assetcommon.aspx shows on the list (and its value, where the page has one, is saved on Update); the list refuses to delete a
     /// record that holds assets; the Add page takes the asset out, then the list deletes the record (the sale
     /// and write-off lists show only records holding assets at the user's locations: there it leaves the list).
     /// </summary>
     [Theory]
     [MemberData(nameof(Disposals))]
     public void Disposal_AddAssetListDelete(string list, string add, string dateField, string table, string key, string remarksCol,
-        string detailTable, string parentCol, string valueBox, string valueCol, string added, string refused, string deleted)
+        string detailTable, string parentCol, string valueBox, string valueCol, string added, string refused, string deleted, string picker)
     {
         Site site = new Site();
         string remarks = Unique("TA-D-"), code = Unique("TAD");
         Assert.Equal("success: " + added, Message(site.Click(add + "?type=A&pgID=55", "btnSubmit", "Submit", DisposalFields(add, "15-06-2026", remarks))));
         long id = Id("select " + key + " from " + table + " where " + remarksCol + "=@p0", remarks);
-        AddDetail(detailTable, parentCol, id, NewAsset(code));
+        NewAsset(code);
+        Pick(site, picker, id, code);
         Assert.Contains(">" + remarks + "<", site.Get(list));
+        // the asset's history, as the code records it: the audit trail names the asset added to the record
+        Assert.Equal(1L, Id("select count(*) from tbl_trackchanges where modtype like concat('Details for % with assetcode ', @p0, ' is added.')", code));
 
         string edit = add + "?type=E&pid=" + id + "&pgID=55";
         string page = site.Get(edit);
@@ -228,5 +261,189 @@ public class TransactionsATests
         Assert.Matches("<input[^>]*name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled=\"disabled\"", page);
         Assert.Equal("alert: Record cannot be deleted for the locked period...", Message(site.Toolbar(list, 3, remarks)));
         Assert.Equal(1L, Id("select count(*) from " + table + " where " + remarksCol + "=@p0", remarks));
+    }
+
+    /// <summary>
+    /// Relocation: a challan added on AddAssetRelocation; RelocationCommon lists the assets, and an asset
+    /// checked there moves into an existing asset at another location (its detail now belongs to that
+    /// asset), or as a new asset made there; the relocation page shows a moved asset and restores it;
+    /// the list refuses to delete a challan that still holds a moved asset, and deletes it once none is left.
+    /// </summary>
+    [Fact]
+    public void Relocation_MoveRestoreDelete()
+    {
+        Location("TA location 2");
+        Site site = new Site();
+        string challan = Unique("TA-R-"), code = Unique("TAR"), target = Unique("TAT");
+        long detail = NewAsset(code);
+        long oldAsset = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail);
+        long newAsset = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", NewAsset(target, null, "TA location 2"));
+        Assert.Equal("alert: Relocation  was successfully created.", Message(site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit",
+            new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" }, { "txtTransport", "Truck" }, { "txtRemarks", "TA" } })));
+        long reloc = Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
+
+        string common = "RelocationCommon.aspx?relocateid=" + reloc + "&pgID=52";
+        // the checked radio button (move into an existing asset) posts as a browser posts it
+        string page = site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
+        string box = BoxIn(page, code, "chkAsset");
+        Assert.NotNull(box);
+        page = site.Post(common, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlLocationExist" }, { P + "mode", "rdoAddExist" }, { P + "ddlLocationExist", Location("TA location 2").ToString() } });
+        Assert.Contains("value=\"" + newAsset + "\"", page);
+        page = site.Post(common, page, new Dictionary<string, string> { { box, "on" }, { P + "mode", "rdoAddExist" }, { P + "ddlAsset", newAsset.ToString() }, { P + "btnSubmit", "Submit" } });
+        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        Assert.Equal(newAsset, Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
+
+        // moved as a new asset: the asset is made at the new location and the detail belongs to it
+        string code2 = Unique("TAR"), described = Unique("TA new asset ");
+        long detail2 = NewAsset(code2);
+        page = site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code2 }, { "mode", "rdoNewAsset" } });
+        page = site.Post(common, page, new Dictionary<string, string> { { BoxIn(page, code2, "chkAsset"), "on" }, { P + "mode", "rdoNewAsset" },
+            { P + "ddlDataLocation", Location("TA location 2").ToString() }, { P + "txtDescription", described }, { P + "btnSubmitAsset", "Submit" } });
+        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        Assert.Equal(Location("TA location 2"), Id("select location_fid from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0 and assetdescription=@p1 and tbl_assets.newasset=1", detail2, described));
+
+        string edit = "AddAssetRelocation.aspx?type=E&pid=" + reloc + "&pgID=52";
+        page = site.Get(edit);
+        Assert.Contains(">" + code + "<", page);
+        long row = Id("select assetrelocationdetail_pid from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail);
+        Assert.Equal("success: Relocated assets were successfully restored.", Message(site.Post(edit, page, new Dictionary<string, string> {
+            { P + "GridExtender1", "|PostData|dgIntermediate{" + row + "####,}" }, { P + "btnDelete", "Restore" } })));
+        Assert.Equal(oldAsset, Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
+
+        page = site.Get("AssetRelocation.aspx?pgID=52");
+        Assert.Contains(">" + challan + "<", page);
+        Assert.Equal("alert: Cannot delete relocation, it contains details.", Message(site.Post("AssetRelocation.aspx?pgID=52", page, new Dictionary<string, string> {
+            { P + "GridExtender1", "|PostData|dgData{" + reloc + "####,}" }, { P + "btnDelete", "Delete" } })));
+        page = site.Get(edit);
+        long row2 = Id("select assetrelocationdetail_pid from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail2);
+        site.Post(edit, page, new Dictionary<string, string> { { P + "GridExtender1", "|PostData|dgIntermediate{" + row2 + "####,}" }, { P + "btnDelete", "Restore" } });
+        page = site.Get("AssetRelocation.aspx?pgID=52");
+        Assert.Equal("alert: Relocation was successfully deleted.", Message(site.Post("AssetRelocation.aspx?pgID=52", page, new Dictionary<string, string> {
+            { P + "GridExtender1", "|PostData|dgData{" + reloc + "####,}" }, { P + "btnDelete", "Delete" } })));
+        Assert.DoesNotContain(">" + challan + "<", site.Get("AssetRelocation.aspx?pgID=52"));
+    }
+
+    /// <summary>
+    /// Insurance: added on AddInsurance, shown on the list, opened read-only (?type=V: Submit disabled),
+    /// a second policy document with the same number is refused; the list deletes it.
+    /// </summary>
+    [Fact]
+    public void Insurance_AddViewDuplicateDelete()
+    {
+        Site site = new Site();
+        string doc = Unique("TA-INS-");
+        Dictionary<string, string> fields = new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDt", "01-04-2026" }, { "txtPolicyNo", "P" + doc },
+            { "txtFrom", "01-04-2026" }, { "txtUpTo", "31-03-2027" }, { "txtValue", "50000" }, { "txtPremium", "700" }, { "ddlInsuranceAuthority", Master("insuranceauthority", doc) } };
+        Assert.Equal("success: Insurance was successfully created.", Message(site.Click("AddInsurance.aspx?type=A&pgID=51", "btnSubmit", "Submit", fields)));
+        long id = Id("select assetinsurance_pid from tbl_assetinsurance where assetinsurancedocno=@p0", doc);
+        Assert.Contains(">" + doc + "<", site.Get("AssetInsurance.aspx?pgID=51"));
+
+        string view = site.Get("AddInsurance.aspx?type=V&pid=" + id + "&pgID=51");
+        Assert.Contains("value=\"P" + doc + "\"", view);
+        Assert.Matches("<input[^>]*name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled=\"disabled\"", view);
+        Assert.Equal("alert: Asset Insurance  with same Document No. already exists.", Message(site.Click("AddInsurance.aspx?type=A&pgID=51", "btnSubmit", "Submit", fields)));
+        Assert.Equal(1L, Id("select count(*) from tbl_assetinsurance where assetinsurancedocno=@p0", doc));
+
+        Assert.Equal("success: Insurance was successfully deleted.", Message(site.Toolbar("AssetInsurance.aspx?pgID=51", 3, doc)));
+        Assert.DoesNotContain(">" + doc + "<", site.Get("AssetInsurance.aspx?pgID=51"));
+    }
+
+    /// <summary>
+    /// Filter and report: SubFilterAmc puts the document number into Session["Reports"]; the list bound
+    /// from it (hdnSubFilter 1) shows that AMC alone. As a report page (?type=R) the list puts the
+    /// chosen report and the checked AMC into Session["Reports"] (hdnClose 2), and Print.aspx prints that AMC.
+    /// </summary>
+    [Fact]
+    public void Amc_FilterAndReport()
+    {
+        Site site = new Site();
+        string a = Unique("TA-F-"), b = Unique("TA-F-");
+        foreach (string doc in new[] { a, b })
+            site.Click("AddAssetAmc.aspx?type=A&pgID=50", "btnSubmit", "Submit", new Dictionary<string, string> {
+                { "txtDocNo", doc }, { "txtDocDate", "01-05-2026" }, { "txtFrom", "01-05-2026" }, { "txtTo", "30-04-2027" }, { "txtAmount", "100" }, { "ddlServiceProvider", Master("serviceprovider", doc) } });
+
+        site.Get("AssetAmc.aspx?type=R&pgID=50");
+        site.Click("SubFilterAmc.aspx", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtDocNo", a } });
+        string page = site.Get("AssetAmc.aspx?type=R&pgID=50");
+        page = site.Post("AssetAmc.aspx?type=R&pgID=50", page, new Dictionary<string, string> { { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
+        Assert.Contains(">" + a + "<", page);
+        Assert.DoesNotContain(">" + b + "<", page);
+
+        string select = HttpUtility.HtmlDecode(Regex.Match(page, "<select[^>]*name=\"([^\"]*ddlReportType)\"").Groups[1].Value);
+        Dictionary<string, string> values = new Dictionary<string, string> { { select, "CRAMC_Without_Details.rpt" }, { P + "btnSetSession", "Set report" } };
+        foreach (Match r in Regex.Matches(page, "<tr[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+            if (r.Value.Contains(">" + a + "<")) values[Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value] = "on";
+        page = site.Post("AssetAmc.aspx?type=R&pgID=50", page, values);
+        Assert.Matches("name=\"" + Regex.Escape(P) + "hdnClose\"[^>]*value=\"2\"|value=\"2\"[^>]*name=\"" + Regex.Escape(P) + "hdnClose\"", page);
+        string file = HttpUtility.HtmlDecode(Regex.Match(site.Get("Print.aspx"), "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+        string report = new System.Net.WebClient().DownloadString(WebSession.Site + "temp/" + file);
+        Assert.Contains(a, report);
+        Assert.DoesNotContain(b, report);
+    }
+
+    /// <summary>
+    /// Expired assets (?Pagecall=writeoffvalue): for a period of the Companies Act book an asset whose life
+    /// ended before it is listed with its WDV to transfer; "Transfer to General Reserve" on the checked
+    /// asset writes a reserve write-off of that value, and the asset leaves the list.
+    /// </summary>
+    [Fact]
+    public void ExpiredAssets_WriteOffToReserve()
+    {
+        long c = Company();
+        if (Id("select count(*) from tbl_periods where book_fid='Book2' and company_fid=@p0 and periodfrom='2035-04-01'", c) == 0)
+            Scalar("insert into tbl_periods(book_fid, company_fid, periodfrom, periodto, periodlocked) values ('Book2', @p0, '2035-04-01', '2036-03-31', 0)", c);
+        long period = Id("select period_pid from tbl_periods where book_fid='Book2' and company_fid=@p0 and periodfrom='2035-04-01'", c);
+        string code = Unique("TAE");
+        long detail = NewAsset(code, "2030-01-01");
+        long category = Id("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, @p1); select last_insert_id()", "TA cat " + code, c);
+        Scalar("update tbl_assets set assetcategory_fid=@p0 where asset_pid=(select asset_fid from tbl_assetdetails where assetdetail_pid=@p1)", category, detail);
+
+        Site site = new Site();
+        string path = "ShowExpiredAssets.aspx?Pagecall=writeoffvalue&pgID=56";
+        string page = site.Get(path);
+        page = site.Post(path, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlPeriod" }, { P + "ddlBook", "Book2" }, { P + "ddlPeriod", period.ToString() } });
+        Match row = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*>" + code + "<(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
+        Assert.True(row.Success);
+        Assert.Contains(">1000<", row.Value);
+
+        page = site.Post(path, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "0" },
+            { HttpUtility.HtmlDecode(Regex.Match(row.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value), "on" } });
+        Assert.Equal("alert: successfully created.", Message(page));
+        Assert.Equal(1000.0, Convert.ToDouble(Scalar("select assetwriteoffvalue from tbl_assetwriteoffdetails d join tbl_assetwriteoff w on assetwriteoff_pid=assetwriteoff_fid where assetdetail_fid=@p0 and isreserves=1 and assetwriteoffdate='2035-04-01'", detail)));
+        Assert.DoesNotContain(">" + code + "<", page);
+    }
+
+    /// <summary>
+    /// Sale: SubFilterSales narrows the list to one party's sales (Session["Reports"]); on the Add page
+    /// "Export" puts the sale's assets into the session for Download.aspx (Excel), and "Profit/Loss"
+    /// refuses a sale date (1905) for which the book has no period and sub-period.
+    /// </summary>
+    [Fact]
+    public void Sale_FilterExportProfitLoss()
+    {
+        Site site = new Site();
+        long c = Company();
+        string a = Unique("TA-S-"), b = Unique("TA-S-"), code = Unique("TAS");
+        long partyA = Party(a), partyB = Party(b), detail = NewAsset(code);
+        long saleA = Id("insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('1905-06-15', @p0, @p1, @p2); select last_insert_id()", a, partyA, c);
+        long saleB = Id("insert into tbl_assetsale(assetsaledate, assetsaleremarks, party_fid, company_fid) values ('1905-06-15', @p0, @p1, @p2); select last_insert_id()", b, partyB, c);
+        AddDetail("tbl_assetsaledetails", "assetsale_fid", saleA, detail);
+        AddDetail("tbl_assetsaledetails", "assetsale_fid", saleB, NewAsset(Unique("TAS")));
+
+        site.Get("AssetSale.aspx?pgID=53");
+        site.Click("SubFilterSales.aspx", "btnSubmit", "Submit", new Dictionary<string, string> { { "ddlParty", partyA.ToString() } });
+        string page = site.Get("AssetSale.aspx?pgID=53");
+        page = site.Post("AssetSale.aspx?pgID=53", page, new Dictionary<string, string> { { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
+        Assert.Contains(">" + a + "<", page);
+        Assert.DoesNotContain(">" + b + "<", page);
+
+        string edit = "AddAssetSale.aspx?type=E&pid=" + saleA + "&pgID=53";
+        string ex = site.Toolbar(edit, 5, "(none)");
+        Assert.Contains("Download.aspx?IsFile=0&Type=Excel&FileName=AssetSaleDetails", ex);
+        site.Get("Download.aspx?IsFile=0&Type=Excel&FileName=AssetSaleDetails");
+        string xls = site.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
+        Assert.StartsWith("Asset Code\tAsset Desc", xls);
+        Assert.Contains(code, xls);
+        Assert.Equal("alert: Period & SubPeriod  does not exist", Message(site.Toolbar(edit, 4, "(none)")));
     }
 }
