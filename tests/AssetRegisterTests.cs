@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using System.Web;
+using MySql.Data.MySqlClient;
 using Xunit;
 using static AssetExpert.Tests.WebSession;
 
@@ -14,29 +18,74 @@ namespace AssetExpert.Tests
     /// the admin may see and periods for the books in use are put in MariaDB first (the masters' pages are another area).
     /// </summary>
     [Collection("asset register")]
-    public class AssetRegisterTests
+    public class AssetRegisterTests : IDisposable
     {
         const string P = "ctl00$ContentPlaceHolder1$";
         static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7);
-        static readonly int Location, Category;
+        static readonly int Co, Location, Category;
+        static readonly string ConStr = "server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
+            + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True";
+
+        /// <summary>Runs sql with args as @p0, @p1, ... and this area's company as @co; gives the first column of the first row.</summary>
+        static object Sql(string sql, params object[] args)
+        {
+            using (var con = new MySqlConnection(ConStr))
+            {
+                con.Open();
+                var cmd = new MySqlCommand(sql, con);
+                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                cmd.Parameters.AddWithValue("@co", Co);
+                return cmd.ExecuteScalar();
+            }
+        }
         const string Purchase = "15/04/2026";
+
+        public AssetRegisterTests() { Dispose(); }
+
+        /// <summary>A company and its admin (Admin/123), made by the code's own sp_company as first-company.sql makes DEMO; workflow "1" turns it on.</summary>
+        static int Company(string code, string workflow)
+        {
+            const string co = "select ifnull(max(company_pid),0) from tbl_company where companycode=@p0";
+            if (Convert.ToInt32(Sql(co, code)) == 0)
+                Sql("CALL sp_company(@p0,@p0,'','','Admin','123','admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                    + "'0','0','0','0',@p1,'0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", code, workflow);
+            return Convert.ToInt32(Sql(co, code));
+        }
 
         static AssetRegisterTests()
         {
-            Location = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,1)", "H12L" + Run);
-            Scalar("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=1", Location, User);
-            Category = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,1,1)", "H12C" + Run);
+            Co = Company("H12CO", "0");
+            Location = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H12L" + Run);
+            Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=@co", Location, User);
+            Category = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@co,1)", "H12C" + Run);
             foreach (string book in new[] { "Book1", "Book2" })
-                if (Convert.ToInt32(Scalar("select count(*) from tbl_periods where book_fid=@p0 and company_fid=1 and periodfrom<='2026-04-15' and periodto>='2026-04-15'", book)) == 0)
-                    Scalar("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values(@p0,1,'2026-04-01','2027-03-31',1,365,0)", book);
+                if (Convert.ToInt32(Sql("select count(*) from tbl_periods where book_fid=@p0 and company_fid=@co and periodfrom<='2026-04-15' and periodto>='2026-04-15'", book)) == 0)
+                    Sql("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values(@p0,@co,'2026-04-01','2027-03-31',1,365,0)", book);
         }
 
-        static int Insert(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
+        /// <summary>The copy is unlicensed and holds 26 assets a company at most: the tests work in their own company, and each removes the assets it made.</summary>
+        public void Dispose()
+        {
+            const string mine = "(select assetdetail_pid from tbl_assetdetails where company_fid=@co)";
+            foreach (string t in new[] { "tbl_assetcost", "tbl_assetrates", "tbl_assetvouchers", "tbl_assetcostbreakup", "tbl_assetshiftdetails", "tbl_epcg", "tbl_epcgexportdetails", "tbl_assetsaledetails" })
+                Sql("delete from " + t + " where assetdetail_fid in " + mine);
+            Sql("delete from tbl_assethistory where type_id in " + mine);
+            Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@co");
+        }
+
+        static int Insert(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select last_insert_id()", args)); }
 
         class Browser : WebSession.Browser
         {
             public string Home;
-            public Browser() { Prefix = P; Home = LogIn(WebSession.Password); }
+            /// <summary>Logged in as the admin of this area's company (the login page's form, with the company the login service gives).</summary>
+            public Browser(int company = 0)
+            {
+                Get("login.aspx");
+                Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", User }, { "hdnCompanyID", (company == 0 ? Co : company).ToString() },
+                    { "txtLoginPassword", WebSession.Password }, { "btnLoginSubmit", "Login" } });
+                Prefix = P;
+            }
 
             /// <summary>Opens a page of the Assets menu (MDI.Open(pgID, url)); returns its pgID.</summary>
             public string OpenFromMenu(string url)
@@ -95,22 +144,33 @@ namespace AssetExpert.Tests
             }
 
             /// <summary>AddAsset ?type=A from the register's toolbar, details saved with the given code.</summary>
-            public void AddAsset(string code, string cost = "1000", Dictionary<string, string> more = null)
+            public void AddAsset(string code, string cost = "1000", Dictionary<string, string> more = null, string mode = "", int cat = 0, int loc = 0)
             {
                 string pg = OpenFromMenu("Asset.aspx?type=A");
-                Assert.Contains("return MDI.Open(pgID, 'AddAsset.aspx?type=A')", Html);
-                Get("AddAsset.aspx?type=A&pgID=" + pg + "&lvl=1");
-                PostBack(new Dictionary<string, string> { { "ddlAssetCat", Category.ToString() }, { "__EVENTTARGET", P + "ddlAssetCat" } });
+                Assert.Contains(mode == "" ? "return MDI.Open(pgID, 'AddAsset.aspx?type=A')" : "'AddAsset.aspx?type=A&Mode=" + mode + "'", Html);
+                Get("AddAsset.aspx?type=A" + (mode == "" ? "" : "&Mode=" + mode) + "&pgID=" + pg + "&lvl=1");
+                PostBack(new Dictionary<string, string> { { "ddlAssetCat", (cat == 0 ? Category : cat).ToString() }, { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "ddlAssetCat" } });
                 var v = new Dictionary<string, string> {
-                    { "ddlDInwardType", "purchase" }, { "ddlDAssetType", "ind" }, { "ddlDOwnershipType", "owned" }, { "ddlLocation", Location.ToString() },
+                    { "ddlDInwardType", "purchase" }, { "ddlDAssetType", "ind" }, { "ddlDOwnershipType", "owned" }, { "ddlLocation", (loc == 0 ? Location : loc).ToString() },
                     { "txtDDescription", "H12 asset " + code }, { "txtDAssetCode", code }, { "txtDPurchaseDate", Purchase }, { "txtUse", Purchase },
-                    { "txtAstCost", cost }, { "txtDQuantity", "1" }, { "btnAssetDetailsSubmit", "Submit" }, { "__EVENTTARGET", "" } };
+                    { "txtAstCost", cost }, { "txtDQuantity", "1" }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Submit" }, { "__EVENTTARGET", "" } };
                 if (more != null) foreach (var kv in more) v[kv.Key] = kv.Value;
                 PostBack(v);
             }
         }
 
-        static int AssetId(string code) { return Convert.ToInt32(Scalar("select ifnull(max(assetdetail_pid),0) from tbl_assetdetails where assetcode=@p0 and company_fid=1", code)); }
+        /// <summary>An asset added through AddAsset; returns its id.</summary>
+        static int NewAsset(Browser b, string code, string cost = "1000", Dictionary<string, string> more = null)
+        {
+            b.AddAsset(code, cost, more);
+            int id = AssetId(code);
+            Assert.True(id > 0, b.Message);
+            return id;
+        }
+
+        static long Count(string sql, params object[] args) { return Convert.ToInt64(Sql(sql, args)); }
+
+        static int AssetId(string code) { return Convert.ToInt32(Sql("select ifnull(max(assetdetail_pid),0) from tbl_assetdetails where assetcode=@p0 and company_fid=@co", code)); }
 
         // ---- the register: add, list, delete, duplicate, export
 
@@ -123,8 +183,8 @@ namespace AssetExpert.Tests
             Assert.Equal("Asset details  was successfully created.", b.Message);
             int id = AssetId(code);
             Assert.True(id > 0);
-            Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from tbl_assetcost where assetdetail_fid=@p0 and cost=1000 and book_fid in ('Book1','Book2')", id)));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%created.'", "Asset Code  " + code)));
+            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetcost where assetdetail_fid=@p0 and company_fid=@co and cost=1000 and book_fid in ('Book1','Book2')", id)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%created.'", "Asset Code  " + code)));
 
             b.Register(code);
             string[] row = b.Row(code);
@@ -142,7 +202,7 @@ namespace AssetExpert.Tests
             b.AddAsset(code);
             b.AddAsset(code);
             Assert.Equal("Asset with same code  already exists.", b.Message);
-            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_assetdetails where assetcode=@p0", code)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_assetdetails where assetcode=@p0", code)));
         }
 
         [Fact]
@@ -155,7 +215,7 @@ namespace AssetExpert.Tests
             b.Toolbar(3, null, code);
             Assert.Null(b.Row(code));
             Assert.Equal(0, AssetId(code));
-            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%deleted.'", "H12 asset " + code)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%deleted.'", "H12 asset " + code)));
         }
 
         [Fact]
@@ -166,7 +226,7 @@ namespace AssetExpert.Tests
             b.AddAsset(code);
             b.Register(code);
             b.PostBack(new Dictionary<string, string> { { b.Box(code), "on" }, { "txtCount", "2" }, { "txtCode", code + "C" }, { "btnCopy", "Duplicate" } });
-            Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from tbl_assetdetails where assetcode like @p0 and assetdetaildescription=@p1", code + "C%", "H12 asset " + code)));
+            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetdetails where assetcode like @p0 and assetdetaildescription=@p1", code + "C%", "H12 asset " + code)));
         }
 
         [Fact]
@@ -182,12 +242,319 @@ namespace AssetExpert.Tests
             Assert.Contains(code, File.ReadAllText(m.Groups[1].Value));
         }
 
+        [Fact]
+        public void AssetEditedOnAddAssetIsSavedAndShownReadOnlyInView()
+        {
+            var b = new Browser();
+            string code = "H12U" + Run;
+            int id = NewAsset(b, code);
+            b.AllFields = true;
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\" value=\"Update\"", b.Html);
+            b.PostBack(new Dictionary<string, string> { { "txtDDescription", "H12 changed " + code }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" } });
+            Assert.Equal("H12 changed " + code, Sql("select assetdetaildescription from tbl_assetdetails where assetdetail_pid=@p0", id));
+            b.Get("AddAsset.aspx?type=V&assetDetailId=" + id + "&pgID=40&lvl=1");
+            Assert.Contains("value=\"H12 changed " + code + "\"", b.Html);
+            Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\"[^>]*disabled", b.Html);
+        }
+
+        [Fact]
+        public void TheEvaluationCopyRefusesAnAssetPastItsCap()
+        {
+            long have = Count("select count(*) from tbl_assetdetails where company_fid=@co");
+            int asset = Insert("insert into tbl_assets(location_fid,assetcategory_fid,company_fid) values(@p0,@p1,@co)", Location, Category);
+            try
+            {
+                for (long i = have; i <= 25; i++)
+                    Sql("insert into tbl_assetdetails(assetdetail_pid,asset_fid,assetcode,company_fid) values((select ifnull(max(d.assetdetail_pid),0)+1 from tbl_assetdetails d),@p0,@p1,@co)", asset, "H12F" + Run + i);
+                var b = new Browser();
+                string code = "H12Z" + Run;
+                b.AddAsset(code);
+                Assert.Equal("Evaluation copy does not permit adding more than 25 assets.", b.Message);
+                Assert.Equal(0, AssetId(code));
+            }
+            finally
+            {
+                Sql("delete from tbl_assetdetails where asset_fid=@p0", asset);
+                Sql("delete from tbl_assets where asset_pid=@p0", asset);
+            }
+        }
+
+        [Fact]
+        public void VoucherAddedOnAddVoucherIsListedOnTheAssetsVoucherTab()
+        {
+            var b = new Browser();
+            string code = "H12V" + Run;
+            int id = NewAsset(b, code);
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            Assert.Contains("'AddVoucher.aspx?type=' + t + '&assetdetailid=' + AssetId()", b.Html);
+            b.Get("AddVoucher.aspx?type=A&assetdetailid=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtVoucherNo", "VN" + Run }, { "txtVVoucherDate", "16/04/2026" }, { "txtVAmount", "1000" }, { "btnSubmitVoucher", "Submit" } });
+            Assert.Equal(1L, Count("select count(*) from tbl_assetvouchers where assetdetail_fid=@p0 and voucherno=@p1 and voucheramount=1000", id, "VN" + Run));
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgVoucher" } });
+            Assert.NotNull(b.Row("VN" + Run));
+        }
+
+        [Fact]
+        public void CostBreakupLineAddedIsListedAndEditedOnItsDetailsPage()
+        {
+            var b = new Browser();
+            int id = NewAsset(b, "H12B" + Run);
+            string q = "AssetDetailId=" + id + "&Assetcost=1000&IsWip=0&pgID=40&lvl=1";
+            b.Get("AddAsset_CostBreakup.aspx?" + q);
+            b.PostBack(new Dictionary<string, string> { { "txtDetails", "Motor" + Run }, { "txtamount", "400" }, { "btnAddBreakCost", "Add" } });
+            Assert.Contains("value=\"Motor" + Run + "\"", b.Html);
+            Assert.Contains("Total: 400", b.Html);
+            object pid = Sql("select costbreakup_pid from tbl_assetcostbreakup where assetdetail_fid=@p0", id);
+            b.Get("AddAsset_CostBreakupDetails.aspx?type=E&" + q + "&pid=" + pid);
+            Assert.Contains("value=\"400\"", b.Html);
+            b.PostBack(new Dictionary<string, string> { { "txtDesc", "Pump" + Run }, { "txtAmount", "450" }, { "btnSubmit", "Update" } });
+            Assert.Equal(1L, Count("select count(*) from tbl_assetcostbreakup where costbreakup_pid=@p0 and details=@p1 and amount=450", pid, "Pump" + Run));
+        }
+
+        [Fact]
+        public void MassChangeMovesTheAssetsTheHistoryListsItAndUndoRestoresIt()
+        {
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12M" + Run);
+            var b = new Browser();
+            string code = "H12M" + Run;
+            int id = NewAsset(b, code);
+            b.OpenFromMenu("Asset.aspx?type=M");
+            Assert.Contains("'AssetChangeMstr.aspx?ids=' + ids.join(',')", b.Html);
+            b.Get("AssetChangeMstr.aspx?ids=" + id + "&pgID=43&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlDepartment", dept.ToString() }, { "txtDate", "20/04/2026" }, { "txtChallanNo", "CH" + Run }, { "btnSubmit", "Submit" } });
+            Assert.Equal(dept, Convert.ToInt32(Sql("select department_fid from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
+
+            b.Get("AssetHistory.aspx?assetid=" + id + "&asset=" + code + "&pgID=40&lvl=1");
+            Assert.NotNull(b.Row("H12M" + Run));
+            b.Toolbar(0, null, "H12M" + Run);
+            Assert.Null(b.Row("H12M" + Run));
+            Assert.Equal(0, Convert.ToInt32(Sql("select ifnull(department_fid,0) from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
+        }
+
+        [Fact]
+        public void MassChangeRefusesSoldAssets()
+        {
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12S" + Run);
+            var b = new Browser();
+            int id = NewAsset(b, "H12S" + Run);
+            Sql("insert into tbl_assetsaledetails(assetdetail_fid,company_fid) values(@p0,@co)", id);
+            b.Get("AssetChangeMstr.aspx?ids=" + id + "&pgID=43&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlDepartment", dept.ToString() }, { "txtDate", "20/04/2026" }, { "btnSubmit", "Submit" } });
+            Assert.Equal("Assets cannot be modified,assets may contain sold or discard asset.", b.Message);
+            Assert.Equal(0L, Count("select count(*) from tbl_assethistory where type_id=@p0", id));
+        }
+
+        [Fact]
+        public void ComponentAttributeChangeIsShownInTheComponentHistory()
+        {
+            var b = new Browser();
+            string code = "H12K" + Run;
+            int id = NewAsset(b, code);
+            b.OpenFromMenu("ViewComponent.aspx");
+            Assert.Contains(">" + code + "<", b.Html);
+            b.Get("CompChangeMstr.aspx?astId=" + id + "&pgID=42&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtDate", "21/04/2026" }, { "ddlDAssetType", "head" }, { "btnSubmit", "Submit" } });
+            Assert.Equal("head", Sql("select assettype_fid from tbl_assetdetails where assetdetail_pid=@p0", id));
+            b.Get("ComponentHistory.aspx?compid=" + id + "&asset=" + code + "&pgID=42&lvl=1");
+            Assert.Contains("21-04-2026", b.Html);
+        }
+
+        [Fact]
+        public void WorkInProgressIsCapitalisedFromTheWipList()
+        {
+            var b = new Browser();
+            string code = "H12W" + Run;
+            int id = NewAsset(b, code, "1000", new Dictionary<string, string> { { "ddlDAssetType", "wip" } });
+            b.Register(code, "WIP");
+            Assert.NotNull(b.Row(code));
+            Assert.Contains("'AddAssetWIP.aspx?ids=' + ids.join(',')", b.Html);
+            b.Get("AddAssetWIP.aspx?ids=" + id + "&pgID=41&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlAssetType", "ind" }, { "txtDate", "22/04/2026" }, { "txtChangeDate", "22/04/2026" }, { "btnSubmitAsset", "Submit" } });
+            Assert.Matches("hdnIsClose\"[^>]*value=\"1\"", b.Html);
+            Assert.Equal("ind", Sql("select assettype_fid from tbl_assetdetails where assetdetail_pid=@p0", id));
+        }
+
+        [Fact]
+        public void CopyAssetCodeFillsTheEmptyBarcodeOfTheFilteredAssets()
+        {
+            var b = new Browser();
+            string code = "H12Q" + Run;
+            int id = NewAsset(b, code);
+            b.OpenFromMenu("CloneCode.aspx");
+            b.PostBack(new Dictionary<string, string> { { "hdnFilterIds", id.ToString() }, { "chkBarcode", "on" }, { "btnHiddenButton", "Copy" } });
+            Assert.Equal(code, Sql("select barcode from tbl_assetdetails where assetdetail_pid=@p0", id));
+        }
+
+        [Fact]
+        public void ShiftsSetOnAssetUseAreKeptForTheAsset()
+        {
+            var b = new Browser();
+            string code = "H12N" + Run;
+            int id = NewAsset(b, code);
+            b.OpenFromMenu("ViewAssetUse.aspx");
+            b.PostBack(new Dictionary<string, string> { { "txtPager", "1000" }, { "btnPaging", "Go" } });
+            Assert.NotNull(b.Row(code));
+            b.Get("AssetUse.aspx?type=A&id=" + id + "&sdate=01-05-2026&edate=03-05-2026&assetcode=" + code + "&pgID=45&lvl=1");
+            string box = Regex.Match(b.Html, "name=\"([^\"]*)chkDS\"").Groups[1].Value;
+            b.PostBack(new Dictionary<string, string> { { box + "chkDS", "on" }, { "btnSubmit", "Submit" } });
+            Assert.Equal(1L, Count("select count(*) from tbl_assetshiftdetails where assetdetail_fid=@p0 and shiftdate='2026-05-01' and shiftused=1", id));
+            Assert.Equal(1L, Count("select count(*) from tbl_assetshiftdetails where assetdetail_fid=@p0", id)); // single shift, the default, is not kept
+        }
+
+        [Fact]
+        public void RateEditedOnEditShowRatesIsListedOnShowRates()
+        {
+            var b = new Browser();
+            int id = NewAsset(b, "H12R" + Run);
+            b.Get("ShowRates.aspx?type=E&pid=" + id + "&pgID=46&lvl=1");
+            object rate = Sql("select assetrate_pid from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2'", id);
+            object period = Sql("select period_fid from tbl_assetrates where assetrate_pid=@p0", rate);
+            Assert.NotNull(b.Row(rate.ToString()));
+            b.Get("EditShowRates.aspx?type=E&assetdetailid=" + id + "&assetrateid=" + rate + "&period=" + period + "&book=Book2&pgID=46&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtDepRate", "12.5" }, { "btnUpdate", "Update" } });
+            Assert.Matches("hdnId\"[^>]*value=\"1\"", b.Html);
+            b.Get("ShowRates.aspx?type=E&pid=" + id + "&pgID=46&lvl=1");
+            Assert.Equal(1L, Count("select count(*) from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2' and deprate=12.5", id));
+            Assert.Contains("12.5", b.Row("01-04-2026 To 31-03-2027"));
+        }
+
+        [Fact]
+        public void EpcgExportAddedAgainstAnEpcgAssetLowersWhatIsPending()
+        {
+            var b = new Browser();
+            string code = "H12G" + Run;
+            int id = NewAsset(b, code);
+            b.AllFields = true;
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgEpcg" } });
+            b.PostBack(new Dictionary<string, string> { { "ddlIsEpcg", "1" }, { "txtLicense", "L" + Run }, { "txtTotalObl", "5000" }, { P + "excise", "rdoExciseYes" }, { "btnEpcg", "Submit" } });
+            b.AllFields = false;
+            b.OpenFromMenu("EPCGDetail_ViewMain.aspx");
+            Assert.Equal("5000", b.Row(code)[7]);
+            b.Get("EPCGDetail_Add.aspx?type=A&AID=" + id + "&pgID=47&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtInvNo", "INV" + Run }, { "txtDate", "23/04/2026" }, { "txtAmount", "1500" }, { "btnSubmit", "Submit" } });
+            b.Get("EPCGDetails_View.aspx?type=E&AID=" + id + "&pgID=47&lvl=1");
+            Assert.NotNull(b.Row("INV" + Run));
+            b.OpenFromMenu("EPCGDetail_ViewMain.aspx");
+            Assert.Equal("3500", b.Row(code)[7]);
+        }
+
+        /// <summary>A mail server on 127.0.0.1 for one message: answers the SMTP dialogue and gives the DATA it got.</summary>
+        static Task<string> OneMail(TcpListener listener)
+        {
+            return Task.Run(() =>
+            {
+                using (TcpClient c = listener.AcceptTcpClient())
+                using (var r = new StreamReader(c.GetStream()))
+                using (var w = new StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    var data = new System.Text.StringBuilder();
+                    w.WriteLine("220 h12 ready");
+                    for (string line; (line = r.ReadLine()) != null;)
+                    {
+                        string cmd = line.ToUpperInvariant();
+                        if (cmd.StartsWith("DATA")) { w.WriteLine("354 go on"); for (string d; (d = r.ReadLine()) != "." && d != null;) data.AppendLine(d); w.WriteLine("250 queued"); }
+                        else if (cmd.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
+                        else w.WriteLine("250 ok");
+                    }
+                    return data.ToString();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheAssetUserGetsTheInformToAssetUserLetterByMail()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('H12','fams@h12.test','127.0.0.1',@p0,'SMTP',0,@co)", ((IPEndPoint)listener.LocalEndpoint).Port);
+            int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,@co,'H12','Asset H12 for you','An asset is yours.')");
+            int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@h12.test',@p1,@co)", "H12User" + Run, Location);
+            try
+            {
+                Task<string> mail = OneMail(listener);
+                var b = new Browser();
+                NewAsset(b, "H12L" + Run, "1000", new Dictionary<string, string> { { "hdnAssetUser", user.ToString() } });
+                Assert.True(mail.Wait(10000), "no mail came");
+                Assert.Contains("To: user@h12.test", mail.Result);
+                Assert.Contains("Subject: Asset H12 for you", mail.Result);
+                Assert.Contains("An asset is yours.", mail.Result);
+            }
+            finally
+            {
+                listener.Stop();
+                Sql("delete from tbl_emailconfig where emailconfig_pid=@p0", config);
+                Sql("delete from tbl_letter where letter_pid=@p0", letter);
+            }
+        }
+
+        [Fact]
+        public void AssetOfAMakerWaitsInTheCheckersQueueUntilAccepted()
+        {
+            // a company with workflow, whose admin is maker and checker (the EnableWorkflow setting is on)
+            int wf = Company("H12WF", "1");
+            Sql("update tbl_usermaster set ismaker=1, ischecker=1 where company_fid=@p0", wf);
+            int loc = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@p1)", "H12WL" + Run, wf);
+            Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where company_fid=@p1", loc, wf);
+            int cat = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@p1,1)", "H12WC" + Run, wf);
+            Sql("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values('Book1',@p0,'2026-04-01','2027-03-31',1,365,0),('Book2',@p0,'2026-04-01','2027-03-31',1,365,0)", wf);
+            string code = "H12WF" + Run;
+            try
+            {
+                var b = new Browser(wf);
+                b.AddAsset(code, "1000", null, "MK_NEW", cat, loc);
+                int id = Convert.ToInt32(Sql("select assetdetail_pid from tbl_assetdetailstemp where assetcode=@p0", code));
+                Assert.Equal(0, AssetId(code));
+                b.OpenFromMenu("Asset.aspx?type=A");
+                Assert.Matches("hdnMode\"[^>]*value=\"CK_NEW\"", b.Html);
+                Assert.NotNull(b.Row(code));
+
+                b.Get("AddAsset.aspx?type=V&assetDetailId=" + id + "&Mode=CK_NEW&pgID=40&lvl=1");
+                b.PostBack(new Dictionary<string, string> { { "ddlWF_Action", "ACCEPT" }, { "txtWF_Remark", "H12 fine" }, { P + "excise", "rdoExciseNo" }, { "btnWF_Submit", "Submit" } });
+                Assert.Equal("Status succefully set", b.Message);
+                Assert.Equal(0L, Count("select count(*) from tbl_assetdetailstemp where assetdetail_pid=@p0", id));
+                Assert.Equal(code, Sql("select assetcode from tbl_assetdetails where assetdetail_pid=@p0", id));
+                b.OpenFromMenu("Asset.aspx?type=A");
+                b.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "lbnCK_ACC" } });
+                Assert.NotNull(b.Row(code));
+            }
+            finally
+            {
+                foreach (string t in new[] { "tbl_entityworkflowstatus", "tbl_assetcost", "tbl_assetrates" })
+                    Sql("delete from " + t + " where " + (t == "tbl_entityworkflowstatus" ? "entityid" : "assetdetail_fid")
+                        + " in (select assetdetail_pid from tbl_assetdetails where company_fid=@p0 union select assetdetail_pid from tbl_assetdetailstemp where company_fid=@p0)", wf);
+                Sql("delete from tbl_assetdetailstemp where company_fid=@p0", wf);
+                Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@p0", wf);
+                Sql("delete from tbl_periods where company_fid=@p0", wf);
+            }
+        }
+
+        [Fact]
+        public void UdfValueAddedOnAddUdfDetailDataIsListedOnTheAssetsUdfTab()
+        {
+            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "H12Field" + Run);
+            var b = new Browser();
+            int id = NewAsset(b, "H12T" + Run);
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgMiscellaneous" } });
+            Assert.NotNull(b.Row("H12Field" + Run));
+            Assert.Contains("'AddUdfDetailData.aspx?type=' + t + '&udf=' + r.cells[4]", b.Html);
+            b.Get("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=" + id + "&udfText=H12Field" + Run + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtName", "blue " + Run }, { "btnSubmit", "Submit" } });
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgMiscellaneous" } });
+            Assert.Equal("blue " + Run, b.Row("H12Field" + Run)[3]);
+            Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
+        }
+
         // ---- the common filter
 
         [Fact]
         public void AssetFilterGivesTheRegisterTheClauseOfTheCheckedDepartment()
         {
-            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,1)", "H12Dep" + Run);
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12Dep" + Run);
             var b = new Browser();
             b.Get("AssetFilter.aspx?type=query");
             var radios = new Dictionary<string, string> { { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } };
@@ -199,6 +566,16 @@ namespace AssetExpert.Tests
             b.PostBack(new Dictionary<string, string>(radios) { { box.Groups[1].Value, "on" }, { "btnSubmit", "Submit" } });
             Assert.Matches("hdnClose\"[^>]*value=\"1\"", b.Html);
             Assert.Contains("department_fid in (" + dept + ")", HttpUtility.HtmlDecode(Regex.Match(b.Html, "hdnFilter\"[^>]*value=\"([^\"]*)\"").Groups[1].Value));
+        }
+
+        [Fact]
+        public void AssetFilterForAReportListsItsReportsAndLeavesThePrintToPrintAspx()
+        {
+            var b = new Browser();
+            b.Get("AssetFilter.aspx?type=report&reptype=acquisitiondate");
+            Assert.Contains("<option value=\"crAcquisitionDate_General.rpt\">General</option>", b.Html);
+            b.PostBack(new Dictionary<string, string> { { P + "acq", "rdoPeriod" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" }, { "btnSubmit", "Print" } });
+            Assert.Matches("hdnClose\"[^>]*value=\"2\"", b.Html);
         }
     }
 }
