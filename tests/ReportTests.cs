@@ -192,6 +192,7 @@ public class ReportTests : IDisposable
         string csv = s.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
         Assert.Contains(code, csv);
         Assert.Contains("120", csv);
+        s.UserAgent += " Chrome/120";                      // Chrome's branch: no file lies behind a session table
         s.Get("Download.aspx?IsFile=0&Type=Excel&FileName=dtdata");
         string xls = s.PostBack(new Dictionary<string, string> { { "Button1", "Download" } });
         Assert.StartsWith("Asset Code\tAsset Description", xls);

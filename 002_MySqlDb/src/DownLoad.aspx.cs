@@ -18,11 +18,7 @@ public partial class DownLoad : ViewStateToFS.BasePageViewState
                 DataTable dt = (DataTable)Session[Request.QueryString["FileName"]];
                 Response.ClearContent();
                 Response.Buffer = true;
-                if (Request.UserAgent.ToLower().Contains("chrome"))
-                {
-                    FileInfo fileInfo = new FileInfo(Request.QueryString["FileName"].ToString());
-                    Response.AddHeader("content-length", fileInfo.Length.ToString());
-                }
+                // No file lies behind a session value, so no content-length is taken from one (it threw for Chrome).
                 Response.AddHeader("content-disposition", string.Format("attachment; filename={0}", Request.QueryString["FileName"] + ".xls"));
                 Response.ContentType = "application/ms-excel";
                 string str = string.Empty;
@@ -51,11 +47,7 @@ public partial class DownLoad : ViewStateToFS.BasePageViewState
                 Response.ClearContent();
                 Response.ClearHeaders();
                 Response.ContentType = "html/text";
-                if (Request.UserAgent.ToLower().Contains("chrome"))
-                {
-                    FileInfo fileInfo = new FileInfo(strData);
-                    Response.AddHeader("content-length", fileInfo.Length.ToString());
-                }
+                // No file lies behind a session value, so no content-length is taken from one (it threw for Chrome).
                 Response.AddHeader("content-disposition", "attachment;filename=" + Request.QueryString["FileName"]);
                 Response.Write(strData);
                 Response.Flush();
