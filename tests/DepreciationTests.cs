@@ -328,9 +328,17 @@ namespace AssetExpert.Tests
             Assert.Equal(1, Convert.ToInt32(y.Balance(a, "locked")));
             // a locked sub-period is not recalculated
             Sql("update tbl_subperiods set locked=1 where subperiod_pid=@p0", y.SubPeriod);
-            open("1");
-            b.Post("RadToolBar1", new Dictionary<string, string> { { b.Box("DTO" + Run), "on" } }, "0");
-            Assert.Equal("Asset depreciation cannot be recalculated for the locked subperiod", b.Message);
+            try
+            {
+                open("1");
+                b.Post("RadToolBar1", new Dictionary<string, string> { { b.Box("DTO" + Run), "on" } }, "0");
+                Assert.Equal("Asset depreciation cannot be recalculated for the locked subperiod", b.Message);
+            }
+            finally
+            {
+                // the year stays in DEMO's books: unlocked, so the other areas' transactions in it are not refused
+                Sql("update tbl_subperiods set locked=0 where subperiod_pid=@p0", y.SubPeriod);
+            }
         }
 
         [Fact]

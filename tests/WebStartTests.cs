@@ -67,8 +67,9 @@ namespace AssetExpert.Tests
             try
             {
                 Assert.Contains("Your password has been successfully changed.", b.Html);
+                // posted with DEMO's id: the login service names the first company whose Admin has the password, and other areas' companies keep Admin/123
                 var old = new Browser();
-                old.LogIn(Password);
+                old.LogIn(Password, System.Convert.ToString(WebSession.Scalar("select company_pid from tbl_company where companycode = @p0", Company)));
                 Assert.True(old.OnLogin, old.Url);
                 Assert.Contains("Invalid login details", old.Html);
                 var fresh = new Browser();
