@@ -184,7 +184,7 @@ public class TransactionsATests : IDisposable
     }
 
     /// <summary>
-    /// Sale, discard and write-off: the record is added on its Add page, an asset picked for it on
+    /// Sale, discard and write-off (in 2061, a year no test locks): the record is added on its Add page, an asset picked for it on
     /// assetcommon.aspx shows on the list (and its value, where the page has one, is saved on Update); the list refuses to delete a
     /// record that holds assets; the Add page takes the asset out, then the list deletes the record (the sale
     /// and write-off lists show only records holding assets at the user's locations: there it leaves the list).
@@ -196,7 +196,7 @@ public class TransactionsATests : IDisposable
     {
         Site site = new Site();
         string remarks = Unique("TA-D-"), code = Unique("TAD");
-        Assert.Equal("success: " + added, Message(site.Click(add + "?type=A&pgID=55", "btnSubmit", "Submit", DisposalFields(add, "15-06-2026", remarks))));
+        Assert.Equal("success: " + added, Message(site.Click(add + "?type=A&pgID=55", "btnSubmit", "Submit", DisposalFields(add, "15-06-2061", remarks))));
         long id = Id("select " + key + " from " + table + " where " + remarksCol + "=@p0", remarks);
         NewAsset(code);
         Pick(site, picker, id, code);
