@@ -14,7 +14,7 @@ using static AssetExpert.Tests.WebSession;
 // first company's admin. The asset register is another issue's: the assets these jobs work on are put
 // in MariaDB directly, with codes that start "TB" and a random part.
 [Collection("web")]
-public class TransactionsBTests
+public class TransactionsBTests : IDisposable
 {
     const string P = "ctl00$ContentPlaceHolder1$";
 
@@ -73,8 +73,8 @@ public class TransactionsBTests
 
     static string Hidden(string page, string id)
     {
-        return HttpUtility.HtmlDecode(Regex.Match(page, "<input[^>]*id=\"ctl00_ContentPlaceHolder1_" + id + "\"[^>]*>").Value is string tag
-            ? Regex.Match(tag, "value=\"([^\"]*)\"").Groups[1].Value : "");
+        string tag = Regex.Match(page, "<input[^>]*id=\"ctl00_ContentPlaceHolder1_" + id + "\"[^>]*>").Value;
+        return HttpUtility.HtmlDecode(Regex.Match(tag, "value=\"([^\"]*)\"").Groups[1].Value);
     }
 
     /// <summary>The name the grid gives a row's control (first match), e.g. its check box or text box.</summary>
@@ -93,9 +93,21 @@ public class TransactionsBTests
 
     static string Code() { return "TB" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant(); }
 
-    /// <summary>An asset of the first company (location 0, the admin's), with its cost and depreciation in Book2.</summary>
-    static long Asset(string code, double cost = 1000, double accdep = 100)
+    readonly List<string> assets = new List<string>();
+
+    /// <summary>The test's assets (and the parts split from them) go again, so they do not count towards the 25-asset cap of later tests.</summary>
+    public void Dispose()
     {
+        foreach (string code in assets)
+            Scalar("delete d, a, k, r from tbl_assetdetails d left join tbl_assets a on asset_pid=asset_fid left join tbl_assetcost k on k.assetdetail_fid=assetdetail_pid "
+                + "left join tbl_assetrates r on r.assetdetail_fid=assetdetail_pid "
+                + "where d.company_fid=1 and (d.assetcode=@p0 or d.assetcode like concat(@p0, '-%'))", code);
+    }
+
+    /// <summary>An asset of the first company (location 0, the admin's), with its cost and depreciation in Book2.</summary>
+    long Asset(string code, double cost = 1000, double accdep = 100)
+    {
+        assets.Add(code);
         long asset = Id(Scalar("insert into tbl_assets(assetdescription, company_fid, location_fid) values (@p0, 1, 0); select last_insert_id()", code + " asset"));
         long detail = Id(Scalar("insert into tbl_assetdetails(asset_fid, assetcode, assetcode1, assetdetaildescription, company_fid, quantity, parentid, assettype_fid, purchasedate) "
             + "values (@p0, @p1, @p2, @p3, 1, 2, 0, 'main', '2024-04-01'); select last_insert_id()", asset, code, code + "P", code + " desk"));
@@ -149,8 +161,8 @@ public class TransactionsBTests
 
     /// <summary>
     /// The handheld's upload: a JSON POST to VerificationDetails.asmx/SaveVerificationData. A known code is
-    /// marked verified on today's verification with the location and remark; an unknown code is kept as
-    /// not found; the answer counts both.
+    /// marked verified on today's verification with the location and remark; an unknown code is kept and
+    /// listed on the verification as not found; the answer counts both.
     /// </summary>
     [Fact]
     public void Verification_HandheldUpload()
@@ -168,6 +180,9 @@ public class TransactionsBTests
         Assert.Equal("0|Store.ok.From MobileApp|hand1", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail d "
             + "join tbl_assetverification v on assetverification_pid=assetverification_fid where assetdetail_fid=@p0 and assetverificationdate=curdate()", detail));
         Assert.Equal("Store.From MobileApp", Scalar("select assetverificationremarks from tbl_assetverificationdetail where assetcode_notfound=@p0", unknown));
+        // The verification's page lists the unknown code as not found.
+        object id = Scalar("select assetverification_fid from tbl_assetverificationdetail where assetcode_notfound=@p0", unknown);
+        Assert.Matches(">" + unknown + "<(?:(?!</tr>).)*>Assetcode not found<", new Site().Get("AddAssetVerification.aspx?type=V&pid=" + id + "&pgID=58"));
     }
 
     // ---------------------------------------------------------------- transaction imports
@@ -313,5 +328,199 @@ public class TransactionsBTests
         del[RowBox(list, remarks)] = "on";
         Assert.Equal("success: Asset Impairment and its relative data was successfully deleted.", Message(site.Post(listUrl, list, del)));
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetimpairment where imp_pid=@p0", id)));
+    }
+
+    // ---------------------------------------------------------------- retrospective change
+
+    /// <summary>A period of Book2 in a year no one else uses, in two half-year sub-periods; gives the second's id.</summary>
+    static long HalfYears(int year)
+    {
+        long period = Id(Scalar("insert into tbl_periods(book_fid, company_fid, periodfrom, periodto) values ('Book2', 1, @p0, @p1); select last_insert_id()",
+            new DateTime(year, 4, 1), new DateTime(year + 1, 3, 31)));
+        Scalar("insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (1, @p0, @p1, @p2)", period, new DateTime(year, 4, 1), new DateTime(year, 9, 30));
+        return Id(Scalar("insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (1, @p0, @p1, @p2); select last_insert_id()", period, new DateTime(year, 10, 1), new DateTime(year + 1, 3, 31)));
+    }
+
+    /// <summary>
+    /// Retrospective change of assets: the Add page saves the change (book, date of change, the
+    /// sub-period it takes effect from); the picked asset joins it with its old category; the list
+    /// (Mode=ASSET) refuses to delete the change while it has assets, and deletes it once the asset is
+    /// deleted on the Add page.
+    /// </summary>
+    [Fact]
+    public void Retrospective_AssetChangeAddAssetDelete()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        string code = Code(), remarks = "retro " + Code();
+        long detail = Asset(code);
+        long asset = Id(Scalar("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
+        const string add = "RetroAsset_Add.aspx?type=A&pgID=61";
+        string page = site.Submit(add, new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "txtRemarks", remarks }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Successfully saved.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+        Assert.Equal("ASSET|" + year + "-10-01|" + sub, Scalar("select concat(rcmtype, '|', date_format(dateofeffect, '%Y-%m-%d'), '|', subperiod_fid) from tbl_retrochangemaster where rcm_pid=@p0", id));
+
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnAssets", asset + "," }, { P + "btnSubmitAsset", "Add" } });
+        Assert.Equal("success: Records successfully saved.", Message(page));
+        Assert.Contains(">" + code + "<", page);
+
+        const string listUrl = "RetrospectiveEffect_View.aspx?pgID=61&Mode=ASSET";
+        string list = site.Get(listUrl);
+        Dictionary<string, string> del = new Dictionary<string, string> { { RowBox(list, remarks), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } };
+        Assert.Equal("alert: Please delete all details for this record first.", Message(site.Post(listUrl, list, del)));
+
+        string edit = "RetroAsset_Add.aspx?type=E&pid=" + id + "&pgID=61";
+        page = site.Get(edit);
+        page = site.Post(edit, page, new Dictionary<string, string> { { RowBox(page, code), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
+        Assert.Equal("success: Record was successfully deleted.", Message(page));
+        list = site.Get(listUrl);
+        del[RowBox(list, remarks)] = "on";
+        Assert.Equal("success: Record was successfully deleted.", Message(site.Post(listUrl, list, del)));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_retrochangemaster where rcm_pid=@p0", id)));
+    }
+
+    /// <summary>A date of change that falls in no sub-period is refused, and nothing is saved.</summary>
+    [Fact]
+    public void Retrospective_DateOutsideSubPeriodsRefused()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        string remarks = "retro " + Code();
+        string page = site.Submit("RetroAssetCategory_Add.aspx?type=A&pgID=61", new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-1901" }, { "txtRemarks", remarks }, { "btnSubmit", "Submit" } });
+        Assert.Equal("alert: No subperiod defined for this date of Change.", Message(page));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_retrochangemaster where description=@p0", remarks)));
+    }
+
+    // ---------------------------------------------------------------- split
+
+    /// <summary>
+    /// Split: the list finds the asset; AddSplitDetails saves the split and opens splitSelectedAsset with
+    /// the parts, each an equal share of the cost; Submit creates the parts as assets; the splits list
+    /// shows the split; Unsplit restores the asset and removes the parts.
+    /// </summary>
+    [Fact]
+    public void Split_SplitIntoPartsAndUnsplit()
+    {
+        Site site = new Site();
+        string code = Code(), remarks = "halves " + code;
+        long detail = Asset(code, 1000, 100);
+        string list = site.Get("AssetSplit.aspx?pgID=57&lvl=1");
+        list = site.Post("AssetSplit.aspx?pgID=57&lvl=1", list, new Dictionary<string, string> { { P + "txtSearch", code }, { P + "ddlSearch", "0" }, { P + "btnSearch", "Search" } });
+        Assert.Contains(">" + code + "<", list);
+
+        string page = site.Submit("AddSplitDetails.aspx?type=A&pgID=57&assetDtlId=" + detail + "&assetCode=" + code + "&assetCode1=" + code + "P&description=" + code + "%20desk",
+            new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "txtRemarks", remarks }, { "CodeType", "rdoOld" }, { "btnDetailSubmit", "Submit" } });
+        Assert.Contains("splitSelectedAsset.aspx?count=2&sid=", site.Url);
+        Assert.Equal(2, Regex.Matches(page, "<input[^>]*value=\"500\"[^>]*txtCost\"").Count);
+        long sid = Id(Scalar("select assetsplit_pid from tbl_assetsplit where assetdetail_fid=@p0", detail));
+
+        page = site.Post(site.Url, page, new Dictionary<string, string> { { P + "btnSubmit", "Submit" } });
+        Assert.Equal("1", Hidden(page, "hdnIsClose"));
+        Assert.Equal(2L, Id(Scalar("select count(*) from tbl_assetsplitdetails where assetsplit_fid=@p0", sid)));
+        Assert.Equal(1000.0, Convert.ToDouble(Scalar("select sum(cost) from tbl_assetcost join tbl_assetsplitdetails on newassetdetail_fid=assetdetail_fid where assetsplit_fid=@p0 and book_fid='Book2'", sid)));
+
+        const string splits = "ViewSplit.aspx?pgID=95&lvl=1";
+        string view = site.Get(splits);
+        Assert.Contains(">" + remarks + "<", view);
+        page = site.Post(splits, view, new Dictionary<string, string> { { RowBox(view, remarks), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
+        Assert.Equal("success: Asset successfully restored.", Message(page));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetsplit where assetsplit_pid=@p0", sid)));
+        Assert.Equal("1|0", Scalar("select concat(sum(assetcode=@p0), '|', sum(assetcode like concat(@p0, '-%'))) from tbl_assetdetails", code));
+    }
+
+    // ---------------------------------------------------------------- reports
+
+    /// <summary>
+    /// The verification report (the list with ?type=R): the chosen verification, a "With details" report
+    /// and the common filter's answer (assets|book|amount|words) go to Session["Reports"], the page
+    /// answers hdnClose=1, and Print.aspx exports the report with the verification's asset.
+    /// </summary>
+    [Fact]
+    public void Verification_Report()
+    {
+        Site site = new Site();
+        string code = Code(), date = RandomDate();
+        long detail = Asset(code);
+        long id = Id(Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values (@p0, 1); select last_insert_id()", DateTime.ParseExact(date, "dd-MM-yyyy", null)));
+        Scalar("insert into tbl_assetverificationdetail(assetverification_fid, assetdetail_fid, company_fid, notverified) values (@p0, @p1, 1, 0)", id, detail);
+        const string url = "AssetVerification.aspx?type=R&pgID=58&lvl=1";
+        string list = site.Get(url);
+        Assert.Contains(">With Details</option>", list);
+        string page = site.Post(url, list, new Dictionary<string, string> {
+            { RowBox(list, date), "on" }, { Field(list, "ddlReportType"), "crVerification_With_Details.rpt" },
+            { P + "hdnFilterIds", detail + "|Book2|1|Actual" }, { P + "btnSetSession", "Print" } });
+        Assert.Equal("1", Hidden(page, "hdnClose"));
+        page = site.Get("Print.aspx");
+        string file = HttpUtility.HtmlDecode(Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+        string rep = new WebClient().DownloadString(WebSession.Site + "temp/" + file);
+        Assert.Contains(code, rep);
+    }
+
+    /// <summary>
+    /// The verification filter: from and to dates kept in Session["Reports"]; the list reloaded with
+    /// hdnSubFilter=1 shows the verifications in that range only.
+    /// </summary>
+    [Fact]
+    public void Verification_SubFilterByDates()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values (@p0, 1), (@p1, 1)", new DateTime(year, 1, 15), new DateTime(year, 6, 15));
+        site.Submit("SubFilterVerification.aspx?pgID=58", new Dictionary<string, string> {
+            { "txtFromDt", "01-01-" + year }, { "chkDt", "on" }, { "txtToDt", "31-03-" + year }, { "btnSubmit", "Submit" } });
+        const string url = "AssetVerification.aspx?pgID=58&lvl=1";
+        string list = site.Post(url, site.Get(url), new Dictionary<string, string> {
+            { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
+        Assert.Contains(">15-01-" + year + "<", list);
+        Assert.DoesNotContain(">15-06-" + year + "<", list);
+    }
+
+    /// <summary>An asset sold on or before the split date is refused, and no split is saved.</summary>
+    [Fact]
+    public void Split_SoldAssetRefused()
+    {
+        Site site = new Site();
+        string code = Code();
+        long detail = Asset(code);
+        long sale = Id(Scalar("insert into tbl_assetsale(assetsaledate, company_fid) values ('2024-05-01', 1); select last_insert_id()"));
+        Scalar("insert into tbl_assetsaledetails(assetsale_fid, assetdetail_fid, company_fid) values (@p0, @p1, 1)", sale, detail);
+        string page = site.Submit("AddSplitDetails.aspx?type=A&pgID=57&assetDtlId=" + detail + "&assetCode=" + code,
+            new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "CodeType", "rdoNew" }, { "btnDetailSubmit", "Submit" } });
+        Assert.Equal("alert: The specified asset has already been sold/discarded.", Message(page));
+        Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetsplit where assetdetail_fid=@p0", detail)));
+    }
+
+    /// <summary>
+    /// A valuation dated in a sub-period: Update stores the depreciation up to that date per asset
+    /// (tbl_retrospectivedata, VALUATION); Profit/Loss keeps the report (PLMain, VALUATION) in
+    /// Session["Reports"], answers hdnIsClose=2, and Print.aspx exports it.
+    /// </summary>
+    [Fact]
+    public void MarketValuation_ProfitLoss()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        string code = Code();
+        long detail = Asset(code);
+        Scalar("insert into tbl_assetrates(assetdetail_fid, book_fid, company_fid, period_fid, defaultdeprate, depmethod_fid, deprate) "
+            + "select @p0, 'Book2', 1, period_fid, 0, 'SLM', 10 from tbl_subperiods where subperiod_pid=@p1", detail, sub);
+        string page = site.Submit("AddAssetMarketValuation.aspx?type=A&pgID=59", new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "txtDate", "15-11-" + year }, { "txtDoneby", "valuer" }, { "btnSubmit", "Submit" } });
+        long id = Id(Hidden(page, "hdnId"));
+        Scalar("insert into tbl_assetmarketvaluationdetails(assetmarketvaluation_fid, assetdetail_fid, company_fid) values (@p0, @p1, 1)", id, detail);
+        string edit = "AddAssetMarketValuation.aspx?type=E&pid=" + id + "&pgID=59";
+        page = site.Get(edit);
+        page = site.Post(edit, page, new Dictionary<string, string> { { Field(page, "txtMarketvalue"), "640" }, { P + "btnSubmit", "Update" } });
+        Assert.Equal(1L, Id(Scalar("select count(*) from tbl_retrospectivedata where rcdtype='VALUATION' and assetdetail_fid=@p0 and book_fid='Book2'", detail)));
+        page = site.Post(edit, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } });
+        Assert.Equal("2", Hidden(page, "hdnIsClose"));
+        page = site.Get("Print.aspx");
+        Assert.StartsWith("crPLMain/", HttpUtility.HtmlDecode(Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value));
     }
 }
