@@ -15,9 +15,11 @@
         function enableI() { return true; }
         function CheckDate() { return true; }
         <% if (IsPostBack) { %>
-        // The criteria are in Session["Reports"]: the list that opened this filter binds from them.
-        if (window.opener && !window.opener.closed && window.opener.FilterDone) window.opener.FilterDone();
-        window.close();
+        // The criteria are in Session["Reports"]: the list that opened this filter (as a popup or an MDI
+        // window) binds from them, and the filter closes.
+        var caller = window.opener || (window.frameElement && window.frameElement.parentNode.from);
+        if (caller && !caller.closed) { if (caller.FilterDone) caller.FilterDone(); else if (caller.SubFilterDone) caller.SubFilterDone(); }
+        if (window.frameElement && window.parent.MDI) { var w = window.frameElement.parentNode; w.parentNode.removeChild(w); } else window.close();
         <% } %>
     </script>
 </asp:Content>
