@@ -325,7 +325,7 @@ public class TransactionsATests : IDisposable
 
     /// <summary>
     /// Insurance: added on AddInsurance, shown on the list, opened read-only (?type=V: Submit disabled),
-    /// a second policy document with the same number is refused; the list deletes it.
+    /// a second policy document with the same number is refused; the list deletes it once it holds no asset.
     /// </summary>
     [Fact]
     public void Insurance_AddViewDuplicateDelete()
@@ -344,6 +344,18 @@ public class TransactionsATests : IDisposable
         Assert.Equal("alert: Asset Insurance  with same Document No. already exists.", Message(site.Click("AddInsurance.aspx?type=A&pgID=51", "btnSubmit", "Submit", fields)));
         Assert.Equal(1L, Id("select count(*) from tbl_assetinsurance where assetinsurancedocno=@p0", doc));
 
+        // an asset picked for the policy gets its insured value on Update, not above the policy's value;
+        // the list refuses to delete a policy holding assets until the Add page takes the asset out
+        string code = Unique("TAI"), edit = "AddInsurance.aspx?type=E&pid=" + id + "&pgID=51";
+        NewAsset(code);
+        Pick(site, "Insurance", id, code);
+        string box = BoxIn(site.Get(edit), code, "txtinsurancevalue");
+        site.Click(edit, "btnSubmit", "Update", new Dictionary<string, string> { { box, "20000" } });
+        Assert.Equal(20000.0, Convert.ToDouble(Scalar("select assetinsurancevalue from tbl_assetinsurancedetails where assetinsurance_fid=@p0", id)));
+        Assert.Equal("alert: Sum of asset premium cannot be greater than total premium",
+            Message(site.Click(edit, "btnSubmit", "Update", new Dictionary<string, string> { { box, "60000" } })));
+        Assert.Equal("alert: You can not delete this Insurance record.", Message(site.Toolbar("AssetInsurance.aspx?pgID=51", 3, doc)));
+        site.Toolbar(edit, 1, code);
         Assert.Equal("success: Insurance was successfully deleted.", Message(site.Toolbar("AssetInsurance.aspx?pgID=51", 3, doc)));
         Assert.DoesNotContain(">" + doc + "<", site.Get("AssetInsurance.aspx?pgID=51"));
     }

@@ -30,7 +30,7 @@
             <Columns>
                 <telerik:GridClientSelectColumn UniqueName="SelectColumn" />
                 <telerik:GridBoundColumn DataField="assetinsurancedetail_pid" UniqueName="assetinsurancedetail_pid" HeaderText="Id" Visible="false" />
-                <telerik:GridBoundColumn DataField="assetdescription" UniqueName="assetdescription" HeaderText="Asset" />
+                <telerik:GridBoundColumn DataField="assetcode1" UniqueName="assetcode1" HeaderText="Asset Code 2" />
                 <telerik:GridBoundColumn DataField="assetcode" UniqueName="assetcode" HeaderText="Asset Code" />
                 <telerik:GridBoundColumn DataField="assetdetaildescription" UniqueName="assetdetaildescription" HeaderText="Description" />
                 <telerik:GridBoundColumn DataField="assetdetail_pid" UniqueName="assetdetail_pid" HeaderText="Detail Id" Visible="false" />
