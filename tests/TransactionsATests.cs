@@ -184,7 +184,7 @@ public class TransactionsATests : IDisposable
     }
 
     /// <summary>
-    /// Sale, discard and write-off: the record is added on its Add page, an asset picked for it on
+    /// Sale, discard and write-off (in 2061, a year no test locks): the record is added on its Add page, an asset picked for it on
     /// assetcommon.aspx shows on the list (and its value, where the page has one, is saved on Update); the list refuses to delete a
     /// record that holds assets; the Add page takes the asset out, then the list deletes the record (the sale
     /// and write-off lists show only records holding assets at the user's locations: there it leaves the list).
@@ -196,7 +196,7 @@ public class TransactionsATests : IDisposable
     {
         Site site = new Site();
         string remarks = Unique("TA-D-"), code = Unique("TAD");
-        Assert.Equal("success: " + added, Message(site.Click(add + "?type=A&pgID=55", "btnSubmit", "Submit", DisposalFields(add, "15-06-2026", remarks))));
+        Assert.Equal("success: " + added, Message(site.Click(add + "?type=A&pgID=55", "btnSubmit", "Submit", DisposalFields(add, "15-06-2061", remarks))));
         long id = Id("select " + key + " from " + table + " where " + remarksCol + "=@p0", remarks);
         NewAsset(code);
         Pick(site, picker, id, code);
@@ -325,7 +325,7 @@ public class TransactionsATests : IDisposable
 
     /// <summary>
     /// Insurance: added on AddInsurance, shown on the list, opened read-only (?type=V: Submit disabled),
-    /// a second policy document with the same number is refused; the list deletes it.
+    /// a second policy document with the same number is refused; the list deletes it once it holds no asset.
     /// </summary>
     [Fact]
     public void Insurance_AddViewDuplicateDelete()
@@ -344,6 +344,18 @@ public class TransactionsATests : IDisposable
         Assert.Equal("alert: Asset Insurance  with same Document No. already exists.", Message(site.Click("AddInsurance.aspx?type=A&pgID=51", "btnSubmit", "Submit", fields)));
         Assert.Equal(1L, Id("select count(*) from tbl_assetinsurance where assetinsurancedocno=@p0", doc));
 
+        // an asset picked for the policy gets its insured value on Update, not above the policy's value;
+        // the list refuses to delete a policy holding assets until the Add page takes the asset out
+        string code = Unique("TAI"), edit = "AddInsurance.aspx?type=E&pid=" + id + "&pgID=51";
+        NewAsset(code);
+        Pick(site, "Insurance", id, code);
+        string box = BoxIn(site.Get(edit), code, "txtinsurancevalue");
+        site.Click(edit, "btnSubmit", "Update", new Dictionary<string, string> { { box, "20000" } });
+        Assert.Equal(20000.0, Convert.ToDouble(Scalar("select assetinsurancevalue from tbl_assetinsurancedetails where assetinsurance_fid=@p0", id)));
+        Assert.Equal("alert: Sum of asset premium cannot be greater than total premium",
+            Message(site.Click(edit, "btnSubmit", "Update", new Dictionary<string, string> { { box, "60000" } })));
+        Assert.Equal("alert: You can not delete this Insurance record.", Message(site.Toolbar("AssetInsurance.aspx?pgID=51", 3, doc)));
+        site.Toolbar(edit, 1, code);
         Assert.Equal("success: Insurance was successfully deleted.", Message(site.Toolbar("AssetInsurance.aspx?pgID=51", 3, doc)));
         Assert.DoesNotContain(">" + doc + "<", site.Get("AssetInsurance.aspx?pgID=51"));
     }
