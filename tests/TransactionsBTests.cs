@@ -33,35 +33,13 @@ public class TransactionsBTests : IDisposable
             return Post(path, page, values);
         }
 
-        /// <summary>Posts the page's form as multipart/form-data with one file, as the browser sends an upload.</summary>
+        /// <summary>Opens the page and posts its form with one file, as the browser sends an upload.</summary>
         public string Upload(string path, Dictionary<string, string> fields, string fileField, string fileName, byte[] file)
         {
-            string page = Get(path), boundary = "----tb" + Guid.NewGuid().ToString("N");
-            MemoryStream body = new MemoryStream();
-            Action<string> put = s => { byte[] b = Encoding.UTF8.GetBytes(s); body.Write(b, 0, b.Length); };
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"hidden\"[^>]*>"))
-                form[HttpUtility.HtmlDecode(Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value)] = HttpUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
-            foreach (KeyValuePair<string, string> f in fields) form[P + f.Key] = f.Value;
-            foreach (KeyValuePair<string, string> f in form)
-                put("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-            put("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + P + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            body.Write(file, 0, file.Length);
-            put("\r\n--" + boundary + "--\r\n");
-
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(WebSession.Site), path));
-            req.CookieContainer = Cookies;
-            req.Referer = Url;
-            req.Method = "POST";
-            req.ContentType = "multipart/form-data; boundary=" + boundary;
-            byte[] data = body.ToArray();
-            using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
-            using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
-            using (StreamReader r = new StreamReader(resp.GetResponseStream()))
-            {
-                Url = resp.ResponseUri.ToString();
-                return Html = r.ReadToEnd();
-            }
+            Get(path);
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, string> f in fields) values[P + f.Key] = f.Value;
+            return Upload(values, P + fileField, fileName, file);
         }
     }
 
