@@ -360,6 +360,34 @@ public class TransactionsBTests : IDisposable
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_retrochangemaster where rcm_pid=@p0", id)));
     }
 
+    /// <summary>
+    /// Retrospective change of a category: the category picked from the tree joins the change with
+    /// its rate and method for the period; a new method and rate set in the grid are stored by
+    /// Calculate, and with "update the masters" ticked they become the category's for the period.
+    /// </summary>
+    [Fact]
+    public void Retrospective_CategoryRateChange()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        long period = Id(Scalar("select period_fid from tbl_subperiods where subperiod_pid=@p0", sub));
+        string name = "TB cat " + Code();
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, assetcategorycode, company_fid) values (@p0, @p0, 1); select last_insert_id()", name));
+        Scalar("insert into tbl_assetcategorydetails(assetcategory_fid, book_fid, company_fid, period_fid, depmethod_fid, deprate) values (@p0, 'Book2', 1, @p1, 'SLM', 10)", cat, period);
+        const string add = "RetroAssetCategory_Add.aspx?type=A&pgID=61";
+        string page = site.Submit(add, new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "chkUpdate", "on" }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Successfully saved.", Message(page));
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnCat", cat.ToString() }, { P + "btnSubmitCat", "Add" } });
+        Assert.Matches(">" + name + "</td><td[^>]*>10</td><td[^>]*>SLM<", page);
+
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "chkUpdate", "on" }, { Field(page, "ddlDep"), "WDV" }, { Field(page, "txtRate"), "15" },
+            { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
+        Assert.Equal("WDV|15", Scalar("select concat(newdepmethod, '|', newrate) from tbl_retrochangedetails where entityid=@p0", cat));
+        Assert.Equal("WDV|15", Scalar("select concat(depmethod_fid, '|', deprate) from tbl_assetcategorydetails where assetcategory_fid=@p0 and period_fid=@p1", cat, period));
+    }
+
     /// <summary>A date of change that falls in no sub-period is refused, and nothing is saved.</summary>
     [Fact]
     public void Retrospective_DateOutsideSubPeriodsRefused()
