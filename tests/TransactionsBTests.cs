@@ -379,13 +379,46 @@ public class TransactionsBTests : IDisposable
         string page = site.Submit(add, new Dictionary<string, string> {
             { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "chkUpdate", "on" }, { "btnSubmit", "Submit" } });
         Assert.Equal("success: Successfully saved.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
         page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnCat", cat.ToString() }, { P + "btnSubmitCat", "Add" } });
         Assert.Matches(">" + name + "</td><td[^>]*>10</td><td[^>]*>SLM<", page);
 
         page = site.Post(add, page, new Dictionary<string, string> { { P + "chkUpdate", "on" }, { Field(page, "ddlDep"), "WDV" }, { Field(page, "txtRate"), "15" },
             { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
-        Assert.Equal("WDV|15", Scalar("select concat(newdepmethod, '|', newrate) from tbl_retrochangedetails where entityid=@p0", cat));
+        Assert.Equal("WDV|15", Scalar("select concat(newdepmethod, '|', newrate) from tbl_retrochangedetails where rcm_fid=@p0", id));
         Assert.Equal("WDV|15", Scalar("select concat(depmethod_fid, '|', deprate) from tbl_assetcategorydetails where assetcategory_fid=@p0 and period_fid=@p1", cat, period));
+    }
+
+    /// <summary>
+    /// Retrospective change of a component: the picked asset joins the change with its own rate and
+    /// method for the period; Calculate stores the new ones, and with "update the masters" ticked they
+    /// become the asset's rate for the period.
+    /// </summary>
+    [Fact]
+    public void Retrospective_ComponentRateChange()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        long period = Id(Scalar("select period_fid from tbl_subperiods where subperiod_pid=@p0", sub));
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, 1); select last_insert_id()", "TB cat " + Code()));
+        Scalar("insert into tbl_assetcategorydetails(assetcategory_fid, book_fid, company_fid, period_fid, depmethod_fid, deprate) values (@p0, 'Book2', 1, @p1, 'SLM', 10)", cat, period);
+        string code = Code();
+        long detail = Asset(code);
+        Scalar("update tbl_assets join tbl_assetdetails on asset_pid=asset_fid set assetcategory_fid=@p0 where assetdetail_pid=@p1", cat, detail);
+        Scalar("insert into tbl_assetrates(assetdetail_fid, book_fid, company_fid, period_fid, defaultdeprate, depmethod_fid, deprate) values (@p0, 'Book2', 1, @p1, 0, 'SLM', 12)", detail, period);
+        const string add = "RetroAssetComponent_Add.aspx?type=A&pgID=61";
+        string page = site.Submit(add, new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "chkUpdate", "on" }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Successfully saved.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnComps", detail.ToString() }, { P + "btnSubmitComp", "Add" } });
+        Assert.Matches(">" + code + "</td>(?:(?!</tr>).)*>12</td><td[^>]*>SLM<", page);
+
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "chkUpdate", "on" }, { Field(page, "ddlDep"), "WDV" }, { Field(page, "txtRate"), "20" },
+            { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
+        Assert.Equal("WDV|20", Scalar("select concat(newdepmethod, '|', newrate) from tbl_retrochangedetails where rcm_fid=@p0", id));
+        Assert.Equal("WDV|20", Scalar("select concat(depmethod_fid, '|', deprate) from tbl_assetrates where assetdetail_fid=@p0 and period_fid=@p1", detail, period));
     }
 
     /// <summary>A date of change that falls in no sub-period is refused, and nothing is saved.</summary>
