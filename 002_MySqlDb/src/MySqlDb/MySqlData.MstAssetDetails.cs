@@ -231,6 +231,20 @@ namespace MySqlDb
                 }
                 isdone = dtr.UpdateDB(sql, out dtr.Err);
             }
+            else if (ht.ContainsKey("Modify") && ht["Fields"] is FieldNames.AssetDetails)
+            {
+                // Component attribute change (CompChangeMstr): per asset a history row of type 'C' with the old and new
+                // type, inward type, ownership, sub-category and user, then the new values ("0" or 0: no change).
+                FieldNames.AssetDetails f = (FieldNames.AssetDetails)ht["Fields"];
+                string vals = "if(@t='0',assettype_fid,@t),if(@i='0',inwardtype_fid,@i),if(@o='0',ownershiptype_fid,@o),if(@s=0,subcategory_fid,@s),if(@u=0,assetuser_fid,@u)";
+                foreach (string cid in Conversion.C.Str(ht["CompIds"]).Split(','))
+                {
+                    object[] args = { "@d", DAL.DataTier.yymmdd(Conversion.C.Str(ht["Cdate"])), "@t", f.AssetType_Fid, "@i", f.InwardType_Fid, "@o", f.OwnershipType_Fid, "@s", f.SubCategory_fid, "@u", f.AssetUser_Fid, "@id", Conversion.C.Int(cid) };
+                    if (dtr.ParamaterizedUpdateDB("insert into tbl_assethistory(type,type_id,changedate,company_fid,oldassettype_fid,oldinwardtype_fid,oldownershiptype_fid,oldsubcategory_fid,oldassetuser_fid,newassettype_fid,newinwardtype_fid,newownershiptype_fid,newsubcategory_fid,newassetuser_fid) select 'C',assetdetail_pid,@d,company_fid,assettype_fid,inwardtype_fid,ownershiptype_fid,subcategory_fid,assetuser_fid," + vals + " from tbl_assetdetails where assetdetail_pid=@id", out dtr.Err, args) > 0)
+                        isdone += dtr.ParamaterizedUpdateDB("update tbl_assetdetails set assettype_fid=if(@t='0',assettype_fid,@t),inwardtype_fid=if(@i='0',inwardtype_fid,@i),ownershiptype_fid=if(@o='0',ownershiptype_fid,@o),subcategory_fid=if(@s=0,subcategory_fid,@s),assetuser_fid=if(@u=0,assetuser_fid,@u) where assetdetail_pid=@id", out dtr.Err, args);
+                }
+                return isdone;
+            }
             else if (ht.ContainsKey("Modify"))
             {
                 string[] Ids = Conversion.C.Str(ht["CompIds"]).Split(',');
@@ -526,7 +540,7 @@ namespace MySqlDb
             string sql = "";
             DataSet ds = new DataSet();
             sql = "select * from tbl_assetdetails join  tbl_assets on asset_pid=asset_fid \r\n                               left join tbl_block on block_pid=block_fid \r\n                               left join tbl_assetcategory on assetcategory_pid=assetcategory_fid \r\n                               left join tbl_location on location_fid=location_pid \r\n                               left join tbl_costcenter on costcenter_fid=costcenter_pid \r\n                               left join tbl_custodian on custodian_fid=custodian_pid \r\n                               left join tbl_department on department_fid=department_pid  \r\n                               left join tbl_assettypes on assettype_pid=assettype_fid \r\n                               left join tbl_inwardtypes on inwardtype_pid=inwardtype_fid \r\n                               left join tbl_measurementunit on measurementunit_pid=measurementunit_fid\r\n                               left join tbl_manufacturer on manufacturer_pid=manufacturer_fid\r\n                               left join tbl_assetvouchervendor on assetvouchervendor_pid=assetvendor_fid\r\n                               left join tbl_ownershiptype on ownershiptype_pid=ownershiptype_fid where assetdetail_pid=" + AssetDetailId + " and tbl_assetdetails.company_fid=" + Users.CompanyId;
-            sql = sql + "; select *,departmentname as assetuserdeptname,locationname as assetuserlocationname from tbl_assetusers  left join tbl_location on assetuserlocation_fid=location_pid left join tbl_department on assetuserdepartment_fid=department_pid where assetuser_pid=" + assetUserID + " and tbl_assetusers.company_fid=" + Users.CompanyId;
+            sql = sql + "; select *,departmentname as assetuserdeptname,locationname as assetuserlocationname from tbl_assetusers  left join tbl_location on tbl_assetusers.assetuserlocation_fid=location_pid left join tbl_department on tbl_assetusers.assetuserdepartment_fid=department_pid where assetuser_pid=" + assetUserID + " and tbl_assetusers.company_fid=" + Users.CompanyId;
             sql = sql + "; select * from tbl_letter  where lettertype_fid='informtoassetuser' and isactive=1 and company_fid=" + Users.CompanyId + " limit 1";
             sql = sql + "; select * from tbl_emailconfig  where  company_fid=" + Users.CompanyId + " limit 1";
             ds = dtr.ExecuteDataSet(sql, out dtr.Err);
