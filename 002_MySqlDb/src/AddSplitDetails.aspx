@@ -14,4 +14,8 @@
     <asp:Button ID="btnDetailSubmit" runat="server" Text="Submit" OnClick="btnDetailSubmit_Click" />
     <asp:Button ID="btnCancel" runat="server" Text="Cancel" />
     <input type="hidden" id="hdnIsClose" runat="server" />
+    <script type="text/javascript">
+        // After an update (hdnIsClose=1) the window closes and the splits list reloads.
+        if (document.getElementById('<%= hdnIsClose.ClientID %>').value == '1') CloseWindow();
+    </script>
 </asp:Content>
