@@ -11,8 +11,9 @@ using static AssetExpert.Tests.WebSession;
 
 // Transactions B (split, physical verification with its handheld upload, market valuation, impairment,
 // retrospective changes, transaction imports) through the running site on 127.0.0.1, logged in as the
-// first company's admin. The asset register is another issue's: the assets these jobs work on are put
-// in MariaDB directly, with codes that start "TB" and a random part.
+// first company's admin. The assets these jobs work on are put in MariaDB directly (codes "TB" and a
+// random part, removed after each test); verification and valuation take theirs through the asset
+// picker, impairment and retrospective changes through the hidden fields the picker fills.
 [Collection("web")]
 public class TransactionsBTests : IDisposable
 {
@@ -67,6 +68,15 @@ public class TransactionsBTests : IDisposable
         return null;
     }
 
+    /// <summary>The asset picker as the Add page's "Add Assets" opens it (assetcommon.aspx?name&amp;id): Search finds the asset, Submit adds the checked row.</summary>
+    static void Pick(Site site, string name, long id, string code)
+    {
+        string path = "assetcommon.aspx?name=" + name + "&id=" + id;
+        string page = site.Submit(path, new Dictionary<string, string> { { "txtSearch", code }, { "btnSearch", "Search" } });
+        page = site.Post(path, page, new Dictionary<string, string> { { RowBox(page, code), "on" }, { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "0" } });
+        Assert.Equal("1", Hidden(page, "hdnSuccess"));
+    }
+
     static long Id(object o) { return Convert.ToInt64(o); }
 
     static string Code() { return "TB" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant(); }
@@ -99,7 +109,7 @@ public class TransactionsBTests : IDisposable
     // ---------------------------------------------------------------- physical verification
 
     /// <summary>
-    /// Verification: the Add page saves the date; an asset added to it shows in its grid, where ticking
+    /// Verification: the Add page saves the date; an asset added through the picker shows in its grid, where ticking
     /// "verified" with a remark and pressing Update stores them; the list shows the verification with its
     /// asset count; a verification with assets is refused on delete, an empty one is deleted.
     /// </summary>
@@ -115,7 +125,7 @@ public class TransactionsBTests : IDisposable
         long id = Id(Hidden(page, "hdnId"));
         Assert.Equal(date, Convert.ToDateTime(Scalar("select assetverificationdate from tbl_assetverification where assetverification_pid=@p0", id)).ToString("dd-MM-yyyy"));
 
-        Scalar("insert into tbl_assetverificationdetail(assetverification_fid, assetdetail_fid, company_fid, notverified) values (@p0, @p1, 1, 1)", id, detail);
+        Pick(site, "Verification", id, code);
         string edit = "AddAssetVerification.aspx?type=E&pid=" + id + "&pgID=58";
         page = site.Get(edit);
         Assert.Contains(">" + code + "<", page);
@@ -237,7 +247,7 @@ public class TransactionsBTests : IDisposable
     // ---------------------------------------------------------------- market valuation
 
     /// <summary>
-    /// Market valuation: the Add page saves book, date and done-by; an asset's market value typed in its
+    /// Market valuation: the Add page saves book, date and done-by; the picked asset.s market value typed in its
     /// grid is stored on Update, whose profit/loss run is refused without a sub-period for the date;
     /// the list shows the valuation, and refuses to delete it while it has assets.
     /// </summary>
@@ -252,7 +262,7 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("success: Market valuation was successfully created.", Message(page));
         long id = Id(Hidden(page, "hdnId"));
 
-        Scalar("insert into tbl_assetmarketvaluationdetails(assetmarketvaluation_fid, assetdetail_fid, company_fid) values (@p0, @p1, 1)", id, detail);
+        Pick(site, "MarketValuation", id, code);
         string edit = "AddAssetMarketValuation.aspx?type=E&pid=" + id + "&pgID=59";
         page = site.Get(edit);
         Assert.Contains("value=\"" + by + "\"", page);
