@@ -247,7 +247,7 @@ public class TransactionsBTests : IDisposable
     // ---------------------------------------------------------------- market valuation
 
     /// <summary>
-    /// Market valuation: the Add page saves book, date and done-by; the picked asset.s market value typed in its
+    /// Market valuation: the Add page saves book, date and done-by; the picked asset's market value typed in its
     /// grid is stored on Update, whose profit/loss run is refused without a sub-period for the date;
     /// the list shows the valuation, and refuses to delete it while it has assets.
     /// </summary>
