@@ -458,4 +458,42 @@ public class TransactionsATests : IDisposable
         Assert.Contains(code, xls);
         Assert.Equal("alert: Period & SubPeriod  does not exist", Message(site.Toolbar(edit, 4, "(none)")));
     }
+
+    // filter page, its fields ({0}: the wanted record's text), list, the insert making a record with text @p0 (@p1: a
+    // second value that tells the two apart), the wanted and the other record's second value
+    public static IEnumerable<object[]> Filters()
+    {
+        yield return new object[] { "SubFilterInsurance.aspx", "txtPolicyNo={0}", "AssetInsurance.aspx?pgID=51",
+            "insert into tbl_assetinsurance(assetinsurancedocno, policyno, assetinsurancedocdate, company_fid) values (@p0, @p0, @p1, 1)", "2026-05-01", "2026-05-01" };
+        yield return new object[] { "SubFilterRelocation.aspx", "txtChallanNo={0}", "AssetRelocation.aspx?pgID=52",
+            "insert into tbl_assetrelocation(assetrelocationchallanno, assetrelocationdate, company_fid) values (@p0, @p1, 1)", "2026-05-01", "2026-05-01" };
+        yield return new object[] { "SubFilterDiscard.aspx", "txtFromDt=01-01-2071;chkDt=on;txtToDt=31-12-2071", "AssetDiscard.aspx?pgID=54",
+            "insert into tbl_assetdiscard(assetdiscardremarks, assetdiscarddate, company_fid) values (@p0, @p1, 1)", "2071-06-01", "2072-06-01" };
+        yield return new object[] { "SubFilterWriteOff.aspx", "ddlCommon=V;txtFromDt=01-01-2071;chkDt=on;txtToDt=31-12-2071", "AssetWriteOff.aspx?pgID=55",
+            "insert into tbl_assetwriteoff(assetwriteoffremarks, assetwriteoffdate, type, company_fid) values (@p0, @p1, if(@p1 < '2071-06-15', 'V', 'D'), 1)", "2071-06-01", "2071-07-01" };
+    }
+
+    /// <summary>
+    /// Each transaction's filter page puts its criteria into Session["Reports"]; the list bound from them
+    /// (hdnSubFilter 1) shows the record that meets them and not the other.
+    /// </summary>
+    [Theory]
+    [MemberData(nameof(Filters))]
+    public void Filter_ListShowsTheMatchingRecord(string filter, string fields, string list, string insert, string wanted, string other)
+    {
+        Site site = new Site();
+        string a = Unique("TA-FL-"), b = Unique("TA-FL-");
+        Scalar(insert, a, wanted);
+        Scalar(insert, b, other);
+        site.Get(list);
+        Dictionary<string, string> values = new Dictionary<string, string>();
+        foreach (string f in string.Format(fields, a).Split(';')) values[f.Split('=')[0]] = f.Split('=')[1];
+        site.Click(filter, "btnSubmit", "Submit", values);
+        string page = site.Get(list);
+        page = site.Post(list, page, list.StartsWith("AssetRelocation")
+            ? new Dictionary<string, string> { { P + "hdnSubFilter", "1" }, { P + "btnReload", "Reload" } }
+            : new Dictionary<string, string> { { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
+        Assert.Contains(">" + a + "<", page);
+        Assert.DoesNotContain(">" + b + "<", page);
+    }
 }
