@@ -11,8 +11,9 @@ using static AssetExpert.Tests.WebSession;
 
 // Transactions B (split, physical verification with its handheld upload, market valuation, impairment,
 // retrospective changes, transaction imports) through the running site on 127.0.0.1, logged in as the
-// first company's admin. The asset register is another issue's: the assets these jobs work on are put
-// in MariaDB directly, with codes that start "TB" and a random part.
+// first company's admin. The assets these jobs work on are put in MariaDB directly (codes "TB" and a
+// random part, removed after each test); verification and valuation take theirs through the asset
+// picker, impairment and retrospective changes through the hidden fields the picker fills.
 [Collection("web")]
 public class TransactionsBTests : IDisposable
 {
@@ -33,35 +34,13 @@ public class TransactionsBTests : IDisposable
             return Post(path, page, values);
         }
 
-        /// <summary>Posts the page's form as multipart/form-data with one file, as the browser sends an upload.</summary>
+        /// <summary>Opens the page and posts its form with one file, as the browser sends an upload.</summary>
         public string Upload(string path, Dictionary<string, string> fields, string fileField, string fileName, byte[] file)
         {
-            string page = Get(path), boundary = "----tb" + Guid.NewGuid().ToString("N");
-            MemoryStream body = new MemoryStream();
-            Action<string> put = s => { byte[] b = Encoding.UTF8.GetBytes(s); body.Write(b, 0, b.Length); };
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"hidden\"[^>]*>"))
-                form[HttpUtility.HtmlDecode(Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value)] = HttpUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
-            foreach (KeyValuePair<string, string> f in fields) form[P + f.Key] = f.Value;
-            foreach (KeyValuePair<string, string> f in form)
-                put("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-            put("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + P + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            body.Write(file, 0, file.Length);
-            put("\r\n--" + boundary + "--\r\n");
-
-            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(WebSession.Site), path));
-            req.CookieContainer = Cookies;
-            req.Referer = Url;
-            req.Method = "POST";
-            req.ContentType = "multipart/form-data; boundary=" + boundary;
-            byte[] data = body.ToArray();
-            using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
-            using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
-            using (StreamReader r = new StreamReader(resp.GetResponseStream()))
-            {
-                Url = resp.ResponseUri.ToString();
-                return Html = r.ReadToEnd();
-            }
+            Get(path);
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, string> f in fields) values[P + f.Key] = f.Value;
+            return Upload(values, P + fileField, fileName, file);
         }
     }
 
@@ -87,6 +66,15 @@ public class TransactionsBTests : IDisposable
             if (r.Groups[1].Value.Contains(">" + text + "<"))
                 return HttpUtility.HtmlDecode(Regex.Match(r.Groups[1].Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value);
         return null;
+    }
+
+    /// <summary>The asset picker as the Add page's "Add Assets" opens it (assetcommon.aspx?name&amp;id): Search finds the asset, Submit adds the checked row.</summary>
+    static void Pick(Site site, string name, long id, string code)
+    {
+        string path = "assetcommon.aspx?name=" + name + "&id=" + id;
+        string page = site.Submit(path, new Dictionary<string, string> { { "txtSearch", code }, { "btnSearch", "Search" } });
+        page = site.Post(path, page, new Dictionary<string, string> { { RowBox(page, code), "on" }, { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "0" } });
+        Assert.Equal("1", Hidden(page, "hdnSuccess"));
     }
 
     static long Id(object o) { return Convert.ToInt64(o); }
@@ -121,7 +109,7 @@ public class TransactionsBTests : IDisposable
     // ---------------------------------------------------------------- physical verification
 
     /// <summary>
-    /// Verification: the Add page saves the date; an asset added to it shows in its grid, where ticking
+    /// Verification: the Add page saves the date; an asset added through the picker shows in its grid, where ticking
     /// "verified" with a remark and pressing Update stores them; the list shows the verification with its
     /// asset count; a verification with assets is refused on delete, an empty one is deleted.
     /// </summary>
@@ -137,7 +125,7 @@ public class TransactionsBTests : IDisposable
         long id = Id(Hidden(page, "hdnId"));
         Assert.Equal(date, Convert.ToDateTime(Scalar("select assetverificationdate from tbl_assetverification where assetverification_pid=@p0", id)).ToString("dd-MM-yyyy"));
 
-        Scalar("insert into tbl_assetverificationdetail(assetverification_fid, assetdetail_fid, company_fid, notverified) values (@p0, @p1, 1, 1)", id, detail);
+        Pick(site, "Verification", id, code);
         string edit = "AddAssetVerification.aspx?type=E&pid=" + id + "&pgID=58";
         page = site.Get(edit);
         Assert.Contains(">" + code + "<", page);
@@ -259,7 +247,7 @@ public class TransactionsBTests : IDisposable
     // ---------------------------------------------------------------- market valuation
 
     /// <summary>
-    /// Market valuation: the Add page saves book, date and done-by; an asset's market value typed in its
+    /// Market valuation: the Add page saves book, date and done-by; the picked asset's market value typed in its
     /// grid is stored on Update, whose profit/loss run is refused without a sub-period for the date;
     /// the list shows the valuation, and refuses to delete it while it has assets.
     /// </summary>
@@ -274,7 +262,7 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("success: Market valuation was successfully created.", Message(page));
         long id = Id(Hidden(page, "hdnId"));
 
-        Scalar("insert into tbl_assetmarketvaluationdetails(assetmarketvaluation_fid, assetdetail_fid, company_fid) values (@p0, @p1, 1)", id, detail);
+        Pick(site, "MarketValuation", id, code);
         string edit = "AddAssetMarketValuation.aspx?type=E&pid=" + id + "&pgID=59";
         page = site.Get(edit);
         Assert.Contains("value=\"" + by + "\"", page);
@@ -380,6 +368,67 @@ public class TransactionsBTests : IDisposable
         del[RowBox(list, remarks)] = "on";
         Assert.Equal("success: Record was successfully deleted.", Message(site.Post(listUrl, list, del)));
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_retrochangemaster where rcm_pid=@p0", id)));
+    }
+
+    /// <summary>
+    /// Retrospective change of a category: the category picked from the tree joins the change with
+    /// its rate and method for the period; a new method and rate set in the grid are stored by
+    /// Calculate, and with "update the masters" ticked they become the category's for the period.
+    /// </summary>
+    [Fact]
+    public void Retrospective_CategoryRateChange()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        long period = Id(Scalar("select period_fid from tbl_subperiods where subperiod_pid=@p0", sub));
+        string name = "TB cat " + Code();
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, assetcategorycode, company_fid) values (@p0, @p0, 1); select last_insert_id()", name));
+        Scalar("insert into tbl_assetcategorydetails(assetcategory_fid, book_fid, company_fid, period_fid, depmethod_fid, deprate) values (@p0, 'Book2', 1, @p1, 'SLM', 10)", cat, period);
+        const string add = "RetroAssetCategory_Add.aspx?type=A&pgID=61";
+        string page = site.Submit(add, new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "chkUpdate", "on" }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Successfully saved.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnCat", cat.ToString() }, { P + "btnSubmitCat", "Add" } });
+        Assert.Matches(">" + name + "</td><td[^>]*>10</td><td[^>]*>SLM<", page);
+
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "chkUpdate", "on" }, { Field(page, "ddlDep"), "WDV" }, { Field(page, "txtRate"), "15" },
+            { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
+        Assert.Equal("WDV|15", Scalar("select concat(newdepmethod, '|', newrate) from tbl_retrochangedetails where rcm_fid=@p0", id));
+        Assert.Equal("WDV|15", Scalar("select concat(depmethod_fid, '|', deprate) from tbl_assetcategorydetails where assetcategory_fid=@p0 and period_fid=@p1", cat, period));
+    }
+
+    /// <summary>
+    /// Retrospective change of a component: the picked asset joins the change with its own rate and
+    /// method for the period; Calculate stores the new ones, and with "update the masters" ticked they
+    /// become the asset's rate for the period.
+    /// </summary>
+    [Fact]
+    public void Retrospective_ComponentRateChange()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        long period = Id(Scalar("select period_fid from tbl_subperiods where subperiod_pid=@p0", sub));
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, 1); select last_insert_id()", "TB cat " + Code()));
+        Scalar("insert into tbl_assetcategorydetails(assetcategory_fid, book_fid, company_fid, period_fid, depmethod_fid, deprate) values (@p0, 'Book2', 1, @p1, 'SLM', 10)", cat, period);
+        string code = Code();
+        long detail = Asset(code);
+        Scalar("update tbl_assets join tbl_assetdetails on asset_pid=asset_fid set assetcategory_fid=@p0 where assetdetail_pid=@p1", cat, detail);
+        Scalar("insert into tbl_assetrates(assetdetail_fid, book_fid, company_fid, period_fid, defaultdeprate, depmethod_fid, deprate) values (@p0, 'Book2', 1, @p1, 0, 'SLM', 12)", detail, period);
+        const string add = "RetroAssetComponent_Add.aspx?type=A&pgID=61";
+        string page = site.Submit(add, new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "chkUpdate", "on" }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Successfully saved.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnComps", detail.ToString() }, { P + "btnSubmitComp", "Add" } });
+        Assert.Matches(">" + code + "</td>(?:(?!</tr>).)*>12</td><td[^>]*>SLM<", page);
+
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "chkUpdate", "on" }, { Field(page, "ddlDep"), "WDV" }, { Field(page, "txtRate"), "20" },
+            { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
+        Assert.Equal("WDV|20", Scalar("select concat(newdepmethod, '|', newrate) from tbl_retrochangedetails where rcm_fid=@p0", id));
+        Assert.Equal("WDV|20", Scalar("select concat(depmethod_fid, '|', deprate) from tbl_assetrates where assetdetail_fid=@p0 and period_fid=@p1", detail, period));
     }
 
     /// <summary>A date of change that falls in no sub-period is refused, and nothing is saved.</summary>
