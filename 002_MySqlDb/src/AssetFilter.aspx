@@ -30,7 +30,7 @@
                 var ids = o.document.getElementById('ctl00_ContentPlaceHolder1_hdnFilterIds'), ids2 = o.document.getElementById('ctl00_ContentPlaceHolder1_hdnFilterIds2');
                 if (ids) ids.value = (F('ddlReports') && F('ddlReports').options.length ? F('ddlReports').value + '|' : '') + F('hdnFilter').value + (/[?&]type=report/.test(location.search) ? F('hdnFilterText').value : '');
                 if (ids2) ids2.value = '1';
-                if (o.FilterDone) o.FilterDone(); else if (o.__doPostBack) o.__doPostBack('', 'filter');
+                if (o.SetFilter && ids) o.SetFilter(ids.value); else if (o.FilterDone) o.FilterDone(); else if (o.__doPostBack) o.__doPostBack('', 'filter');
             }
             else if (c == '2' && o && !o.closed) { if (o.OpenPrint) o.OpenPrint(); }
             else if (o && !o.closed && o.FilterDone) o.FilterDone();

@@ -8,7 +8,20 @@
         // may take, Filter narrows them through AssetFilter.aspx, Submit adds the checked ones (hdnSuccess 1: saved, the window closes).
         function OpenFilter() { return OpenPopup('AssetFilter.aspx?type=assets'); }
         function FilterDone() { __doPostBack('ctl00$ContentPlaceHolder1$dgData', 'Page$0'); }
+        // Retrospective changes and impairments only pick: the checked rows' ids (asset_pid for SubType=Asset) go to the
+        // page that opened the picker (its SetSelected saves them) and the window closes without reloading that page.
+        function PickOnly() { return /[?&](type=Retro|name=Impairment)/i.test(location.search); }
+        function SubmitPicked() {
+            var cell = /[?&]SubType=Asset/i.test(location.search) ? 4 : 3, ids = [], boxes = el('ctl00_ContentPlaceHolder1_dgData').getElementsByTagName('input');
+            for (var i = 0; i < boxes.length; i++)
+                if (boxes[i].type == 'checkbox' && boxes[i].checked && boxes[i].name.indexOf('SelectCheckBox') >= 0) { var r = boxes[i]; while (r.tagName != 'TR') r = r.parentNode; ids.push(r.cells[cell].textContent); }
+            var f = window.frameElement, caller = (f && f.parentNode.from) || window.opener;
+            if (caller && caller.SetSelected) caller.SetSelected(ids.join(','));
+            if (f) f.parentNode.parentNode.removeChild(f.parentNode); else window.close();
+            return false;
+        }
         window.onload = function () {
+            if (PickOnly()) { el('btnPick').style.display = ''; el('ctl00_ContentPlaceHolder1_RadToolBar1').style.display = 'none'; }
             if (document.getElementById('ctl00_ContentPlaceHolder1_hdnSuccess').value == '1') {
                 if (window.opener && !window.opener.closed) window.opener.location.reload();
                 CloseWindow();
@@ -29,6 +42,7 @@
             <telerik:RadToolBarButton Value="Submit" CommandName="Submit" Text="Submit" />
         </Items>
     </telerik:RadToolBar>
+    <input type="button" id="btnPick" value="Submit" style="display:none" onclick="return SubmitPicked();" />
     <asp:Panel ID="pnlPanelContent" runat="server">
     <telerik:RadGrid ID="dgData" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgData_NeedDataSource" OnItemDataBound="dgData_ItemDataBound">
         <MasterTableView DataKeyNames="assetdetail_pid" ClientDataKeyNames="assetdetail_pid">
