@@ -104,7 +104,7 @@ public class TransactionsBTests : IDisposable
     }
 
     /// <summary>A date no other test run is likely to use, dd-MM-yyyy as the pages take it.</summary>
-    static string RandomDate() { return new DateTime(2001, 1, 1).AddDays(new Random().Next(7000)).ToString("dd-MM-yyyy"); }
+    static string RandomDate() { return new DateTime(1960, 1, 1).AddDays(new Random().Next(7000)).ToString("dd-MM-yyyy"); } // years no test gives a Book2 sub-period
 
     // ---------------------------------------------------------------- physical verification
 
