@@ -30,6 +30,7 @@
     </telerik:RadGrid>
     <script type="text/javascript">
         // The list shows one kind of change (Mode=ASSET, CAT or COMP); its Add page is the one for that kind.
+        function PgID() { var pg = /[?&]pgID=([^&]*)/i.exec(location.search); return pg ? pg[1] : ''; }
         function CurMode() { var m = /[?&]Mode=([^&]*)/i.exec(location.search); return m ? m[1] : 'ASSET'; }
         function Mode(m) { location.href = 'RetrospectiveEffect_View.aspx?pgID=' + PgID() + '&Mode=' + m; return false; }
         if (!/[?&]Mode=/i.test(location.search)) Mode('ASSET');
@@ -46,7 +47,6 @@
                 }
             return '';
         }
-        function PgID() { var pg = /[?&]pgID=([^&]*)/i.exec(location.search); return pg ? pg[1] : ''; }
         // Opens the Add page of the mode?type=A, or E/V with the checked row's id as pid.
         function OpenAdd(type) {
             var pid = type == 'A' ? '' : CheckedKey(3);
