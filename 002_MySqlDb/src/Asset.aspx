@@ -20,7 +20,7 @@
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search), pgID = pg ? pg[1] : '', mk = F('hdnMode').value;
             if (mode == 'A') return MDI.Open(pgID, 'AddAsset.aspx?type=A');
             if (mode == 'MK_Add') return MDI.Open(pgID, 'AddAsset.aspx?type=A&Mode=MK_NEW');
-            if (mode == 'MC') { var c = F('pnlCopy'); c.style.display = c.style.display == 'none' ? '' : 'none'; return false; }
+            if (mode == 'MC') { var c = el('pnlCopy'); c.style.display = c.style.display == 'none' ? '' : 'none'; return false; }
             var rows = Checked();
             if (rows.length == 0) { alert('Select a record.'); return false; }
             var id = Cell(rows[0], 26), code = Cell(rows[0], 3);
