@@ -9,6 +9,14 @@ if (typeof window.$ === 'undefined') {
     };
 }
 
+// Sys.WebForms.PageRequestManager.getInstance().add_endRequest(fn), which the server code writes after a full
+// postback ahead of the Ajax library (which then replaces this Sys): fn runs when the page has loaded.
+if (typeof window.Sys === 'undefined') {
+    window.Sys = { WebForms: { PageRequestManager: { getInstance: function () {
+        return { add_endRequest: function (fn) { window.addEventListener('load', function () { fn(); }); } };
+    } } } };
+}
+
 function el(id) { return document.getElementById(id); }
 
 // checkForm(form, 'ctl:Label:rule:required', ...): rule is '' (text), 'number', 'list',
