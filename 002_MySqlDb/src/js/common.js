@@ -55,6 +55,18 @@ function isDate(s) {
     return d.getFullYear() == m[3] && d.getMonth() == m[2] - 1 && d.getDate() == m[1];
 }
 
+// g_Calendar.show(event, textBoxId, showTime, format): a date picker beside the button writes the chosen
+// date into the text box in the format given ('dd-mm-yyyy', 'dd/mm/yyyy').
+var g_Calendar = {
+    show: function (evt, id, time, format) {
+        var t = el(id), d = document.createElement('input'), sep = (format || 'dd/').charAt(2);
+        d.type = 'date'; d.style.position = 'absolute'; d.style.opacity = 0;
+        (evt.target || evt.srcElement).parentNode.appendChild(d);
+        d.onchange = function () { var p = d.value.split('-'); if (p.length == 3) t.value = p[2] + sep + p[1] + sep + p[0]; d.remove(); };
+        try { d.showPicker(); } catch (e) { d.focus(); }
+    }
+};
+
 // MDI: pages open in framed windows on the home page; a page inside one closes it with MDI.Close(),
 // which reloads the window that opened it (a list shows what its Add page saved).
 var MDI = {
