@@ -16,6 +16,10 @@ if (typeof window.Sys === 'undefined') {
         return { add_endRequest: function (fn) { window.addEventListener('load', function () { fn(); }); } };
     } } } };
 }
+// A page's window.onload (hdnClose checks after a postback) also runs after a partial (UpdatePanel) postback.
+window.addEventListener('load', function () {
+    if (window.Sys && Sys.Application) Sys.WebForms.PageRequestManager.getInstance().add_endRequest(function () { if (window.onload) window.onload(); });
+});
 
 function el(id) { return document.getElementById(id); }
 
