@@ -37,7 +37,7 @@
             <telerik:RadToolBarButton Value="V" CommandName="V"><ItemTemplate><a href="#" onclick="return OpenReport('V');">View</a></ItemTemplate></telerik:RadToolBarButton>
             <telerik:RadToolBarButton Value="O" CommandName="O"><ItemTemplate><a href="#" onclick="return OpenReport('O');">Options</a></ItemTemplate></telerik:RadToolBarButton>
             <telerik:RadToolBarButton Value="R" CommandName="R"><ItemTemplate><a href="#" onclick="return OpenReport('P');">Print</a></ItemTemplate></telerik:RadToolBarButton>
-            <telerik:RadToolBarButton Value="MK" CommandName="MK" Text="Copy" />
+            <telerik:RadToolBarButton Value="MK" CommandName="MK" Text="Copy" onclick="return AskName();" />
             <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" />
             <telerik:RadToolBarButton Value="P" CommandName="P" Text="Master List" />
         </Items>
