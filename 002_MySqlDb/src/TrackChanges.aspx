@@ -4,16 +4,6 @@
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
     <rm:RightsManager ID="RightsManager1" runat="server" />
-    <script type="text/javascript">
-        // The date button's picker (g_Calendar.show(event, box, ..., format)): asks for the date in the box's format.
-        var g_Calendar = {
-            show: function (e, id, time, format) {
-                var box = document.getElementById(id), d = new Date(), p = function (n) { return (n < 10 ? '0' : '') + n; };
-                var v = prompt('Date (' + format + ')', box.value || p(d.getDate()) + '-' + p(d.getMonth() + 1) + '-' + d.getFullYear());
-                if (v) box.value = v;
-            }
-        };
-    </script>
     <asp:DropDownList ID="ddlMainMenu" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlMainMenu_SelectedIndexChanged" />
     <asp:DropDownList ID="ddlSubMenu" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSubMenu_SelectedIndexChanged" />
     <asp:Label ID="lblDelete" runat="server" Text="Delete entries up to (dd-mm-yyyy)" />
