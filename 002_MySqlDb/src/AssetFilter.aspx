@@ -24,7 +24,7 @@
         }
         function CheckAcqDates() { return CheckAllDates(); }
         window.onload = function () {
-            var c = F('hdnClose').value, o = window.opener;
+            var c = F('hdnClose').value, f = window.frameElement, o = window.opener || (f && f.parentNode.from);
             if (c == '') return;
             if (c == '1' && o && !o.closed) {
                 var ids = o.document.getElementById('ctl00_ContentPlaceHolder1_hdnFilterIds'), ids2 = o.document.getElementById('ctl00_ContentPlaceHolder1_hdnFilterIds2');
@@ -34,7 +34,7 @@
             }
             else if (c == '2' && o && !o.closed) { if (o.OpenPrint) o.OpenPrint(); }
             else if (o && !o.closed && o.FilterDone) o.FilterDone();
-            window.close();
+            if (f) f.parentNode.parentNode.removeChild(f.parentNode); else window.close();
         };
     </script>
     <table class="dataEntry">

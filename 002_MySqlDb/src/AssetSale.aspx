@@ -82,9 +82,13 @@
         function PrintReport(kind) {
             var t = document.getElementById('<%= hdnExportType.ClientID %>');
             if (t) t.value = kind;
+            // a report "With details" takes its assets, book and amount from the common filter first (SetFilter)
+            var r = document.querySelector('select[id$="ddlReportType"]');
+            if (r && r.value.split('_')[1] == 'With') return OpenPopup('AssetFilter.aspx?type=assets&reptype=sales');
             document.getElementById('<%= btnSetSession.ClientID %>').click();
             return false;
         }
+        function SetFilter(ids) { document.getElementById('<%= hdnFilterIds.ClientID %>').value = ids; document.getElementById('<%= btnSetSession.ClientID %>').click(); }
         window.onload = function () {
             var c = document.getElementById('<%= hdnClose.ClientID %>');
             if (c.value == '1' || c.value == '2' || c.value == '3') { c.value = ''; OpenPrint(); }

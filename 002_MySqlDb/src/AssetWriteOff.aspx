@@ -72,9 +72,13 @@
         // Print: the report chosen in the toolbar is put into Session["Reports"] by btnSetSession, then
         // hdnClose (1 with details, 2 without, 3 Excel) opens Print.aspx.
         function PrintReport(kind) {
+            // a report "With details" takes its assets, book and amount from the common filter first (SetFilter)
+            var r = document.querySelector('select[id$="ddlReportType"]');
+            if (r && r.value.split('_')[1] == 'With') return OpenPopup('AssetFilter.aspx?type=assets&reptype=writeoff');
             document.getElementById('<%= btnSetSession.ClientID %>').click();
             return false;
         }
+        function SetFilter(ids) { document.getElementById('<%= hdnFilterIds.ClientID %>').value = ids; document.getElementById('<%= btnSetSession.ClientID %>').click(); }
         window.onload = function () {
             var c = document.getElementById('<%= hdnClose.ClientID %>');
             if (c.value == '1' || c.value == '2' || c.value == '3') { c.value = ''; OpenPrint(); }
