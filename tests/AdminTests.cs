@@ -53,47 +53,6 @@ public class AdminTests
     static long Count(string sql, params object[] args) { return Convert.ToInt64(Scalar(sql, args)); }
     static int DemoId { get { return Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode='DEMO'")); } }
 
-    /// <summary>A mail server on 127.0.0.1 that takes every message and keeps its text.</summary>
-    class SmtpSink : IDisposable
-    {
-        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        public readonly List<string> Mails = new List<string>();
-        public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
-        public SmtpSink()
-        {
-            listener.Start();
-            new Thread(() => { try { while (true) Serve(listener.AcceptTcpClient()); } catch (Exception) { } }) { IsBackground = true }.Start();
-        }
-        void Serve(TcpClient c)
-        {
-            using (c)
-            using (var r = new StreamReader(c.GetStream()))
-            using (var w = new StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
-            {
-                w.WriteLine("220 sink");
-                for (string line; (line = r.ReadLine()) != null;)
-                {
-                    string cmd = line.ToUpperInvariant();
-                    if (cmd.StartsWith("DATA"))
-                    {
-                        w.WriteLine("354 go");
-                        var sb = new StringBuilder();
-                        for (string l; (l = r.ReadLine()) != null && l != ".";) sb.AppendLine(l);
-                        lock (Mails) Mails.Add(sb.ToString());
-                        w.WriteLine("250 kept");
-                    }
-                    else if (cmd.StartsWith("QUIT")) { w.WriteLine("221 bye"); return; }
-                    else w.WriteLine("250 ok");
-                }
-            }
-        }
-        public string Wait(string text)
-        {
-            for (int i = 0; i < 50; i++) { lock (Mails) foreach (string m in Mails) if (m.Contains(text)) return m; Thread.Sleep(100); }
-            return null;
-        }
-        public void Dispose() { listener.Stop(); }
-    }
 
     // ---- companies
 
@@ -372,35 +331,11 @@ public class AdminTests
         Scalar("insert into tbl_department(company_fid, departmentname) values (@p0, @p1)", DemoId, "gone " + Run);
 
         site.Get("BackupRestore.aspx?restore=1&pgID=118");
-        var form = new Dictionary<string, string>();
-        foreach (Match m in Regex.Matches(site.Html, "<input[^>]*type=\"hidden\"[^>]*>"))
-            form[HttpUtility.HtmlDecode(Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value)] = HttpUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
-        form[P + "btnRestore"] = "Restore";
-        string html = Upload(site, form, P + "FileUpload1", "backup.pib", zip);
+        string html = site.Upload(new Dictionary<string, string> { { P + "btnRestore", "Restore" } }, P + "FileUpload1", "backup.pib", zip);
         Assert.Contains("Database successfully restored.", html);
         Assert.Equal(0L, Count("select count(*) from tbl_department where departmentname=@p0", "gone " + Run));
         Assert.Equal("VIEW", Scalar("select table_type from information_schema.tables where table_schema=@p0 and table_name='tbl_retrospectivedataview'", Database));
         Assert.True(Count("select count(*) from tbl_trackchanges where typem='Data Restored '") > 0);
-    }
-
-    static string Upload(Site site, Dictionary<string, string> form, string field, string fileName, byte[] data)
-    {
-        string boundary = "----h14" + Guid.NewGuid().ToString("N");
-        var body = new MemoryStream();
-        Action<string> put = s => { byte[] b = Encoding.UTF8.GetBytes(s); body.Write(b, 0, b.Length); };
-        foreach (var kv in form) put("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + kv.Key + "\"\r\n\r\n" + kv.Value + "\r\n");
-        put("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-        body.Write(data, 0, data.Length);
-        put("\r\n--" + boundary + "--\r\n");
-        var req = (HttpWebRequest)WebRequest.Create(site.Url);
-        req.Method = "POST";
-        req.CookieContainer = site.Cookies;
-        req.Referer = site.Url;
-        req.ContentType = "multipart/form-data; boundary=" + boundary;
-        byte[] all = body.ToArray();
-        using (Stream s = req.GetRequestStream()) s.Write(all, 0, all.Length);
-        using (var resp = req.GetResponse())
-        using (var r = new StreamReader(resp.GetResponseStream())) return r.ReadToEnd();
     }
 
     [Fact]

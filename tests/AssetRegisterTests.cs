@@ -441,50 +441,26 @@ namespace AssetExpert.Tests
             Assert.Equal("3500", b.Row(code)[7]);
         }
 
-        /// <summary>A mail server on 127.0.0.1 for one message: answers the SMTP dialogue and gives the DATA it got.</summary>
-        static Task<string> OneMail(TcpListener listener)
-        {
-            return Task.Run(() =>
-            {
-                using (TcpClient c = listener.AcceptTcpClient())
-                using (var r = new StreamReader(c.GetStream()))
-                using (var w = new StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
-                {
-                    var data = new System.Text.StringBuilder();
-                    w.WriteLine("220 h12 ready");
-                    for (string line; (line = r.ReadLine()) != null;)
-                    {
-                        string cmd = line.ToUpperInvariant();
-                        if (cmd.StartsWith("DATA")) { w.WriteLine("354 go on"); for (string d; (d = r.ReadLine()) != "." && d != null;) data.AppendLine(d); w.WriteLine("250 queued"); }
-                        else if (cmd.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
-                        else w.WriteLine("250 ok");
-                    }
-                    return data.ToString();
-                }
-            });
-        }
-
         [Fact]
         public void TheAssetUserGetsTheInformToAssetUserLetterByMail()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('H12','fams@h12.test','127.0.0.1',@p0,'SMTP',0,@co)", ((IPEndPoint)listener.LocalEndpoint).Port);
+            var sink = new SmtpSink();
+            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('H12','fams@h12.test','127.0.0.1',@p0,'SMTP',0,@co)", sink.Port);
             int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,@co,'H12','Asset H12 for you','An asset is yours.')");
             int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@h12.test',@p1,@co)", "H12User" + Run, Location);
             try
             {
-                Task<string> mail = OneMail(listener);
                 var b = new Browser();
                 NewAsset(b, "H12L" + Run, "1000", new Dictionary<string, string> { { "hdnAssetUser", user.ToString() } });
-                Assert.True(mail.Wait(10000), "no mail came");
-                Assert.Contains("To: user@h12.test", mail.Result);
-                Assert.Contains("Subject: Asset H12 for you", mail.Result);
-                Assert.Contains("An asset is yours.", mail.Result);
+                string mail = sink.Wait("Subject: Asset H12 for you", 10);
+                Assert.True(mail != null, "no mail came");
+                Assert.Contains("To: user@h12.test", mail);
+                Assert.Contains("Subject: Asset H12 for you", mail);
+                Assert.Contains("An asset is yours.", mail);
             }
             finally
             {
-                listener.Stop();
+                sink.Dispose();
                 Sql("delete from tbl_emailconfig where emailconfig_pid=@p0", config);
                 Sql("delete from tbl_letter where letter_pid=@p0", letter);
             }
