@@ -441,9 +441,23 @@ namespace MySqlDb
             return data;
         }
 
-        /// <summary>The report data sets (Print.aspx, ExportData): the MySQL queries are held in Reports_old.</summary>
+        /// <summary>
+        /// The report data sets (Print.aspx, ExportData): the values a report page puts into
+        /// Session["Reports"] select the logged-in company's rows into the table its design reads.
+        /// Types without a branch here take their queries from Reports_old.
+        /// </summary>
         public override dsReports ReturnDsReports(object o)
         {
+            Hashtable ht = (Hashtable)o;
+            string type = Conversion.C.Str(ht["type"]);
+            dsReports ds = new dsReports();
+
+            // Schedules, registers and the asset reports
+
+
+            // Transaction reports
+
+
             return new Reports_old().ReturnDsReports(o);
         }
     }
