@@ -3,7 +3,14 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnWF_Submit" ControlName="Submit" Description="Workflow" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnAssetDetailsSubmit" ControlName="Submit" Description="Asset details" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnSubmitRates" ControlName="Submit" Description="Book rates" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnOtherDetailsSubmit" ControlName="Submit" Description="Other details" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnMisellaneousSubmit" ControlName="Submit" Description="User defined fields" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnEpcg" ControlName="Submit" Description="EPCG" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // Add, edit or view an asset (?type=A/E/V&assetDetailId=&Mode=): tabs are the views of mviewMain; the other
         // tabs open once the details are saved (hdnAssetDetailPid). Pages opened from here get the list's pgID.

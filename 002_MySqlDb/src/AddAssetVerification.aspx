@@ -3,7 +3,10 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnSave" ControlName="Save" ApplyRights="true" />
+    </rm:RightsManager>
     <div class="pageTitle">Physical Verification</div>
     <table class="dataEntry">
         <tr><td>Verification Date</td><td><asp:TextBox ID="txtDate" runat="server" /></td></tr>

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmitAsset" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // Capitalises the work-in-progress assets checked on Asset.aspx?type=WIP (CHS): their new type and dates.
         // The assets come from the register's checked rows (?ids=1,2,...).

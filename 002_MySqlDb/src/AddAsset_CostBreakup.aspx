@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnAddBreakCost" ControlName="Add" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // Cost breakup of an asset (?AssetDetailId&Assetcost&IsWip): a line is added below; the toolbar edits a checked
         // line in AddAsset_CostBreakupDetails.aspx (E), deletes it (D) or saves the lines as edited in the grid (S).

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Update" ApplyRights="true" />
+    </rm:RightsManager>
     <div class="pageTitle">Ownership Type</div>
     <table class="entry">
         <tr><td>Code</td><td><asp:TextBox ID="txtCode" runat="server" ReadOnly="true" /></td></tr>

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Create" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         function fld(id) { return document.getElementById('ctl00_ContentPlaceHolder1_' + id); }
         // A new role is typed in txtRoles instead of picked from ddlRoles.

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmitVoucher" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // The Submit button's script calls CloseWindow() once the form checks out: here that lets the form post,
         // and the window closes after the save (hdnSuccess 1), reloading the asset's voucher list.

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnCopy" ControlName="Duplicate" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // The asset register (?type=A), work in progress (?type=WIP) and the mass-change list (?type=M).
         // OpenWindow(mode) opens the page of a toolbar button; E, V, VH, AC, AT, AI take the first checked row,

@@ -1,6 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="AssetCard.aspx.cs" Inherits="AssetCard" Title="Asset Card" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // Submit opens the common filter for ReportType; its choice comes back in hdnFilterIds, the page keeps
         // the report in the session (btnSetSession), then hdnClose 1 prints it.

@@ -3,7 +3,10 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnBackup" ControlName="Backup" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnRestore" ControlName="Restore" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // The page shows the backup part with ?backup and the restore part with ?restore.
         function Part(p) { var pg = /[?&]pgID=([^&]*)/i.exec(location.search); location.search = '?' + p + '=1' + (pg ? '&pgID=' + pg[1] : ''); return false; }

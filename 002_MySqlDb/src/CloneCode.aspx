@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // Copies each asset's code into its barcode and/or physical number: Submit picks the assets in AssetFilter.aspx,
         // whose ids come back in hdnFilterIds; the hidden button then posts the copy.

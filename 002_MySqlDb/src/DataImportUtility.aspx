@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnUploadButton" ControlName="Upload" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         function AssetCodeValid() { alert('Asset codes are not generated automatically for this company: map the asset code column.'); }
     </script>

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <div class="pageTitle">Filter Market Valuations</div>
     <table class="dataEntry">
         <tr><td>Done By</td><td><asp:TextBox ID="txtDoneBy" runat="server" /></td></tr>

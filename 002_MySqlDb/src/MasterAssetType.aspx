@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnDelete" ControlName="Delete" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // The row picked in the grid (SuperGrid's active key), or '' after telling the user.
         function ActiveKey() {

@@ -3,7 +3,11 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnUpdateMaster" ControlName="Update Master" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnPrint" ControlName="Print" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // The hidden fields hold the page's arrays as the code writes them: [['FieldName:x','FriendlyName:y',...],...].
         function H(id) { return el('ctl00_ContentPlaceHolder1_' + id); }

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // hdnStyle holds ['Style_Item:css',...]; one text box a style, posted back as {[Style_Item:css],[...]}.
         var styles = ['Style_ReportTitle', 'Style_ReportHeader', 'Style_GroupHeader', 'Style_Item', 'Style_Alternating', 'Style_GroupFooter', 'Style_ReportFooter'];

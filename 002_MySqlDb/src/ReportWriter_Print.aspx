@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnExp" ControlName="Export" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // hdnFile: the exported file's name in temp\, opened once the export is made.
         window.onload = function () {

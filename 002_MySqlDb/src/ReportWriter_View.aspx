@@ -3,7 +3,10 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnImport" ControlName="Import" ApplyRights="true" />
+        <rm:RightsProps ControlId="btnExport" ControlName="Export" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // The report of the first checked row (rptmain_pid in the second cell); 0 for a new one.
         function SelectedReport() {

@@ -1,6 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="Schedule.aspx.cs" Inherits="Schedule" Title="IT Schedule" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // Submit keeps the report in the session; then hdnClose 1 prints it.
         function pageLoad() {   // after each load, the partial postbacks too

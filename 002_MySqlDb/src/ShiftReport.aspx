@@ -1,6 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="ShiftReport.aspx.cs" Inherits="ShiftReport" Title="Shift Report" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <script type="text/javascript">
         // The common filter gives hdnFilterIds; the page keeps the report in the session, then prints it.
         var ReportType = 'Shift';

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnDelete" ControlName="Delete" ApplyRights="true" />
+    </rm:RightsManager>
     <asp:DropDownList ID="ddlMainMenu" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlMainMenu_SelectedIndexChanged" />
     <asp:DropDownList ID="ddlSubMenu" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSubMenu_SelectedIndexChanged" />
     <asp:Label ID="lblDelete" runat="server" Text="Delete entries up to (dd-mm-yyyy)" />

@@ -12,7 +12,9 @@
         <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <uc:Global ID="Global1" runat="server" />
         <msg:ActionMessage ID="ActionMessage1" runat="server" />
-        <rm:RightsManager ID="RightsManager1" runat="server" />
+        <rm:RightsManager ID="RightsManager1" runat="server">
+            <rm:RightsProps ControlId="btnDelete" ControlName="Delete" ApplyRights="true" />
+        </rm:RightsManager>
         <input type="hidden" id="hdnType" runat="server" />
         <input type="hidden" id="hdnVal" runat="server" />
         <input type="hidden" id="hdnText" runat="server" />

@@ -3,7 +3,9 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
-    <rm:RightsManager ID="RightsManager1" runat="server" />
+    <rm:RightsManager ID="RightsManager1" runat="server">
+        <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
+    </rm:RightsManager>
     <div class="pageTitle">Split Asset into Parts</div>
     <table class="dataEntry">
         <tr><td>Asset Code</td><td><asp:Label ID="lblCode" runat="server" /></td><td>Purchase Date</td><td><asp:Label ID="lblDate" runat="server" /></td></tr>
