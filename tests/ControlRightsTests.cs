@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Web;
+using MySql.Data.MySqlClient;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+/// <summary>
+/// Control rights over HTTP: Ctrl+Alt+R on a page opens AssignRights.aspx, which takes the page's RightsManager1
+/// list (rightsMgr.js); the boxes left unticked for a role hide those buttons from its users.
+/// </summary>
+public class ControlRightsTests
+{
+    const string P = "ctl00$ContentPlaceHolder1$", UserName = "h26rights", Pwd = "h26-Rpw";
+
+    /// <summary>A company of this test's own, made by sp_company with its one user (role "Clerk"); gives its id and the role's.</summary>
+    static int[] Company()
+    {
+        using (var con = new MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
+            + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
+        {
+            con.Open();
+            var cmd = new MySqlCommand("select ifnull(max(company_pid),0) from tbl_company where companycode='H26RCO'", con);
+            if (Convert.ToInt32(cmd.ExecuteScalar()) == 0)
+                new MySqlCommand("CALL sp_company('H26RCO','H26RCO','','','" + UserName + "','" + Pwd + "','Clerk','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                    + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con).ExecuteNonQuery();
+            cmd.CommandText = "select company_fid, usertype_id_fk from tbl_usermaster where username='" + UserName + "'";
+            using (var r = cmd.ExecuteReader()) { r.Read(); return new[] { r.GetInt32(0), r.GetInt32(1) }; }
+        }
+    }
+
+    static Browser LogIn(int company)
+    {
+        var b = new Browser { Prefix = P };
+        b.Get("login.aspx");
+        b.PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", UserName }, { "hdnCompanyID", company.ToString() }, { "txtLoginPassword", Pwd }, { "btnLoginSubmit", "Login" } });
+        return b;
+    }
+
+    [Fact]
+    public void SubmitLeftUntickedOnAssignRightsIsHiddenFromTheRole()
+    {
+        int[] co = Company();
+        const string page = "AddDepartment.aspx?type=A&pgID=23&lvl=1";
+        try
+        {
+            var site = LogIn(co[0]);
+            Assert.Contains("name=\"" + P + "btnSubmit\"", site.Get(page));
+            // Ctrl+Alt+R: window.open("AssignRights.aspx"), which copies its opener's RightsManager1 field into its own
+            string controls = HttpUtility.HtmlDecode(Regex.Match(site.Html, "name=\"" + Regex.Escape(P) + "RightsManager1\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+            site.Get("AssignRights.aspx");
+            site.PostBack(new Dictionary<string, string> { { "RightsManager1", controls }, { "ddlRoles", co[1].ToString() }, { "__EVENTTARGET", P + "ddlRoles" } });
+            Assert.Contains(">Submit<", site.Html);
+            site.PostBack(new Dictionary<string, string> { { "RightsManager1", controls }, { "btnSubmit", "Save" },
+                { "GridExtender1", "dgData||N%%Submit%%%%Button%%Hidden%%datakey:btnSubmit%%false|PostData|dgData{####,}" } });
+            Assert.Contains("Rights was successfuly applied.", site.Html);
+
+            Assert.DoesNotContain("name=\"" + P + "btnSubmit\"", LogIn(co[0]).Get(page));
+        }
+        finally
+        {
+            Scalar("delete from tbl_rights where usertype_id_fk=@p0", co[1]);
+        }
+    }
+}
