@@ -31,6 +31,7 @@
                         <telerik:RadToolBarButton Text="Delete" CommandName="D" Value="D" />
                         <telerik:RadToolBarButton Value="dropdown"><ItemTemplate><asp:DropDownList ID="ddlReportType" runat="server" /></ItemTemplate></telerik:RadToolBarButton>
                         <telerik:RadToolBarButton Text="Print" Value="Print" onclick="return PrintReport('');" />
+                        <telerik:RadToolBarButton Text="Depreciation as on date" Value="PL" onclick="return OpenPL();" />
                         <telerik:RadToolBarButton Text="Excel" Value="Excel" onclick="return PrintReport('Excel');" />
                     </Items>
                 </telerik:RadToolBar>
@@ -69,6 +70,19 @@
             }
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
             return MDI.Open(pg ? pg[1] : '', 'AddAssetSale.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
+        }
+        // Depreciation as on date (ViewPL.aspx, rights of its page 74) of the first checked sale's assets to its date.
+        function OpenPL() {
+            var boxes = document.getElementById('<%= dgData.ClientID %>').getElementsByTagName('input');
+            for (var i = 0; i < boxes.length; i++)
+                if (boxes[i].type == 'checkbox' && boxes[i].checked) {
+                    var row = boxes[i].parentNode;
+                    while (row.tagName != 'TR') row = row.parentNode;
+                    var text = function (n) { return row.cells[row.cells.length - n].textContent.replace(/^\s+|\s+$/g, ''); };
+                    return MDI.Open('74', 'ViewPL.aspx?mode=Sale&id=' + encodeURIComponent(text(1)) + '&date=' + encodeURIComponent(text(6)));
+                }
+            alert('Please select a record.');
+            return false;
         }
         // The filter page fills Session["Reports"]; the list is then bound from it (hdnSubFilter 1) by
         // the grid's own refresh (its first page).

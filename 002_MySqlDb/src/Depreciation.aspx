@@ -5,12 +5,13 @@
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
     <script type="text/javascript">
         // Calculate: the Non-IT books first take the assets from the filter (Session DeprAssets, FilterDone when it closes); then the
-        // validator checks the data and, finding nothing, calls StartCalc, which posts btnCalc and polls DepProgress.
+        // validator checks the data and, finding nothing, calls StartCalc, which posts btnCalc and polls DepProgress. The IT book
+        // (Book1) has no category rates to check (its rates are the blocks'): it starts at once.
         function P(id) { return document.getElementById('ctl00_ContentPlaceHolder1_' + id); }
         function Calc() {
             var book = P('ddlBook').value;
             var validate = function () { window.open('DepreciationValidator.aspx?PageCall=process&bookid=' + encodeURIComponent(book) + '&periodid=' + P('ddlPeriod').value, '_blank', 'width=700,height=400'); };
-            if (book == 'Book1') { validate(); return false; }
+            if (book == 'Book1') { StartCalc(); return false; }
             window.FilterDone = validate;
             window.open('AssetFilter.aspx?type=DeprAssets', '_blank', 'width=800,height=600');
             return false;

@@ -98,7 +98,9 @@ public partial class MasteBooks : BasePageViewState, System.Web.SessionState.IRe
             htParam["type"] = "SubPeriods";
             htParam["PeriodID"] = ddlPeriod.SelectedValue;
             DataTable dtData = components.SelectData(htParam);
-            
+            // the grid's Days column: a sub-period's days from its dates
+            dtData.Columns.Add("numberofdays", typeof(int));
+            foreach (DataRow r in dtData.Rows) r["numberofdays"] = (Conversion.C.Date(r["periodto"]) - Conversion.C.Date(r["periodfrom"])).Days + 1;
             dgData.DataSource = dtData;
         }
         else

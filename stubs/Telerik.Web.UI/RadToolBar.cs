@@ -36,11 +36,29 @@ namespace Telerik.Web.UI
             if (ItemTemplate != null) ItemTemplate.InstantiateIn(this);
         }
 
+        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        {
+            if (!Enabled) Attributes.Remove("onclick");
+            base.AddAttributesToRender(writer);
+        }
+
         protected override void RenderContents(HtmlTextWriter writer)
         {
             if (IsSeparator) { writer.Write("|"); return; }
+            if (!Enabled)
+            {
+                // a disabled item does nothing: its text only (a template's without its links, scripts or inputs)
+                string text = Text;
+                if (ItemTemplate != null)
+                {
+                    var sw = new System.IO.StringWriter();
+                    base.RenderContents(new HtmlTextWriter(sw));
+                    text = HttpUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(sw.ToString(), "<[^>]*>", ""));
+                }
+                writer.Write("<span class=\"rtbDisabled\">" + HttpUtility.HtmlEncode(text) + "</span>");
+                return;
+            }
             if (ItemTemplate != null) { base.RenderContents(writer); return; }
-            if (!Enabled) { writer.Write("<span class=\"rtbDisabled\">" + HttpUtility.HtmlEncode(Text) + "</span>"); return; }
             string href = ToolBar != null && Page != null ? Page.ClientScript.GetPostBackClientHyperlink(ToolBar, ToolBar.Items.IndexOf(this).ToString(CultureInfo.InvariantCulture)) : "#";
             writer.AddAttribute(HtmlTextWriterAttribute.Href, href);
             writer.RenderBeginTag(HtmlTextWriterTag.A);

@@ -49,7 +49,11 @@ namespace MySqlDb
                 query = query + ";update tbl_assetcost set cost=" + Conversion.C.Dbl(hs["AssetCost"]) + ",accdep=" + Conversion.C.Dbl(hs["AccDep"]) + " where assetdetail_fid=" + Conversion.C.Int(hs["AssetID"]) + " and book_fid='" + Escape(hs["BookID"]) + "'" ;
             }
             int i = dtr.UpdateDB(query, out dtr.Err);
-            query = Depreciation.FillAssetdetailsBalancesView("", 0, 0, "select assetdetail_fid from tbl_assetdetailbalances where assetdetailbalance_pid in(" + IdList(hs["ids"]) + ")");
+            // the view the lists and exports read is refilled for the edited assets (their ids, as a run gives them)
+            string assets = "0";
+            DataTable dtAssets = dtr.ExecuteDataTable("select assetdetail_fid from tbl_assetdetailbalances where assetdetailbalance_pid in(" + IdList(hs["ids"]) + ")", out dtr.Err);
+            if (dtAssets != null) foreach (DataRow r in dtAssets.Rows) assets += "," + Conversion.C.Int(r[0]);
+            query = Depreciation.FillAssetdetailsBalancesView("", 0, 0, assets);
             dtr.UpdateDB(query, out dtr.Err);
             query = "";
 
@@ -101,7 +105,7 @@ namespace MySqlDb
                
             }
             query = query.Trim(' ', ';');
-            query = query + ";" + Depreciation.FillAssetdetailsBalancesView("", 0, 0, "select assetdetail_fid from tbl_assetdetailbalances where assetdetailbalance_pid in(" + IdList(hs["ids"]) + ")");
+            query = query + ";" + Depreciation.FillAssetdetailsBalancesView("", 0, 0, assets);
             query = query.Trim(' ', ';');
             if (query != "")
             {
