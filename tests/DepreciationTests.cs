@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
+using MySql.Data.MySqlClient;
 using Xunit;
 using static AssetExpert.Tests.WebSession;
 
@@ -36,34 +37,49 @@ namespace AssetExpert.Tests
         static object Sql(string sql, params object[] args) { return Scalar(sql, args); }
         static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
 
+        /// <summary>A company of these tests beside DEMO (its admin Admin/123), made by sp_company as AssetRegisterTests makes its own.</summary>
+        static int Company()
+        {
+            const string co = "select ifnull(max(company_pid),0) from tbl_company where companycode='H24CO'";
+            if (Convert.ToInt32(Sql(co)) == 0)
+                using (var con = new MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
+                    + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
+                {
+                    con.Open();
+                    new MySqlCommand("CALL sp_company('H24CO','H24CO','','','Admin','123','admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                        + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con).ExecuteNonQuery();
+                }
+            return Convert.ToInt32(Sql(co));
+        }
+
         /// <summary>A year of a book after the last one there, one sub-period over it, a category with its rate for the year.</summary>
         class Year
         {
             public readonly string Book;
-            public readonly int Period, SubPeriod, Category, SubCategory;
+            public readonly int Period, SubPeriod, Category, SubCategory, Co;
             public readonly DateTime From, To;
 
-            public Year(string book = "Book2", int opening = 0)
+            public Year(string book = "Book2", int opening = 0, int co = 1)
             {
-                Book = book;
+                Book = book; Co = co;
                 object last = Sql("select max(periodto) from tbl_periods where book_fid=@p0", book);
                 From = last is DateTime ? ((DateTime)last).AddDays(1) : new DateTime(2100, 4, 1);
                 To = From.AddYears(1).AddDays(-1);
-                Period = Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,1,@p1,@p2,@p3,@p4)", book, (To - From).Days + 1, From, To, opening);
-                SubPeriod = Id("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(1,@p0,@p1,@p2)", Period, From, To);
-                Category = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,creditcode,debitcode) values(0,@p0,@p0,1,'CR1','DR1')", "DT cat " + Run + " " + Period);
-                SubCategory = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,creditcode,debitcode) values(@p0,@p1,@p1,1,'CR1','DR1')", Category, "DT sub " + Run + " " + Period);
-                Sql("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p1,1,@p2,'SLM',10)", Category, book, Period);
+                Period = Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@p5,@p1,@p2,@p3,@p4)", book, (To - From).Days + 1, From, To, opening, co);
+                SubPeriod = Id("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@p3,@p0,@p1,@p2)", Period, From, To, co);
+                Category = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,creditcode,debitcode) values(0,@p0,@p0,@p1,'CR1','DR1')", "DT cat " + Run + " " + Period, co);
+                SubCategory = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,creditcode,debitcode) values(@p0,@p1,@p1,@p2,'CR1','DR1')", Category, "DT sub " + Run + " " + Period, co);
+                Sql("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p1,@p3,@p2,'SLM',10)", Category, book, Period, co);
             }
 
             /// <summary>An asset of the category with its cost in the book and its own method and rate for the year.</summary>
             public int Asset(string code, string method, double rate, double cost, DateTime use)
             {
-                int asset = Id("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,@p1,1,0)", Category, code);
-                int detail = Id("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,company_fid,purchasedate,quantity,subcategory_fid,parentid) values(@p0,@p1,@p1,'ind',1,@p2,1,@p3,0)", asset, code, use, SubCategory);
+                int asset = Id("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,@p1,@p2,0)", Category, code, Co);
+                int detail = Id("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,company_fid,purchasedate,quantity,subcategory_fid,parentid) values(@p0,@p1,@p1,'ind',@p4,@p2,1,@p3,0)", asset, code, use, SubCategory, Co);
                 Made.Add(new[] { asset, detail });
-                Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,accdep,usedate) values(@p0,@p1,1,@p2,0,@p3)", detail, Book, cost, use);
-                Sql("insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate,depmethod_fid,deprate) values(@p0,@p1,1,@p2,0,@p3,@p4)", detail, Book, Period, method, rate);
+                Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,accdep,usedate) values(@p0,@p1,@p4,@p2,0,@p3)", detail, Book, cost, use, Co);
+                Sql("insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate,depmethod_fid,deprate) values(@p0,@p1,@p5,@p2,0,@p3,@p4)", detail, Book, Period, method, rate, Co);
                 return detail;
             }
 
@@ -75,7 +91,9 @@ namespace AssetExpert.Tests
 
         class Site : WebSession.Browser
         {
-            public Site() { Prefix = P; LogIn(WebSession.Password); }
+            public Site(int co = 1) { Prefix = P; LogIn(WebSession.Password, co == 1 ? null : co.ToString()); }
+            /// <summary>The validator window of the last Calculate.</summary>
+            public string Validator;
 
             public string Message
             {
@@ -118,9 +136,18 @@ namespace AssetExpert.Tests
                     PostBack(form);
                     Assert.Contains("value=\"5\"", Regex.Match(Html, "<input[^>]*hdnClose[^>]*>").Value);
                 }
-                Get("DepreciationValidator.aspx?PageCall=process&bookid=" + y.Book + "&periodid=" + y.Period);
+                Validator = Get("DepreciationValidator.aspx?PageCall=process&bookid=" + y.Book + "&periodid=" + y.Period);
                 Html = page; Url = url;
                 return PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "btnCalc" }, { "__EVENTARGUMENT", "" } });
+            }
+
+            /// <summary>Opening Balances (menu pgID 72) on the year's book, period and sub-period.</summary>
+            public string OpeningBalances(Year y, string locked = "0")
+            {
+                Get("OpeningBalances.aspx?pgID=72&lvl=1");
+                Post("ddlBook", new Dictionary<string, string> { { "ddlBook", y.Book } });
+                Post("ddlPeriods", new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriods", y.Period.ToString() } });
+                return Post("ddlSubPeriods", new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriods", y.Period.ToString() }, { "ddlSubPeriods", y.SubPeriod + "|" + locked } });
             }
 
             /// <summary>The grid row (cells' text) holding the given text, or null.</summary>
@@ -260,6 +287,50 @@ namespace AssetExpert.Tests
         // ---- the validator and sub-periods
 
         [Fact]
+        public void CalculateInACompanyBesideDemoPassesTheValidatorAndPosts()
+        {
+            int co = Company();
+            var y = new Year("Book2", 0, co);
+            // the company's categories of earlier runs have no rate for this year
+            Sql("delete from tbl_assetcategory where company_fid=@p0 and assetcategory_pid not in (@p1,@p2)", co, y.Category, y.SubCategory);
+            int a = y.Asset("DTV" + Run, "SLM", 10, 120000, y.From);
+            // what the validator asks besides the category's rate: the category's expiry flag, the asset's expiry date and default rate;
+            // so the cost is spread over its life to the expiry date: ten of these years, 12000 a year
+            Sql("update tbl_assetcategorydetails set calculatedepronexpiry_category=1 where assetcategory_fid=@p0", y.Category);
+            Sql("update tbl_assetdetails set estimatedlifeexpirydate=@p1 where assetdetail_pid=@p0", a, y.From.AddDays(10 * ((y.To - y.From).Days + 1) - 1));
+            Sql("update tbl_assetrates set defaultdeprate=1 where assetdetail_fid=@p0", a);
+            var b = new Site(co);
+            b.Calculate(y);
+            // DEMO's top categories (no rate in this company) are not listed: the window goes on to StartCalc
+            Assert.Contains("process();", b.Validator);
+            Assert.Equal("Records successfully posted for the period.", b.Message);
+            Assert.Equal(12000.0, Convert.ToDouble(y.Balance(a, "depreciation")));
+        }
+
+        [Fact]
+        public void ALockedSubPeriodsCalculateAndDeleteDoNothing()
+        {
+            var y = new Year();
+            Sql("update tbl_subperiods set locked=1 where subperiod_pid=@p0", y.SubPeriod);
+            try
+            {
+                var b = new Site();
+                b.Get("Depreciation.aspx?pgID=70&lvl=1");
+                b.Post("ddlBook", new Dictionary<string, string> { { "ddlBook", "Book2" } });
+                b.Post("ddlPeriod", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlPeriod", y.Period.ToString() } });
+                Assert.Contains("Period is locked", b.Html);
+                // greyed: their text without the scripts that would run them
+                Assert.DoesNotContain("return Calc();", b.Html);
+                Assert.DoesNotContain("return ShowDelete();", b.Html);
+                Assert.Contains("<span class=\"rtbDisabled\">Calculate</span>", b.Html);
+            }
+            finally
+            {
+                Sql("update tbl_subperiods set locked=0 where subperiod_pid=@p0", y.SubPeriod);
+            }
+        }
+
+        [Fact]
         public void ValidatorListsACategoryWithoutARateForTheBookAndPeriod()
         {
             var y = new Year();
@@ -295,6 +366,12 @@ namespace AssetExpert.Tests
             Assert.Contains("value=\"" + to + "\"", b.Html);
             b.PostBack(new Dictionary<string, string> { { "txtFromDt", y.From.AddMonths(9).ToString("dd-MM-yyyy") }, { "txtToDt", to }, { "btnSubmit", "Update" } });
             Assert.Equal(y.From.AddMonths(9), Sql("select subperiodfrom from tbl_subperiods where subperiod_pid=@p0", id));
+
+            // the periods master's sub-period list (page 263) shows it with its days
+            b.Get("MasteBooks.aspx?PageCall=subperiod&pgID=263&lvl=1");
+            b.Post("ddlBook", new Dictionary<string, string> { { "ddlBook", y.Book } });
+            b.Post("ddlPeriod", new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriod", y.Period.ToString() } });
+            Assert.Contains(((y.To - y.From.AddMonths(9)).Days + 1).ToString(), b.Row(y.From.AddMonths(9).ToString("dd-MM-yyyy")));
         }
 
         // ---- opening balances and one row
@@ -306,14 +383,7 @@ namespace AssetExpert.Tests
             int a = y.Asset("DTO" + Run, "SLM", 10, 10000, y.From);
             var b = new Site();
             b.Calculate(y);
-            Action<string> open = locked =>
-            {
-                b.Get("OpeningBalances.aspx?pgID=72&lvl=1");
-                b.Post("ddlBook", new Dictionary<string, string> { { "ddlBook", "Book2" } });
-                b.Post("ddlPeriods", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlPeriods", y.Period.ToString() } });
-                b.Post("ddlSubPeriods", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlPeriods", y.Period.ToString() }, { "ddlSubPeriods", y.SubPeriod + "|" + locked } });
-            };
-            open("0");
+            b.OpeningBalances(y);
             Assert.Equal("1000", b.Row("DTO" + Run)[7]);
             // CSV of the list
             b.Post("RadToolBar1", null, "1");
@@ -330,7 +400,7 @@ namespace AssetExpert.Tests
             Sql("update tbl_subperiods set locked=1 where subperiod_pid=@p0", y.SubPeriod);
             try
             {
-                open("1");
+                b.OpeningBalances(y, "1");
                 b.Post("RadToolBar1", new Dictionary<string, string> { { b.Box("DTO" + Run), "on" } }, "0");
                 Assert.Equal("Asset depreciation cannot be recalculated for the locked subperiod", b.Message);
             }
@@ -355,6 +425,9 @@ namespace AssetExpert.Tests
             Assert.Equal("Record successfully updated", b.Message);
             Assert.Equal(900.0, Convert.ToDouble(y.Balance(a, "depreciation")));
             Assert.Equal(9100.0, Convert.ToDouble(y.Balance(a, "closingbal")));
+            // the list and its exports read the balances view, refilled for the edited asset
+            b.OpeningBalances(y);
+            Assert.Equal("900", b.Row("DTR" + Run)[7]);
         }
 
         // ---- the IT book (block-wise, year by year)
@@ -450,6 +523,27 @@ namespace AssetExpert.Tests
             Assert.Equal(Math.Round(3650.0 * 100 / ((y.To - y.From).Days + 1), 2).ToString(), row[3]);
             b.PostBack(new Dictionary<string, string> { { "btnPrint", "Print" } });
             Assert.Matches("value=\"1\"[^>]*hdnPrint|hdnPrint[^>]*value=\"1\"", b.Html);
+        }
+
+        [Fact]
+        public void ViewPlOpensFromTheSaleListForTheCheckedSale()
+        {
+            int co = Company();
+            var y = new Year("Book2", 0, co);
+            int a = y.Asset("DTQ" + Run, "SLM", 10, 36500, y.From);
+            DateTime on = y.From.AddDays(99);
+            int sale = Id("insert into tbl_assetsale(assetsaledate,voucherno,company_fid) values(@p0,@p1,@p2)", on, "DTQ" + Run, co);
+            Sql("insert into tbl_assetsaledetails(assetdetail_fid,assetsale_fid,company_fid,assetsalevalue) values(@p0,@p1,@p2,5000)", a, sale, co);
+            var b = new Site(co);
+            b.Get("AssetSale.aspx?pgID=53&lvl=1");
+            // the toolbar's item opens ViewPL (rights of page 74) with the checked row's id (last cell) and date (sixth from last)
+            Assert.Contains("return OpenPL();", b.Html);
+            Assert.Contains("MDI.Open('74', 'ViewPL.aspx?mode=Sale&id=' + encodeURIComponent(text(1)) + '&date=' + encodeURIComponent(text(6)))", b.Html);
+            string[] row = b.Row("DTQ" + Run);
+            Assert.Equal(sale.ToString(), row[row.Length - 1]);
+            b.Get("ViewPL.aspx?mode=Sale&id=" + row[row.Length - 1] + "&date=" + row[row.Length - 6] + "&pgID=74");
+            // 36500 x 10% x 100 days / the year's days
+            Assert.Equal(Math.Round(3650.0 * 100 / ((y.To - y.From).Days + 1), 2).ToString(), b.Row("DTQ" + Run)[3]);
         }
 
         [Fact]
