@@ -525,6 +525,23 @@ namespace AssetExpert.Tests
             Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
         }
 
+        [Fact]
+        public void UdfValueEditedFromTheUdfTabsEditRowIsSaved()
+        {
+            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "H25Field" + Run);
+            var b = new Browser();
+            int id = NewAsset(b, "H25U" + Run);
+            Sql("insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values(@p0,@p1,'red')", udf, id);
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgMiscellaneous" } });
+            string type = Regex.Match(b.Html, "OpenUdf\\('(\\w)'\\);\">Edit<").Groups[1].Value;
+            b.Get("AddUdfDetailData.aspx?type=" + type + "&udf=" + udf + "&assid=" + id + "&udfText=H25Field" + Run + "&pgID=40&lvl=1");
+            Assert.Contains("value=\"red\"", b.Html);
+            b.PostBack(new Dictionary<string, string> { { "txtName", "green" }, { "btnSubmit", Regex.Match(b.Html, "name=\"[^\"]*btnSubmit\" value=\"(\\w+)\"").Groups[1].Value } });
+            Assert.Equal("green", Sql("select group_concat(udfdata) from tbl_udfdetails where udf_fid=@p0 and assetdetail_fid=@p1", udf, id));
+            Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
+        }
+
         // ---- the common filter
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Web;
 using AssetExpert.Tests;
+using MySql.Data.MySqlClient;
 using Xunit;
 using static AssetExpert.Tests.WebSession;
 
@@ -30,6 +31,13 @@ public class TransactionsATests : IDisposable
     class Site : WebSession.Browser
     {
         public Site() { AllFields = true; Location(); LogIn(WebSession.Password); }
+        /// <summary>Logged in as the admin of company H25TA (Own()), by the login page's form.</summary>
+        public Site(long company)
+        {
+            AllFields = true;
+            Get("login.aspx");
+            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", OwnUser }, { "hdnCompanyID", company.ToString() }, { "txtLoginPassword", OwnPwd }, { "btnLoginSubmit", "Login" } });
+        }
         public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
 
         /// <summary>Opens path, sets the given fields (content names) and clicks the button.</summary>
@@ -495,5 +503,102 @@ public class TransactionsATests : IDisposable
             : new Dictionary<string, string> { { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
         Assert.Contains(">" + a + "<", page);
         Assert.DoesNotContain(">" + b + "<", page);
+    }
+
+    // ---------------------------------------------------------------- a company of its own beside DEMO
+
+    const string OwnUser = "h25ta", OwnPwd = "h25ta-pw";
+
+    /// <summary>Company H25TA, made by sp_company as first-company.sql makes DEMO (its admin h25ta), with the location
+    /// named given to its admin (read at login); gives company and location.</summary>
+    static long[] Own(string location = "H25 location")
+    {
+        using (var con = new MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
+            + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
+        {
+            con.Open();
+            var cmd = new MySqlCommand("CALL sp_company('H25TA','H25TA','','',@u,@p,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
+            cmd.Parameters.AddWithValue("@u", OwnUser);
+            cmd.Parameters.AddWithValue("@p", OwnPwd);
+            if (Id("select count(*) from tbl_company where companycode='H25TA'") == 0) cmd.ExecuteNonQuery();
+        }
+        long c = Id("select company_pid from tbl_company where companycode='H25TA'");
+        object id = Scalar("select location_pid from tbl_location where locationname=@p1 and company_fid=@p0", c, location);
+        long loc = id == null ? Id("insert into tbl_location(locationname, location_ParentId, company_fid) values (@p1, 0, @p0); select last_insert_id()", c, location) : Convert.ToInt64(id);
+        Scalar("update tbl_usermaster set locations=concat(locations,',',@p0) where username=@p1 and company_fid=@p2 and concat(',',locations,',') not like concat('%,',@p0,',%')", loc, OwnUser, c);
+        return new[] { c, loc };
+    }
+
+    /// <summary>An asset of the company at the location (no category, no cost centre), its cost in the Companies Act book; its detail id.</summary>
+    static long OwnAsset(long[] own, string code)
+    {
+        long asset = Id("insert into tbl_assets(assetdescription, location_fid, company_fid) values (@p0, @p1, @p2); select last_insert_id()", "H25 asset " + code, own[1], own[0]);
+        long detail = Id("insert into tbl_assetdetails(asset_fid, assetcode, assetdetaildescription, assettype_fid, purchasedate, company_fid) values (@p0, @p1, @p1, 'ind', '2020-04-01', @p2); select last_insert_id()", asset, code, own[0]);
+        Scalar("insert into tbl_assetcost(assetdetail_fid, book_fid, cost, accdep, usedate, company_fid) values (@p0, 'Book2', 1000, 0, '2020-04-01', @p1)", detail, own[0]);
+        made.Add(new[] { asset, detail });
+        return detail;
+    }
+
+    /// <summary>
+    /// The asset picker opened from a sale saved on its Add page: after the pick it shows the opener the sale (its Edit
+    /// page, a GET) instead of reloading it, which re-posted its Submit and saved a second sale; the sale lists the asset.
+    /// </summary>
+    [Fact]
+    public void Picker_ShowsTheSaleWithoutSavingItAgain()
+    {
+        long[] own = Own();
+        Site site = new Site(own[0]);
+        string remarks = Unique("H25-S-"), code = Unique("H25P");
+        OwnAsset(own, code);
+        long party = Id("insert into tbl_party(partyname, company_fid) values (@p0, @p1); select last_insert_id()", remarks, own[0]);
+        Assert.Equal("success: Asset Sale was successfully inserted.", Message(site.Click("AddAssetSale.aspx?type=A&pgID=53", "btnSubmit", "Submit",
+            new Dictionary<string, string> { { "txtDate", "15-06-2061" }, { "ddlParty", party.ToString() }, { "txtRemarks", remarks } })));
+        long sale = Id("select assetsale_pid from tbl_assetsale where assetsaleremarks=@p0", remarks);
+        Pick(site, "Sale", sale, code);
+        Assert.DoesNotContain("location.reload()", site.Html);
+        Assert.Contains("'?type=E&pid=' + id", site.Html);
+        Assert.Contains(">" + code + "<", site.Get("AddAssetSale.aspx?type=E&pid=" + sale + "&pgID=53"));
+        Assert.Equal(1L, Id("select count(*) from tbl_assetsale where assetsaleremarks=@p0 and company_fid=@p1", remarks, own[0]));
+    }
+
+    /// <summary>
+    /// Relocation into an existing asset that has no cost centre (nor category): the move records the asset and
+    /// location it went to, which MstAsset's query for that asset no longer loses by an inner join.
+    /// </summary>
+    [Fact]
+    public void Relocation_IntoAnExistingAssetWithoutCostCentre()
+    {
+        long[] own = Own(), there = Own("H25 location 2");
+        Site site = new Site(own[0]);
+        string challan = Unique("H25-R-"), code = Unique("H25R");
+        long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H25T")));
+        site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" } });
+        long reloc = Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
+        string common = "RelocationCommon.aspx?relocateid=" + reloc + "&pgID=52";
+        string page = site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
+        string box = BoxIn(page, code, "chkAsset");
+        page = site.Post(common, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlLocationExist" }, { P + "mode", "rdoAddExist" }, { P + "ddlLocationExist", there[1].ToString() } });
+        page = site.Post(common, page, new Dictionary<string, string> { { box, "on" }, { P + "mode", "rdoAddExist" }, { P + "ddlAsset", target.ToString() }, { P + "btnSubmit", "Submit" } });
+        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        Assert.Equal(target + "|" + there[1], Scalar("select concat(newasset_fid, '|', newlocation_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
+    }
+
+    /// <summary>
+    /// An AMC's attachments: the AMC list opens AttachmentsComman_View for the checked AMC (PageCall=AMC, its id, the
+    /// page's own rights row 48), which is out of the menu; an attachment added there is listed for that AMC.
+    /// </summary>
+    [Fact]
+    public void Amc_AttachmentListedForTheAmc()
+    {
+        long[] own = Own();
+        Site site = new Site(own[0]);
+        Assert.DoesNotContain("AttachmentsComman_View.aspx", site.Get("Index.aspx"));
+        Assert.Contains("MDI.Open('48', 'AttachmentsComman_View.aspx?PageCall=AMC&Assetcompid=' + encodeURIComponent(pid))", site.Get("AssetAmc.aspx?pgID=50"));
+        long amc = Id("insert into tbl_assetamc(amcdocno, amcdocdate, company_fid) values (@p0, '2026-04-01', @p1); select last_insert_id()", Unique("H25-A-"), own[0]);
+        string name = Unique("H25 contract ");
+        site.Click("AttachmentsComman_Add.aspx?type=A&pid=&PageCall=AMC&Assetcompid=" + amc + "&pgID=48&lvl=1", "btnSubmit", "Submit",
+            new Dictionary<string, string> { { "txtAttachement", name }, { "txtDescription", "signed" } });
+        Assert.Contains(">" + name + "<", site.Get("AttachmentsComman_View.aspx?PageCall=AMC&Assetcompid=" + amc + "&pgID=48&lvl=1"));
     }
 }

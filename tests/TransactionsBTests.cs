@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using AssetExpert.Tests;
+using MySql.Data.MySqlClient;
 using Xunit;
 using static AssetExpert.Tests.WebSession;
 
@@ -22,6 +23,13 @@ public class TransactionsBTests : IDisposable
     class Site : WebSession.Browser
     {
         public Site() { AllFields = true; LogIn(WebSession.Password); }
+        /// <summary>Logged in as the admin of company H25TB (Own()), by the login page's form.</summary>
+        public Site(long company)
+        {
+            AllFields = true;
+            Get("login.aspx");
+            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", OwnUser }, { "hdnCompanyID", company.ToString() }, { "txtLoginPassword", OwnPwd }, { "btnLoginSubmit", "Login" } });
+        }
 
         public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
 
@@ -571,5 +579,96 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("2", Hidden(page, "hdnIsClose"));
         page = site.Get("Print.aspx");
         Assert.StartsWith("crPLMain/", HttpUtility.HtmlDecode(Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value));
+    }
+
+    // ---------------------------------------------------------------- a company of its own beside DEMO
+
+    const string OwnUser = "h25tb", OwnPwd = "h25tb-pw";
+
+    /// <summary>Company H25TB, made by sp_company as first-company.sql makes DEMO (its admin h25tb, location 0); its id.</summary>
+    static long Own()
+    {
+        using (var con = new MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
+            + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
+        {
+            con.Open();
+            var cmd = new MySqlCommand("CALL sp_company('H25TB','H25TB','','',@u,@p,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
+            cmd.Parameters.AddWithValue("@u", OwnUser);
+            cmd.Parameters.AddWithValue("@p", OwnPwd);
+            if (Id(Scalar("select count(*) from tbl_company where companycode='H25TB'")) == 0) cmd.ExecuteNonQuery();
+        }
+        return Id(Scalar("select company_pid from tbl_company where companycode='H25TB'"));
+    }
+
+    /// <summary>Physical verification's Add from the list (which always appends "&amp;pid=") opens and saves a verification for the company.</summary>
+    [Fact]
+    public void Verification_AddFromTheListOpens()
+    {
+        long co = Own();
+        Site site = new Site(co);
+        Assert.Contains("'AddAssetVerification.aspx?type=' + type + '&pid=' + encodeURIComponent(pid)", site.Get("AssetVerification.aspx?pgID=58&lvl=1"));
+        string date = RandomDate();
+        string page = site.Submit("AddAssetVerification.aspx?type=A&pid=&pgID=58&lvl=1", new Dictionary<string, string> { { "txtDate", date }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Verification was successfully created.", Message(page));
+        Assert.Equal(co, Id(Scalar("select company_fid from tbl_assetverification where assetverification_pid=@p0", Hidden(page, "hdnId"))));
+    }
+
+    /// <summary>
+    /// The handheld's upload for a company beside DEMO, where DEMO has an asset of the same code and a verification
+    /// of today: the company's own asset is marked verified on a verification of today of that company.
+    /// </summary>
+    [Fact]
+    public void Verification_HandheldUploadLandsInItsOwnCompany()
+    {
+        long co = Own();
+        string code = Code();
+        Asset(code);
+        if (Id(Scalar("select count(*) from tbl_assetverification where company_fid=1 and assetverificationdate=curdate()")) == 0)
+            Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values (curdate(), 1)");
+        long asset = Id(Scalar("insert into tbl_assets(assetdescription, company_fid, location_fid) values (@p0, @p1, 0); select last_insert_id()", code, co));
+        long detail = Id(Scalar("insert into tbl_assetdetails(asset_fid, assetcode, company_fid, parentid, assettype_fid) values (@p0, @p1, @p2, 0, 'ind'); select last_insert_id()", asset, code, co));
+        try
+        {
+            string varData = "{\\\"DBName\\\":\\\"" + Database + "\\\",\\\"CompanyId\\\":\\\"" + co + "\\\",\\\"LocationId\\\":\\\"0\\\",\\\"UserName\\\":\\\"hand2\\\"}";
+            string assets = "[{\\\"AssetCode\\\":\\\"" + code + "\\\",\\\"Remark\\\":\\\"ok\\\"}]";
+            WebClient wc = new WebClient();
+            wc.Headers[HttpRequestHeader.ContentType] = "application/json; charset=utf-8";
+            Assert.Contains("SucessCount : 1", wc.UploadString(WebSession.Site + "VerificationDetails.asmx/SaveVerificationData",
+                "{\"varData\":\"" + varData + "\",\"AssetData\":\"" + assets + "\",\"LocDtl\":\"\\\"Store\\\"\"}"));
+            Assert.Equal(co + "|" + co, Scalar("select concat(d.company_fid, '|', v.company_fid) from tbl_assetverificationdetail d join tbl_assetverification v on assetverification_pid=assetverification_fid "
+                + "where assetdetail_fid=@p0 and assetverificationdate=curdate()", detail));
+        }
+        finally { Scalar("delete from tbl_assetverificationdetail where assetdetail_fid=@p0; delete from tbl_assetdetails where assetdetail_pid=@p0; delete from tbl_assets where asset_pid=@p1", detail, asset); }
+    }
+
+    /// <summary>
+    /// Impairment's Print With Details: the list's filter is AssetFilter ?type=assets&amp;reptype=impairment, whose
+    /// "ids|book|amount|words" the list reads; Print.aspx then prints the report.
+    /// </summary>
+    [Fact]
+    public void Impairment_PrintWithDetails()
+    {
+        long co = Own();
+        Site site = new Site(co);
+        string remarks = "impaired " + Code();
+        long imp = Id(Scalar("insert into tbl_assetimpairment(impdate, impremarks, book_fid, company_fid) values ('2024-03-31', @p0, 'Book2', @p1); select last_insert_id()", remarks, co));
+        long asset = Id(Scalar("insert into tbl_assets(assetdescription, company_fid, location_fid) values (@p0, @p1, 0); select last_insert_id()", remarks, co));
+        long detail = Id(Scalar("insert into tbl_assetdetails(asset_fid, assetcode, company_fid, parentid, assettype_fid, purchasedate) values (@p0, @p1, @p2, 0, 'ind', '2023-04-01'); select last_insert_id()", asset, Code(), co));
+        Scalar("insert into tbl_assetimpairmentdetails(imp_fid, assetdetail_fid, impvalue, company_fid) values (@p0, @p1, 200, @p2)", imp, detail, co);
+        try
+        {
+            const string listUrl = "Impairment_View.aspx?pgID=60&lvl=1";
+            string list = site.Get(listUrl);
+            Assert.Contains("'AssetFilter.aspx?type=assets&reptype=impairment'", list);
+            site.Submit("AssetFilter.aspx?type=assets&reptype=impairment&pgID=60&lvl=1", new Dictionary<string, string> {
+                { "acq", "rdoDate" }, { "use", "rdoUsedateNone" }, { "exp", "rdoExpiryDateNone" }, { "btnSubmit", "Submit" } });
+            string ids = Hidden(site.Html, "hdnFilter");
+            string page = site.Post(listUrl, list, new Dictionary<string, string> { { RowBox(list, remarks), "on" }, { P + "hdnFilterIds", ids },
+                { Field(list, "ddlReportType"), "crImpairment_With_Details.rpt" }, { P + "btnSetSession", "Print" } });
+            Assert.Equal("1", Hidden(page, "hdnClose"));
+            Assert.StartsWith("crImpairment_With_Details", HttpUtility.HtmlDecode(Regex.Match(site.Get("Print.aspx"), "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value));
+        }
+        finally { Scalar("delete from tbl_assetimpairmentdetails where imp_fid=@p0; delete from tbl_assetdetails where assetdetail_pid=@p1; delete from tbl_assets where asset_pid=@p2", imp, detail, asset); }
     }
 }

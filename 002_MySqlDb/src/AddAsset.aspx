@@ -235,7 +235,7 @@
     <asp:View ID="viewMiscellaneous" runat="server">
 <telerik:RadToolBar ID="RadToolBar2" runat="server" OnButtonClick="RadToolBar2_ButtonClick"><Items>
 <telerik:RadToolBarButton Value="A" CommandName="A"><ItemTemplate><a href="#" onclick="return OpenUdf('A');">Add</a></ItemTemplate></telerik:RadToolBarButton>
-<telerik:RadToolBarButton Value="E" CommandName="E"><ItemTemplate><a href="#" onclick="return OpenUdf('E');">Edit</a></ItemTemplate></telerik:RadToolBarButton>
+<telerik:RadToolBarButton Value="E" CommandName="E"><ItemTemplate><a href="#" onclick="return OpenUdf('A');">Edit</a></ItemTemplate></telerik:RadToolBarButton>
 <telerik:RadToolBarButton Value="D" CommandName="D" Text="Delete" />
 </Items></telerik:RadToolBar>
 <telerik:RadGrid ID="dgUdf" runat="server" AutoGenerateColumns="false" OnNeedDataSource="dgUdf_NeedDataSource">

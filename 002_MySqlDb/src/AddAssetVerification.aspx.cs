@@ -51,7 +51,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
         btnSubmit.Attributes.Add("onclick", "if(checkForm('aspnetForm','ctl00_ContentPlaceHolder1_txtDate:Verification Date:date(dmy):1'))return true;else return false;");
         if (!IsPostBack)
         {
-            if (Request.QueryString["pid"] != null)
+            if (!string.IsNullOrEmpty(Request.QueryString["pid"]))
             {
                 ViewState["upid"] = Request.QueryString["pid"];
                 this.hdnId.Value = Request.QueryString["pid"];

@@ -27,6 +27,7 @@
                         <telerik:RadToolBarButton Text="Delete" CommandName="D" Value="D" />
                         <telerik:RadToolBarButton Value="dropdown"><ItemTemplate><asp:DropDownList ID="ddlReportType" runat="server" /></ItemTemplate></telerik:RadToolBarButton>
                         <telerik:RadToolBarButton Text="Print" Value="Print" onclick="return PrintReport('');" />
+                        <telerik:RadToolBarButton Text="Attachments" Value="T" onclick="return OpenAdd('T');" />
                     </Items>
                 </telerik:RadToolBar>
             </CommandItemTemplate>
@@ -59,6 +60,8 @@
                     }
                 if (pid == '') { alert('Please select a record.'); return false; }
             }
+            // T: the checked record's attachments (AttachmentsComman_View, with its own rights row 48)
+            if (type == 'T') return MDI.Open('48', 'AttachmentsComman_View.aspx?PageCall=DISCARD&Assetcompid=' + encodeURIComponent(pid));
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
             return MDI.Open(pg ? pg[1] : '', 'AddAssetDiscard.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
         }

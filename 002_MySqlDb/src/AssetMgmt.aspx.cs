@@ -1146,7 +1146,7 @@ public partial class AssetFilter : ViewStateToFS.BasePageViewState
                 {
                     strsql = objCat.SelectObject(strWhere);
                 }
-                if (Request.QueryString["reptype"] == "discard" || Request.QueryString["reptype"] == "sales" || Request.QueryString["reptype"] == "verification" || Request.QueryString["reptype"] == "writeoff" || Request.QueryString["reptype"] == "insurance" || Request.QueryString["reptype"] == "amc" || Request.QueryString["reptype"] == "warranty" || Request.QueryString["reptype"] == "Expiry" || Request.QueryString["reptype"] == "AssetNotVerified" || Request.QueryString["reptype"] == "split" || Request.QueryString["reptype"] == "AssetNotAmcInsurance" || Request.QueryString["reptype"] == "assetcard" || Request.QueryString["reptype"] == "AssetLabel")
+                if (Request.QueryString["reptype"] == "discard" || Request.QueryString["reptype"] == "sales" || Request.QueryString["reptype"] == "verification" || Request.QueryString["reptype"] == "writeoff" || Request.QueryString["reptype"] == "insurance" || Request.QueryString["reptype"] == "amc" || Request.QueryString["reptype"] == "warranty" || Request.QueryString["reptype"] == "Expiry" || Request.QueryString["reptype"] == "AssetNotVerified" || Request.QueryString["reptype"] == "split" || Request.QueryString["reptype"] == "impairment" || Request.QueryString["reptype"] == "AssetNotAmcInsurance" || Request.QueryString["reptype"] == "assetcard" || Request.QueryString["reptype"] == "AssetLabel")
                 {
                     hdnFilter.Value = (Conversion.C.IsEmpty(strsql)) ? "-1" : strsql.ToString()+"|"+ddlBook.SelectedItem.Value+"|"+ddlAmountIn.SelectedItem.Value+"|"+ddlAmountIn.SelectedItem.Text;
                 }

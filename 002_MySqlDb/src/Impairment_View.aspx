@@ -55,7 +55,7 @@
         }
         // The transaction's own filter: it fills Session["Reports"], then the list reloads from it (hdnSubFilter=1).
         function CallFilter() { return MDI.Open(PgID(), 'SubFilterDiscard.aspx?type=Impairment'); }
-        function OpenFilter() { return MDI.Open(PgID(), 'AssetFilter.aspx?type=report&reptype=impairment'); }
+        function OpenFilter() { return MDI.Open(PgID(), 'AssetFilter.aspx?type=assets&reptype=impairment'); }
         // The filter page calls back here once Session["Reports"] holds its criteria: the grid reloads from them.
         function SubFilterDone() { document.getElementById('<%= hdnSubFilter.ClientID %>').value = '1'; __doPostBack('<%= dgData.UniqueID %>', 'Page$0'); }
         // Print: the common filter (AssetFilter) gives back "filters|book|amount|words" for the chosen report; the

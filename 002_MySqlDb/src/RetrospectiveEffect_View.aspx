@@ -53,7 +53,5 @@
             if (type != 'A' && pid == '') { alert('Please select a record.'); return false; }
             return MDI.Open(PgID(), AddPage() + '?type=' + type + '&pid=' + encodeURIComponent(pid));
         }
-        // The transaction's own filter: it fills Session["Reports"], then the list reloads from it (hdnSubFilter=1).
-        function OpenFilter() { return MDI.Open(PgID(), 'AssetFilter.aspx?type=report'); }
     </script>
 </asp:Content>

@@ -154,7 +154,7 @@ public class VerificationDetails : System.Web.Services.WebService
             DataTable dt = new DataTable();
             DAL.DataTier dtr = new DAL.DataTier();
             string Query = "";
-            Query = "select * from tbl_assetdetails where assetcode ='" + Esc(AssetCode) + "'";
+            Query = "select * from tbl_assetdetails where assetcode ='" + Esc(AssetCode) + "' and company_fid=" + CompanyId;
 
             dt = dtr.ExecuteDataTable(Query, out dtr.Err);
             int result;
@@ -266,7 +266,7 @@ public class VerificationDetails : System.Web.Services.WebService
 
         String sqlFormattedDate1 = CurrentDT.ToString("yyyy-MM-dd");
 
-        sqlFormattedDateOne = "select * from tbl_assetverification where assetverificationdate = '" + sqlFormattedDate1 + "' limit 1";
+        sqlFormattedDateOne = "select * from tbl_assetverification where assetverificationdate = '" + sqlFormattedDate1 + "' and company_fid=" + Users.CompanyId + " limit 1";
         DataTable dtExisting = dtr.ExecuteDataTable(sqlFormattedDateOne, out dtr.Err);
 
 
@@ -287,7 +287,7 @@ public class VerificationDetails : System.Web.Services.WebService
 
         if (Conversion.C.Int(outvalue) > 0)
         {
-            sqlFormattedDateOne = "select * from tbl_assetverification where assetverificationdate = '" + sqlFormattedDate1 + "' limit 1 ";
+            sqlFormattedDateOne = "select * from tbl_assetverification where assetverificationdate = '" + sqlFormattedDate1 + "' and company_fid=" + Users.CompanyId + " limit 1 ";
             dt = dtr.ExecuteDataTable(sqlFormattedDateOne, out dtr.Err);
 
         }

@@ -49,7 +49,7 @@
         function OpenEdit() { var c = CheckedRow(); return c != null && MDI.Open(PgID(), 'AddSplitDetails.aspx?type=E&pid=' + c[3]); }
         // Print: the common filter gives back "filters|book|amount|words"; the page keeps it in Session["Reports"]
         // (btnSetSession), then hdnClose 1/2 opens Print.aspx.
-        function OpenFilter() { return MDI.Open(PgID(), 'AssetFilter.aspx?type=report&reptype=split'); }
+        function OpenFilter() { return MDI.Open(PgID(), 'AssetFilter.aspx?type=assets&reptype=split'); }
         function SetFilter(ids) { document.getElementById('<%= hdnFilterIds.ClientID %>').value = ids; document.getElementById('<%= btnSetSession.ClientID %>').click(); }
         window.onload = function () { var c = document.getElementById('<%= hdnClose.ClientID %>').value; if (c == '1' || c == '2') window.open('Print.aspx', '_blank'); };
     </script>

@@ -5,7 +5,7 @@
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
     <script type="text/javascript">
         // The asset picker of a transaction (?name=Discard|Sale|...&id=<transaction>): Search lists the assets the transaction
-        // may take, Filter narrows them through AssetFilter.aspx, Submit adds the checked ones (hdnSuccess 1: saved, the window closes).
+        // may take, Filter narrows them through AssetFilter.aspx, Submit adds the checked ones (hdnSuccess 1: saved; the opener then shows the record on its Edit page, a GET, and the window closes).
         function OpenFilter() { return OpenPopup('AssetFilter.aspx?type=assets'); }
         function FilterDone() { __doPostBack('ctl00$ContentPlaceHolder1$dgData', 'Page$0'); }
         // Retrospective changes and impairments only pick: the checked rows' ids (asset_pid for SubType=Asset) go to the
@@ -23,7 +23,7 @@
         window.onload = function () {
             if (PickOnly()) { el('btnPick').style.display = ''; el('ctl00_ContentPlaceHolder1_RadToolBar1').style.display = 'none'; }
             if (document.getElementById('ctl00_ContentPlaceHolder1_hdnSuccess').value == '1') {
-                if (window.opener && !window.opener.closed) window.opener.location.reload();
+                if (window.opener && !window.opener.closed) { var o = window.opener.location, id = /[?&]id=([^&]*)/.exec(location.search)[1]; o.href = o.pathname + '?type=E&pid=' + id + o.search.replace(/^\?/, '&').replace(/&(type|pid)=[^&]*/gi, ''); }
                 CloseWindow();
             }
         };

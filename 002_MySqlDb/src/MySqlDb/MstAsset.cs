@@ -159,8 +159,8 @@ namespace MySqlDb
             else
             {
                 uni = "0545";
-                query = "select block_fid,assetcategoryname,assetcategory_fid,costcentername,costcenter_fid ,locationname,location_fid,custodian_fid,department_fid,assetdescription from tbl_assets,"
-                        + "tbl_assetcategory,tbl_costcenter,tbl_location where assetcategory_fid=assetcategory_pid and costcenter_fid=costcenter_pid and location_fid=location_pid "
+                query = "select block_fid,assetcategoryname,assetcategory_fid,costcentername,costcenter_fid ,locationname,location_fid,custodian_fid,department_fid,assetdescription from tbl_assets left join tbl_assetcategory on assetcategory_fid=assetcategory_pid left join tbl_costcenter on costcenter_fid=costcenter_pid,"
+                        + "tbl_location where location_fid=location_pid "
                         + "and asset_pid='" + fld.Asset_Pid + "' and tbl_assets.company_fid='" + Users.CompanyId + "'";
             }
 
