@@ -63,4 +63,33 @@ public class ControlRightsTests
             Scalar("delete from tbl_rights where usertype_id_fk=@p0", co[1]);
         }
     }
+
+    [Fact]
+    public void AssignRightsTicksTheRoleChosenNotTheUsersOwn()
+    {
+        int[] co = Company();
+        if (Convert.ToInt32(Scalar("select count(*) from tbl_usertypes where company_fid=@p0 and usertype='Viewer'", co[0])) == 0)
+            Scalar("insert into tbl_usertypes(company_fid, usertype) values(@p0, 'Viewer')", co[0]);
+        string viewer = Scalar("select usertype_id_pk from tbl_usertypes where company_fid=@p0 and usertype='Viewer'", co[0]).ToString();
+        try
+        {
+            var site = LogIn(co[0]);
+            site.Get("AddDepartment.aspx?type=A&pgID=23&lvl=1");
+            string controls = HttpUtility.HtmlDecode(Regex.Match(site.Html, "name=\"" + Regex.Escape(P) + "RightsManager1\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+            site.Get("AssignRights.aspx");
+            site.PostBack(new Dictionary<string, string> { { "RightsManager1", controls }, { "ddlRoles", viewer }, { "__EVENTTARGET", P + "ddlRoles" } });
+            site.PostBack(new Dictionary<string, string> { { "RightsManager1", controls }, { "btnSubmit", "Save" },
+                { "GridExtender1", "dgData||N%%Submit%%%%Button%%Hidden%%datakey:btnSubmit%%false|PostData|dgData{####,}" } });
+            // opened again, the Viewer's Submit, left unticked, shows unticked; the user's own role (no rights rows) has it ticked
+            site.Get("AssignRights.aspx");
+            site.PostBack(new Dictionary<string, string> { { "RightsManager1", controls }, { "ddlRoles", viewer }, { "__EVENTTARGET", P + "ddlRoles" } });
+            Assert.DoesNotContain("btnSubmit", Regex.Match(site.Html, "SelectedKeys=\"([^\"]*)\"").Groups[1].Value);
+            site.PostBack(new Dictionary<string, string> { { "RightsManager1", controls }, { "ddlRoles", co[1].ToString() }, { "__EVENTTARGET", P + "ddlRoles" } });
+            Assert.Contains("btnSubmit", Regex.Match(site.Html, "SelectedKeys=\"([^\"]*)\"").Groups[1].Value);
+        }
+        finally
+        {
+            Scalar("delete from tbl_rights where usertype_id_fk=@p0", viewer);
+        }
+    }
 }

@@ -51,7 +51,10 @@ public partial class AssignRights : ViewStateToFS.BasePageViewState
         if (ddlRoles.SelectedIndex > 0)
         {
             FamsData obj = (FamsData)GetInstance.GetClass("Rights");
-            DataTable dt = obj.SelectData(RightsManager1.GetCallingPage());
+            Hashtable ht = new Hashtable();
+            ht["pageId"] = RightsManager1.GetCallingPage();
+            ht["roleId"] = ddlRoles.SelectedValue;
+            DataTable dt = obj.SelectData(ht);
             string strIDs = "'0',";
             for (int i = 0; i < dt.Rows.Count; i++)
             {

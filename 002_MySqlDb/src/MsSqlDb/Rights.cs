@@ -25,7 +25,10 @@ namespace MsSqlDb
         public override DataTable SelectData(object o)
         {
             uni = "1141";
-            string strsql = "select * from tbl_rights where usertype_id_fk='" + Users.UserTypeId + "' and page='" + Esc(o.ToString()) + "'";
+            // AssignRights asks for the role it shows (pageId, roleId); a page asks for the user's own role
+            string role = Users.UserTypeId;
+            if (o is Hashtable) { role = Esc(((Hashtable)o)["roleId"].ToString()); o = ((Hashtable)o)["pageId"]; }
+            string strsql = "select * from tbl_rights where usertype_id_fk='" + role + "' and page='" + Esc(o.ToString()) + "'";
             DataTable dt = dtr.ExecuteDataTable(strsql, out dtr.Err);
             return dt;
         }

@@ -22,7 +22,10 @@ namespace MySqlDb
         public override DataTable SelectData(object o)
         {
             uni = "1141";
-            String query = "select * from tbl_rights where usertype_id_fk='" + Users.UserTypeId+"' and page='"+SqlText(o.ToString())+"'";
+            // AssignRights asks for the role it shows (pageId, roleId); a page asks for the user's own role
+            string role = Users.UserTypeId;
+            if (o is Hashtable) { role = SqlText(((Hashtable)o)["roleId"].ToString()); o = ((Hashtable)o)["pageId"]; }
+            String query = "select * from tbl_rights where usertype_id_fk='" + role+"' and page='"+SqlText(o.ToString())+"'";
             DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
             return dt;
         }
