@@ -180,6 +180,42 @@ public class AdminTests
         Assert.Contains(">new " + Run + "<", site.Html);
     }
 
+    [Fact]
+    public void TrackChangesPurgeLeavesAnotherCompanysEntries()
+    {
+        Scalar("insert into tbl_company(companyname, companycode) values (@p0, @p0)", "T" + Run);
+        string other = Convert.ToString(Scalar("select company_pid from tbl_company where companycode=@p0", "T" + Run));
+        string main = "PM" + Run, sub = "PS" + Run;
+        Scalar("insert into tbl_trackchanges(company_fid, user_fid, moddatenew, modtype, parenttype, typem, typename) values (@p0, 1, now() - interval 3 day, 'old', @p2, @p3, 'mine'), (@p1, 1, now() - interval 3 day, 'old', @p2, @p3, 'theirs')",
+            DemoId, other, main, sub);
+        try
+        {
+            var site = new Site();
+            site.Post("TrackChanges.aspx?pgID=114&lvl=1", new Dictionary<string, string> { { "ddlMainMenu", main }, { "__EVENTTARGET", P + "ddlMainMenu" } });
+            site.Post(new Dictionary<string, string> { { "txtUpTo", DateTime.Now.ToString("dd-MM-yyyy") }, { "btnDelete", "Delete" } });
+            Assert.Equal(0L, Count("select count(*) from tbl_trackchanges where typem=@p0 and company_fid=@p1", sub, DemoId));
+            Assert.Equal(1L, Count("select count(*) from tbl_trackchanges where typem=@p0 and company_fid=@p1", sub, other));
+        }
+        finally { Scalar("delete from tbl_trackchanges where company_fid=@p0; delete from tbl_company where company_pid=@p0", other); }
+    }
+
+    /// <summary>A role without the right to a page under FAMS/ gets the refusal page of the web root.</summary>
+    [Fact]
+    public void RefusedFamsPageShowsTheRefusal()
+    {
+        Scalar("insert into tbl_usertypes(company_fid, usertype) values (@p0, @p1)", DemoId, "N" + Run);
+        string role = Convert.ToString(Scalar("select usertype_id_pk from tbl_usertypes where usertype=@p0", "N" + Run));
+        Scalar("insert into tbl_usermaster(company_fid, username, password, usertype_id_fk, fname, locations) values (@p0, @p1, @p1, @p2, 'N', '0')", DemoId, "n" + Run, role);
+        try
+        {
+            var site = new Site(false);
+            site.Get("login.aspx");
+            site.PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", "n" + Run }, { "hdnCompanyID", DemoId.ToString() }, { "txtLoginPassword", "n" + Run }, { "btnLoginSubmit", "Login" } });
+            Assert.Contains("You are not authorised to open this page.", site.Get("FAMS/AddCompany.aspx?pgID=110&lvl=1"));
+        }
+        finally { Scalar("delete from tbl_usermaster where username=@p0; delete from tbl_usertypes where usertype_id_pk=@p1", "n" + Run, role); }
+    }
+
     // ---- directory servers
 
     [Fact]
@@ -349,6 +385,24 @@ public class AdminTests
         Assert.Contains("Company Deleted", site.Html);
         Assert.Equal(0L, Count("select count(*) from tbl_company where company_pid=@p0", id));
         Assert.Equal(0L, Count("select count(*) from tbl_department where company_fid=@p0", id));
+    }
+
+    [Fact]
+    public void DeleteCompanyKeepsTheOtherCompaniesRights()
+    {
+        Scalar("insert into tbl_company(companyname, companycode) values (@p0, @p0)", "R" + Run);
+        string id = Convert.ToString(Scalar("select company_pid from tbl_company where companycode=@p0", "R" + Run));
+        Scalar("insert into tbl_usertypes(company_fid, usertype) values (@p0, 'admin')", id);
+        string role = Convert.ToString(Scalar("select usertype_id_pk from tbl_usertypes where company_fid=@p0", id));
+        string demoRole = Convert.ToString(Scalar("select min(usertype_id_pk) from tbl_usertypes where company_fid=@p0", DemoId));
+        Scalar("insert into tbl_rights(controlid, page, render, usertype_id_fk) values (@p0, 'MasterDepartment', 'Hidden', @p1), (@p0, 'MasterDepartment', 'Hidden', @p2)", "btnR" + Run, role, demoRole);
+        try
+        {
+            new Site().Post("deletecompany.aspx", new Dictionary<string, string> { { "ddlCompany", id }, { "btnDel", "Delete" } });
+            Assert.Equal(0L, Count("select count(*) from tbl_rights where usertype_id_fk=@p0", role));
+            Assert.Equal(1L, Count("select count(*) from tbl_rights where controlid=@p0 and usertype_id_fk=@p1", "btnR" + Run, demoRole));
+        }
+        finally { Scalar("delete from tbl_rights where controlid=@p0", "btnR" + Run); }
     }
 
     [Fact]

@@ -316,6 +316,30 @@ public class AttachmentTests : IDisposable
     }
 
     /// <summary>
+    /// Print Barcodes through the common filter: the filter lists the barcode reports, but hands AssetBarcodes (which has its
+    /// own report list) the ids first; the PDF holds every asset the filter picked by description.
+    /// </summary>
+    [Fact]
+    public void Barcodes_PrintedFromTheFiltersHandOff()
+    {
+        var site = new Site();
+        string a = Unique("H26B"), b = Unique("H26C"), what = Unique("h26bc");
+        NewAsset(a, what); NewAsset(b, what);
+        int profile = NewProfile("barcode", "Code128", 1);
+        string filter = site.Get("AssetFilter.aspx?type=report&reptype=AssetBarCode");
+        Assert.Contains("xxAssetBarcode_Small_Label.rpt", filter);
+        Assert.Contains("options.length && !/[?&]reptype=AssetBarCode/i.test(location.search) ? F('ddlReports').value + '|'", filter);
+        filter = site.PostBack(new Dictionary<string, string> { { P + "txtDescription", what }, { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" }, { P + "btnSubmit", "Submit" } });
+        site.Get("AssetBarcodes.aspx?pgID=101&lvl=1");
+        site.PostBack(new Dictionary<string, string> { { P + "hdnFilterIds", Field(filter, "hdnFilter") + Field(filter, "hdnFilterText") },
+            { P + "ddlBarcodeProfiles", profile.ToString() }, { P + "btnSetSession", "Set" } });
+        var pdf = PrintedPdf(site);
+        Assert.Equal(2, pdf.NumberOfPages);
+        Assert.Contains("(" + a + ")", PageText(pdf, 1) + PageText(pdf, 2));
+        Assert.Contains("(" + b + ")", PageText(pdf, 1) + PageText(pdf, 2));
+    }
+
+    /// <summary>
     /// Printing labels: AssetLabel keeps the chosen lines (column and its text) with the filter's "ids|book|..." and
     /// the label profile; Print.aspx writes each asset's lines into the PDF, a "None" line left empty.
     /// </summary>

@@ -169,6 +169,23 @@ namespace AssetExpert.Tests
             Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_assetcategory where assetcategory_pid=@p0", main)));
         }
 
+        /// <summary>The list's "Sub Categories" link keeps the pgID it was opened with, so its Add window opens and saves.</summary>
+        [Fact]
+        public void SubCategoryAddedFromTheSubCategoriesLink()
+        {
+            var b = new Browser();
+            Scalar("insert into tbl_assetcategory(assetcategoryname,assetcategory_parentid,company_fid) values(@p0,0,@p1)", "Head " + Run, CompanyId);
+            string head = Convert.ToString(Scalar("select max(assetcategory_pid) from tbl_assetcategory where assetcategoryname=@p0", "Head " + Run));
+            b.Menu("MasterAssetCategory.aspx?Mode=Main");
+            b.Get(HttpUtility.HtmlDecode(Regex.Match(b.Html, "<a href=\"([^\"]*)\">Sub Categories</a>").Groups[1].Value));
+            string pg = HttpUtility.ParseQueryString(new Uri(b.Url).Query)["pgID"];
+            b.Get("AddAssetCetegory.aspx?type=A&Mode=Sub&pgID=" + pg + "&lvl=1");
+            b.Submit(new Dictionary<string, string> { { "txtName", "Child " + Run }, { "ddlData", head } });
+            Assert.Equal("Asset category was successfully created.", b.Message);
+            b.Get("MasterAssetCategory.aspx?Mode=Sub&pgID=" + pg + "&lvl=1");
+            Assert.Equal("Head " + Run, b.Row("Child " + Run)[6]);
+        }
+
         [Fact]
         public void RatesOfALockedPeriodAreNeitherAddedNorDeletedAndShowReadOnly()
         {

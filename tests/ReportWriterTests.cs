@@ -100,6 +100,23 @@ public class ReportWriterTests
         finally { RemoveAsset(asset); }
     }
 
+    /// <summary>Edit on the list takes the checked row's id from the cell that shows it and opens the report.</summary>
+    [Fact]
+    public void Report_EditFromTheListOpensIt()
+    {
+        var site = new Site();
+        string name = "Report RE" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        int report = SaveReport(site, name, "", "assetcode");
+        string master = Convert.ToString(WebSession.Scalar("select rpt_fid from tbl_reportmain where rptmain_pid = @p0", report));
+        string list = site.Get("ReportWriter_View.aspx?pgID=99&lvl=1");
+        list = site.Post("ReportWriter_View.aspx?pgID=99&lvl=1", list, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlRpt" }, { P + "ddlRpt", master } });
+        string row = Regex.Match(list, "<tr[^>]*>((?:(?!</tr>).)*" + name + "(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        string cell = Regex.Match(list, "r\\.cells\\[(\\d+)\\]\\.textContent").Groups[1].Value;
+        string id = Regex.Replace(Regex.Matches(row, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)[int.Parse(cell)].Groups[1].Value, "<[^>]*>", "").Trim();
+        Assert.Equal(report.ToString(), id);
+        Assert.Contains("value=\"" + name + "\"", site.Get("ReportWriter.aspx?type=E&RptMainID=" + id + "&MasterID=" + master + "&pgID=99&lvl=1"));
+    }
+
     /// <summary>A report whose condition names one asset code prints that asset and not the company's other assets.</summary>
     [Fact]
     public void Report_ConditionSelectsItsRows()

@@ -4,7 +4,7 @@
     <uc:Global ID="Global1" runat="server" />
     <script type="text/javascript">
         // The common asset filter. A link loads its tree (hdnId names it, btnLoad posts). After a submit hdnClose tells what the
-        // code left: 1 the filter (hdnFilter, hdnFilterText; the chosen report first where it lists reports) for the opener's hdnFilterIds, whose grid then reloads; 2 the report
+        // code left: 1 the filter (hdnFilter, hdnFilterText; the chosen report first where it lists reports, but not for AssetBarcodes, which has its own list) for the opener's hdnFilterIds, whose grid then reloads; 2 the report
         // to print (Session["Reports"]); 5 and 6 the filter kept in the session for the opener.
         function F(id) { return document.getElementById('ctl00_ContentPlaceHolder1_' + id); }
         function LoadTree(id) { F('hdnId').value = id; F('btnLoad').click(); return false; }
@@ -28,7 +28,7 @@
             if (c == '') return;
             if (c == '1' && o && !o.closed) {
                 var ids = o.document.getElementById('ctl00_ContentPlaceHolder1_hdnFilterIds'), ids2 = o.document.getElementById('ctl00_ContentPlaceHolder1_hdnFilterIds2');
-                if (ids) ids.value = (F('ddlReports') && F('ddlReports').options.length ? F('ddlReports').value + '|' : '') + F('hdnFilter').value + (/[?&]type=report/.test(location.search) ? F('hdnFilterText').value : '');
+                if (ids) ids.value = (F('ddlReports') && F('ddlReports').options.length && !/[?&]reptype=AssetBarCode/i.test(location.search) ? F('ddlReports').value + '|' : '') + F('hdnFilter').value + (/[?&]type=report/.test(location.search) ? F('hdnFilterText').value : '');
                 if (ids2) ids2.value = '1';
                 if (o.SetFilter && ids) o.SetFilter(ids.value); else if (o.FilterDone) o.FilterDone(); else if (o.__doPostBack) o.__doPostBack('', 'filter');
             }

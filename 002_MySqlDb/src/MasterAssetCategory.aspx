@@ -29,7 +29,7 @@
             return Open('AddAssetCategory2.aspx?type=A&Mode=' + mode + '&pid=' + encodeURIComponent(r.cells[3].textContent));
         }
     </script>
-    <div class="pageTitle"><a href="?Mode=Main">Asset Categories</a> | <a href="?Mode=Sub">Sub Categories</a></div>
+    <div class="pageTitle"><a href="?Mode=Main&amp;pgID=<%= HttpUtility.UrlEncode(Request.QueryString["pgID"]) %>&amp;lvl=<%= HttpUtility.UrlEncode(Request.QueryString["lvl"]) %>">Asset Categories</a> | <a href="?Mode=Sub&amp;pgID=<%= HttpUtility.UrlEncode(Request.QueryString["pgID"]) %>&amp;lvl=<%= HttpUtility.UrlEncode(Request.QueryString["lvl"]) %>">Sub Categories</a></div>
     <telerik:RadToolBar ID="RadToolBar1" runat="server" OnButtonClick="RadToolBar1_ButtonClick">
         <Items>
             <telerik:RadToolBarButton Value="A" CommandName="A"><ItemTemplate><a href="#" onclick="return OpenAdd('A');">Add</a></ItemTemplate></telerik:RadToolBarButton>

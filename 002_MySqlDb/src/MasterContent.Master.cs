@@ -34,7 +34,7 @@ public partial class MasterContent : System.Web.UI.MasterPage
                 {
                     if (dr[0]["usertype"].ToString().ToLower().IndexOf("|" + Users.UserTypeId + "|") < 0)
                     {
-                        Response.Redirect("autherror.htm");
+                        Response.Redirect("~/autherror.htm");
                         return;
                     }
                 }

@@ -5,11 +5,11 @@
     <msg:ActionMessage ID="ActionMessage1" runat="server" />
     <rm:RightsManager ID="RightsManager1" runat="server" />
     <script type="text/javascript">
-        // The report of the first checked row (rptmain_pid in the second cell); 0 for a new one.
+        // The report of the first checked row (rptmain_pid in the Id cell, after the grid's two hidden cells and the check box); 0 for a new one.
         function SelectedReport() {
             var boxes = el('ctl00_ContentPlaceHolder1_dgData').getElementsByTagName('input');
             for (var i = 0; i < boxes.length; i++)
-                if (boxes[i].type == 'checkbox' && boxes[i].checked) { var r = boxes[i]; while (r.tagName != 'TR') r = r.parentNode; return r.cells[1].textContent; }
+                if (boxes[i].type == 'checkbox' && boxes[i].checked) { var r = boxes[i]; while (r.tagName != 'TR') r = r.parentNode; return r.cells[3].textContent; }
             return '';
         }
         // Opens the report (A new, E edit, V view), its conditions (P print) or its options (O) for the chosen master report.

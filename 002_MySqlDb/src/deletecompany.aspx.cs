@@ -150,8 +150,8 @@ public partial class deletecompany : BasePageViewState
         sSQL += "delete from tbl_udfdetails where udf_fid not in (select udf_pid from tbl_udfmaster );";
         sSQL += "delete from tbl_udfmaster where company_fid=" + companyid + ";";
         sSQL += "delete from tbl_usermaster where company_fid=" + companyid + ";";
-        sSQL += "delete from tbl_rights where usertype_id_fk in (select usertype_id_fk from tbl_usertypes where company_fid=" + companyid + ");";
-        sSQL += "delete from tbl_rights where usertype_id_fk not in (select usertype_id_fk from tbl_usertypes );";
+        sSQL += "delete from tbl_rights where usertype_id_fk in (select usertype_id_pk from tbl_usertypes where company_fid=" + companyid + ");";
+        sSQL += "delete from tbl_rights where usertype_id_fk not in (select usertype_id_pk from tbl_usertypes );";
         sSQL += "delete from tbl_usertypes where company_fid=" + companyid;
         string[] sqls = sSQL.Split(';');
         string allerrors = "";

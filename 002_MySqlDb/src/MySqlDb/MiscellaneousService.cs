@@ -128,7 +128,7 @@ namespace MySqlDb
         public override int DeleteData(object o)
         {
             string[] autolog = o.ToString().Split('|');
-            string sqls = "delete from tbl_trackchanges where ifnull(moddate,moddatenew)<= '" + MySqlHelper.EscapeString(Conversion.C.Str(DataTier.yymmdd(autolog[2]))) + "' and parenttype='" + MySqlHelper.EscapeString(autolog[0]) + "' and typem='" + MySqlHelper.EscapeString(autolog[1]) + "';";
+            string sqls = "delete from tbl_trackchanges where ifnull(moddate,moddatenew)<= '" + MySqlHelper.EscapeString(Conversion.C.Str(DataTier.yymmdd(autolog[2]))) + "' and parenttype='" + MySqlHelper.EscapeString(autolog[0]) + "' and typem='" + MySqlHelper.EscapeString(autolog[1]) + "' and company_fid=" + Users.CompanyId + ";";
             int i = dtr.UpdateDB(sqls, out dtr.Err);
             if (i > 0)
                 DisplayMessage.ShowMessage(MessageType.Sucess, "Track changes was successfully deleted.", dtr.Err);
