@@ -121,7 +121,7 @@ public partial class AssetFilter : ViewStateToFS.BasePageViewState
         {
             tdReports.Visible = false;
         }
-        else if (reptype == "acquisitiondate" || reptype == "acquisitionvoucher" || reptype == "assetcostbreakup" || reptype == "assetnotamcinsurance" || reptype == "assetledger" || reptype == "udf" || reptype == "relocation" || reptype == "assetattachment" || reptype == "wip" || reptype == "acquisitiondategroup1" || reptype == "acquisitiondategroup2")
+        else if (reptype == "acquisitiondate" || reptype == "acquisitionvoucher" || reptype == "assetcostbreakup" || reptype == "assetnotamcinsurance" || reptype == "assetledger" || reptype == "udf" || reptype == "assetrelocation" || reptype == "assetattachment" || reptype == "wip" || reptype == "acquisitiondategroup1" || reptype == "acquisitiondategroup2")
         {
             btnSubmit.Text = "Print";
             btnClose.Visible = true;

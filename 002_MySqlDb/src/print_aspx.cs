@@ -442,7 +442,8 @@ public partial class Print : ViewStateToFS.BasePageViewState
         Hashtable ht = (Hashtable)Session["Reports"];
 
         FamsData obj = (FamsData)GetInstance.GetClass("Reports");
-        dsReports ds = obj.ReturnDsReports(ht);
+        // ViewPL's print ("pl") brings its computed data set along, as ViewDep's callers do.
+        dsReports ds = Conversion.C.Str(ht["type"]) == "pl" ? (dsReports)ht["ds"] : obj.ReturnDsReports(ht);
         try
         {
             ReportDocument rpt2 = new ReportDocument();
@@ -630,7 +631,7 @@ public partial class Print : ViewStateToFS.BasePageViewState
             {
                 Call3CD();
             }
-            else if (type == "ProfitLoss")
+            else if (type == "ProfitLoss" || type == "pl")
             {
                 ViewPL();
             }

@@ -456,9 +456,217 @@ namespace MySqlDb
 
 
             // Transaction reports
+            int div = Conversion.C.Int(ht["amount"]) > 0 ? Conversion.C.Int(ht["amount"]) : 1;
+            string filterIds = Regex.Replace(Conversion.C.Str(ht["commonfilterids"]), "[^0-9,]", "").Trim(',');
+            string subIds = ht.ContainsKey("subfilterids") ? Regex.Replace(Conversion.C.Str(ht["subfilterids"]), "[^0-9,]", "") : "";
+            if (filterIds == "0") filterIds = "";
+            if (type == "ProfitLoss")
+            {
+                // The sales, discards and valuations of the filter: each one's assets computed to its date as ViewPL computes them.
+                string from = DataTier.yy_mm_dd(Conversion.C.Str(ht["DateFrom"]));
+                string to = Conversion.C.IsEmpty(ht["DateTo"]) ? from : DataTier.yy_mm_dd(Conversion.C.Str(ht["DateTo"]));
+                DataTable tr = ReportTable(ds, "pltransactions", "select 'Sale' as mode, assetsale_pid as id, assetsaledate as dt from tbl_assetsale where company_fid=@p0 and find_in_set('SALE',@p1) and if(@p2>0, assetsale_pid=@p2, assetsaledate between @p4 and @p5)"
+                    + " union all select 'Discard', assetdiscard_pid, assetdiscarddate from tbl_assetdiscard where company_fid=@p0 and find_in_set('DISCARD',@p1) and if(@p3>0, assetdiscard_pid=@p3, assetdiscarddate between @p4 and @p5)"
+                    + " union all select 'Valuation', assetmarketvaluation_pid, assetmarketvaluationdate from tbl_assetmarketvaluation where company_fid=@p0 and find_in_set('VALUATION',@p1) and book_fid=@p6 and assetmarketvaluationdate between @p4 and @p5",
+                    Users.CompanyId, Conversion.C.Str(ht["PLTypes"]), Conversion.C.Int(ht["SaleID"]), Conversion.C.Int(ht["DiscardID"]), from, to, Conversion.C.Str(ht["BookID"]));
+                ds.Tables.Remove(tr);
+                foreach (DataRow t in tr.Rows)
+                {
+                    string mode = Conversion.C.Str(t["mode"]);
+                    Hashtable htDep = new Hashtable();
+                    htDep["Type"] = mode;
+                    htDep["ID"] = Conversion.C.Int(t["id"]);
+                    string filter = mode == "Valuation" ? " and assetdetail_pid in (select assetdetail_fid from tbl_assetmarketvaluationdetails where assetmarketvaluation_fid=" + Conversion.C.Int(t["id"]) + ")" : ((FamsData)GetInstance.GetClass("DepAsOn")).GetStringData(htDep);
+                    if (filterIds != "") filter += " and assetdetail_pid in (" + filterIds + ")";
+                    DataTable dep = DepCalc.CalculateDep(Conversion.C.Str(ht["BookID"]), filter, Conversion.C.Date(t["dt"]).ToString("dd-MM-yyyy"), (mode == "Sale" ? DepCalc.DepCalcType.BookClosing : DepCalc.DepCalcType.AsOnDate), null, false, false, "");
+                    DataTable values = ReportTable(ds, "plvalues", "select assetdetail_fid, marketvalue as value from tbl_assetmarketvaluationdetails where assetmarketvaluation_fid=@p0 and @p1='Valuation' union all select assetdetail_fid, discardvalue from tbl_assetdiscarddetails where assetdiscard_fid=@p0 and @p1='Discard'", t["id"], mode);
+                    ds.Tables.Remove(values);
+                    foreach (DataRow r in new ViewPL().GroupByParentAsset(dep).ToTable().Rows)
+                    {
+                        DataRow dr = ds.Tables["dtPL"].NewRow();
+                        foreach (string c in new[] { "assetdetail_pid", "assetcode", "assetdetaildescription", "purchasedate" })
+                            dr[c] = r[c];
+                        dr["assetdescription"] = r["assetdetaildescription"];
+                        if (mode == "Valuation")
+                        {
+                            // A valuation's profit or loss is its market value less the written-down value.
+                            DataRow[] v = values.Select("assetdetail_fid=" + Conversion.C.Int(r["assetdetail_pid"]));
+                            r["assetsalevalue"] = v.Length > 0 ? v[0]["value"] : 0;
+                            r["pl"] = Conversion.C.Dbl(r["assetsalevalue"]) - Conversion.C.Dbl(r["actualval"]);
+                            dr["assetmarketvaluation_pid"] = t["id"];
+                            dr["assetmarketvaluationdate"] = t["dt"];
+                            dr["marketvalue"] = Math.Round(Conversion.C.Dbl(r["assetsalevalue"]) / div, 2);
+                        }
+                        else if (mode == "Discard")
+                        {
+                            DataRow[] v = values.Select("assetdetail_fid=" + Conversion.C.Int(r["assetdetail_pid"]));
+                            dr["assetdiscard_pid"] = t["id"];
+                            dr["assetdiscarddate"] = t["dt"];
+                            dr["discardvalue"] = Math.Round((v.Length > 0 ? Conversion.C.Dbl(v[0]["value"]) : 0) / div, 2);
+                        }
+                        else
+                        {
+                            dr["assetsale_pid"] = t["id"];
+                            dr["assetsaledate"] = t["dt"];
+                        }
+                        foreach (string c in new[] { "cost", "actopn", "totaldep", "actualval", "assetsalevalue", "pl" })
+                            dr[c] = Math.Round(Conversion.C.Dbl(r[c]) / div, 2);
+                        ds.Tables["dtPL"].Rows.Add(dr);
+                    }
+                }
+                return ReportCommon(ds, ht, "For period from " + Conversion.C.Str(ht["DateFrom"]) + " to " + Conversion.C.Str(ht["DateTo"] ?? ht["DateFrom"]), Conversion.C.Str(ht["BookName"]));
+            }
+            if (type == "relocation" || type == "assetrelocation")
+            {
+                // Each relocated asset with what it left and where it went; RelocationReport's choices, or the common filter's assets.
+                string sql = "select assetcode, assetdetaildescription, round(ifnull(cost,0)/@p1,2) as cost, date_format(assetrelocationdate,'%d/%m/%Y') as relocationdate, assetrelocationtransport as transport, assetrelocationchallanno as challanno, assetrelocationremarks as remarks,"
+                    + " ol.locationname as oldlococation, nl.locationname as newlocation, od.departmentname as olddepartment, nd.departmentname as newdepartment, oc.custodianname as oldcustodian, nc.custodianname as newcustodian,"
+                    + " occ.costcentername as oldcostcenter, ncc.costcentername as newcostcenter, ob.blockname as oldblockname, nb.blockname as newblockname, oac.assetcategoryname as oldassetcategoryname, nac.assetcategoryname as newassetcategoryname,"
+                    + " ou.assetusername as oldassetusername, nu.assetusername as newassetusername, serialno, chassisno, docno, modelno"
+                    + " from tbl_assetrelocation join tbl_assetrelocationdetails rd on rd.assetrelocation_fid=assetrelocation_pid join tbl_assetdetails on assetdetail_pid=rd.assetdetail_fid"
+                    + " left join tbl_assetcost on tbl_assetcost.assetdetail_fid=assetdetail_pid and tbl_assetcost.book_fid=@p2"
+                    + " left join tbl_assets oa on oa.asset_pid=rd.oldasset_fid left join tbl_assets na on na.asset_pid=rd.newasset_fid"
+                    + " left join tbl_block ob on ob.block_pid=oa.block_fid left join tbl_block nb on nb.block_pid=na.block_fid"
+                    + " left join tbl_assetcategory oac on oac.assetcategory_pid=oa.assetcategory_fid left join tbl_assetcategory nac on nac.assetcategory_pid=na.assetcategory_fid"
+                    + " left join tbl_location ol on ol.location_pid=rd.oldlocation_fid left join tbl_location nl on nl.location_pid=rd.newlocation_fid"
+                    + " left join tbl_department od on od.department_pid=rd.olddepartment_fid left join tbl_department nd on nd.department_pid=rd.newdepartment_fid"
+                    + " left join tbl_custodian oc on oc.custodian_pid=rd.oldcustodian_fid left join tbl_custodian nc on nc.custodian_pid=rd.newcustodian_fid"
+                    + " left join tbl_costcenter occ on occ.costcenter_pid=rd.oldcostcenter_fid left join tbl_costcenter ncc on ncc.costcenter_pid=rd.newcostcenter_fid"
+                    + " left join tbl_assetusers ou on ou.assetuser_pid=rd.oldassetuser_fid left join tbl_assetusers nu on nu.assetuser_pid=rd.newassetuser_fid"
+                    + " where tbl_assetrelocation.company_fid=@p0 and (@p3='' or find_in_set(assetdetail_pid,@p3))";
+                if (type == "assetrelocation")
+                {
+                    ReportTable(ds, "dtAssetRelocation", sql + " and assetdetail_pid in (" + Conversion.C.Str(ht["query"]) + ") order by assetrelocationdate", Users.CompanyId, div, Conversion.C.Str(ht["book"]), "");
+                    return ReportCommon(ds, ht, "", Conversion.C.Str(ht["bookname"]));
+                }
+                string[] keys = { "location", "department", "custodian", "costcenter", "assetuser" };
+                ArrayList args = new ArrayList { Users.CompanyId, div, Conversion.C.Str(ht["book"]), filterIds,
+                    Conversion.C.IsEmpty(ht["dtFrom"]) ? "" : DataTier.yy_mm_dd(Conversion.C.Str(ht["dtFrom"])), Conversion.C.IsEmpty(ht["dtTo"]) ? "" : DataTier.yy_mm_dd(Conversion.C.Str(ht["dtTo"])) };
+                sql += " and (@p4='' or assetrelocationdate>=@p4) and (@p5='' or assetrelocationdate<=@p5)";
+                for (int k = 0; k < keys.Length; k++)
+                {
+                    sql += " and (@p" + args.Count + "=0 or rd.old" + keys[k] + "_fid=@p" + args.Count + ") and (@p" + (args.Count + 1) + "=0 or rd.new" + keys[k] + "_fid=@p" + (args.Count + 1) + ")";
+                    args.Add(Conversion.C.Int(ht["old" + keys[k] + "_fid"]));
+                    args.Add(Conversion.C.Int(ht["new" + keys[k] + "_fid"]));
+                }
+                sql += " and (@p" + args.Count + "=0 or oa.assetcategory_fid=@p" + args.Count + ") and (@p" + (args.Count + 1) + "=0 or na.assetcategory_fid=@p" + (args.Count + 1) + ") order by assetrelocationdate";
+                args.Add(Conversion.C.Int(ht["oldassetcategory_fid"]));
+                args.Add(Conversion.C.Int(ht["newassetcategory_fid"]));
+                ReportTable(ds, "dtAssetRelocation", sql, args.ToArray());
+                return ReportCommon(ds, ht, "For period from " + Conversion.C.Str(ht["dtFrom"]) + " to " + Conversion.C.Str(ht["dtTo"]), Conversion.C.Str(ht["bookname"]));
+            }
+            if (type == "split")
+            {
+                // With details: each asset a split made, with its cost in the book; without: each split with its count.
+                if (Conversion.C.Str(ht["reptype"]) == "WithDetails")
+                    ReportTable(ds, "dtSplit", "select assetcode, assetcode1, assetdetaildescription as assetdescription, purchasedate, usedate, concat(round(quantity,0),' ',ifnull(measurementunitname,'')) as quantity, round(ifnull(cost,0)/@p1,2) as cost, round(ifnull(accdep,0)/@p1,2) as accdep,"
+                        + " assetsplitdate, assetsplitcount, assetsplitremarks, oldassetcode as oldAssetCode, oldassetdetaildescription as oldAssetdetailDescription, assetdetail_pid, assetsplit_pid"
+                        + " from tbl_assetsplit join tbl_assetsplitdetails on assetsplit_fid=assetsplit_pid join tbl_assetdetails on assetdetail_pid=newassetdetail_fid left join tbl_measurementunit on measurementunit_pid=measurementunit_fid"
+                        + " left join tbl_assetcost on tbl_assetcost.assetdetail_fid=assetdetail_pid and tbl_assetcost.book_fid=@p2"
+                        + " where tbl_assetsplit.company_fid=@p0 and (@p3='' or find_in_set(assetdetail_pid,@p3)) and (@p4='' or find_in_set(assetsplit_pid,@p4)) order by assetsplitdate, assetcode",
+                        Users.CompanyId, div, Conversion.C.Str(ht["book"]), filterIds, subIds);
+                else
+                    ReportTable(ds, "dtSplit", "select assetsplit_pid, assetsplitdate, assetsplitcount, assetsplitremarks, oldassetcode as oldAssetCode, oldassetdetaildescription as oldAssetdetailDescription from tbl_assetsplit"
+                        + " where company_fid=@p0 and (@p1='' or find_in_set(assetsplit_pid,@p1)) order by assetsplitdate", Users.CompanyId, subIds);
+                return ReportCommon(ds, ht, "", "");
+            }
+            if (type == "impairment")
+            {
+                // With details: each impaired asset with its impairment and cost in the book; without: each impairment's count and total.
+                if (Conversion.C.Str(ht["reptype"]) == "WithDetails")
+                    ReportTable(ds, "dtImpairment", "select imp_pid, impdate, impremarks, tbl_assetimpairment.book_fid, stopdep, impdtl_pid, assetdetail_pid as assetdetail_fid, round(ifnull(impvalue,0)/@p1,2) as impvalue, assetcode, assetdetaildescription as assetdescription, purchasedate,"
+                        + " concat(round(quantity,0),' ',ifnull(measurementunitname,'')) as quantity, round(ifnull(cost,0)/@p1,2) as cost"
+                        + " from tbl_assetimpairment join tbl_assetimpairmentdetails on imp_fid=imp_pid join tbl_assetdetails on assetdetail_pid=tbl_assetimpairmentdetails.assetdetail_fid left join tbl_measurementunit on measurementunit_pid=measurementunit_fid"
+                        + " left join tbl_assetcost on tbl_assetcost.assetdetail_fid=assetdetail_pid and tbl_assetcost.book_fid=@p2"
+                        + " where tbl_assetimpairment.company_fid=@p0 and (@p3='' or find_in_set(assetdetail_pid,@p3)) and (@p4='' or find_in_set(imp_pid,@p4)) order by impdate, assetcode",
+                        Users.CompanyId, div, Conversion.C.Str(ht["book"]), filterIds, subIds);
+                else
+                    ReportTable(ds, "dtImpairment", "select imp_pid, impdate, impremarks, book_fid, stopdep, count(impdtl_pid) as assetcount, round(sum(ifnull(impvalue,0))/@p1,2) as totalsum from tbl_assetimpairment left join tbl_assetimpairmentdetails on imp_fid=imp_pid"
+                        + " where tbl_assetimpairment.company_fid=@p0 and (@p2='' or find_in_set(imp_pid,@p2)) group by imp_pid order by impdate", Users.CompanyId, div, subIds);
+                return ReportCommon(ds, ht, "", "");
+            }
+            if (type == "AccessControl")
+            {
+                // Each chosen role's pages with its view, add, edit and delete rights, and the controls hidden from it on the page.
+                ReportTable(ds, "dtAccessControl", "select tbl_usertypes.usertype, page_id, replace(title,'^','') as title,"
+                    + " if(concat('|',ifnull(viewright,''),'|') like concat('%|',usertype_id_pk,'|%'),'Yes','No') as viewright, if(concat('|',ifnull(addright,''),'|') like concat('%|',usertype_id_pk,'|%'),'Yes','No') as addright,"
+                    + " if(concat('|',ifnull(editright,''),'|') like concat('%|',usertype_id_pk,'|%'),'Yes','No') as editright, if(concat('|',ifnull(deleteright,''),'|') like concat('%|',usertype_id_pk,'|%'),'Yes','No') as deleteright,"
+                    + " (select group_concat(controlid) from tbl_rights where usertype_id_fk=usertype_id_pk and page=page_id) as hiddencontrols"
+                    + " from tbl_usertypes join tbl_pages on concat('|',ifnull(tbl_pages.usertype,''),'|') like concat('%|',usertype_id_pk,'|%')"
+                    + " where tbl_usertypes.company_fid=@p0 and find_in_set(usertype_id_pk,@p1) and title not like '<hr%' order by usertype, menuindex", Users.CompanyId, Conversion.C.Str(ht["usertypepid"]));
+                return ReportCommon(ds, ht, "", "");
+            }
+            if (type == "AssetsNotVerified")
+            {
+                // The filter's assets last verified before the date (or never), with the days since.
+                ReportTable(ds, "dtRegister", "select * from (select assetdetail_pid, assetcode, assetcode1, assetdetaildescription, locationname, purchasedate, round(ifnull(cost,0)/@p1,2) as cost,"
+                    + " (select max(assetverificationdate) from tbl_assetverificationdetail join tbl_assetverification on assetverification_pid=assetverification_fid where assetdetail_fid=assetdetail_pid and ifnull(notverified,0)=0) as LastVerificationDate"
+                    + " from tbl_assetdetails join tbl_assets on asset_pid=asset_fid left join tbl_location on location_pid=location_fid left join tbl_assetcost on tbl_assetcost.assetdetail_fid=assetdetail_pid and tbl_assetcost.book_fid=@p2"
+                    + " where tbl_assetdetails.company_fid=@p0 and (@p3='' or find_in_set(assetdetail_pid,@p3))) a where ifnull(LastVerificationDate,'1900-01-01')<@p4 order by assetcode",
+                    Users.CompanyId, div, Conversion.C.Str(ht["book"]), filterIds, Conversion.C.Str(ht["filterdate"]));
+                foreach (DataRow r in ds.Tables["dtRegister"].Rows)
+                    if (!Conversion.C.IsEmpty(r["LastVerificationDate"])) r["DaysSinceLastVerification"] = (DateTime.Today - Conversion.C.Date(r["LastVerificationDate"])).Days;
+                return ReportCommon(ds, ht, "Not verified in the last " + Conversion.C.Str(ht["periodname"]), "");
+            }
+            if (type == "assetnotamcinsurance" || type == "assetcostbreakup" || type == "assetledger" || type == "UDF" || type == "assetattachment" || type == "wip")
+            {
+                // The common filter's assets (its query) with what the report lists of each.
+                string select = "select assetdetail_pid, assetcode, assetcode1, assetdetaildescription, locationname, purchasedate, usedate, round(ifnull(cost,0)/@p1,2) as cost, round(ifnull(accdep,0)/@p1,2) as accdep";
+                string from = " from tbl_assetdetails join tbl_assets on asset_pid=asset_fid left join tbl_location on location_pid=location_fid left join tbl_assetcost on tbl_assetcost.assetdetail_fid=assetdetail_pid and tbl_assetcost.book_fid=@p2";
+                string where = " where tbl_assetdetails.company_fid=@p0 and assetdetail_pid in (" + Conversion.C.Str(ht["query"]) + ")";
+                string sql = "";
+                if (type == "assetnotamcinsurance")
+                    sql = select + from + where + (Conversion.C.Str(ht["subtype"]) == "AssetsNotInsurance"
+                        ? " and not exists (select 1 from tbl_assetinsurancedetails join tbl_assetinsurance on assetinsurance_pid=assetinsurance_fid where assetdetail_fid=assetdetail_pid and curdate() between insurancefrom and insuranceupto)"
+                        : " and not exists (select 1 from tbl_assetamcdetails join tbl_assetamc on assetamc_pid=assetamc_fid where assetdetail_fid=assetdetail_pid and curdate() between amcfrom and amcupto)");
+                else if (type == "assetcostbreakup")
+                    sql = select + ", costbreakup_pid, details as assetcostbreakupdetails, round(ifnull(amount,0)/@p1,2) as assetcostbreakupamount, if(iswip=1,'WIP','Cost') as breakuptype" + from + " join tbl_assetcostbreakup on tbl_assetcostbreakup.assetdetail_fid=assetdetail_pid" + where;
+                else if (type == "assetledger")
+                    sql = "select * from (" + select + ", ifnull(usedate,purchasedate) as transdate, 'Acquisition' as breakuptype, round(ifnull(cost,0)/@p1,2) as debit, 0 as credit" + from + where
+                        + " union all " + select + ", assetsaledate, 'Sale', 0, round(ifnull(assetsalevalue,0)/@p1,2)" + from + " join tbl_assetsaledetails on tbl_assetsaledetails.assetdetail_fid=assetdetail_pid join tbl_assetsale on assetsale_pid=assetsale_fid" + where
+                        + " union all " + select + ", assetdiscarddate, 'Discard', 0, round(ifnull(discardvalue,0)/@p1,2)" + from + " join tbl_assetdiscarddetails on tbl_assetdiscarddetails.assetdetail_fid=assetdetail_pid join tbl_assetdiscard on assetdiscard_pid=assetdiscard_fid" + where
+                        + " union all " + select + ", assetwriteoffdate, if(type='W','Write off','Value adjustment'), if(type='W',0,round(ifnull(assetwriteoffvalue,0)/@p1,2)), if(type='W',round(ifnull(assetwriteoffvalue,0)/@p1,2),0)" + from + " join tbl_assetwriteoffdetails on tbl_assetwriteoffdetails.assetdetail_fid=assetdetail_pid join tbl_assetwriteoff on assetwriteoff_pid=assetwriteoff_fid" + where
+                        + ") l order by assetcode, transdate";
+                else if (type == "assetattachment")
+                    sql = select + ", attachmentname, attachmentdescription" + from + " join tbl_assetattachments on tbl_assetattachments.assetdetail_fid=assetdetail_pid" + where;
+                else if (type == "wip")
+                    sql = select + ", (select max(changedate) from tbl_wipstatus where tbl_wipstatus.assetdetail_fid=assetdetail_pid) as transdate, round((select sum(amount) from tbl_assetcostbreakup b where b.assetdetail_fid=assetdetail_pid and iswip=1)/@p1,2) as assetcostbreakupamount" + from + where + " and assettype_fid='wip'";
+                if (type == "UDF")
+                    ReportTable(ds, "dtUDF", "select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, udf_pid, fieldname, udfdata from tbl_assetdetails join tbl_udfdetails on tbl_udfdetails.assetdetail_fid=assetdetail_pid join tbl_udfmaster on udf_pid=udf_fid"
+                        + " where tbl_assetdetails.company_fid=@p0 and assetdetail_pid in (" + Conversion.C.Str(ht["query"]) + ") order by assetcode, fieldname", Users.CompanyId);
+                else
+                    ReportTable(ds, "dtRegister", sql + (type == "assetledger" ? "" : " order by assetcode"), Users.CompanyId, div, Conversion.C.Str(ht["book"]));
+                return ReportCommon(ds, ht, "", Conversion.C.Str(ht["bookname"]));
+            }
 
 
             return new Reports_old().ReturnDsReports(o);
+        }
+
+        /// <summary>
+        /// Fills the named table of ds (made with the query's columns where ds has none) from sql, its
+        /// values given as @p0, @p1, ... in that order; the table.
+        /// </summary>
+        DataTable ReportTable(dsReports ds, string table, string sql, params object[] values)
+        {
+            MySqlDataAdapter da = new MySqlDataAdapter(sql, DBConnStrings.GetConnStr());
+            for (int i = 0; i < values.Length; i++)
+                da.SelectCommand.Parameters.AddWithValue("@p" + i, values[i]);
+            da.Fill(ds, table);
+            return ds.Tables[table];
+        }
+
+        /// <summary>The report's heading row (dtCommon): company, period, book and amounts as the page chose them; ds.</summary>
+        dsReports ReportCommon(dsReports ds, Hashtable ht, string periodname, string bookname)
+        {
+            DataRow row = ds.Tables["dtCommon"].NewRow();
+            row["companyname"] = Users.CompanyName;
+            row["periodname"] = periodname;
+            row["bookname"] = bookname;
+            row["amount"] = Conversion.C.Int(ht["amount"]) > 0 ? Conversion.C.Int(ht["amount"]) : 1;
+            row["amountinwords"] = Users.Currency + " ( in " + Conversion.C.Str(ht["amountinwords"]).ToLower() + "s )";
+            ds.Tables["dtCommon"].Rows.Add(row);
+            return ds;
         }
     }
 }

@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Web;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+namespace AssetExpert.Tests
+{
+    /// <summary>
+    /// Reports, part 2 (issue 23): profit/loss, relocation, split, impairment, access control, assets not verified and the
+    /// common filter's asset reports, printed through the page that keeps each in Session["Reports"] and Print.aspx, in a
+    /// company of this file's own (made by sp_company, admin H23Admin). Its year 2030-31 of Book2 has a category at SLM 10%;
+    /// the assets and transactions are written as the Add pages and the asset picker write them.
+    /// </summary>
+    [Collection("web")]
+    public class TransactionReportTests : IDisposable
+    {
+        const string P = "ctl00$ContentPlaceHolder1$", User = "H23Admin", Pwd = "h23-Pw", Book = "Book2";
+        static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7).ToUpperInvariant();
+        static readonly int Co, Location, OtherLocation, Category, Period;
+
+        static object Sql(string sql, params object[] args) { return Scalar(sql.Replace("@co", Co.ToString()), args); }
+        static int Id(string sql, params object[] args) { return Convert.ToInt32(Sql(sql + "; select last_insert_id()", args)); }
+
+        static TransactionReportTests()
+        {
+            if (Scalar("select company_pid from tbl_company where companycode='H23CO'") == null)
+                using (var con = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
+                    + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
+                {
+                    con.Open();
+                    var cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL sp_company('H23CO','H23CO','','',@p0,@p1,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                        + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
+                    cmd.Parameters.AddWithValue("@p0", User);
+                    cmd.Parameters.AddWithValue("@p1", Pwd);
+                    cmd.ExecuteNonQuery();
+                }
+            Co = Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode='H23CO'"));
+            Location = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H23 store " + Run);
+            OtherLocation = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H23 plant " + Run);
+            Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0,',',@p1) where username=@p2 and company_fid=@co", Location, OtherLocation, User);
+            object p = Sql("select period_pid from tbl_periods where book_fid=@p0 and company_fid=@co and periodfrom='2030-04-01'", Book);
+            Period = p != null ? Convert.ToInt32(p) : Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@co,365,'2030-04-01','2031-03-31',0)", Book);
+            if (p == null) Sql("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@co,@p0,'2030-04-01','2031-03-31')", Period);
+            Category = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,@p0,@p0,@co,1)", "H23 cat " + Run);
+            Sql("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p1,@co,@p2,'SLM',10)", Category, Book, Period);
+        }
+
+        /// <summary>The company's assets go again after each test: the evaluation copy holds 25 a company.</summary>
+        public void Dispose()
+        {
+            const string mine = "(select assetdetail_pid from tbl_assetdetails where company_fid=@co)";
+            foreach (string t in new[] { "tbl_assetcost", "tbl_assetrates", "tbl_assetsaledetails", "tbl_assetdiscarddetails", "tbl_assetmarketvaluationdetails", "tbl_assetrelocationdetails",
+                "tbl_assetimpairmentdetails", "tbl_assetverificationdetail", "tbl_assetcostbreakup", "tbl_assetattachments", "tbl_udfdetails", "tbl_assetamcdetails", "tbl_wipstatus" })
+                Sql("delete from " + t + " where assetdetail_fid in " + mine);
+            Sql("delete from tbl_assetsplitdetails where company_fid=@co; delete from tbl_assetsplit where company_fid=@co");
+            Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@co");
+        }
+
+        /// <summary>An asset of the category at the location, used from 1 April 2030, its cost in Book2 at SLM 10%; its detail id.</summary>
+        static int Asset(string code, double cost, string type = "ind", int location = 0)
+        {
+            int asset = Id("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,@p1,@co,@p2)", Category, code, location == 0 ? Location : location);
+            int detail = Id("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,company_fid,purchasedate,quantity,parentid) values(@p0,@p1,@p2,@p3,@co,'2030-04-01',1,0)", asset, code, code + " lathe", type);
+            Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,accdep,usedate) values(@p0,@p1,@co,@p2,0,'2030-04-01')", detail, Book, cost);
+            Sql("insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate,depmethod_fid,deprate) values(@p0,@p1,@co,@p2,0,'SLM',10)", detail, Book, Period);
+            return detail;
+        }
+
+        static string Code(string prefix) { return prefix + Run + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpperInvariant(); }
+
+        class Site : Browser
+        {
+            public Site()
+            {
+                AllFields = true;
+                Get("login.aspx");
+                PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", User }, { "hdnCompanyID", Co.ToString() }, { "txtLoginPassword", Pwd }, { "btnLoginSubmit", "Login" } });
+            }
+
+            /// <summary>Opens path and posts it back with the given fields (content names unless they start with ctl00).</summary>
+            public string Post(string path, Dictionary<string, string> fields)
+            {
+                Get(path);
+                var v = new Dictionary<string, string>();
+                foreach (var f in fields) v[f.Key.StartsWith("__") || f.Key.StartsWith("ctl00") ? f.Key : P + f.Key] = f.Value;
+                return PostBack(v);
+            }
+
+            /// <summary>The name of the first field whose name ends with end.</summary>
+            public string Name(string end) { return HttpUtility.HtmlDecode(Regex.Match(Html, "name=\"([^\"]*" + Regex.Escape(end) + ")\"").Groups[1].Value); }
+
+            /// <summary>Print.aspx as the page opens it (or in the given export format): the exported file's text.</summary>
+            public string Print(string export = null)
+            {
+                string page = Get("Print.aspx");
+                if (export != null) page = PostBack(new Dictionary<string, string> { { "ddlExp", export }, { "btnExp", "Export" } });
+                return Exported(page);
+            }
+
+            public string Exported(string page)
+            {
+                string file = HttpUtility.HtmlDecode(Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+                Assert.True(file != "" && file != "1", "Print.aspx exported nothing: " + Regex.Match(page, "id=\"Label1\"[^>]*>([^<]*)").Groups[1].Value);
+                return new System.Net.WebClient().DownloadString(WebSession.Site + "temp/" + file);
+            }
+        }
+
+        /// <summary>The cells of the report's row (HTML export) holding text, or null.</summary>
+        static string[] Row(string report, string text)
+        {
+            foreach (Match r in Regex.Matches(report, "<tr>(.*?)</tr>"))
+            {
+                var cells = new List<string>();
+                foreach (Match c in Regex.Matches(r.Groups[1].Value, "<td>(.*?)</td>")) cells.Add(HttpUtility.HtmlDecode(c.Groups[1].Value));
+                if (cells.Contains(text)) return cells.ToArray();
+            }
+            return null;
+        }
+
+        /// <summary>The value in the report's row holding text, under the column named column.</summary>
+        static string Cell(string report, string text, string column)
+        {
+            string[] row = Row(report, text);
+            Assert.True(row != null, "the report lists " + text + ":\n" + report);
+            foreach (Match t in Regex.Matches(report, "<table.*?</table>"))
+                if (Row(t.Value, text) != null)
+                {
+                    var heads = new List<string>();
+                    foreach (Match h in Regex.Matches(t.Value, "<th>(.*?)</th>")) heads.Add(h.Groups[1].Value);
+                    return row[heads.IndexOf(column)];
+                }
+            return null;
+        }
+
+        static string[] Cells(string report, string text, params string[] columns) { return Array.ConvertAll(columns, c => Cell(report, text, c)); }
+
+        static int Sale(int detail, string date, double value)
+        {
+            int party = Id("insert into tbl_party(partyname,company_fid) values(@p0,@co)", "H23 buyer " + Run);
+            int sale = Id("insert into tbl_assetsale(assetsaledate,party_fid,assetsaleremarks,company_fid) values(@p0,@p1,'H23 sale',@co)", date, party);
+            Sql("insert into tbl_assetsaledetails(assetsale_fid,assetdetail_fid,assetsalevalue,company_fid) values(@p0,@p1,@p2,@co)", sale, detail, value);
+            return sale;
+        }
+
+        /// <summary>
+        /// FAMS/PLReport (sale and discard, 9 July 2030, day 100 of the year): an asset of 36500 at SLM 10% sold for 35000 has
+        /// 36500 x 10% x 100/365 = 1000 depreciation, a written-down value of 35500 and a loss of 500; one discarded that day
+        /// loses its whole written-down value, 35500. The Excel export holds the rows too.
+        /// </summary>
+        [Fact]
+        public void ProfitLossOfASaleAndADiscardFromThePlReport()
+        {
+            string sold = Code("H23S"), discarded = Code("H23D");
+            Sale(Asset(sold, 36500), "2030-07-09", 35000);
+            int discard = Id("insert into tbl_assetdiscard(assetdiscarddate,company_fid) values('2030-07-09',@co)");
+            Sql("insert into tbl_assetdiscarddetails(assetdiscard_fid,assetdetail_fid,discardvalue,company_fid) values(@p0,@p1,0,@co)", discard, Asset(discarded, 36500));
+            var s = new Site();
+            s.Post("FAMS/PLReport.aspx", new Dictionary<string, string> { { "clistTypes$0", "on" }, { "clistTypes$1", "on" }, { "ddlBook", Book }, { "txtFromDt", "09-07-2030" },
+                { "hdnFilterIds", "|0|All assets" }, { "btnSetSession", "" } });
+            string report = s.Print();
+            Assert.Contains("<h2>crPLMain</h2>", report);
+            Assert.Equal(new[] { "36500", "1000", "35500", "35000", "-500" }, Cells(report, sold, "actopn", "totaldep", "actualval", "assetsalevalue", "pl"));
+            Assert.Equal(new[] { "35500", "-35500" }, Cells(report, discarded, "actualval", "pl"));
+            Assert.Contains("\t" + sold + "\t", s.Print("xls"));
+        }
+
+        /// <summary>ViewPL's Print ("pl") exports the data set the page computed, with crPLMain.</summary>
+        [Fact]
+        public void ViewPlPrintsItsComputedRows()
+        {
+            string sold = Code("H23V");
+            int sale = Sale(Asset(sold, 36500), "2030-07-09", 36000);
+            var s = new Site();
+            s.Get("ViewPL.aspx?mode=Sale&id=" + sale + "&date=09-07-2030&pgID=74&lvl=1");
+            s.PostBack(new Dictionary<string, string> { { P + "btnPrint", "Print" } });
+            string report = s.Print();
+            Assert.Contains("<h2>crPLMain</h2>", report);
+            Assert.Equal("500", Cell(report, sold, "pl"));
+        }
+
+        /// <summary>RelocationReport: the relocated asset with its old and new location and the date, as the page chose them.</summary>
+        [Fact]
+        public void RelocationReportListsTheMovesOfThePeriod()
+        {
+            string code = Code("H23R");
+            int detail = Asset(code, 1000, "ind", OtherLocation);
+            int reloc = Id("insert into tbl_assetrelocation(assetrelocationdate,assetrelocationchallanno,assetrelocationremarks,company_fid) values('2030-08-01','CH-23','H23 move',@co)");
+            Sql("insert into tbl_assetrelocationdetails(assetrelocation_fid,assetdetail_fid,oldlocation_fid,newlocation_fid,company_fid) values(@p0,@p1,@p2,@p3,@co)", reloc, detail, Location, OtherLocation);
+            var s = new Site();
+            s.Post("RelocationReport.aspx?type=relocation&pgID=66", new Dictionary<string, string> { { "ddlBook", Book }, { "txtCommonDateFrom", "01-04-2030" }, { "txtCommonDateTo", "31-03-2031" },
+                { "hdnFilterIds", "crRelocationReport_General.rpt|" + detail + "|" + code }, { "btnSetSession", "" } });
+            string report = s.Print();
+            Assert.Contains("<h2>crRelocationReport_General</h2>", report);
+            Assert.Equal(new[] { "01/08/2030", "CH-23", "H23 store " + Run, "H23 plant " + Run, "1000" },
+                Cells(report, code, "relocationdate", "challanno", "oldlococation", "newlocation", "cost"));
+        }
+
+        /// <summary>ViewSplit's With Details: each asset the chosen split made, with its cost in the book.</summary>
+        [Fact]
+        public void SplitReportListsTheAssetsOfTheChosenSplit()
+        {
+            string old = Code("H23O"), first = Code("H23A"), second = Code("H23B");
+            int split = Id("insert into tbl_assetsplit(assetdetail_fid,assetsplitcount,assetsplitdate,assetsplitremarks,oldassetcode,company_fid) values(@p0,2,'2030-09-01',@p1,@p1,@co)", Asset(old, 0), old);
+            Sql("insert into tbl_assetsplitdetails(assetsplit_fid,newassetdetail_fid,company_fid) values(@p0,@p1,@co),(@p0,@p2,@co)", split, Asset(first, 600), Asset(second, 400));
+            var s = new Site();
+            s.Get("ViewSplit.aspx?type=R&pgID=60");
+            var form = new Dictionary<string, string> { { s.Name("ddlReportType"), "crSplit_With_Details.rpt" }, { P + "hdnFilterIds", "0|" + Book + "|1|Actual" }, { P + "btnSetSession", "Print" } };
+            foreach (Match r in Regex.Matches(s.Html, "<tr[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+                if (r.Value.Contains(">" + old + "<")) form[HttpUtility.HtmlDecode(Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value)] = "on";
+            s.PostBack(form);
+            string report = s.Print();
+            Assert.Contains("<h2>crSplit_With_Details</h2>", report);
+            Assert.Equal(new[] { "600", old }, Cells(report, first, "cost", "oldAssetCode"));
+            Assert.Equal("400", Cell(report, second, "cost"));
+        }
+
+        /// <summary>Impairment_View's With Details (all impairments): the impaired asset with its impairment value.</summary>
+        [Fact]
+        public void ImpairmentReportListsTheImpairedAssets()
+        {
+            string code = Code("H23I");
+            int imp = Id("insert into tbl_assetimpairment(book_fid,impdate,impremarks,company_fid) values(@p0,'2030-10-01','H23 impairment',@co)", Book);
+            Sql("insert into tbl_assetimpairmentdetails(imp_fid,assetdetail_fid,impvalue,company_fid) values(@p0,@p1,2000,@co)", imp, Asset(code, 9000));
+            var s = new Site();
+            s.Get("Impairment_View.aspx?type=R&pgID=64");
+            s.PostBack(new Dictionary<string, string> { { s.Name("ddlReportType"), "crImpairment_With_Details.rpt" }, { P + "chkSelectAll", "on" },
+                { P + "hdnFilterIds", "0|" + Book + "|1|Actual" }, { P + "btnSetSession", "Print" } });
+            string report = s.Print();
+            Assert.Contains("<h2>crImpairment_With_Details</h2>", report);
+            Assert.Equal(new[] { "2000", "9000" }, Cells(report, code, "impvalue", "cost"));
+        }
+
+        /// <summary>The access-control report, opened from its menu row: each page the chosen role has, with its rights.</summary>
+        [Fact]
+        public void AccessControlReportListsTheRolesPagesAndRights()
+        {
+            string url = Convert.ToString(Scalar("select url from tbl_pages where title='Access Control Report'"));
+            Assert.Equal("AccessControlReports.aspx?type=AccessControl", url);
+            var s = new Site();
+            s.Get(url + "&pgID=113");
+            string report = s.Exported(s.PostBack(new Dictionary<string, string> { { s.Name("radLstRole"), "0" }, { P + "btnSubmit", "Print" } }));
+            Assert.Contains("<h2>crAccessControl_General_Report</h2>", report);
+            Assert.Equal(new[] { "admin", "Yes" }, Cells(report, "Access Control Report", "usertype", "viewright"));
+        }
+
+        /// <summary>
+        /// Assets Not Verified: the common filter lists its report (crAssetNotVerified_General); an asset verified today is left
+        /// out, one never verified is listed.
+        /// </summary>
+        [Fact]
+        public void AssetsNotVerifiedListsOnlyTheAssetsNotVerifiedLately()
+        {
+            string never = Code("H23N"), lately = Code("H23L");
+            int n = Asset(never, 100), l = Asset(lately, 100);
+            int ver = Id("insert into tbl_assetverification(assetverificationdate,company_fid) values(curdate(),@co)");
+            Sql("insert into tbl_assetverificationdetail(assetverification_fid,assetdetail_fid,notverified,company_fid) values(@p0,@p1,0,@co)", ver, l);
+            var s = new Site();
+            Assert.Contains("value=\"crAssetNotVerified_General.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=AssetNotVerified"));
+            s.Post("AssetNotVerified.aspx?type=AssetsNotVerified&pgID=102", new Dictionary<string, string> { { "txtValue", "30" }, { "ddlUnit", "Days" },
+                { "hdnFilterIds", "crAssetNotVerified_General.rpt|" + n + "," + l + "|" + Book + "|1|Actual|" }, { "btnSetSession", "Print" } });
+            string report = s.Print();
+            Assert.Contains("<h2>crAssetNotVerified_General</h2>", report);
+            Assert.NotNull(Row(report, never));
+            Assert.Null(Row(report, lately));
+        }
+
+        /// <summary>The common filter's reports (type=report&amp;reptype=..., Print) on the company's assets: what each lists.</summary>
+        [Theory]
+        [InlineData("assetnotamcinsurance&subreptype=AssetsNotAMC", "crAssetNotAmcInsurance_General.rpt", "N", "assetcode")]
+        [InlineData("assetcostbreakup", "crAssetCostBreakup_General.rpt", "B", "assetcostbreakupamount")]
+        [InlineData("assetledger", "crAssetLedger_General.rpt", "S", "credit")]
+        [InlineData("UDF", "crUDF_General.rpt", "U", "udfdata")]
+        [InlineData("assetrelocation", "crAssetRelocation_General.rpt", "R", "newlocation")]
+        [InlineData("assetattachment", "crAssetAttachment_General.rpt", "T", "attachmentname")]
+        [InlineData("wip", "crWIP_General.rpt", "W", "assetcostbreakupamount")]
+        public void CommonFilterReportListsWhatEachAssetHas(string reptype, string repname, string kind, string column)
+        {
+            string code = Code("H23" + kind), other = Code("H23X");
+            int d = Asset(code, 1000, kind == "W" ? "wip" : "ind"), x = Asset(other, 1000);
+            int amc = Id("insert into tbl_assetamc(amcdocno,amcfrom,amcupto,company_fid) values('H23 AMC','2000-01-01','2099-12-31',@co)");
+            Sql("insert into tbl_assetamcdetails(assetamc_fid,assetdetail_fid,company_fid) values(@p0,@p1,@co)", amc, x);
+            string expected = new Dictionary<string, string> { { "N", code }, { "B", "250" }, { "S", "700" }, { "U", "blue" }, { "R", "H23 plant " + Run }, { "T", "manual.pdf" }, { "W", "250" } }[kind];
+            if (kind == "B" || kind == "W") Sql("insert into tbl_assetcostbreakup(assetdetail_fid,details,amount,iswip,company_fid) values(@p0,'H23 part',250,@p1,@co)", d, kind == "W" ? 1 : 0);
+            if (kind == "S") Sale(d, "2030-07-09", 700);
+            if (kind == "U") Sql("insert into tbl_udfdetails(assetdetail_fid,udf_fid,udfdata) values(@p0,@p1,'blue')", d, Id("insert into tbl_udfmaster(fieldname,company_fid) values('Colour',@co)"));
+            if (kind == "R") Sql("insert into tbl_assetrelocationdetails(assetrelocation_fid,assetdetail_fid,oldlocation_fid,newlocation_fid,company_fid) values(@p0,@p1,@p2,@p3,@co)",
+                Id("insert into tbl_assetrelocation(assetrelocationdate,company_fid) values('2030-08-01',@co)"), d, Location, OtherLocation);
+            if (kind == "T") Sql("insert into tbl_assetattachments(assetdetail_fid,attachmentname,attachmentdescription,company_fid) values(@p0,'manual.pdf','H23 manual',@co)", d);
+            var s = new Site();
+            Assert.Contains("value=\"" + repname + "\"", s.Get("AssetFilter.aspx?type=report&reptype=" + reptype));
+            var form = new Dictionary<string, string> { { P + "ddlReports", repname }, { P + "btnSubmit", "Print" } };
+            foreach (Match m in Regex.Matches(s.Html, "<input[^>]*type=\"radio\" name=\"([^\"]*)\" value=\"([^\"]*)\" checked"))
+                form[m.Groups[1].Value] = m.Groups[2].Value;
+            s.PostBack(form);
+            string report = s.Print();
+            Assert.Contains("<h2>" + repname.Replace(".rpt", "") + "</h2>", report);
+            Assert.NotNull(Row(report, code));
+            Assert.Equal(expected, Cell(report, kind == "S" ? "Sale" : code, column));
+            if (kind == "N") Assert.Null(Row(report, other));
+        }
+
+        /// <summary>The Discard report With Details lists an asset that has no measurement unit (the join is a left join).</summary>
+        [Fact]
+        public void DiscardWithDetailsListsAnAssetWithoutAMeasurementUnit()
+        {
+            string code = Code("H23U");
+            int discard = Id("insert into tbl_assetdiscard(assetdiscarddate,assetdiscardremarks,company_fid) values('2030-07-09','H23 discard',@co)");
+            Sql("insert into tbl_assetdiscarddetails(assetdiscard_fid,assetdetail_fid,discardvalue,company_fid) values(@p0,@p1,300,@co)", discard, Asset(code, 800));
+            var s = new Site();
+            s.Get("AssetDiscard.aspx?type=R&pgID=54");
+            s.PostBack(new Dictionary<string, string> { { s.Name("ddlReportType"), "crDiscard_With_Details.rpt" }, { P + "chkSelectAll", "on" },
+                { P + "hdnFilterIds", "0|" + Book + "|1|Actual" }, { P + "btnSetSession", "Print" } });
+            Assert.Equal("300", Cell(s.Print(), code, "discardvalue"));
+        }
+    }
+}
