@@ -189,7 +189,7 @@ namespace AssetExpert.Tests
             int reloc = Id("insert into tbl_assetrelocation(assetrelocationdate,assetrelocationchallanno,assetrelocationremarks,company_fid) values('2030-08-01','CH-23','H23 move',@co)");
             Sql("insert into tbl_assetrelocationdetails(assetrelocation_fid,assetdetail_fid,oldlocation_fid,newlocation_fid,company_fid) values(@p0,@p1,@p2,@p3,@co)", reloc, detail, Location, OtherLocation);
             var s = new Site();
-            s.Post("RelocationReport.aspx?type=relocation&pgID=66", new Dictionary<string, string> { { "ddlBook", Book }, { "txtCommonDateFrom", "01-04-2030" }, { "txtCommonDateTo", "31-03-2031" },
+            s.Post("RelocationReport.aspx?type=relocation&pgID=90", new Dictionary<string, string> { { "ddlBook", Book }, { "txtCommonDateFrom", "01-04-2030" }, { "txtCommonDateTo", "31-03-2031" },
                 { "hdnFilterIds", "crRelocationReport_General.rpt|" + detail + "|" + code }, { "btnSetSession", "" } });
             string report = s.Print();
             Assert.Contains("<h2>crRelocationReport_General</h2>", report);
@@ -205,7 +205,7 @@ namespace AssetExpert.Tests
             int split = Id("insert into tbl_assetsplit(assetdetail_fid,assetsplitcount,assetsplitdate,assetsplitremarks,oldassetcode,company_fid) values(@p0,2,'2030-09-01',@p1,@p1,@co)", Asset(old, 0), old);
             Sql("insert into tbl_assetsplitdetails(assetsplit_fid,newassetdetail_fid,company_fid) values(@p0,@p1,@co),(@p0,@p2,@co)", split, Asset(first, 600), Asset(second, 400));
             var s = new Site();
-            s.Get("ViewSplit.aspx?type=R&pgID=60");
+            s.Get("ViewSplit.aspx?type=R&pgID=95");
             var form = new Dictionary<string, string> { { s.Name("ddlReportType"), "crSplit_With_Details.rpt" }, { P + "hdnFilterIds", "0|" + Book + "|1|Actual" }, { P + "btnSetSession", "Print" } };
             foreach (Match r in Regex.Matches(s.Html, "<tr[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
                 if (r.Value.Contains(">" + old + "<")) form[HttpUtility.HtmlDecode(Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value)] = "on";
@@ -224,7 +224,7 @@ namespace AssetExpert.Tests
             int imp = Id("insert into tbl_assetimpairment(book_fid,impdate,impremarks,company_fid) values(@p0,'2030-10-01','H23 impairment',@co)", Book);
             Sql("insert into tbl_assetimpairmentdetails(imp_fid,assetdetail_fid,impvalue,company_fid) values(@p0,@p1,2000,@co)", imp, Asset(code, 9000));
             var s = new Site();
-            s.Get("Impairment_View.aspx?type=R&pgID=64");
+            s.Get("Impairment_View.aspx?type=R&pgID=60");
             s.PostBack(new Dictionary<string, string> { { s.Name("ddlReportType"), "crImpairment_With_Details.rpt" }, { P + "chkSelectAll", "on" },
                 { P + "hdnFilterIds", "0|" + Book + "|1|Actual" }, { P + "btnSetSession", "Print" } });
             string report = s.Print();
@@ -258,7 +258,7 @@ namespace AssetExpert.Tests
             Sql("insert into tbl_assetverificationdetail(assetverification_fid,assetdetail_fid,notverified,company_fid) values(@p0,@p1,0,@co)", ver, l);
             var s = new Site();
             Assert.Contains("value=\"crAssetNotVerified_General.rpt\"", s.Get("AssetFilter.aspx?type=report&reptype=AssetNotVerified"));
-            s.Post("AssetNotVerified.aspx?type=AssetsNotVerified&pgID=102", new Dictionary<string, string> { { "txtValue", "30" }, { "ddlUnit", "Days" },
+            s.Post("AssetNotVerified.aspx?type=AssetsNotVerified&pgID=91", new Dictionary<string, string> { { "txtValue", "30" }, { "ddlUnit", "Days" },
                 { "hdnFilterIds", "crAssetNotVerified_General.rpt|" + n + "," + l + "|" + Book + "|1|Actual|" }, { "btnSetSession", "Print" } });
             string report = s.Print();
             Assert.Contains("<h2>crAssetNotVerified_General</h2>", report);
