@@ -457,7 +457,7 @@ namespace MySqlDb
 
             // Transaction reports
             int div = Conversion.C.Int(ht["amount"]) > 0 ? Conversion.C.Int(ht["amount"]) : 1;
-            string filterIds = Regex.Replace(Conversion.C.Str(ht["commonfilterids"]), "[^0-9,]", "").Trim(',');
+            string filterIds = Regex.Replace(Conversion.C.Str(ht["commonfilterids"]), "[^0-9,-]", "").Trim(',');
             string subIds = ht.ContainsKey("subfilterids") ? Regex.Replace(Conversion.C.Str(ht["subfilterids"]), "[^0-9,]", "") : "";
             if (filterIds == "0") filterIds = "";
             if (type == "ProfitLoss")
