@@ -1507,3 +1507,11 @@ CREATE TABLE `tbl_assetdetailstemp` LIKE `tbl_assetdetails`;
 
 -- read by Repair and Depreciation; TEMPTABLE so that UPDATE tbl_retrospectivedata ... IN (SELECT ... FROM the view) works
 CREATE ALGORITHM=TEMPTABLE VIEW `tbl_retrospectivedataview` AS SELECT * FROM `tbl_retrospectivedata`;
+
+-- read by the location-wise depreciation report (DepCalculationLoc): each relocation of an asset (compid) with its date, the date
+-- of the asset's next relocation (relenddate, null for the last), the new location (locid) and the old one
+CREATE VIEW `vw_reloc` AS SELECT d.assetdetail_fid AS compid, r.assetrelocationdate AS reldate,
+  (SELECT MIN(r2.assetrelocationdate) FROM tbl_assetrelocationdetails d2 JOIN tbl_assetrelocation r2 ON r2.assetrelocation_pid = d2.assetrelocation_fid
+    WHERE d2.assetdetail_fid = d.assetdetail_fid AND r2.assetrelocationdate > r.assetrelocationdate) AS relenddate,
+  d.newlocation_fid AS locid, d.oldlocation_fid
+  FROM tbl_assetrelocationdetails d JOIN tbl_assetrelocation r ON r.assetrelocation_pid = d.assetrelocation_fid;

@@ -198,8 +198,9 @@ public partial class ScheduleBookwise : ViewStateToFS.BasePageViewState
             textfield1 = "period";
         }
         else if (Request.QueryString["type"] == "DepCalculationLoc")
-        {           
-            
+        {
+            // The location report reads the balances and relocations of a whole period (period_fid).
+            ParameterStringt = "OnlyPeriodForNonIT|" + ddlBook.SelectedValue;
         }
         else if (Request.QueryString["type"] == "DepCalculationMonthwise")
         {

@@ -442,6 +442,36 @@ namespace MySqlDb
         }
 
         /// <summary>
+        /// Fills the named table of ds from sql, whose values @p0, @p1, ... are given in that order.
+        /// </summary>
+        void Fill(dsReports ds, string tblname, string sql, params object[] values)
+        {
+            HttpContext.Current.Session["strSql"] = sql;
+            MySqlDataAdapter da = new MySqlDataAdapter(sql, DBConnStrings.GetConnStr());
+            for (int i = 0; i < values.Length; i++)
+            {
+                da.SelectCommand.Parameters.AddWithValue("@p" + i, values[i]);
+            }
+            da.Fill(ds, tblname);
+        }
+
+        /// <summary>
+        /// Adds the report's heading row (dtCommon): company, book, dates and the unit of the amounts.
+        /// </summary>
+        void AddCommon(dsReports ds, Hashtable ht, object from, object to)
+        {
+            DataRow dr = ds.Tables["dtCommon"].NewRow();
+            dr["companyname"] = Users.CompanyName;
+            dr["bookname"] = ht["bookname"];
+            dr["datefrom"] = from;
+            dr["dateto"] = to;
+            dr["periodname"] = "For period from " + from + " to " + to;
+            dr["amount"] = Math.Max(1, Conversion.C.Int(ht["amount"]));
+            dr["amountinwords"] = Users.Currency + " ( in " + Conversion.C.Str(ht["amountinwords"]).ToLower() + "s )";
+            ds.Tables["dtCommon"].Rows.Add(dr);
+        }
+
+        /// <summary>
         /// The report data sets (Print.aspx, ExportData): the values a report page puts into
         /// Session["Reports"] select the logged-in company's rows into the table its design reads.
         /// Types without a branch here take their queries from Reports_old.
@@ -454,6 +484,130 @@ namespace MySqlDb
 
             // Schedules, registers and the asset reports
 
+
+            // Asset card: each picked asset's details with its cost in the book (and in Book3 and
+            // Book4), and its depreciation by sub-period in the book (dtDepreciationDetail) and in Book4.
+            if (type == "AssetCard")
+            {
+                int amt = Math.Max(1, Conversion.C.Int(ht["amount"]));
+                string ids = Conversion.C.Str(ht["commonfilterids"]);
+                Fill(ds, "dtRegister", @"select d.assetdetail_pid, d.assetcode, d.assetcode1, d.assetdetaildescription, d.serialno, d.quantity, d.purchasedate, c.usedate, c.usedate as dateofcapitalisation,
+                        locationname, assetcategoryname, manufacturername, d.manufacturingdate, d.estimatedlifeexpirydate as expirydate,
+                        round(ifnull(c.cost,0)/@p2,2) as cost, round(ifnull(c.accdep,0)/@p2,2) as accdep,
+                        round(ifnull(c3.cost,0)/@p2,2) as book3cost, round(ifnull(c3.accdep,0)/@p2,2) as book3accdep, c3.usedate as book3usedate, b3.book_name as book3name, b3.inuse as book3inuse,
+                        round(ifnull(c4.cost,0)/@p2,2) as book4cost, round(ifnull(c4.accdep,0)/@p2,2) as book4accdep, c4.usedate as book4usedate, b4.book_name as book4name, b4.inuse as book4inuse
+                        from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid
+                        left join tbl_location on location_pid=a.location_fid left join tbl_assetcategory on assetcategory_pid=a.assetcategory_fid left join tbl_manufacturer on manufacturer_pid=d.manufacturer_fid
+                        left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid and c.book_fid=@p0
+                        left join tbl_assetcost c3 on c3.assetdetail_fid=d.assetdetail_pid and c3.book_fid='Book3' left join tbl_bookcompanywise b3 on b3.book_fid='Book3' and b3.company_fid=d.company_fid
+                        left join tbl_assetcost c4 on c4.assetdetail_fid=d.assetdetail_pid and c4.book_fid='Book4' left join tbl_bookcompanywise b4 on b4.book_fid='Book4' and b4.company_fid=d.company_fid
+                        where d.company_fid=@p1 and (@p3='0' or find_in_set(d.assetdetail_pid,@p3))
+                        and (@p4='1' or not exists (select 1 from tbl_assetsaledetails s where s.assetdetail_fid=d.assetdetail_pid) and not exists (select 1 from tbl_assetdiscarddetails x where x.assetdetail_fid=d.assetdetail_pid))
+                        and (@p5<>'1' or c.usedate<=@p6) order by d.assetcode",
+                    ht["book"], Users.CompanyId, amt, ids, Conversion.C.Str(ht["includesalediscard"]), Conversion.C.Str(ht["usedatefilter"]), DataTier.yymmdd(Conversion.C.Str(ht["usedatefilterdate"])));
+                string[] tables = { "dtDepreciationDetail", "dtDepreciationDetailBook4" };
+                object[] books = { ht["book"], "Book4" };
+                for (int i = 0; i < 2; i++)
+                {
+                    Fill(ds, tables[i], @"select b.assetdetail_fid as assetdetail_pid, subperiodfrom, subperiodto, b.monthsinuse, b.daysinuse,
+                        round((ifnull(b.depreciation,0)+ifnull(b.depdouble,0)+ifnull(b.deptriple,0)+ifnull(b.depaddl,0))/@p2,2) as DepreciationForThePeriod, round(ifnull(b.depadj,0)/@p2,2) as depadjust,
+                        b.currdeprate as deprate, depmethodname as depmethod, round(ifnull(b.closingbal,0)/@p2,2) as wdv,
+                        round((ifnull(b.progdep,0)+ifnull(b.depreciation,0)+ifnull(b.depdouble,0)+ifnull(b.deptriple,0)+ifnull(b.depaddl,0)+ifnull(b.depadj,0))/@p2,2) as cumulativedep
+                        from tbl_assetdetailbalances b join tbl_subperiods on subperiod_pid=b.subperiod_fid
+                        left join tbl_depmethodcompanywise m on m.depmethod_fid=b.currdepmethod_fid and m.company_fid=b.company_fid
+                        where b.book_fid=@p0 and b.company_fid=@p1 and (@p3='0' or find_in_set(b.assetdetail_fid,@p3)) order by b.assetdetail_fid, subperiodfrom",
+                        books[i], Users.CompanyId, amt, ids);
+                }
+                AddCommon(ds, ht, "", "");
+                return ds;
+            }
+
+            // Capitalization: the assets put to use in the sub-period, with their cost in the book.
+            if (type == "Capital")
+            {
+                Fill(ds, "dtCapital", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, purchasedate, c.usedate,
+                        round(ifnull(c.cost,0)/@p4,2) as cost, round(ifnull(c.accdep,0)/@p4,2) as accdep
+                        from tbl_assetdetails join tbl_assetcost c on c.assetdetail_fid=assetdetail_pid and c.book_fid=@p0
+                        where tbl_assetdetails.company_fid=@p1 and c.usedate between @p2 and @p3 and (@p5='0' or find_in_set(assetdetail_pid,@p5)) order by c.usedate, assetcode",
+                    ht["book"], Users.CompanyId, DataTier.yymmdd(Conversion.C.Str(ht["periodfrom"])), DataTier.yymmdd(Conversion.C.Str(ht["periodto"])),
+                    Math.Max(1, Conversion.C.Int(ht["amount"])), Conversion.C.Str(ht["commonfilterids"]));
+                AddCommon(ds, ht, ht["periodfrom"], ht["periodto"]);
+                return ds;
+            }
+
+            // Overridden rates: the picked assets' rates in the book and period where the rate, the
+            // shift rates or the write-off are not the category's defaults.
+            if (type == "Override")
+            {
+                Fill(ds, "dtDefaultOverride", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, defaultdeprate, depmethod_fid, deprate, defaultshift, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate,
+                        defaultwriteoff, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentforslmonly as writeoffwdvpercentForSLMOnly, addldeprate
+                        from tbl_assetrates join tbl_assetdetails on assetdetail_pid=assetdetail_fid
+                        where book_fid=@p0 and period_fid=@p1 and tbl_assetrates.company_fid=@p2 and (defaultdeprate=0 or defaultshift=0 or defaultwriteoff=0)
+                        and (@p3='0' or find_in_set(assetdetail_pid,@p3)) order by assetcode",
+                    ht["book"], Conversion.C.Int(ht["periodid"]), Users.CompanyId, Conversion.C.Str(ht["commonfilterids"]));
+                AddCommon(ds, ht, ht["periodfrom"], ht["periodto"]);
+                return ds;
+            }
+
+            // Shift report: the days of tbl_assetshiftdetails between the dates by shift (0 not used,
+            // 1 double, 2 triple, 9 single), per asset, or per asset and day with details.
+            if (type == "AssetShift")
+            {
+                bool details = Conversion.C.Bool(ht["ShowDetails"]);
+                Fill(ds, "dtShift", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, assetdescription," + (details ? " shiftdate," : "") + @"
+                        sum(shiftused=0) as NoShift, sum(shiftused=1) as DoubleShift, sum(shiftused=2) as TripleShift, sum(shiftused=9) as GeneralShift
+                        from tbl_assetshiftdetails join tbl_assetdetails on assetdetail_pid=assetdetail_fid join tbl_assets on asset_pid=asset_fid
+                        where tbl_assetshiftdetails.company_fid=@p0 and shiftdate between @p1 and @p2 and (@p3 in ('','0') or find_in_set(assetdetail_pid,@p3))
+                        group by assetdetail_pid" + (details ? ", shiftdate" : "") + " order by assetcode" + (details ? ", shiftdate" : ""),
+                    Users.CompanyId, DataTier.yymmdd(Conversion.C.Str(ht["DateFrom"])), DataTier.yymmdd(Conversion.C.Str(ht["DateTo"])), Conversion.C.Str(ht["commonfilterids"]));
+                AddCommon(ds, ht, ht["DateFrom"], ht["DateTo"]);
+                ds.Tables["dtCommon"].Rows[0]["showdetails"] = details;
+                return ds;
+            }
+
+            // IT register: each asset of the IT book's blocks in the year, with its cost in Book1
+            // and the year's block calculation (opening, depreciation, additional depreciation, closing).
+            if (type == "ITRegister")
+            {
+                Fill(ds, "dtITRegister", @"select assetdetail_pid, assetcode, assetcode1, assetdetaildescription, locationname, quantity, purchasedate, c.usedate, c.usedate as dateofcapitalisation,
+                        round(ifnull(c.cost,0)/@p2,2) as cost, round(ifnull(c.accdep,0)/@p2,2) as accdep, block_pid, blockname, headblock_pid, headblockname,
+                        round(sum(ifnull(k.openingbal,0))/@p2,2) as CostAtStart, round(sum(ifnull(k.progdep,0))/@p2,2) as DepAtStart, round(sum(ifnull(k.depreciation,0))/@p2,2) as DepForPeriod,
+                        round(sum(ifnull(k.addldep,0))/@p2,2) as depaddl, round(sum(ifnull(k.closingbal,0))/@p2,2) as WDVason
+                        from tbl_blockcalc k join tbl_assetdetails on assetdetail_pid=k.assetdetail_fid join tbl_assets on asset_pid=asset_fid
+                        join tbl_block on block_pid=k.block_fid left join tbl_headblock on headblock_pid=headblock_fid left join tbl_location on location_pid=location_fid
+                        left join tbl_assetcost c on c.assetdetail_fid=assetdetail_pid and c.book_fid='Book1'
+                        where k.period_fid=@p0 and k.company_fid=@p1 group by assetdetail_pid order by headblockname, blockname, assetcode",
+                    Conversion.C.Int(ht["periodid"]), Users.CompanyId, Math.Max(1, Conversion.C.Int(ht["amount"])));
+                AddCommon(ds, ht, ht["datefrom"], ht["dateto"]);
+                return ds;
+            }
+
+            // Shift-wise depreciation: each asset's single, double and triple shift depreciation in
+            // the book's sub-periods between the dates, under the one grouping chosen (group1).
+            if (type == "DepCalculationShift")
+            {
+                string group = Conversion.C.Str(ht["group1"]).Replace("_pid", ""), join = "";
+                // grouping|master table|the table holding its key: a tbl_assets, d tbl_assetdetails
+                foreach (string g in new[] { "location|tbl_location|a", "costcenter|tbl_costcenter|a", "custodian|tbl_custodian|a", "department|tbl_department|a", "assetcategory|tbl_assetcategory|a",
+                    "assettype|tbl_assettypes|d", "inwardtype|tbl_inwardtypes|d", "assetuser|tbl_assetusers|d", "ownershiptype|tbl_ownershiptype|d", "assetgroup|tbl_assetgroup|d" })
+                {
+                    string[] p = g.Split('|');
+                    if (p[0] == group) join = " left join " + p[1] + " on " + p[0] + "_pid=" + p[2] + "." + p[0] + "_fid";
+                }
+                string groupCols = join == "" ? "'' as group1, '' as group1displayfield" : group + "_pid as group1, " + (group == "assetgroup" ? "groupname" : group + "name") + " as group1displayfield";
+                Fill(ds, "dtNonItDep", @"select assetdetail_pid, assetcode, assetdetaildescription, purchasedate, c.usedate, round(ifnull(c.cost,0)/@p4,2) as cost, max(b.currdeprate) as deprate,
+                        round(sum(ifnull(b.depreciation,0))/@p4,2) as depreciation, round(sum(ifnull(b.depdouble,0))/@p4,2) as depdouble, round(sum(ifnull(b.deptriple,0))/@p4,2) as deptriple,
+                        round(sum(ifnull(b.depaddl,0))/@p4,2) as depaddl, sum(b.daysinuse) as daysinuse, " + groupCols + @"
+                        from tbl_assetdetailbalances b join tbl_subperiods on subperiod_pid=b.subperiod_fid join tbl_assetdetails d on d.assetdetail_pid=b.assetdetail_fid join tbl_assets a on a.asset_pid=d.asset_fid" + join + @"
+                        left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid and c.book_fid=b.book_fid
+                        where b.book_fid=@p0 and b.company_fid=@p1 and subperiodfrom>=@p2 and subperiodto<=@p3 and (@p5='0' or find_in_set(assetdetail_pid,@p5)) and (@p6=0 or c.cost>0)
+                        group by assetdetail_pid order by group1displayfield, assetcode",
+                    ht["book"], Users.CompanyId, DataTier.yymmdd(Conversion.C.Str(ht["periodfrom"])), DataTier.yymmdd(Conversion.C.Str(ht["periodto"])),
+                    Math.Max(1, Conversion.C.Int(ht["amount"])), Conversion.C.Str(ht["commonfilterids"]), Conversion.C.Bool(ht["ExcludeZeroCostAsset"]) ? 1 : 0);
+                AddCommon(ds, ht, ht["periodfrom"], ht["periodto"]);
+                ds.Tables["dtCommon"].Rows[0]["groupby"] = ht["groupby"];
+                return ds;
+            }
 
             // Transaction reports
 
