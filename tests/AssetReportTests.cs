@@ -33,7 +33,7 @@ public class AssetReportTests : IDisposable
                 cmd.ExecuteNonQuery();
             }
         Co = Convert.ToInt32(Scalar(co));
-        Loc = Convert.ToInt32(Sql("select ifnull(max(location_pid),0) from tbl_location where company_fid=@co"));
+        Loc = Convert.ToInt32(Sql("select ifnull(min(location_pid),0) from tbl_location where company_fid=@co"));
         if (Loc == 0)
         {
             Loc = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('H22B Pune','H22BP',0,@co)");
@@ -122,6 +122,28 @@ public class AssetReportTests : IDisposable
         Assert.Matches("<caption>dtDepreciationDetail</caption>.*<tr><td>" + id + "</td><td>[^<]*2091[^<]*</td><td>[^<]*2092[^<]*</td><td>0</td><td>366</td><td>240</td>", report);
         Assert.DoesNotContain(other, report);
         Assert.Contains("\t" + code + "\t", s.Print("xls"));
+    }
+
+    [Fact]
+    public void AssetCardLeavesOutSoldAssetsAndThoseUsedAfterTheDateUnlessAsked()
+    {
+        string sold, late;
+        int id = Asset(out sold), id2 = Asset(out late, "2091-09-01");
+        Sql("insert into tbl_assetsaledetails(assetdetail_fid,assetsale_fid,assetsalevalue,company_fid) values(@p0,0,10,@co)", id);
+        var s = new Site();
+        var values = new Dictionary<string, string> { { "ddlBook", "Book2" }, { "hdnFilterIds", "crAssetCard_General_Report.rpt|" + id + "," + id2 + "|Book2|1|Actual|" } };
+        s.Keep("AssetCard", values);
+        string report = s.Print();
+        Assert.DoesNotContain(sold, report);
+        Assert.Contains(late, report);
+        values["chkIncludeSaleDiscard"] = "on";
+        values["chkUseDate"] = "on";
+        values["txtUseDate"] = "31/08/2091";
+        s.Keep("AssetCard", values);
+        report = s.Print();
+        Sql("delete from tbl_assetsaledetails where assetdetail_fid=@p0", id);
+        Assert.Contains(sold, report);
+        Assert.DoesNotContain(late, report);
     }
 
     [Fact]
