@@ -40,9 +40,9 @@ public class AssetReportTests : IDisposable
             Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('H22B Goa','H22BG',0,@co)");
             Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values('H22B machines','H22BM',0,@co,1)");
             Sql("update tbl_usermaster set locations='0,@p0,@p1' where company_fid=@co", Loc, Loc + 1);
-            Insert("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays) values('Book1',@co,'2091-04-01','2092-03-31',1,366)");
-            Year = Insert("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays) values('Book2',@co,'2091-04-01','2092-03-31',1,366)");
-            Insert("insert into tbl_subperiods(period_fid,company_fid,subperiodfrom,subperiodto) values(@p0,@co,'2091-04-01','2092-03-31')", Year);
+            Insert("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays) values('Book1',@co,'2095-04-01','2096-03-31',1,366)");
+            Year = Insert("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays) values('Book2',@co,'2095-04-01','2096-03-31',1,366)");
+            Insert("insert into tbl_subperiods(period_fid,company_fid,subperiodfrom,subperiodto) values(@p0,@co,'2095-04-01','2096-03-31')", Year);
         }
         Loc2 = Loc + 1;
         Cat = Convert.ToInt32(Sql("select max(assetcategory_pid) from tbl_assetcategory where company_fid=@co"));
@@ -62,7 +62,7 @@ public class AssetReportTests : IDisposable
 
     /// <summary>An asset of the company at a location, put to use on the date with its cost in Book2 and that year's
     /// depreciation (single, double shift); its detail id and code.</summary>
-    static int Asset(out string code, string usedate = "2091-04-01", decimal cost = 1000, decimal dep = 366, decimal dbl = 0, int company = 0, int loc = 0)
+    static int Asset(out string code, string usedate = "2095-04-01", decimal cost = 1000, decimal dep = 366, decimal dbl = 0, int company = 0, int loc = 0)
     {
         company = company == 0 ? Co : company;
         code = "H22B" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
@@ -70,7 +70,7 @@ public class AssetReportTests : IDisposable
         int d = Insert("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,company_fid,purchasedate,quantity) values(@p0,@p1,@p2,@p3,@p4,1)", a, code, code + " lathe", company, usedate);
         Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,usedate) values(@p0,'Book2',@p1,@p2,@p3)", d, company, cost, usedate);
         Sql("insert into tbl_assetdetailbalances(assetdetail_fid,book_fid,company_fid,period_fid,subperiod_fid,progcost,depreciation,depdouble,closingbal,daysinuse,usestartdate,useenddate,currdeprate)"
-            + " values(@p0,'Book2',@p1,@p2,@p3,@p4,@p5,@p6,@p4-@p5-@p6,366,'2091-04-01','2092-03-31',10)", d, company, Year, Sub, cost, dep, dbl);
+            + " values(@p0,'Book2',@p1,@p2,@p3,@p4,@p5,@p6,@p4-@p5-@p6,366,'2095-04-01','2096-03-31',10)", d, company, Year, Sub, cost, dep, dbl);
         return d;
     }
 
@@ -119,7 +119,7 @@ public class AssetReportTests : IDisposable
         string report = s.Print();
         Assert.Contains("<h2>crAssetCard_General_Report</h2>", report);
         Assert.Matches("<td>" + code + "</td>.*<td>1200</td>", report);
-        Assert.Matches("<caption>dtDepreciationDetail</caption>.*<tr><td>" + id + "</td><td>[^<]*2091[^<]*</td><td>[^<]*2092[^<]*</td><td>0</td><td>366</td><td>240</td>", report);
+        Assert.Matches("<caption>dtDepreciationDetail</caption>.*<tr><td>" + id + "</td><td>[^<]*2095[^<]*</td><td>[^<]*2096[^<]*</td><td>0</td><td>366</td><td>240</td>", report);
         Assert.DoesNotContain(other, report);
         Assert.Contains("\t" + code + "\t", s.Print("xls"));
     }
@@ -128,7 +128,7 @@ public class AssetReportTests : IDisposable
     public void AssetCardLeavesOutSoldAssetsAndThoseUsedAfterTheDateUnlessAsked()
     {
         string sold, late;
-        int id = Asset(out sold), id2 = Asset(out late, "2091-09-01");
+        int id = Asset(out sold), id2 = Asset(out late, "2095-09-01");
         Sql("insert into tbl_assetsaledetails(assetdetail_fid,assetsale_fid,assetsalevalue,company_fid) values(@p0,0,10,@co)", id);
         var s = new Site();
         var values = new Dictionary<string, string> { { "ddlBook", "Book2" }, { "hdnFilterIds", "crAssetCard_General_Report.rpt|" + id + "," + id2 + "|Book2|1|Actual|" } };
@@ -138,7 +138,7 @@ public class AssetReportTests : IDisposable
         Assert.Contains(late, report);
         values["chkIncludeSaleDiscard"] = "on";
         values["chkUseDate"] = "on";
-        values["txtUseDate"] = "31/08/2091";
+        values["txtUseDate"] = "31/08/2095";
         s.Keep("AssetCard", values);
         report = s.Print();
         Sql("delete from tbl_assetsaledetails where assetdetail_fid=@p0", id);
@@ -150,13 +150,13 @@ public class AssetReportTests : IDisposable
     public void CapitalizationListsTheCompanysAssetsPutToUseInThePeriod()
     {
         string inside, before, elsewhere;
-        Asset(out inside, "2091-06-15", 700);
-        Asset(out before, "2091-03-31");
-        Asset(out elsewhere, "2091-06-15", company: 1);
+        Asset(out inside, "2095-06-15", 700);
+        Asset(out before, "2095-03-31");
+        Asset(out elsewhere, "2095-06-15", company: 1);
         var s = new Site();
         s.Keep("Capital", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlFrom", Sub.ToString() }, { "hdnFilterIds", "crCapital_General.rpt||" } });
         string report = s.Print();
-        Assert.Matches("<td>" + inside + "</td><td>" + inside + " lathe</td><td>\\d+</td><td>[^<]*2091[^<]*</td><td>[^<]*2091[^<]*</td><td>700</td>", report);
+        Assert.Matches("<td>" + inside + "</td><td>" + inside + " lathe</td><td>\\d+</td><td>[^<]*2095[^<]*</td><td>[^<]*2095[^<]*</td><td>700</td>", report);
         Assert.DoesNotContain(before, report);
         Assert.DoesNotContain(elsewhere, report);
     }
@@ -179,16 +179,16 @@ public class AssetReportTests : IDisposable
     {
         string code;
         int id = Asset(out code);
-        Sql("insert into tbl_assetshiftdetails(assetdetail_fid,shiftdate,shiftused,company_fid) values(@p0,'2091-05-01',1,@co),(@p0,'2091-05-02',1,@co),(@p0,'2091-05-03',2,@co),(@p0,'2091-05-04',0,@co),(@p0,'2091-07-01',1,@co)", id);
+        Sql("insert into tbl_assetshiftdetails(assetdetail_fid,shiftdate,shiftused,company_fid) values(@p0,'2095-05-01',1,@co),(@p0,'2095-05-02',1,@co),(@p0,'2095-05-03',2,@co),(@p0,'2095-05-04',0,@co),(@p0,'2095-07-01',1,@co)", id);
         var s = new Site();
-        var values = new Dictionary<string, string> { { "txtFromDt", "01/05/2091" }, { "txtToDt", "30/06/2091" }, { "ddlReportType", "0" }, { "hdnFilterIds", "0|" } };
+        var values = new Dictionary<string, string> { { "txtFromDt", "01/05/2095" }, { "txtToDt", "30/06/2095" }, { "ddlReportType", "0" }, { "hdnFilterIds", "0|" } };
         s.Keep("Shift", values);
         Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td><td>\\d+</td><td>" + code + "</td><td>1</td><td>2</td><td>1</td><td>0</td></tr>", s.Print());
         values["ddlReportType"] = "1";
         s.Keep("Shift", values);
         string report = s.Print();
         Assert.Equal(4, Regex.Matches(report, "<td>" + code + " lathe</td>").Count);
-        Assert.Matches("<td>" + code + "</td><td>[^<]*2091[^<]*</td><td>0</td><td>0</td><td>1</td><td>0</td></tr>", report);
+        Assert.Matches("<td>" + code + "</td><td>[^<]*2095[^<]*</td><td>0</td><td>0</td><td>1</td><td>0</td></tr>", report);
         Assert.Contains("<td>True</td>", report);   // dtCommon's showdetails
     }
 
@@ -227,7 +227,7 @@ public class AssetReportTests : IDisposable
     {
         string code;
         int id = Asset(out code, loc: Loc2);
-        int rel = Insert("insert into tbl_assetrelocation(assetrelocationdate,company_fid) values('2091-10-01',@co)");
+        int rel = Insert("insert into tbl_assetrelocation(assetrelocationdate,company_fid) values('2095-10-01',@co)");
         Sql("insert into tbl_assetrelocationdetails(assetrelocation_fid,assetdetail_fid,oldlocation_fid,newlocation_fid,company_fid) values(@p0,@p1,@p2,@p3,@co)", rel, id, Loc, Loc2);
         var s = new Site();
         s.Keep("DepCalculationLoc", new Dictionary<string, string> { { "ddlFrom", Year.ToString() }, { "ddlTo", Year.ToString() },
