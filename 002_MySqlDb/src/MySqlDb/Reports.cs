@@ -486,7 +486,8 @@ namespace MySqlDb
 
 
             // Asset card: each picked asset's details with its cost in the book (and in Book3 and
-            // Book4), and its depreciation by sub-period in the book (dtDepreciationDetail) and in Book4.
+            // Book4), then those assets' depreciation by sub-period in the book (dtDepreciationDetail)
+            // and in Book4.
             if (type == "AssetCard")
             {
                 int amt = Math.Max(1, Conversion.C.Int(ht["amount"]));
@@ -505,6 +506,11 @@ namespace MySqlDb
                         and (@p4='1' or not exists (select 1 from tbl_assetsaledetails s where s.assetdetail_fid=d.assetdetail_pid) and not exists (select 1 from tbl_assetdiscarddetails x where x.assetdetail_fid=d.assetdetail_pid))
                         and (@p5<>'1' or c.usedate<=@p6) order by d.assetcode",
                     ht["book"], Users.CompanyId, amt, ids, Conversion.C.Str(ht["includesalediscard"]), Conversion.C.Str(ht["usedatefilter"]), DataTier.yymmdd(Conversion.C.Str(ht["usedatefilterdate"])));
+                ids = "";
+                foreach (DataRow dr in ds.Tables["dtRegister"].Rows)
+                {
+                    ids += dr["assetdetail_pid"] + ",";
+                }
                 string[] tables = { "dtDepreciationDetail", "dtDepreciationDetailBook4" };
                 object[] books = { ht["book"], "Book4" };
                 for (int i = 0; i < 2; i++)
@@ -515,7 +521,7 @@ namespace MySqlDb
                         round((ifnull(b.progdep,0)+ifnull(b.depreciation,0)+ifnull(b.depdouble,0)+ifnull(b.deptriple,0)+ifnull(b.depaddl,0)+ifnull(b.depadj,0))/@p2,2) as cumulativedep
                         from tbl_assetdetailbalances b join tbl_subperiods on subperiod_pid=b.subperiod_fid
                         left join tbl_depmethodcompanywise m on m.depmethod_fid=b.currdepmethod_fid and m.company_fid=b.company_fid
-                        where b.book_fid=@p0 and b.company_fid=@p1 and (@p3='0' or find_in_set(b.assetdetail_fid,@p3)) order by b.assetdetail_fid, subperiodfrom",
+                        where b.book_fid=@p0 and b.company_fid=@p1 and find_in_set(b.assetdetail_fid,@p3) order by b.assetdetail_fid, subperiodfrom",
                         books[i], Users.CompanyId, amt, ids);
                 }
                 AddCommon(ds, ht, "", "");
