@@ -152,7 +152,7 @@ public class AssetReportTests : IDisposable
         string inside, before, elsewhere;
         Asset(out inside, "2095-06-15", 700);
         Asset(out before, "2095-03-31");
-        Asset(out elsewhere, "2095-06-15", company: 1);
+        Asset(out elsewhere, "2095-06-15", company: 99999);     // another company's (not DEMO, whose 25 assets other tests count)
         var s = new Site();
         s.Keep("Capital", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlFrom", Sub.ToString() }, { "hdnFilterIds", "crCapital_General.rpt||" } });
         string report = s.Print();
