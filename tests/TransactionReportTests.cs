@@ -52,8 +52,10 @@ namespace AssetExpert.Tests
         {
             const string mine = "(select assetdetail_pid from tbl_assetdetails where company_fid=@co)";
             foreach (string t in new[] { "tbl_assetcost", "tbl_assetrates", "tbl_assetsaledetails", "tbl_assetdiscarddetails", "tbl_assetmarketvaluationdetails", "tbl_assetrelocationdetails",
-                "tbl_assetimpairmentdetails", "tbl_assetverificationdetail", "tbl_assetcostbreakup", "tbl_assetattachments", "tbl_udfdetails", "tbl_assetamcdetails", "tbl_wipstatus" })
+                "tbl_assetimpairmentdetails", "tbl_assetverificationdetail", "tbl_assetcostbreakup", "tbl_assetattachments", "tbl_udfdetails", "tbl_assetamcdetails", "tbl_wipstatus",
+                "tbl_assetdetailbalances", "tbl_retrospectivedata" })
                 Sql("delete from " + t + " where assetdetail_fid in " + mine);
+            Sql("delete from tbl_retrochangedetails where company_fid=@co; delete from tbl_retrochangemaster where company_fid=@co");
             Sql("delete from tbl_assetsplitdetails where company_fid=@co; delete from tbl_assetsplit where company_fid=@co");
             Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@co");
         }
@@ -178,6 +180,36 @@ namespace AssetExpert.Tests
             string report = s.Print();
             Assert.Contains("<h2>crPLMain</h2>", report);
             Assert.Equal("500", Cell(report, sold, "pl"));
+        }
+
+        /// <summary>
+        /// RetroAsset_Add's Profit/Loss: an asset of 36500 used from 1 April 2032, its first half-year (183 days) depreciated
+        /// at its category's SLM 10% (1830 booked), moves on 15 November 2032 to a category at SLM 20% from that half-year on:
+        /// recomputed 36500 x 20% x 183/365 = 3660, so the change puts 1830 - 3660 = -1830 through profit and loss.
+        /// </summary>
+        [Fact]
+        public void ProfitLossOfARetrospectiveAssetChange()
+        {
+            object p = Sql("select period_pid from tbl_periods where book_fid=@p0 and company_fid=@co and periodfrom='2032-04-01'", Book);
+            int period = p != null ? Convert.ToInt32(p) : Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@co,365,'2032-04-01','2033-03-31',0)", Book);
+            if (p == null) Sql("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@co,@p0,'2032-04-01','2032-09-30'),(@co,@p0,'2032-10-01','2033-03-31')", period);
+            int half = Convert.ToInt32(Sql("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom='2032-04-01'", period));
+            int rated = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,@p0,@p0,@co,1)", "H23 fast " + Run);
+            Sql("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p2,@co,@p3,'SLM',10),(@p1,@p2,@co,@p3,'SLM',20)", Category, rated, Book, period);
+            string code = Code("H23C");
+            int detail = Asset(code, 36500), asset = Convert.ToInt32(Sql("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
+            Sql("update tbl_assetdetails set purchasedate='2032-04-01' where assetdetail_pid=@p0; update tbl_assetcost set usedate='2032-04-01' where assetdetail_fid=@p0;"
+                + " insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate) values(@p0,@p1,@co,@p2,1);"
+                + " insert into tbl_assetdetailbalances(assetdetail_fid,book_fid,company_fid,period_fid,subperiod_fid,openingbal,depreciation,closingbal,currassetcategory_fid,currdepmethod_fid,currdeprate,daysinuse)"
+                + " values(@p0,@p1,@co,@p2,@p3,36500,1830,34670,@p4,'SLM',10,183)", detail, Book, period, half, Category);
+            var s = new Site();
+            s.Post("RetroAsset_Add.aspx?type=A&pgID=61", new Dictionary<string, string> { { "ddlBook", Book }, { "ddlSubPeriods", half.ToString() }, { "txtDC", "15-11-2032" }, { "btnSubmit", "Submit" } });
+            s.PostBack(new Dictionary<string, string> { { P + "hdnAssets", asset + "," }, { P + "btnSubmitAsset", "Add" } });
+            s.PostBack(new Dictionary<string, string> { { s.Name("ddlCat"), rated.ToString() }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
+            s.PostBack(new Dictionary<string, string> { { s.Name("ddlRep"), "true" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "4" } });
+            string report = s.Print();
+            Assert.Contains("<h2>crPLMain</h2>", report);
+            Assert.Equal(new[] { "ASSET", "H23 cat " + Run, "H23 fast " + Run, "10", "20", "1830", "3660", "-1830" }, Cells(report, code, "rcmtype", "oldcategory", "newcategory", "oldrate", "newrate", "olddepreciation", "newdepreciation", "pl"));
         }
 
         /// <summary>RelocationReport: the relocated asset with its old and new location and the date, as the page chose them.</summary>

@@ -514,6 +514,18 @@ namespace MySqlDb
                         ds.Tables["dtPL"].Rows.Add(dr);
                     }
                 }
+                // The retrospective changes (ASSET, CAT, COMP) of the book made on those dates: each recomputed asset's depreciation as booked
+                // and as recomputed for the sub-periods the change recomputes; pl is their difference, a lower recomputed depreciation a gain.
+                string oldDep = "ifnull(sum(b.depreciation+b.depadj+b.depdouble+b.deptriple+b.depaddl),0)", newDep = "sum(r.depreciation+r.depadj+r.depdouble+r.deptriple+r.depaddl)";
+                ReportTable(ds, "dtPL", "select rcm_pid, rcmtype, dateofchange, dateofeffect, date_format(dateofeffect,'%d-%m-%Y') as subperiod, rcd_pid, entityid, d.oldcategory_fid, oc.assetcategoryname as oldcategory, d.newcategory_fid, nc.assetcategoryname as newcategory,"
+                    + " ifnull(d.olddepmethod,max(b.currdepmethod_fid)) as olddepmethod, ifnull(d.newdepmethod,max(r.currdepmethod_fid)) as newdepmethod, if(d.olddepmethod is null,max(b.currdeprate),d.oldrate) as oldrate, if(d.newdepmethod is null,max(r.currdeprate),d.newrate) as newrate,"
+                    + " assetdetail_pid, assetcode, assetdetaildescription, assetdescription, purchasedate, round(c.cost/@p5,2) as cost, round(" + oldDep + "/@p5,2) as olddepreciation, round(" + newDep + "/@p5,2) as newdepreciation, round((" + oldDep + "-" + newDep + ")/@p5,2) as pl"
+                    + " from tbl_retrochangemaster m join tbl_retrochangedetails d on d.rcm_fid=rcm_pid join tbl_retrospectivedata r on r.rcd_fid=rcd_pid and r.rcdtype=rcmtype and r.book_fid=m.book_fid"
+                    + " join tbl_assetdetails on assetdetail_pid=r.assetdetail_fid join tbl_assets on asset_pid=asset_fid left join tbl_assetcost c on c.assetdetail_fid=assetdetail_pid and c.book_fid=m.book_fid"
+                    + " left join tbl_assetcategory oc on oc.assetcategory_pid=d.oldcategory_fid left join tbl_assetcategory nc on nc.assetcategory_pid=d.newcategory_fid"
+                    + " left join tbl_assetdetailbalances b on b.assetdetail_fid=r.assetdetail_fid and b.book_fid=r.book_fid and b.period_fid=r.period_fid and b.subperiod_fid=r.subperiod_fid"
+                    + " where m.company_fid=@p0 and find_in_set(rcmtype,@p1) and m.book_fid=@p2 and dateofchange between @p3 and @p4 group by rcd_pid, assetdetail_pid order by rcm_pid, assetcode",
+                    Users.CompanyId, Conversion.C.Str(ht["PLTypes"]), Conversion.C.Str(ht["BookID"]), from, to, div);
                 return ReportCommon(ds, ht, "For period from " + Conversion.C.Str(ht["DateFrom"]) + " to " + Conversion.C.Str(ht["DateTo"] ?? ht["DateFrom"]), Conversion.C.Str(ht["BookName"]));
             }
             if (type == "relocation" || type == "assetrelocation")
