@@ -210,6 +210,14 @@ namespace AssetExpert.Tests
             string report = s.Print();
             Assert.Contains("<h2>crPLMain</h2>", report);
             Assert.Equal(new[] { "ASSET", "H23 cat " + Run, "H23 fast " + Run, "10", "20", "1830", "3660", "-1830" }, Cells(report, code, "rcmtype", "oldcategory", "newcategory", "oldrate", "newrate", "olddepreciation", "newdepreciation", "pl"));
+
+            // the asset deleted from the change takes its recomputed depreciation with it
+            s.Get("RetroAsset_Add.aspx?type=E&pgID=61&pid=" + Sql("select max(rcm_pid) from tbl_retrochangemaster where company_fid=@co"));
+            var form = new Dictionary<string, string> { { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "1" } };
+            foreach (Match r in Regex.Matches(s.Html, "<tr[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
+                if (r.Value.Contains(">" + code + "<")) form[HttpUtility.HtmlDecode(Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value)] = "on";
+            s.PostBack(form);
+            Assert.Equal(0L, Convert.ToInt64(Sql("select count(*) from tbl_retrospectivedata where assetdetail_fid=@p0", detail)));
         }
 
         /// <summary>RelocationReport: the relocated asset with its old and new location and the date, as the page chose them.</summary>

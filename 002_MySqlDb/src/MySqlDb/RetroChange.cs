@@ -401,7 +401,7 @@ namespace MySqlDb
                 }
 
                 query = query + ";delete from tbl_retrochangedetails where rcd_pid in (" + C.Str(ht["RID"]) + ")";
-                query = query + ";delete from tbl_retrospectivedata where rcdtype='A' and  rcd_fid in (" + C.Str(ht["RID"]) + ")";
+                query = query + ";delete from tbl_retrospectivedata where rcdtype='CAT' and  rcd_fid in (" + C.Str(ht["RID"]) + ")";
             }
             else if (C.Str(ht["Type"]) == "DeleteAsset")
             {
@@ -414,7 +414,7 @@ namespace MySqlDb
                 }
 
                 query = query + ";delete from tbl_retrochangedetails where rcd_pid in (" + C.Str(ht["RID"]) + ")";
-                query = query + ";delete from tbl_retrospectivedata where rcdtype='P' and  rcd_fid in (" + C.Str(ht["RID"]) + ")";
+                query = query + ";delete from tbl_retrospectivedata where rcdtype='ASSET' and  rcd_fid in (" + C.Str(ht["RID"]) + ")";
             }
             else if (C.Str(ht["Type"]) == "DeleteComponent")
             {
@@ -428,7 +428,7 @@ namespace MySqlDb
                 }
 
                 query = query + ";delete from tbl_retrochangedetails where rcd_pid in (" + C.Str(ht["RID"]) + ")";
-                query = query + ";delete from tbl_retrospectivedata where rcdtype='C' and  rcd_fid in (" + C.Str(ht["RID"]) + ")";
+                query = query + ";delete from tbl_retrospectivedata where rcdtype='COMP' and  rcd_fid in (" + C.Str(ht["RID"]) + ")";
             }
             query = query.Trim(new[] {';'});
 
