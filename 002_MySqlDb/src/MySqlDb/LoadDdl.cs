@@ -307,7 +307,7 @@ namespace MySqlDb
             {
                 uni = "0525";
                 ss = @" select DATE_FORMAT(periodfrom,'%d-%m-%Y') as periodfrom,DATE_FORMAT(periodTo,'%d-%m-%Y') as periodto,period_pid from tbl_periods
-                        join tbl_bookcompanywise on tbl_bookcompanywise.book_fid = tbl_periods.book_fid
+                        join tbl_bookcompanywise on tbl_bookcompanywise.book_fid = tbl_periods.book_fid and tbl_bookcompanywise.company_fid = tbl_periods.company_fid
                         where tbl_periods.book_fid='" + SqlText(ds[1]) + "' and inuse=1 and tbl_periods.company_fid=" + Users.CompanyId;
                 ddt = dtr.ExecuteDataTable(ss, out dtr.Err);
                 return ddt;

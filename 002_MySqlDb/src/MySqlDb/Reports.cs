@@ -453,6 +453,107 @@ namespace MySqlDb
             dsReports ds = new dsReports();
 
             // Schedules, registers and the asset reports
+            // An adapter for sqlData with the given parameters (name, value, name, value, ...).
+            Func<object[], MySqlDataAdapter> adapter = p =>
+            {
+                MySqlDataAdapter da = new MySqlDataAdapter(sqlData, DBConnStrings.GetConnStr());
+                for (int i = 0; i < p.Length; i += 2) da.SelectCommand.Parameters.AddWithValue((string)p[i], p[i + 1]);
+                return da;
+            };
+            // The keys and names of the chosen groups (group1, group2: a report page's "location_pid", ...) of each
+            // asset of dt, whose column idcol holds the asset's detail id; a group not chosen stays empty.
+            Action<DataTable, string> setGroups = (dt, idcol) =>
+            {
+                Dictionary<string, string> tables = new Dictionary<string, string> { { "location", "tbl_location" }, { "department", "tbl_department" }, { "costcenter", "tbl_costcenter" }, { "custodian", "tbl_custodian" }, { "assetcategory", "tbl_assetcategory" },
+                    { "assetuser", "tbl_assetusers" }, { "assettype", "tbl_assettypes" }, { "ownershiptype", "tbl_ownershiptype" }, { "inwardtype", "tbl_inwardtypes" }, { "assetgroup", "tbl_assetgroup" } };
+                string joins = "";
+                sqlData = "select assetdetail_pid";
+                for (int i = 1; i <= 2; i++)
+                {
+                    string g = Conversion.C.Str(ht["group" + i]).Replace("_pid", "");
+                    if (!tables.ContainsKey(g)) { sqlData += ", null as g" + i + ", null as n" + i; continue; }
+                    sqlData += ", g" + i + "." + g + "_pid as g" + i + ", g" + i + "." + (g == "assetgroup" ? "groupname" : g + "name") + " as n" + i;
+                    joins += " left join " + tables[g] + " g" + i + " on g" + i + "." + g + "_pid = " + g + "_fid";
+                }
+                sqlData += " from tbl_assetdetails join tbl_assets on asset_pid = asset_fid" + joins + " where tbl_assetdetails.company_fid = ?company";
+                DataTable keys = new DataTable();
+                adapter(new object[] { "?company", Users.CompanyId }).Fill(keys);
+                keys.PrimaryKey = new DataColumn[] { keys.Columns[0] };
+                foreach (DataRow r in dt.Rows)
+                {
+                    DataRow k = keys.Rows.Find(Conversion.C.Int(r[idcol]));
+                    if (k == null) continue;
+                    r["group1"] = k["g1"]; r["group1displayfield"] = k["n1"]; r["group2"] = k["g2"]; r["group2displayfield"] = k["n2"];
+                }
+            };
+            if (type == "ScheduleBW")
+            {
+                // Reports_old's schedule, one row an asset (its "schedulebookwisenothing" summed query), grouped here.
+                Hashtable h = (Hashtable)ht.Clone();
+                h["type"] = "schedulebookwisenothing";
+                h["repname"] = "without";
+                ds = new Reports_old().ReturnDsReports(h);
+                setGroups(ds.Tables["dtSchedule"], "assetdetail_fid");
+                ds.Tables["dtCommon"].Rows[0]["groupby2"] = ht["groupby2"];
+                ds.Tables["dtCommon"].Rows[0]["reporttype"] = ht["reporttype"];
+                return ds;
+            }
+            if (type == "RegisterGroup")
+            {
+                // Reports_old's register rows with their groups.
+                Hashtable h = (Hashtable)ht.Clone();
+                h["type"] = "Register";
+                ds = new Reports_old().ReturnDsReports(h);
+                setGroups(ds.Tables["dtRegister"], "assetdetail_pid");
+                ds.Tables["dtCommon"].Rows[0]["groupby2"] = ht["groupby2"];
+                ds.Tables["dtCommon"].Rows[0]["reporttype"] = ht["reporttype"];
+                return ds;
+            }
+            if (type == "acquisitiondategroup")
+            {
+                // The book's assets bought between the two dates (or up to the first, "as on", when no second is
+                // given), those sold or discarded only when asked, with their groups.
+                string from = Conversion.C.Str(ht["periodfrom"]), to = Conversion.C.Str(ht["periodto"]);
+                int divisor = Conversion.C.Int(ht["amount"]);
+                sqlData = "select round(ifnull(cost,0)/?amount,2) as cost, round(ifnull(accdep,0)/?amount,2) as accdep, usedate, purchasedate, asset_fid, assetdetail_pid, assetcode, assetdetaildescription as assetdescription, concat(round(quantity,0),' ',ifnull(measurementunitname,'')) as measurementunitname, round(ifnull(cenvat,0)/?amount,2) as cenvat, round(ifnull(forexloss,0)/?amount,2) as forexloss, location_fid, locationname"
+                    + " from tbl_assetdetails join tbl_assets on asset_fid = asset_pid join tbl_assetcost on assetdetail_pid = assetdetail_fid and tbl_assetcost.book_fid = ?book left join tbl_location on location_pid = location_fid left join tbl_measurementunit on measurementunit_pid = measurementunit_fid"
+                    + " where tbl_assetdetails.company_fid = ?company and purchasedate between ?from and ?to and (?ids = '0' or find_in_set(assetdetail_pid, ?ids))"
+                    + " and (?salediscard = '1' or not exists (select 1 from tbl_assetsaledetails s where s.assetdetail_fid = assetdetail_pid) and not exists (select 1 from tbl_assetdiscarddetails x where x.assetdetail_fid = assetdetail_pid)) order by purchasedate, assetdetail_pid";
+                adapter(new object[] { "?amount", divisor, "?book", Conversion.C.Str(ht["book"]), "?company", Users.CompanyId, "?from", to == "" ? "1900-01-01" : DataTier.yymmdd(from), "?to", DataTier.yymmdd(to == "" ? from : to),
+                    "?ids", Conversion.C.Str(ht["commonfilterids"]), "?salediscard", Conversion.C.Str(ht["includesalediscard"]) }).Fill(ds, "dtAcquisitionDate");
+                setGroups(ds.Tables["dtAcquisitionDate"], "assetdetail_pid");
+                DataRow row = ds.Tables["dtCommon"].NewRow();
+                row["companyname"] = Users.CompanyName;
+                row["bookname"] = ht["bookname"];
+                row["datefrom"] = from;
+                row["dateto"] = to;
+                row["periodname"] = to == "" ? "For period upto " + from : "For period from " + from + " to " + to;
+                row["groupby"] = ht["groupby"];
+                row["groupby2"] = ht["groupby2"];
+                row["reporttype"] = ht["reporttype"];
+                row["amount"] = divisor;
+                row["amountinwords"] = Users.Currency + " ( in " + Conversion.C.Str(ht["amountinwords"]).ToLower() + ")";
+                ds.Tables["dtCommon"].Rows.Add(row);
+                return ds;
+            }
+            if (type == "RegisterALL")
+            {
+                // The register of each ticked company (its name in barcode, as ExportData shows it) over the periods that
+                // start within the chosen span: cost and depreciation at the first sub-period's start, the additions
+                // and depreciation of the span, the written-down value at the last one's end.
+                sqlData = "select companyname as barcode, headblockname, blockname, assetcategoryname, locationname, departmentname, costcentername, custodianname, assetusername, assetdetail_pid, assetcode, assetdetaildescription, purchasedate, usedate, concat(round(quantity,1),' ',ifnull(measurementunitname,'')) as quantity,"
+                    + " round(substring_index(group_concat(progcost order by periodfrom, subperiod_fid), ',', 1)/?amount,2) as CostAtStart, round(sum(ifnull(costaddition,0))/?amount,2) as AdditionalCost,"
+                    + " round(substring_index(group_concat(progdep order by periodfrom, subperiod_fid), ',', 1)/?amount,2) as DepAtStart, round(sum(ifnull(depreciation,0)+ifnull(depadj,0)+ifnull(depdouble,0)+ifnull(deptriple,0)+ifnull(depaddl,0))/?amount,2) as DepForPeriod,"
+                    + " round(substring_index(group_concat(closingbal order by periodfrom desc, subperiod_fid desc), ',', 1)/?amount,2) as WDVason"
+                    + " from tbl_assetdetailbalances b join tbl_periods on period_pid = b.period_fid join tbl_assetdetails on assetdetail_pid = b.assetdetail_fid join tbl_assets on asset_pid = asset_fid join tbl_company on company_pid = b.company_fid"
+                    + " left join tbl_assetcost on tbl_assetcost.assetdetail_fid = assetdetail_pid and tbl_assetcost.book_fid = b.book_fid left join tbl_block on block_pid = block_fid left join tbl_headblock on headblock_pid = headblock_fid"
+                    + " left join tbl_assetcategory on assetcategory_pid = assetcategory_fid left join tbl_location on location_pid = location_fid left join tbl_department on department_pid = department_fid left join tbl_costcenter on costcenter_pid = costcenter_fid"
+                    + " left join tbl_custodian on custodian_pid = custodian_fid left join tbl_assetusers on assetuser_pid = assetuser_fid left join tbl_measurementunit on measurementunit_pid = measurementunit_fid"
+                    + " where b.book_fid = ?book and find_in_set(b.company_fid, ?companies) and periodfrom between ?from and ?to group by b.assetdetail_fid order by companyname, assetcode";
+                adapter(new object[] { "?amount", Conversion.C.Int(ht["amount"]), "?book", Conversion.C.Str(ht["book"]), "?companies", Conversion.C.Str(ht["companyid"]),
+                    "?from", DataTier.yymmdd(Conversion.C.Str(ht["periodfrom"])), "?to", DataTier.yymmdd(Conversion.C.Str(ht["periodto"])) }).Fill(ds, "dtRegister");
+                return ds;
+            }
 
 
             // Transaction reports

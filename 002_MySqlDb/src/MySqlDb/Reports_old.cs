@@ -1012,7 +1012,7 @@ namespace MySqlDb
                 string repName = C.Str(hashtable["repname"]);
                 string prevQuery = "";
                 string[] array = new string[63];
-                array[0] = "(if(period_fid=";
+                array[0] = "(if(subperiod_fid=";
                 array[1] = C.Str(hashtable["periodfromid"]);
                 array[2] = ",(round(IFNULL(progcost,0) / ";
                 array[3] = hashtable["amount"].ToString();
@@ -1026,13 +1026,13 @@ namespace MySqlDb
                 array[11] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array[12] = "' and '";
                 array[13] = DataTier.yymmdd(hashtable["periodto"].ToString());
-                array[14] = "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(if(period_fid=";
+                array[14] = "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(if(subperiod_fid=";
                 array[15] = C.Str(hashtable["periodfromid"]);
                 array[16] = ",IFNULL(progcost,0),0) +ifnull(costaddition,0)+if(valueadj>0,valueadj,0))/";
                 array[17] = hashtable["amount"].ToString();
                 array[18] = ",(if(writeoff<0,-writeoff,0)+if(valueadj<0,-valueadj,0))/";
                 array[19] = hashtable["amount"].ToString();
-                array[20] = ")),2) as CostAdjust, (if(period_fid=";
+                array[20] = ")),2) as CostAdjust, (if(subperiod_fid=";
                 array[21] = C.Str(hashtable["periodfromid"]);
                 array[22] = ",(round(IFNULL(progdep,0) / ";
                 array[23] = hashtable["amount"].ToString();
@@ -1046,7 +1046,7 @@ namespace MySqlDb
                 array[31] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array[32] = "' and '";
                 array[33] = DataTier.yymmdd(hashtable["periodto"].ToString());
-                array[34] = "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(IFNULL(depreciation,0)+IFNULL(depadj,0)+IFNULL(depdouble,0)+IFNULL(deptriple,0)+IFNULL(depaddl,0) + if(period_fid=";
+                array[34] = "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(IFNULL(depreciation,0)+IFNULL(depadj,0)+IFNULL(depdouble,0)+IFNULL(deptriple,0)+IFNULL(depaddl,0) + if(subperiod_fid=";
                 array[35] = C.Str(hashtable["periodfromid"]);
                 array[36] = ",IFNULL(progdep,0),0))/";
                 array[37] = hashtable["amount"].ToString();
@@ -1078,7 +1078,7 @@ namespace MySqlDb
                 string rowSelect = string.Concat(array);
                 string currentWhere = " tbl_assetdetailbalances.book_fid  = '" + C.Str(hashtable["book"]) + "' and tbl_assetdetailbalances.company_fid = '" + Users.CompanyId + "' and (periodfrom between '" + DataTier.yymmdd(hashtable["periodfrom"].ToString()) + "' and '" + DataTier.yymmdd(hashtable["periodto"].ToString()) + "')";
                 string[] array2 = new string[63];
-                array2[0] = "(sum(if(period_fid=";
+                array2[0] = "(sum(if(subperiod_fid=";
                 array2[1] = C.Str(hashtable["periodfromid"]);
                 array2[2] = ",(round(IFNULL(progcost,0) /  ";
                 array2[3] = divisor.ToString();
@@ -1092,13 +1092,13 @@ namespace MySqlDb
                 array2[11] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array2[12] = "' and '";
                 array2[13] = DataTier.yymmdd(hashtable["periodto"].ToString());
-                array2[14] = "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(if(period_fid=";
+                array2[14] = "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(if(subperiod_fid=";
                 array2[15] = C.Str(hashtable["periodfromid"]);
                 array2[16] = ",IFNULL(progcost,0),0) +ifnull(costaddition,0)+if(valueadj>0,valueadj,0))/";
                 array2[17] = hashtable["amount"].ToString();
                 array2[18] = ",(if(writeoff<0,-writeoff,0)+if(valueadj<0,-valueadj,0))/";
                 array2[19] = hashtable["amount"].ToString();
-                array2[20] = ")),2) as CostAdjust, (sum(if(period_fid= ";
+                array2[20] = ")),2) as CostAdjust, (sum(if(subperiod_fid= ";
                 array2[21] = C.Str(hashtable["periodfromid"]);
                 array2[22] = ",(round(IFNULL(progdep,0) /  ";
                 array2[23] = divisor.ToString();
@@ -1112,7 +1112,7 @@ namespace MySqlDb
                 array2[31] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array2[32] = "' and '";
                 array2[33] = DataTier.yymmdd(hashtable["periodto"].ToString());
-                array2[34] = "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(IFNULL(depreciation,0)+IFNULL(depadj,0)+IFNULL(depdouble,0)+IFNULL(deptriple,0)+IFNULL(depaddl,0) + if(period_fid=";
+                array2[34] = "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(IFNULL(depreciation,0)+IFNULL(depadj,0)+IFNULL(depdouble,0)+IFNULL(deptriple,0)+IFNULL(depaddl,0) + if(subperiod_fid=";
                 array2[35] = C.Str(hashtable["periodfromid"]);
                 array2[36] = ",IFNULL(progdep,0),0))/";
                 array2[37] = hashtable["amount"].ToString();
@@ -1571,7 +1571,7 @@ namespace MySqlDb
                     "' and assetdetail_pid = tbl_assetdetailbalances.assetdetail_fid limit 1) as deprate,",
                     "  (select (round(IFNULL((progcost),0) / ",
                     divisor,
-                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.period_fid=",
+                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.subperiod_fid=",
                     periodFromId,
                     " and tblBal.assetdetail_fid=assetdetail_pid) as CostAtStart,round(sum(ifnull(costaddition,0)+if(valueadj>0,valueadj,0))/  ",
                     divisor,
@@ -1583,7 +1583,7 @@ namespace MySqlDb
                     DataTier.yymmdd(hashtable["periodfrom"].ToString()),
                     "' and '",
                     DataTier.yymmdd(hashtable["periodto"].ToString()),
-                    "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(if(period_fid=",
+                    "') where addt.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) >0),(if(subperiod_fid=",
                     C.Str(hashtable["periodfromid"]),
                     ",IFNULL(progcost,0),0) +ifnull(costaddition,0)+if(valueadj>0,valueadj,0))/",
                     hashtable["amount"].ToString(),
@@ -1591,7 +1591,7 @@ namespace MySqlDb
                     hashtable["amount"].ToString(),
                     ")),2) as CostAdjust, (select (round(IFNULL((progdep),0) / ",
                     divisor,
-                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.period_fid=",
+                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.subperiod_fid=",
                     periodFromId,
                     " and tblBal.assetdetail_fid=assetdetail_pid) as  DepAtStart,(round(sum(IFNULL(depreciation,0)+IFNULL(depadj,0)+IFNULL(depdouble,0)+IFNULL(deptriple,0)+IFNULL(depaddl,0))/ ",
                     divisor,
@@ -1599,7 +1599,7 @@ namespace MySqlDb
                     divisor,
                     ",2) as DepAdjust,(select (round(IFNULL(min(closingbal),0) / ",
                     divisor,
-                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.period_fid=",
+                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.subperiod_fid=",
                     periodToId,
                     " and tblBal.assetdetail_fid=assetdetail_pid) as WDVason,sum(daysinuse) as useddays ,assetdetail_pid, asset_fid, assetcode, barcode, assetdetaildescription, usedate as dateofcapitalisation, concat(round(quantity,1),' ',ifnull(measurementunitname,'')) as quantity, measurementunit_fid ,location_fid, locationname, measurementunitname from  tbl_assetdetailbalances join tbl_periods on tbl_assetdetailbalances.period_fid = period_pid  join tbl_assetdetails on assetdetail_pid = tbl_assetdetailbalances.assetdetail_fid  join tbl_assets on asset_pid=asset_fid left join tbl_measurementunit on measurementunit_pid = measurementunit_fid left join tbl_location on location_pid =location_fid left join tbl_assetcost on tbl_assetcost.assetdetail_fid=tbl_assetdetailbalances.assetdetail_fid where tbl_assetdetailbalances.book_fid=  '",
                     C.Str(hashtable["book"]),
@@ -1656,14 +1656,14 @@ namespace MySqlDb
                 {
                     "select '",
                     C.Str(hashtable["periodfrom"]),
-                    "' as from_pfrom,(SELECT depmethodname FROM tbl_assetdetailbalances ,tbl_Depmethodcompanywise where  tbl_assetdetailbalances.currdepmethod_fid = tbl_Depmethodcompanywise.depmethod_fid and period_fid='",
+                    "' as from_pfrom,(SELECT depmethodname FROM tbl_assetdetailbalances ,tbl_Depmethodcompanywise where  tbl_assetdetailbalances.currdepmethod_fid = tbl_Depmethodcompanywise.depmethod_fid and subperiod_fid='",
                     C.Str(hashtable["pfrom"]),
                     "' and tbl_Depmethodcompanywise.company_fid = '",
                     Users.CompanyId,
                     "' and assetdetail_pid =tbl_assetdetailbalances.assetdetail_fid limit 1) as from_DepMethod, currdeprate  as from_deprate,",
                     "(select (round(IFNULL((openingbal),0) / ",
                     divisor,
-                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.period_fid=",
+                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.subperiod_fid=",
                     periodFromId,
                     " and tblBal.assetdetail_fid=assetdetail_pid) as from_wdvason,sum(daysinuse) as from_useddays,",
                     "assetdetail_pid as from_assetdetail_pid, asset_fid as from_asset_fid, assetcode as from_assetcode, barcode as from_barcode, assetdetaildescription as from_assetdetaildescription, purchasedate as from_purchasedate, quantity as from_quantity, measurementunit_fid as from_measurementunit_fid,location_fid as from_location_fid, locationname as from_locationname,",
@@ -1671,7 +1671,7 @@ namespace MySqlDb
                     C.Str(hashtable["book1"]),
                     "'  and tbl_assetdetailbalances.company_fid = '",
                     Users.CompanyId,
-                    "' and period_fid = '",
+                    "' and subperiod_fid = '",
                     C.Str(hashtable["pfrom"]),
                     "'"
                 });
@@ -1687,19 +1687,19 @@ namespace MySqlDb
                 {
                     "select '",
                     hashtable["periodto"],
-                    "' as to_pto, (SELECT depmethodname FROM tbl_assetdetailbalances ,tbl_Depmethodcompanywise where  tbl_assetdetailbalances.currdepmethod_fid = tbl_Depmethodcompanywise.depmethod_fid and period_fid='",
+                    "' as to_pto, (SELECT depmethodname FROM tbl_assetdetailbalances ,tbl_Depmethodcompanywise where  tbl_assetdetailbalances.currdepmethod_fid = tbl_Depmethodcompanywise.depmethod_fid and subperiod_fid='",
                     hashtable["pto"],
                     "' and tbl_Depmethodcompanywise.company_fid = '",
                     Users.CompanyId,
                     "' and assetdetail_pid =tbl_assetdetailbalances.assetdetail_fid limit 1) as to_DepMethod, currdeprate  as to_deprate, (select (round(IFNULL((openingbal),0) / ",
                     divisor,
-                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.period_fid=",
+                    ",2)) from tbl_assetdetailbalances as tblBal where tblBal.subperiod_fid=",
                     periodToId,
                     " and tblBal.assetdetail_fid=assetdetail_pid) as to_wdvason,sum(daysinuse) as to_useddays,assetdetail_pid as to_assetdetail_pid, asset_fid as to_asset_fid, assetcode as to_assetcode, barcode as to_barcode, assetdetaildescription as to_assetdetaildescription, purchasedate as to_purchasedate, quantity as to_quantity, measurementunit_fid as to_measurementunit_fid,location_fid as to_location_fid, locationname as to_locationname, measurementunitname as measurementunitname from tbl_assetdetailbalances join tbl_periods on tbl_assetdetailbalances.period_fid = period_pid  join tbl_assetdetails on assetdetail_pid = tbl_assetdetailbalances.assetdetail_fid  join tbl_assets on asset_pid=asset_fid left join tbl_measurementunit on measurementunit_pid = measurementunit_fid left join tbl_location on location_pid =location_fid  where tbl_assetdetailbalances.book_fid=  '",
                     C.Str(hashtable["book2"]),
                     "'  and tbl_assetdetailbalances.company_fid = '",
                     Users.CompanyId,
-                    "' and period_fid = '",
+                    "' and subperiod_fid = '",
                     C.Str(hashtable["pto"]),
                     "'"
                 });

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Web;
+using AssetExpert.Tests;
+using Xunit;
+using static AssetExpert.Tests.WebSession;
+
+// Schedules and registers (issue 22) in a company of their own: two Book2 periods (the first in two half-year
+// sub-periods), two assets at two locations with their depreciation, one asset of DEMO beside them. Each report
+// is opened from its menu row, kept in the session by its page and printed by Print.aspx or shown by ExportData.
+[Collection("web")]
+public class ScheduleRegisterReportTests
+{
+    const string P = "ctl00$ContentPlaceHolder1$", U = "H22AUSER", Pw = "h22a-Pw";
+    static readonly int Co;
+    static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
+    // Sub-periods of the first period (half years) and of the second; asset codes and detail ids.
+    static readonly int S1, S2, S3, A, B;
+    static readonly string CodeA = "H22A" + Run, CodeB = "H22B" + Run, CodeDemo = "H22D" + Run, LocA = "H22LA" + Run, LocB = "H22LB" + Run;
+
+    static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
+
+    static ScheduleRegisterReportTests()
+    {
+        using (var con = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database
+            + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert") + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
+        {
+            con.Open();
+            var cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL sp_company(@p0,@p0,'','',@p1,@p2,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
+            cmd.Parameters.AddWithValue("@p0", "H22ACO" + Run); cmd.Parameters.AddWithValue("@p1", U); cmd.Parameters.AddWithValue("@p2", Pw);
+            cmd.ExecuteNonQuery();
+        }
+        Co = Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode=@p0", "H22ACO" + Run));
+        int p1 = Id("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2091-04-01', '2092-03-31')", Co);
+        int p2 = Id("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2092-04-01', '2093-03-31')", Co);
+        S1 = Id("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, @p1, '2091-04-01', '2091-09-30')", p1, Co);
+        S2 = Id("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, @p1, '2091-10-01', '2092-03-31')", p1, Co);
+        S3 = Id("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, @p1, '2092-04-01', '2093-03-31')", p2, Co);
+        int la = Id("insert into tbl_location (locationname, locationcode, location_parentid, company_fid) values (@p0, @p0, 0, @p1)", LocA, Co);
+        int lb = Id("insert into tbl_location (locationname, locationcode, location_parentid, company_fid) values (@p0, @p0, 0, @p1)", LocB, Co);
+        // A: cost 1000 with 50 written off before, bought 2090; B: cost 600 bought in the first half of 2091.
+        A = Asset(Co, CodeA, la, "2090-06-01", 1000m, p1, new[] { S1, S2, S3 }, new[] { 50m, 145m, 230m }, new[] { 95m, 85m, 160m });
+        B = Asset(Co, CodeB, lb, "2091-05-10", 600m, p1, new[] { S1, S2, S3 }, new[] { 0m, 60m, 114m }, new[] { 60m, 54m, 97m });
+        int demo = Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode='DEMO'"));
+        int dp = Convert.ToInt32(Scalar("select ifnull(max(period_pid),0) from tbl_periods where company_fid=@p0 and book_fid='Book2' and periodfrom='2091-04-01'", demo));
+        Asset(demo, CodeDemo, 0, "2091-05-10", 700m, dp, new[] { S1, S2, S3 }, new[] { 0m, 0m, 0m }, new[] { 70m, 70m, 70m });
+    }
+
+    /// <summary>An asset with its Book2 cost and one balance row a sub-period (the last one in the second period).</summary>
+    static int Asset(int co, string code, int loc, string bought, decimal cost, int p1, int[] subs, decimal[] depAtStart, decimal[] dep)
+    {
+        int a = Id("insert into tbl_assets (assetdescription, company_fid, location_fid) values (@p0, @p1, @p2)", code, co, loc);
+        int d = Id("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, @p1, @p1, @p2, @p3, 1)", a, code, co, bought);
+        Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost, usedate) values (@p0, 'Book2', @p1, @p2, @p3)", d, co, cost, bought);
+        for (int i = 0; i < subs.Length; i++)
+            Scalar("insert into tbl_assetdetailbalances (assetdetail_fid, book_fid, company_fid, period_fid, subperiod_fid, progcost, progdep, depreciation, closingbal, daysinuse) "
+                + "values (@p0, 'Book2', @p1, (select period_fid from tbl_subperiods where subperiod_pid=@p2), @p2, @p3, @p4, @p5, @p3 - @p4 - @p5, 180)", d, co, subs[i], cost, depAtStart[i], dep[i]);
+        return d;
+    }
+
+    class Site : WebSession.Browser
+    {
+        public string Home;
+        public Site()
+        {
+            AllFields = true;
+            Get("login.aspx");
+            Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", U }, { "hdnCompanyID", Co.ToString() }, { "txtLoginPassword", Pw }, { "btnLoginSubmit", "Login" } });
+        }
+
+        /// <summary>Opens the menu row of url (MDI.Open(pgID, url)), Book2 chosen where the page has a book list.</summary>
+        public string Open(string url, bool book = true)
+        {
+            Match m = Regex.Match(Home, "MDI\\.Open\\(&#39;(\\d+)&#39;,&#39;" + Regex.Escape(url) + "&#39;\\)");
+            Assert.True(m.Success, url + " is not in the menu");
+            Get(url + "&pgID=" + m.Groups[1].Value + "&lvl=1");
+            return !book ? Html : PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        }
+
+        /// <summary>Posts the page's choice back (btnSetSession) as the common filter hands it; the page then prints (hdnClose 1) or exports (2).</summary>
+        public string Keep(string filter, Dictionary<string, string> values)
+        {
+            var v = new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "hdnFilterIds", filter }, { P + "btnSetSession", "" } };
+            foreach (var kv in values) v[P + kv.Key] = kv.Value;
+            PostBack(v);
+            return Regex.Match(Regex.Match(Html, "<input[^>]*hdnClose[^>]*>").Value, "value=\"([^\"]*)\"").Groups[1].Value;
+        }
+
+        /// <summary>Print.aspx: the report as the Crystal stand-in exports it (HTML, or the export chosen).</summary>
+        public string Print(string export = null)
+        {
+            string page = Get("Print.aspx");
+            if (export != null) page = PostBack(new Dictionary<string, string> { { "ddlExp", export }, { "btnExp", "Export" } });
+            string file = HttpUtility.HtmlDecode(Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
+            return file == "" ? "" : new System.Net.WebClient().DownloadString(WebSession.Site + "temp/" + file);
+        }
+    }
+
+    /// <summary>The cells, by column, of the row of the report's table (caption) that holds the text; null if none.</summary>
+    static Dictionary<string, string> Row(string html, string table, string text)
+    {
+        string t = Regex.Match(html, "<caption>" + table + "</caption>(.*?)</table>", RegexOptions.Singleline).Groups[1].Value;
+        var heads = Regex.Matches(t, "<th>(.*?)</th>").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+        foreach (Match r in Regex.Matches(t, "<tr>((?:<td>.*?</td>)+)</tr>"))
+            if (r.Value.Contains("<td>" + text + "</td>"))
+            {
+                var cells = Regex.Matches(r.Groups[1].Value, "<td>(.*?)</td>").Cast<Match>().Select(m => HttpUtility.HtmlDecode(m.Groups[1].Value)).ToList();
+                return heads.Zip(cells, (h, c) => new { h, c }).GroupBy(x => x.h).ToDictionary(g => g.Key, g => g.First().c);
+            }
+        return null;
+    }
+
+    static void Has(Dictionary<string, string> row, params string[] pairs)
+    {
+        Assert.NotNull(row);
+        for (int i = 0; i < pairs.Length; i += 2) Assert.Equal(pairs[i + 1], row[pairs[i]]);
+    }
+
+    [Fact]
+    public void FixedAssetScheduleGivesEachAssetsOpeningMovementsAndClosingByGroup()
+    {
+        var s = new Site();
+        s.Open("FAScheduleBookwise.aspx?type=ScheduleBW");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "rdGroupDefintion" }, { P + "rdGroupDefintion", "Group1" } });
+        Assert.Equal("1", s.Keep("crSchedule_Cost.rpt|0|", new Dictionary<string, string> { { "rdGroupDefintion", "Group1" }, { "ddlGroup", "location" }, { "rdReportType", "Detail" },
+            { "ddlFrom", S1.ToString() }, { "ddlTo", S2.ToString() } }));
+        string report = s.Print();
+        Has(Row(report, "dtSchedule", CodeA), "CostAtStart", "1000", "DepAtStart", "50", "DepForPeriod", "180", "CostAtEnd", "1000", "DepAtEnd", "230", "NetClose", "770", "group1displayfield", LocA);
+        Has(Row(report, "dtSchedule", CodeB), "DepForPeriod", "114", "NetClose", "486", "group1displayfield", LocB);
+        Assert.DoesNotContain(CodeDemo, report);
+        Assert.Contains("\t" + CodeA + "\t", s.Print("xls"));
+    }
+
+    [Fact]
+    public void RegisterAndDepreciationCalculationTakeTheOpeningOfTheFirstSubPeriodAndTheValueAtTheLast()
+    {
+        var s = new Site();
+        s.Open("RegisterBookwise.aspx?type=Register");
+        s.Keep("r_Register_Bookwise.rpt|0|", new Dictionary<string, string> { { "ddlFrom", S1.ToString() }, { "ddlTo", S3.ToString() } });
+        string report = s.Print();
+        Has(Row(report, "dtRegister", CodeA), "CostAtStart", "1000", "DepAtStart", "50", "DepForPeriod", "340", "WDVason", "610");
+        Assert.DoesNotContain(CodeDemo, report);
+        s.Open("ScheduleBookwise.aspx?type=DepCalculationNonIT");
+        s.Keep("crDepCalculationNonIT_General.rpt|0|", new Dictionary<string, string> { { "ddlFrom", S1.ToString() }, { "ddlTo", S2.ToString() } });
+        Has(Row(s.Print(), "dtRegister", CodeB), "CostAtStart", "600", "DepAtStart", "0", "DepForPeriod", "114", "WDVason", "486");
+    }
+
+    [Fact]
+    public void RegisterGroupwiseGivesTheChosenGroupsKeysAndNames()
+    {
+        var s = new Site();
+        s.Open("RegisterBookwiseGroup.aspx?type=RegisterGroup");
+        s.Keep("crRegisterGroup_General.rpt|0|", new Dictionary<string, string> { { "rdGroupDefintion", "Group2" }, { "ddlGroup", "location" }, { "ddlGroupBy2", "assetgroup" }, { "rdReportType", "Detail" },
+            { "ddlFrom", S1.ToString() }, { "ddlTo", S2.ToString() } });
+        string report = s.Print();
+        var a = Row(report, "dtRegister", CodeA);
+        Has(a, "group1displayfield", LocA, "group2displayfield", "", "CostAtStart", "1000", "WDVason", "770");
+        Assert.Equal(Scalar("select location_pid from tbl_location where locationname=@p0", LocA).ToString(), a["group1"]);
+        Has(Row(report, "dtRegister", CodeB), "group1displayfield", LocB);
+    }
+
+    [Fact]
+    public void AcquisitionsListTheAssetsBoughtWithinTheDatesWithTheirGroups()
+    {
+        var s = new Site();
+        s.Open("RegisterBookwiseGroup.aspx?type=acquisitiondategroup", false);
+        s.Keep("crAcquisitionDateGroup_General.rpt|0|", new Dictionary<string, string> { { "rdGroupDefintion", "Group1" }, { "ddlGroup", "location" }, { "rdReportType", "Detail" }, { "sel", "rdoDate" },
+            { "txtPurchaseDateFrom", "01/04/2091" }, { "txtPurchaseDateTo", "31/03/2092" } });
+        string report = s.Print();
+        Has(Row(report, "dtAcquisitionDate", CodeB), "cost", "600", "group1displayfield", LocB);
+        Assert.DoesNotContain(CodeA, report);                 // bought the year before
+        Assert.DoesNotContain(CodeDemo, report);              // another company's
+        s.Open("RegisterBookwiseGroup.aspx?type=acquisitiondategroup", false);
+        s.Keep("crAcquisitionDateGroup_General.rpt|0|", new Dictionary<string, string> { { "sel", "rdoDate" }, { "txtPurchaseDateFrom", "01/04/2091" } });
+        report = s.Print();                                   // one date: bought up to it
+        Assert.Contains("<td>" + CodeA + "</td>", report);
+        Assert.DoesNotContain(CodeB, report);
+    }
+
+    [Fact]
+    public void RegisterOfAllCompaniesShowsTheTickedCompaniesRegisters()
+    {
+        var s = new Site();
+        s.Open("RegisterBookwise.aspx?type=Register");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "rdReportType" }, { P + "rdReportType", "FARAll" }, { P + "ddlBook", "Book2" } });
+        string tick = Regex.Match(s.Html, "value=\"(\\d+)\" /><label[^>]*>H22ACO" + Run + "<").Groups[1].Value;
+        Assert.Equal("2", s.Keep("|0|", new Dictionary<string, string> { { "rdReportType", "FARAll" }, { "ddlFrom", S1.ToString() }, { "ddlTo", S3.ToString() }, { "rlbCompany", tick } }));
+        string grid = Regex.Replace(s.Get("ExportData.aspx?type=RegisterAllCompany&name=Asset Register"), "\\s+", " ");
+        Assert.Matches("<td>" + CodeA + "</td><td>" + CodeA + "</td>.*?<td>1000</td><td>0</td><td>50</td><td>340</td><td>610</td>", grid);
+        Assert.DoesNotContain(CodeDemo, grid);
+    }
+
+    [Fact]
+    public void DepreciationComparisonListsTheAssetsOfBothSubPeriods()
+    {
+        var s = new Site();
+        s.Get("DepComparisonReport.aspx?type=DepComparison&pgID=84");
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook1" }, { P + "ddlBook1", "Book2" } });
+        s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook2" }, { P + "ddlBook1", "Book2" }, { P + "ddlBook2", "Book2" } });
+        s.Keep("crDepComparison_General.rpt|0|", new Dictionary<string, string> { { "ddlBook1", "Book2" }, { "ddlBook2", "Book2" }, { "ddlFrom", S1.ToString() }, { "ddlTo", S3.ToString() } });
+        string report = s.Print();
+        Assert.NotNull(Row(report, "dtDepComparisonFrom", CodeA));
+        Assert.NotNull(Row(report, "dtDepComparisonTo", CodeB));
+    }
+
+    [Fact]
+    public void ReportsMenuOpensEachReportOfReportsAspxAndNoFilterWithoutAReport()
+    {
+        var s = new Site();
+        foreach (string url in new[] { "RegisterBookwiseGroup.aspx?type=acquisitiondategroup", "AssetFilter.aspx?type=report&amp;reptype=acquisitionvoucher", "AssetSale.aspx?type=R",
+            "ScheduleITA.aspx?type=ITRegister", "ScheduleBookwise.aspx?type=DepCalculationShift", "AssetFilter.aspx?type=report&amp;reptype=wip" })
+            Assert.Contains("&#39;,&#39;" + url + "&#39;)", s.Home);
+        Assert.DoesNotContain("&#39;,&#39;AssetFilter.aspx?type=report&#39;)", s.Home);
+        s.Get("ScheduleBookwise.aspx?type=DepCalculationMonthwise&pgID=85");
+        string page = s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
+        Assert.Single(Regex.Matches(page, ">01-04-2091<"));
+    }
+}
