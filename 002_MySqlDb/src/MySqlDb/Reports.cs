@@ -494,6 +494,27 @@ namespace MySqlDb
                 h["repname"] = "without";
                 ds = new Reports_old().ReturnDsReports(h);
                 setGroups(ds.Tables["dtSchedule"], "assetdetail_fid");
+                // The asset's particulars its export (ExportData) shows: cost in the book, with its child assets' cost,
+                // residual value, parent, dates, classification, method, days in use within the span, sale and discard.
+                sqlData = "select d.assetdetail_pid, c.cost, c.cost + ifnull((select sum(k.cost) from tbl_assetcost k join tbl_assetdetails ch on ch.assetdetail_pid = k.assetdetail_fid where ch.parentid = d.assetdetail_pid and k.book_fid = ?book), 0) as ParentChildCost,"
+                    + " c.residualtype, c.residualvalue as residualval, pa.assetcode as Parentcode, d.serialno, d.quantity as assetquantity, d.purchasedate, c.usedate as dateofcapitalisation, d.estimatedlifeinyears, d.estimatedlifeexpirydate as expirydate,"
+                    + " assettypename, locationname, custodianname, departmentname, groupname, blockname, (select depmethodname from tbl_assetdetailbalances b join tbl_depmethodcompanywise m on m.depmethod_fid = b.currdepmethod_fid and m.company_fid = b.company_fid where b.assetdetail_fid = d.assetdetail_pid and b.book_fid = ?book order by b.assetdetailbalance_pid desc limit 1) as DepMethodName,"
+                    + " (select sum(daysinuse) from tbl_assetdetailbalances b join tbl_periods on period_pid = b.period_fid where b.assetdetail_fid = d.assetdetail_pid and b.book_fid = ?book and periodfrom between ?from and ?to) as useddays,"
+                    + " (select max(assetsaledate) from tbl_assetsaledetails sd join tbl_assetsale on assetsale_pid = sd.assetsale_fid where sd.assetdetail_fid = d.assetdetail_pid) as assetsaledate,"
+                    + " (select max(assetdiscarddate) from tbl_assetdiscarddetails dd join tbl_assetdiscard on assetdiscard_pid = dd.assetdiscard_fid where dd.assetdetail_fid = d.assetdetail_pid) as assetdiscarddate"
+                    + " from tbl_assetdetails d join tbl_assets on asset_pid = d.asset_fid join tbl_assetcost c on c.assetdetail_fid = d.assetdetail_pid and c.book_fid = ?book left join tbl_assetdetails pa on pa.assetdetail_pid = d.parentid"
+                    + " left join tbl_assettypes on assettype_pid = d.assettype_fid left join tbl_location on location_pid = location_fid left join tbl_custodian on custodian_pid = custodian_fid left join tbl_department on department_pid = department_fid"
+                    + " left join tbl_assetgroup on assetgroup_pid = d.assetgroup_fid left join tbl_block on block_pid = block_fid where d.company_fid = ?company";
+                DataTable details = new DataTable();
+                adapter(new object[] { "?book", Conversion.C.Str(ht["book"]), "?company", Users.CompanyId, "?from", DataTier.yymmdd(Conversion.C.Str(ht["periodfrom"])), "?to", DataTier.yymmdd(Conversion.C.Str(ht["periodto"])) }).Fill(details);
+                details.PrimaryKey = new DataColumn[] { details.Columns[0] };
+                DataTable dts = ds.Tables["dtSchedule"];
+                foreach (DataColumn col in details.Columns) if (!dts.Columns.Contains(col.ColumnName)) dts.Columns.Add(col.ColumnName, col.DataType);
+                foreach (DataRow r in dts.Rows)
+                {
+                    DataRow k = details.Rows.Find(Conversion.C.Int(r["assetdetail_fid"]));
+                    if (k != null) foreach (DataColumn col in details.Columns) r[col.ColumnName] = k[col];
+                }
                 ds.Tables["dtCommon"].Rows[0]["groupby2"] = ht["groupby2"];
                 ds.Tables["dtCommon"].Rows[0]["reporttype"] = ht["reporttype"];
                 return ds;
