@@ -8,49 +8,66 @@ using Xunit;
 using static AssetExpert.Tests.WebSession;
 
 // Schedules and registers (issue 22) in a company of their own: two Book2 periods (the first in two half-year
-// sub-periods), two assets at two locations with their depreciation, one asset of DEMO beside them. Each report
+// sub-periods), two assets at two locations with their depreciation, one asset of another company beside them. Each report
 // is opened from its menu row, kept in the session by its page and printed by Print.aspx or shown by ExportData.
 [Collection("web")]
 public class ScheduleRegisterReportTests
 {
     const string P = "ctl00$ContentPlaceHolder1$", U = "H22AUSER", Pw = "h22a-Pw";
-    static readonly int Co;
+    // This class's company and another one beside it, each with its own admin.
+    static readonly int Co, Other;
     static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
-    // Sub-periods of the first period (half years) and of the second; asset codes and detail ids.
-    static readonly int S1, S2, S3, A, B;
-    static readonly string CodeA = "H22A" + Run, CodeB = "H22B" + Run, CodeDemo = "H22D" + Run, LocA = "H22LA" + Run, LocB = "H22LB" + Run;
+    // Sub-periods of the first period (half years) and of the second.
+    static readonly int S1, S2, S3;
+    static readonly string CodeA = "H22A" + Run, CodeB = "H22B" + Run, CodeOther = "H22O" + Run, LocA = "H22LA" + Run, LocB = "H22LB" + Run;
 
     static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
 
-    static ScheduleRegisterReportTests()
+    /// <summary>A company and its admin, made by the code's own sp_company once; its id.</summary>
+    static int Company(string code, string user, string pwd)
     {
-        using (var con = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database
-            + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert") + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
-        {
-            con.Open();
-            var cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL sp_company(@p0,@p0,'','',@p1,@p2,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
-            cmd.Parameters.AddWithValue("@p0", "H22ACO" + Run); cmd.Parameters.AddWithValue("@p1", U); cmd.Parameters.AddWithValue("@p2", Pw);
-            cmd.ExecuteNonQuery();
-        }
-        Co = Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode=@p0", "H22ACO" + Run));
-        int p1 = Id("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2091-04-01', '2092-03-31')", Co);
-        int p2 = Id("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2092-04-01', '2093-03-31')", Co);
-        S1 = Id("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, @p1, '2091-04-01', '2091-09-30')", p1, Co);
-        S2 = Id("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, @p1, '2091-10-01', '2092-03-31')", p1, Co);
-        S3 = Id("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, @p1, '2092-04-01', '2093-03-31')", p2, Co);
-        int la = Id("insert into tbl_location (locationname, locationcode, location_parentid, company_fid) values (@p0, @p0, 0, @p1)", LocA, Co);
-        int lb = Id("insert into tbl_location (locationname, locationcode, location_parentid, company_fid) values (@p0, @p0, 0, @p1)", LocB, Co);
-        // A: cost 1000 with 50 written off before, bought 2090; B: cost 600 bought in the first half of 2091.
-        A = Asset(Co, CodeA, la, "2090-06-01", 1000m, p1, new[] { S1, S2, S3 }, new[] { 50m, 145m, 230m }, new[] { 95m, 85m, 160m });
-        B = Asset(Co, CodeB, lb, "2091-05-10", 600m, p1, new[] { S1, S2, S3 }, new[] { 0m, 60m, 114m }, new[] { 60m, 54m, 97m });
-        int demo = Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode='DEMO'"));
-        int dp = Convert.ToInt32(Scalar("select ifnull(max(period_pid),0) from tbl_periods where company_fid=@p0 and book_fid='Book2' and periodfrom='2091-04-01'", demo));
-        Asset(demo, CodeDemo, 0, "2091-05-10", 700m, dp, new[] { S1, S2, S3 }, new[] { 0m, 0m, 0m }, new[] { 70m, 70m, 70m });
+        if (Scalar("select company_pid from tbl_company where companycode=@p0", code) == null)
+            using (var con = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database
+                + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert") + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
+            {
+                con.Open();
+                var cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL sp_company(@p0,@p0,'','',@p1,@p2,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
+                    + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
+                cmd.Parameters.AddWithValue("@p0", code); cmd.Parameters.AddWithValue("@p1", user); cmd.Parameters.AddWithValue("@p2", pwd);
+                cmd.ExecuteNonQuery();
+            }
+        int co = Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode=@p0", code));
+        Scalar("delete b, c from tbl_assetdetails d left join tbl_assetdetailbalances b on b.assetdetail_fid=d.assetdetail_pid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.company_fid=@p0", co);
+        Scalar("delete d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid where d.company_fid=@p0", co);
+        return co;
     }
 
-    /// <summary>An asset with its Book2 cost and one balance row a sub-period (the last one in the second period).</summary>
-    static int Asset(int co, string code, int loc, string bought, decimal cost, int p1, int[] subs, decimal[] depAtStart, decimal[] dep)
+    /// <summary>The company's Book2 sub-period (and its period) of the dates, made once; its id.</summary>
+    static int Sub(int co, string periodFrom, string periodTo, string from, string to)
+    {
+        object p = Scalar("select period_pid from tbl_periods where book_fid='Book2' and company_fid=@p0 and periodfrom=@p1", co, periodFrom)
+            ?? Id("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, @p1, @p2)", co, periodFrom, periodTo);
+        object sp = Scalar("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom=@p1", p, from);
+        return Convert.ToInt32(sp ?? Id("insert into tbl_subperiods (period_fid, company_fid, subperiodfrom, subperiodto) values (@p0, @p1, @p2, @p3)", p, co, from, to));
+    }
+
+    static ScheduleRegisterReportTests()
+    {
+        Co = Company("H22ACO", U, Pw);
+        Other = Company("H22BCO", "H22BUSER", "h22b-Pw");
+        S1 = Sub(Co, "2091-04-01", "2092-03-31", "2091-04-01", "2091-09-30");
+        S2 = Sub(Co, "2091-04-01", "2092-03-31", "2091-10-01", "2092-03-31");
+        S3 = Sub(Co, "2092-04-01", "2093-03-31", "2092-04-01", "2093-03-31");
+        int la = Id("insert into tbl_location (locationname, locationcode, location_parentid, company_fid) values (@p0, @p0, 0, @p1)", LocA, Co);
+        int lb = Id("insert into tbl_location (locationname, locationcode, location_parentid, company_fid) values (@p0, @p0, 0, @p1)", LocB, Co);
+        // A: cost 1000 with 50 depreciation before, bought 2090; B: cost 600 bought in the first half of 2091.
+        Asset(Co, CodeA, la, "2090-06-01", 1000m, new[] { S1, S2, S3 }, new[] { 50m, 145m, 230m }, new[] { 95m, 85m, 160m });
+        Asset(Co, CodeB, lb, "2091-05-10", 600m, new[] { S1, S2, S3 }, new[] { 0m, 60m, 114m }, new[] { 60m, 54m, 97m });
+        Asset(Other, CodeOther, 0, "2091-05-10", 700m, new[] { Sub(Other, "2091-04-01", "2092-03-31", "2091-04-01", "2092-03-31") }, new[] { 0m }, new[] { 70m });
+    }
+
+    /// <summary>An asset with its Book2 cost and one balance row a sub-period.</summary>
+    static void Asset(int co, string code, int loc, string bought, decimal cost, int[] subs, decimal[] depAtStart, decimal[] dep)
     {
         int a = Id("insert into tbl_assets (assetdescription, company_fid, location_fid) values (@p0, @p1, @p2)", code, co, loc);
         int d = Id("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, @p1, @p1, @p2, @p3, 1)", a, code, co, bought);
@@ -58,7 +75,6 @@ public class ScheduleRegisterReportTests
         for (int i = 0; i < subs.Length; i++)
             Scalar("insert into tbl_assetdetailbalances (assetdetail_fid, book_fid, company_fid, period_fid, subperiod_fid, progcost, progdep, depreciation, closingbal, daysinuse) "
                 + "values (@p0, 'Book2', @p1, (select period_fid from tbl_subperiods where subperiod_pid=@p2), @p2, @p3, @p4, @p5, @p3 - @p4 - @p5, 180)", d, co, subs[i], cost, depAtStart[i], dep[i]);
-        return d;
     }
 
     class Site : WebSession.Browser
@@ -130,7 +146,7 @@ public class ScheduleRegisterReportTests
         string report = s.Print();
         Has(Row(report, "dtSchedule", CodeA), "CostAtStart", "1000", "DepAtStart", "50", "DepForPeriod", "180", "CostAtEnd", "1000", "DepAtEnd", "230", "NetClose", "770", "group1displayfield", LocA);
         Has(Row(report, "dtSchedule", CodeB), "DepForPeriod", "114", "NetClose", "486", "group1displayfield", LocB);
-        Assert.DoesNotContain(CodeDemo, report);
+        Assert.DoesNotContain(CodeOther, report);
         Assert.Contains("\t" + CodeA + "\t", s.Print("xls"));
         s.Open("FAScheduleBookwise.aspx?type=ScheduleBW");   // the next year, as the page's export shows it, then its previous year
         Assert.Equal("2", s.Keep("crSchedule_Cost.rpt|0|", new Dictionary<string, string> { { "ddlFrom", S3.ToString() }, { "ddlTo", S3.ToString() }, { "chkExport", "on" } }));
@@ -147,7 +163,7 @@ public class ScheduleRegisterReportTests
         s.Keep("r_Register_Bookwise.rpt|0|", new Dictionary<string, string> { { "ddlFrom", S1.ToString() }, { "ddlTo", S3.ToString() } });
         string report = s.Print();
         Has(Row(report, "dtRegister", CodeA), "CostAtStart", "1000", "DepAtStart", "50", "DepForPeriod", "340", "WDVason", "610");
-        Assert.DoesNotContain(CodeDemo, report);
+        Assert.DoesNotContain(CodeOther, report);
         s.Open("ScheduleBookwise.aspx?type=DepCalculationNonIT");
         s.Keep("crDepCalculationNonIT_General.rpt|0|", new Dictionary<string, string> { { "ddlFrom", S1.ToString() }, { "ddlTo", S2.ToString() } });
         Has(Row(s.Print(), "dtRegister", CodeB), "CostAtStart", "600", "DepAtStart", "0", "DepForPeriod", "114", "WDVason", "486");
@@ -177,7 +193,7 @@ public class ScheduleRegisterReportTests
         string report = s.Print();
         Has(Row(report, "dtAcquisitionDate", CodeB), "cost", "600", "group1displayfield", LocB);
         Assert.DoesNotContain(CodeA, report);                 // bought the year before
-        Assert.DoesNotContain(CodeDemo, report);              // another company's
+        Assert.DoesNotContain(CodeOther, report);              // another company's
         s.Open("RegisterBookwiseGroup.aspx?type=acquisitiondategroup", false);
         s.Keep("crAcquisitionDateGroup_General.rpt|0|", new Dictionary<string, string> { { "sel", "rdoDate" }, { "txtPurchaseDateFrom", "01/04/2091" } });
         report = s.Print();                                   // one date: bought up to it
@@ -191,11 +207,11 @@ public class ScheduleRegisterReportTests
         var s = new Site();
         s.Open("RegisterBookwise.aspx?type=Register");
         s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "rdReportType" }, { P + "rdReportType", "FARAll" }, { P + "ddlBook", "Book2" } });
-        string tick = Regex.Match(s.Html, "value=\"(\\d+)\" /><label[^>]*>H22ACO" + Run + "<").Groups[1].Value;
+        string tick = Regex.Match(s.Html, "value=\"(\\d+)\" /><label[^>]*>H22ACO<").Groups[1].Value;
         Assert.Equal("2", s.Keep("|0|", new Dictionary<string, string> { { "rdReportType", "FARAll" }, { "ddlFrom", S1.ToString() }, { "ddlTo", S3.ToString() }, { "rlbCompany", tick } }));
         string grid = Regex.Replace(s.Get("ExportData.aspx?type=RegisterAllCompany&name=Asset Register"), "\\s+", " ");
         Assert.Matches("<td>" + CodeA + "</td><td>" + CodeA + "</td>.*?<td>1000</td><td>0</td><td>50</td><td>340</td><td>610</td>", grid);
-        Assert.DoesNotContain(CodeDemo, grid);
+        Assert.DoesNotContain(CodeOther, grid);
     }
 
     [Fact]
