@@ -19,7 +19,7 @@ public class ScheduleRegisterReportTests
     static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
     // Sub-periods of the first period (half years) and of the second.
     static readonly int S1, S2, S3;
-    static readonly string CodeA = "H22A" + Run, CodeB = "H22B" + Run, CodeOther = "H22O" + Run, LocA = "H22LA" + Run, LocB = "H22LB" + Run;
+    static readonly string CodeA = "H22A" + Run, CodeB = "H22Q" + Run, CodeOther = "H22O" + Run, LocA = "H22LA" + Run, LocB = "H22LB" + Run;
 
     static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
 
@@ -54,7 +54,7 @@ public class ScheduleRegisterReportTests
     static ScheduleRegisterReportTests()
     {
         Co = Company("H22ACO", U, Pw);
-        Other = Company("H22BCO", "H22BUSER", "h22b-Pw");
+        Other = Company("H22OCO", "H22OUSER", "h22o-Pw");
         S1 = Sub(Co, "2091-04-01", "2092-03-31", "2091-04-01", "2091-09-30");
         S2 = Sub(Co, "2091-04-01", "2092-03-31", "2091-10-01", "2092-03-31");
         S3 = Sub(Co, "2092-04-01", "2093-03-31", "2092-04-01", "2093-03-31");
