@@ -442,33 +442,13 @@ namespace MySqlDb
         }
 
         /// <summary>
-        /// Fills the named table of ds from sql, whose values @p0, @p1, ... are given in that order.
-        /// </summary>
-        void Fill(dsReports ds, string tblname, string sql, params object[] values)
-        {
-            HttpContext.Current.Session["strSql"] = sql;
-            MySqlDataAdapter da = new MySqlDataAdapter(sql, DBConnStrings.GetConnStr());
-            for (int i = 0; i < values.Length; i++)
-            {
-                da.SelectCommand.Parameters.AddWithValue("@p" + i, values[i]);
-            }
-            da.Fill(ds, tblname);
-        }
-
-        /// <summary>
         /// Adds the report's heading row (dtCommon): company, book, dates and the unit of the amounts.
         /// </summary>
         void AddCommon(dsReports ds, Hashtable ht, object from, object to)
         {
-            DataRow dr = ds.Tables["dtCommon"].NewRow();
-            dr["companyname"] = Users.CompanyName;
-            dr["bookname"] = ht["bookname"];
+            DataRow dr = ReportCommon(ds, ht, "For period from " + from + " to " + to, Conversion.C.Str(ht["bookname"])).Tables["dtCommon"].Rows[0];
             dr["datefrom"] = from;
             dr["dateto"] = to;
-            dr["periodname"] = "For period from " + from + " to " + to;
-            dr["amount"] = Math.Max(1, Conversion.C.Int(ht["amount"]));
-            dr["amountinwords"] = Users.Currency + " ( in " + Conversion.C.Str(ht["amountinwords"]).ToLower() + "s )";
-            ds.Tables["dtCommon"].Rows.Add(dr);
         }
 
         /// <summary>
@@ -614,7 +594,7 @@ namespace MySqlDb
             {
                 int amt = Math.Max(1, Conversion.C.Int(ht["amount"]));
                 string ids = Conversion.C.Str(ht["commonfilterids"]);
-                Fill(ds, "dtRegister", @"select d.assetdetail_pid, d.assetcode, d.assetcode1, d.assetdetaildescription, d.serialno, d.quantity, d.purchasedate, c.usedate, c.usedate as dateofcapitalisation,
+                ReportTable(ds, "dtRegister", @"select d.assetdetail_pid, d.assetcode, d.assetcode1, d.assetdetaildescription, d.serialno, d.quantity, d.purchasedate, c.usedate, c.usedate as dateofcapitalisation,
                         locationname, assetcategoryname, manufacturername, d.manufacturingdate, d.estimatedlifeexpirydate as expirydate,
                         round(ifnull(c.cost,0)/@p2,2) as cost, round(ifnull(c.accdep,0)/@p2,2) as accdep,
                         round(ifnull(c3.cost,0)/@p2,2) as book3cost, round(ifnull(c3.accdep,0)/@p2,2) as book3accdep, c3.usedate as book3usedate, b3.book_name as book3name, b3.inuse as book3inuse,
@@ -637,7 +617,7 @@ namespace MySqlDb
                 object[] books = { ht["book"], "Book4" };
                 for (int i = 0; i < 2; i++)
                 {
-                    Fill(ds, tables[i], @"select b.assetdetail_fid as assetdetail_pid, subperiodfrom, subperiodto, b.monthsinuse, b.daysinuse,
+                    ReportTable(ds, tables[i], @"select b.assetdetail_fid as assetdetail_pid, subperiodfrom, subperiodto, b.monthsinuse, b.daysinuse,
                         round((ifnull(b.depreciation,0)+ifnull(b.depdouble,0)+ifnull(b.deptriple,0)+ifnull(b.depaddl,0))/@p2,2) as DepreciationForThePeriod, round(ifnull(b.depadj,0)/@p2,2) as depadjust,
                         b.currdeprate as deprate, depmethodname as depmethod, round(ifnull(b.closingbal,0)/@p2,2) as wdv,
                         round((ifnull(b.progdep,0)+ifnull(b.depreciation,0)+ifnull(b.depdouble,0)+ifnull(b.deptriple,0)+ifnull(b.depaddl,0)+ifnull(b.depadj,0))/@p2,2) as cumulativedep
@@ -653,7 +633,7 @@ namespace MySqlDb
             // Capitalization: the assets put to use in the sub-period, with their cost in the book.
             if (type == "Capital")
             {
-                Fill(ds, "dtCapital", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, purchasedate, c.usedate,
+                ReportTable(ds, "dtCapital", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, purchasedate, c.usedate,
                         round(ifnull(c.cost,0)/@p4,2) as cost, round(ifnull(c.accdep,0)/@p4,2) as accdep
                         from tbl_assetdetails join tbl_assetcost c on c.assetdetail_fid=assetdetail_pid and c.book_fid=@p0
                         where tbl_assetdetails.company_fid=@p1 and c.usedate between @p2 and @p3 and (@p5='0' or find_in_set(assetdetail_pid,@p5)) order by c.usedate, assetcode",
@@ -667,7 +647,7 @@ namespace MySqlDb
             // shift rates or the write-off are not the category's defaults.
             if (type == "Override")
             {
-                Fill(ds, "dtDefaultOverride", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, defaultdeprate, depmethod_fid, deprate, defaultshift, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate,
+                ReportTable(ds, "dtDefaultOverride", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, defaultdeprate, depmethod_fid, deprate, defaultshift, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate,
                         defaultwriteoff, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentforslmonly as writeoffwdvpercentForSLMOnly, addldeprate
                         from tbl_assetrates join tbl_assetdetails on assetdetail_pid=assetdetail_fid
                         where book_fid=@p0 and period_fid=@p1 and tbl_assetrates.company_fid=@p2 and (defaultdeprate=0 or defaultshift=0 or defaultwriteoff=0)
@@ -682,7 +662,7 @@ namespace MySqlDb
             if (type == "AssetShift")
             {
                 bool details = Conversion.C.Bool(ht["ShowDetails"]);
-                Fill(ds, "dtShift", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, assetdescription," + (details ? " shiftdate," : "") + @"
+                ReportTable(ds, "dtShift", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, assetdescription," + (details ? " shiftdate," : "") + @"
                         sum(shiftused=0) as NoShift, sum(shiftused=1) as DoubleShift, sum(shiftused=2) as TripleShift, sum(shiftused=9) as GeneralShift
                         from tbl_assetshiftdetails join tbl_assetdetails on assetdetail_pid=assetdetail_fid join tbl_assets on asset_pid=asset_fid
                         where tbl_assetshiftdetails.company_fid=@p0 and shiftdate between @p1 and @p2 and (@p3 in ('','0') or find_in_set(assetdetail_pid,@p3))
@@ -697,7 +677,7 @@ namespace MySqlDb
             // and the year's block calculation (opening, depreciation, additional depreciation, closing).
             if (type == "ITRegister")
             {
-                Fill(ds, "dtITRegister", @"select assetdetail_pid, assetcode, assetcode1, assetdetaildescription, locationname, quantity, purchasedate, c.usedate, c.usedate as dateofcapitalisation,
+                ReportTable(ds, "dtITRegister", @"select assetdetail_pid, assetcode, assetcode1, assetdetaildescription, locationname, quantity, purchasedate, c.usedate, c.usedate as dateofcapitalisation,
                         round(ifnull(c.cost,0)/@p2,2) as cost, round(ifnull(c.accdep,0)/@p2,2) as accdep, block_pid, blockname, headblock_pid, headblockname,
                         round(sum(ifnull(k.openingbal,0))/@p2,2) as CostAtStart, round(sum(ifnull(k.progdep,0))/@p2,2) as DepAtStart, round(sum(ifnull(k.depreciation,0))/@p2,2) as DepForPeriod,
                         round(sum(ifnull(k.addldep,0))/@p2,2) as depaddl, round(sum(ifnull(k.closingbal,0))/@p2,2) as WDVason
@@ -723,7 +703,7 @@ namespace MySqlDb
                     if (p[0] == group) join = " left join " + p[1] + " on " + p[0] + "_pid=" + p[2] + "." + p[0] + "_fid";
                 }
                 string groupCols = join == "" ? "'' as group1, '' as group1displayfield" : group + "_pid as group1, " + (group == "assetgroup" ? "groupname" : group + "name") + " as group1displayfield";
-                Fill(ds, "dtNonItDep", @"select assetdetail_pid, assetcode, assetdetaildescription, purchasedate, c.usedate, round(ifnull(c.cost,0)/@p4,2) as cost, max(b.currdeprate) as deprate,
+                ReportTable(ds, "dtNonItDep", @"select assetdetail_pid, assetcode, assetdetaildescription, purchasedate, c.usedate, round(ifnull(c.cost,0)/@p4,2) as cost, max(b.currdeprate) as deprate,
                         round(sum(ifnull(b.depreciation,0))/@p4,2) as depreciation, round(sum(ifnull(b.depdouble,0))/@p4,2) as depdouble, round(sum(ifnull(b.deptriple,0))/@p4,2) as deptriple,
                         round(sum(ifnull(b.depaddl,0))/@p4,2) as depaddl, sum(b.daysinuse) as daysinuse, " + groupCols + @"
                         from tbl_assetdetailbalances b join tbl_subperiods on subperiod_pid=b.subperiod_fid join tbl_assetdetails d on d.assetdetail_pid=b.assetdetail_fid join tbl_assets a on a.asset_pid=d.asset_fid" + join + @"
@@ -943,6 +923,7 @@ namespace MySqlDb
         /// </summary>
         DataTable ReportTable(dsReports ds, string table, string sql, params object[] values)
         {
+            HttpContext.Current.Session["strSql"] = sql;
             MySqlDataAdapter da = new MySqlDataAdapter(sql, DBConnStrings.GetConnStr());
             for (int i = 0; i < values.Length; i++)
                 da.SelectCommand.Parameters.AddWithValue("@p" + i, values[i]);
