@@ -42,19 +42,9 @@ namespace AssetExpert.Tests
 
         public AssetRegisterTests() { Dispose(); }
 
-        /// <summary>A company and its admin (Admin/123), made by the code's own sp_company as first-company.sql makes DEMO; workflow "1" turns it on.</summary>
-        static int Company(string code, string workflow)
-        {
-            const string co = "select ifnull(max(company_pid),0) from tbl_company where companycode=@p0";
-            if (Convert.ToInt32(Sql(co, code)) == 0)
-                Sql("CALL sp_company(@p0,@p0,'','','Admin','123','admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                    + "'0','0','0','0',@p1,'0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", code, workflow);
-            return Convert.ToInt32(Sql(co, code));
-        }
-
         static AssetRegisterTests()
         {
-            Co = Company("H12CO", "0");
+            Co = OwnCompany("H12CO", "Admin", "123");
             Location = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H12L" + Run);
             Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=@co", Location, User);
             Category = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@co,1)", "H12C" + Run);
@@ -103,19 +93,6 @@ namespace AssetExpert.Tests
                     Match m = Regex.Match(HttpUtility.HtmlDecode(Regex.Match(Html, "name=\"" + Regex.Escape(P) + "ActionMessage\\d\"[^>]*value=\"([^\"]*)\"").Groups[1].Value), "showActionMessage\\('([^']*)'");
                     return m.Groups[1].Value;
                 }
-            }
-
-            /// <summary>The grid row (cells' text) holding the given text, or null.</summary>
-            public string[] Row(string text)
-            {
-                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
-                {
-                    var cells = new List<string>();
-                    foreach (Match c in Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline))
-                        cells.Add(HttpUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")).Trim());
-                    if (cells.Contains(text)) return cells.ToArray();
-                }
-                return null;
             }
 
             /// <summary>Checks the rows holding the texts and posts toolbar item index of grid (RadToolBar1) with values.</summary>
@@ -470,7 +447,7 @@ namespace AssetExpert.Tests
         public void AssetOfAMakerWaitsInTheCheckersQueueUntilAccepted()
         {
             // a company with workflow, whose admin is maker and checker (the EnableWorkflow setting is on)
-            int wf = Company("H12WF", "1");
+            int wf = OwnCompany("H12WF", "Admin", "123", "admin", "1");
             Sql("update tbl_usermaster set ismaker=1, ischecker=1 where company_fid=@p0", wf);
             int loc = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@p1)", "H12WL" + Run, wf);
             Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where company_fid=@p1", loc, wf);

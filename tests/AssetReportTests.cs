@@ -20,19 +20,7 @@ public class AssetReportTests : IDisposable
 
     static AssetReportTests()
     {
-        const string co = "select ifnull(max(company_pid),0) from tbl_company where companycode='H22BCO'";
-        if (Convert.ToInt32(Scalar(co)) == 0)
-            using (var con = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database
-                + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert") + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
-            {
-                con.Open();
-                var cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL sp_company('H22BCO','H22BCO','','',@p0,@p1,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
-                cmd.Parameters.AddWithValue("@p0", User);
-                cmd.Parameters.AddWithValue("@p1", Pwd);
-                cmd.ExecuteNonQuery();
-            }
-        Co = Convert.ToInt32(Scalar(co));
+        Co = OwnCompany("H22BCO", User, Pwd);
         Loc = Convert.ToInt32(Sql("select ifnull(min(location_pid),0) from tbl_location where company_fid=@co"));
         if (Loc == 0)
         {

@@ -50,32 +50,6 @@ namespace AssetExpert.Tests
                     return Regex.Match(v, "showActionMessage\\('([^']*)'").Groups[1].Value;
                 }
             }
-
-            /// <summary>The grid row (cells' text) holding the given text, or null.</summary>
-            public string[] Row(string text)
-            {
-                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
-                {
-                    var cells = new List<string>();
-                    foreach (Match c in Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline))
-                        cells.Add(HttpUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")).Trim());
-                    if (cells.Contains(text)) return cells.ToArray();
-                }
-                return null;
-            }
-
-            /// <summary>Checks the row holding text and clicks toolbar button index.</summary>
-            public void ClickOnRow(string text, int button)
-            {
-                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
-                    if (r.Value.Contains(">" + HttpUtility.HtmlEncode(text) + "<"))
-                    {
-                        string box = Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value;
-                        PostBack(new Dictionary<string, string> { { box, "on" }, { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", button.ToString() } });
-                        return;
-                    }
-                Assert.Fail(text + " is not listed");
-            }
         }
 
         /// <summary>The TrackChanges row the page wrote (modtype "... record is created/updated/deleted.").</summary>

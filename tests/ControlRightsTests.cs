@@ -17,17 +17,8 @@ public class ControlRightsTests
     /// <summary>A company of this test's own, made by sp_company with its one user (role "Clerk"); gives its id and the role's.</summary>
     static int[] Company()
     {
-        using (var con = new MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
-            + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
-        {
-            con.Open();
-            var cmd = new MySqlCommand("select ifnull(max(company_pid),0) from tbl_company where companycode='H26RCO'", con);
-            if (Convert.ToInt32(cmd.ExecuteScalar()) == 0)
-                new MySqlCommand("CALL sp_company('H26RCO','H26RCO','','','" + UserName + "','" + Pwd + "','Clerk','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                    + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con).ExecuteNonQuery();
-            cmd.CommandText = "select company_fid, usertype_id_fk from tbl_usermaster where username='" + UserName + "'";
-            using (var r = cmd.ExecuteReader()) { r.Read(); return new[] { r.GetInt32(0), r.GetInt32(1) }; }
-        }
+        int co = OwnCompany("H26RCO", UserName, Pwd, "Clerk");
+        return new[] { co, Convert.ToInt32(Scalar("select usertype_id_fk from tbl_usermaster where username=@p0 and company_fid=@p1", UserName, co)) };
     }
 
     static Browser LogIn(int company)

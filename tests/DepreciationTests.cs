@@ -38,19 +38,7 @@ namespace AssetExpert.Tests
         static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
 
         /// <summary>A company of these tests beside DEMO (its admin Admin/123), made by sp_company as AssetRegisterTests makes its own.</summary>
-        static int Company()
-        {
-            const string co = "select ifnull(max(company_pid),0) from tbl_company where companycode='H24CO'";
-            if (Convert.ToInt32(Sql(co)) == 0)
-                using (var con = new MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
-                    + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
-                {
-                    con.Open();
-                    new MySqlCommand("CALL sp_company('H24CO','H24CO','','','Admin','123','admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                        + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con).ExecuteNonQuery();
-                }
-            return Convert.ToInt32(Sql(co));
-        }
+        static int Company() { return OwnCompany("H24CO", "Admin", "123"); }
 
         /// <summary>A year of a book after the last one there, one sub-period over it, a category with its rate for the year.</summary>
         class Year
@@ -148,19 +136,6 @@ namespace AssetExpert.Tests
                 Post("ddlBook", new Dictionary<string, string> { { "ddlBook", y.Book } });
                 Post("ddlPeriods", new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriods", y.Period.ToString() } });
                 return Post("ddlSubPeriods", new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriods", y.Period.ToString() }, { "ddlSubPeriods", y.SubPeriod + "|" + locked } });
-            }
-
-            /// <summary>The grid row (cells' text) holding the given text, or null.</summary>
-            public string[] Row(string text)
-            {
-                foreach (Match r in Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
-                {
-                    var cells = new List<string>();
-                    foreach (Match c in Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline))
-                        cells.Add(HttpUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")).Trim());
-                    if (cells.Contains(text)) return cells.ToArray();
-                }
-                return null;
             }
 
             /// <summary>The select box name of the grid row holding text.</summary>

@@ -26,17 +26,7 @@ public class ScheduleRegisterReportTests
     /// <summary>A company and its admin, made by the code's own sp_company once; its id.</summary>
     static int Company(string code, string user, string pwd)
     {
-        if (Scalar("select company_pid from tbl_company where companycode=@p0", code) == null)
-            using (var con = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database
-                + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert") + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
-            {
-                con.Open();
-                var cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL sp_company(@p0,@p0,'','',@p1,@p2,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                    + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
-                cmd.Parameters.AddWithValue("@p0", code); cmd.Parameters.AddWithValue("@p1", user); cmd.Parameters.AddWithValue("@p2", pwd);
-                cmd.ExecuteNonQuery();
-            }
-        int co = Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode=@p0", code));
+        int co = OwnCompany(code, user, pwd);
         Scalar("delete b, c from tbl_assetdetails d left join tbl_assetdetailbalances b on b.assetdetail_fid=d.assetdetail_pid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.company_fid=@p0", co);
         Scalar("delete d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid where d.company_fid=@p0", co);
         return co;

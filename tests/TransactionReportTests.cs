@@ -25,18 +25,7 @@ namespace AssetExpert.Tests
 
         static TransactionReportTests()
         {
-            if (Scalar("select company_pid from tbl_company where companycode='H23CO'") == null)
-                using (var con = new MySql.Data.MySqlClient.MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
-                    + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
-                {
-                    con.Open();
-                    var cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL sp_company('H23CO','H23CO','','',@p0,@p1,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                        + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
-                    cmd.Parameters.AddWithValue("@p0", User);
-                    cmd.Parameters.AddWithValue("@p1", Pwd);
-                    cmd.ExecuteNonQuery();
-                }
-            Co = Convert.ToInt32(Scalar("select company_pid from tbl_company where companycode='H23CO'"));
+            Co = OwnCompany("H23CO", User, Pwd);
             Location = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H23 store " + Run);
             OtherLocation = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H23 plant " + Run);
             Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0,',',@p1) where username=@p2 and company_fid=@co", Location, OtherLocation, User);

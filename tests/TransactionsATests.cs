@@ -513,17 +513,7 @@ public class TransactionsATests : IDisposable
     /// named given to its admin (read at login); gives company and location.</summary>
     static long[] Own(string location = "H25 location")
     {
-        using (var con = new MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
-            + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
-        {
-            con.Open();
-            var cmd = new MySqlCommand("CALL sp_company('H25TA','H25TA','','',@u,@p,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
-            cmd.Parameters.AddWithValue("@u", OwnUser);
-            cmd.Parameters.AddWithValue("@p", OwnPwd);
-            if (Id("select count(*) from tbl_company where companycode='H25TA'") == 0) cmd.ExecuteNonQuery();
-        }
-        long c = Id("select company_pid from tbl_company where companycode='H25TA'");
+        long c = OwnCompany("H25TA", OwnUser, OwnPwd);
         object id = Scalar("select location_pid from tbl_location where locationname=@p1 and company_fid=@p0", c, location);
         long loc = id == null ? Id("insert into tbl_location(locationname, location_ParentId, company_fid) values (@p1, 0, @p0); select last_insert_id()", c, location) : Convert.ToInt64(id);
         Scalar("update tbl_usermaster set locations=concat(locations,',',@p0) where username=@p1 and company_fid=@p2 and concat(',',locations,',') not like concat('%,',@p0,',%')", loc, OwnUser, c);

@@ -586,20 +586,7 @@ public class TransactionsBTests : IDisposable
     const string OwnUser = "h25tb", OwnPwd = "h25tb-pw";
 
     /// <summary>Company H25TB, made by sp_company as first-company.sql makes DEMO (its admin h25tb, location 0); its id.</summary>
-    static long Own()
-    {
-        using (var con = new MySqlConnection("server=127.0.0.1;port=" + Env("ASSETEXPERT_DB_PORT", "3306") + ";database=" + Database + ";uid=" + Env("ASSETEXPERT_DB_USER", "assetexpert")
-            + ";pwd=" + Env("ASSETEXPERT_DB_PASS", "assetexpert") + ";Allow User Variables=True"))
-        {
-            con.Open();
-            var cmd = new MySqlCommand("CALL sp_company('H25TB','H25TB','','',@u,@p,'admin','INR','N','D','0','0','0','','','5','1','0','30','0','0','','','','','','','','','',"
-                + "'0','0','0','0','0','0','0','0','0','0','0','','','0','0','0','0','30','30','0','0','0','0','0','0',@rc1,@rc2,@rc3)", con);
-            cmd.Parameters.AddWithValue("@u", OwnUser);
-            cmd.Parameters.AddWithValue("@p", OwnPwd);
-            if (Id(Scalar("select count(*) from tbl_company where companycode='H25TB'")) == 0) cmd.ExecuteNonQuery();
-        }
-        return Id(Scalar("select company_pid from tbl_company where companycode='H25TB'"));
-    }
+    static long Own() { return OwnCompany("H25TB", OwnUser, OwnPwd); }
 
     /// <summary>Physical verification's Add from the list (which always appends "&amp;pid=") opens and saves a verification for the company.</summary>
     [Fact]
