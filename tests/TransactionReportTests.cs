@@ -63,11 +63,11 @@ namespace AssetExpert.Tests
 
         class Site : Browser
         {
-            public Site()
+            public Site(string user = User, string pwd = Pwd, int co = 0)
             {
                 AllFields = true;
                 Get("login.aspx");
-                PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", User }, { "hdnCompanyID", Co.ToString() }, { "txtLoginPassword", Pwd }, { "btnLoginSubmit", "Login" } });
+                PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", (co > 0 ? co : Co).ToString() }, { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
             }
 
             /// <summary>Opens path and posts it back with the given fields (content names unless they start with ctl00).</summary>
@@ -342,6 +342,69 @@ namespace AssetExpert.Tests
             s.PostBack(new Dictionary<string, string> { { s.Name("ddlReportType"), "crDiscard_With_Details.rpt" }, { P + "chkSelectAll", "on" },
                 { P + "hdnFilterIds", "0|" + Book + "|1|Actual" }, { P + "btnSetSession", "Print" } });
             Assert.Equal("300", Cell(s.Print(), code, "discardvalue"));
+        }
+
+        /// <summary>
+        /// Each P/L print takes what its own page set (issue 29), in a company of its own (H29PCO, admin h29pAdmin). After a PLReport
+        /// print over the year narrowed through the common filter to another asset, the Sale page's P/L prints its sale for its day:
+        /// 36500 at SLM 10% sold on 9 July 2030 for 36000 against a written-down value of 35500, 500. After the Discard page's P/L
+        /// of one discard, PLReport's print of the year lists the other discard too.
+        /// </summary>
+        [Collection("web")]
+        public class OwnPageProfitLoss
+        {
+            [Fact]
+            public void SaleAndDiscardPagesProfitLossAfterAnotherPrint()
+            {
+                int co = OwnCompany("H29PCO", "h29pAdmin", "h29p-Pw");
+                object Q(string sql, params object[] a) => Scalar(sql.Replace("@co", co.ToString()), a);
+                int Id(string sql, params object[] a) => Convert.ToInt32(Q(sql + "; select last_insert_id()", a));
+                int loc = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('H29P store','H29P',0,@co)");
+                Q("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where company_fid=@co", loc);
+                if (Q("select period_pid from tbl_periods where company_fid=@co and book_fid=@p0", Book) == null)
+                    Q("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@co,@p0,'2030-04-01','2031-03-31')",
+                        Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@co,365,'2030-04-01','2031-03-31',0)", Book));
+                int cat = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,'H29P cat','H29P',@co,1)");
+                Q("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) select @p0,@p1,@co,period_pid,'SLM',10 from tbl_periods where company_fid=@co", cat, Book);
+                var codes = new List<string>();
+                int Asset()
+                {
+                    codes.Add("H29P" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant());
+                    int d = Id("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,company_fid,purchasedate,quantity,parentid) values(@p0,@p1,@p1,'ind',@co,'2030-04-01',1,0)",
+                        Id("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,'H29P',@co,@p1)", cat, loc), codes[codes.Count - 1]);
+                    Q("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,accdep,usedate) values(@p0,@p1,@co,36500,0,'2030-04-01');"
+                        + " insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate,depmethod_fid,deprate) select @p0,@p1,@co,period_pid,0,'SLM',10 from tbl_periods where company_fid=@co", d, Book);
+                    return d;
+                }
+                int sale = Id("insert into tbl_assetsale(assetsaledate,party_fid,company_fid) values('2030-07-09',@p0,@co)", Id("insert into tbl_party(partyname,company_fid) values('H29P buyer',@co)"));
+                Q("insert into tbl_assetsaledetails(assetsale_fid,assetdetail_fid,assetsalevalue,company_fid) values(@p0,@p1,36000,@co)", sale, Asset());
+                int other = Asset();
+                var discards = new int[2];
+                for (int i = 0; i < 2; i++)
+                    Q("insert into tbl_assetdiscarddetails(assetdiscard_fid,assetdetail_fid,discardvalue,company_fid) values(@p0,@p1,0,@co)",
+                        discards[i] = Id("insert into tbl_assetdiscard(assetdiscarddate,company_fid) values('2030-07-09',@co)"), Asset());
+
+                var s = new Site("h29pAdmin", "h29p-Pw", co);
+                Func<string, string> plReport = filter =>
+                {
+                    s.Post("FAMS/PLReport.aspx", new Dictionary<string, string> { { "clistTypes$0", "on" }, { "clistTypes$1", "on" }, { "ddlBook", Book }, { "txtFromDt", "01-04-2030" },
+                        { "chkDt", "on" }, { "txtToDt", "31-03-2031" }, { "hdnFilterIds", "|" + filter + "|" }, { "btnSetSession", "" } });
+                    return s.Print();
+                };
+                Func<string, string> pagePL = page =>
+                {
+                    s.Get(page);
+                    s.PostBack(new Dictionary<string, string> { { s.Name("ddlBook"), Book }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "4" } });
+                    return s.Print();
+                };
+
+                plReport(other.ToString());
+                string report = pagePL("AddAssetSale.aspx?type=E&pgID=53&pid=" + sale);
+                Assert.Contains("For period from 09-07-2030 to 09-07-2030", report);
+                Assert.Equal("500", Cell(report, codes[0], "pl"));
+                Assert.Equal("-35500", Cell(pagePL("AddAssetDiscard.aspx?type=E&pgID=54&pid=" + discards[0]), codes[2], "pl"));
+                Assert.Equal("-35500", Cell(plReport("0"), codes[3], "pl"));
+            }
         }
     }
 }

@@ -169,6 +169,8 @@ public partial class AddAssetDiscard : ViewStateToFS.BasePageViewState
                 ht["amount"] = "1";
                 ht["RespectDepr"] = chk_actdep.Checked;
                 ht["DiscardID"] = ViewState["upid"];
+                ht.Remove("DateTo");
+                ht.Remove("commonfilterids");
                 Session["Reports"] = ht;
                 hdnIsClose.Value = "2";
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "myScript", "OpenPrint();", true);

@@ -181,6 +181,8 @@ public partial class AddAssetSale : ViewStateToFS.BasePageViewState
                 htFilter["amountinwords"] = "Actual";
                 htFilter["amount"] = "1";
                 htFilter["SaleID"] = this.ViewState["upid"];
+                htFilter.Remove("DateTo");
+                htFilter.Remove("commonfilterids");
                 htFilter["RespectDepr"] = ChkUsePrevDepr.Checked;
 
                 Session["Reports"] = htFilter;

@@ -167,6 +167,7 @@ namespace FAMS
             htReport["RespectDepr"] = chkUseActDepr.Checked;
             htReport["filtertext"] = strfiltertext;
             htReport["SaleID"] = 0;
+            htReport["DiscardID"] = 0;
             Session["Reports"] = htReport;
             this.hdnClose.Value = "1";
         }
