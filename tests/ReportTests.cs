@@ -27,6 +27,14 @@ public class ReportTests : IDisposable
     {
         public Site() { AllFields = true; LogIn(WebSession.Password); }
 
+        /// <summary>Signed in as the admin of a company of its own: the home page with its menu.</summary>
+        public Site(int co, string user, string pwd)
+        {
+            AllFields = true;
+            Get("login.aspx");
+            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", co.ToString() }, { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
+        }
+
         /// <summary>Opens a report page and posts its form back with the given values.</summary>
         public string Post(string path, Dictionary<string, string> values)
         {
@@ -354,5 +362,38 @@ public class ReportTests : IDisposable
         string report = s.Print();
         Assert.Contains("<td>" + near + "</td>", report);
         Assert.DoesNotContain(far, report);
+    }
+
+    // A filter report of the Reports menu (Asset Ledger, row 147) opens AssetFilter.aspx itself: no page opened it, so on Print
+    // the filter's own script opens Print.aspx (common.js OpenPrint), which prints the company's asset.
+    [Fact]
+    public void FilterReportFromTheMenuOpensThePrintItself()
+    {
+        int co = OwnCompany("H29FPR", "h29fPrint", "h29f-Pw");
+        Scalar("delete c, d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.company_fid=@p0", co);
+        object a = Scalar("insert into tbl_assets (assetdescription, company_fid, location_fid) values ('H29FL1', @p0, 0); select last_insert_id()", co);
+        object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, 'H29FL1', 'H29F lathe', @p1, '2091-05-01', 1); select last_insert_id()", a, co);
+        Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost, usedate) values (@p0, 'Book2', @p1, 1234, '2091-05-01')", d, co);
+        var s = new Site(co, "h29fPrint", "h29f-Pw");
+        string url = Regex.Match(HttpUtility.HtmlDecode(s.Html), "MDI\\.Open\\('147','([^']*)'\\)").Groups[1].Value;
+        s.Get(url + "&pgID=147&lvl=1");
+        s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" },
+            { P + "ddlReports", "crAssetLedger_General.rpt" }, { P + "btnSubmit", "Print" } });
+        Assert.Contains("value=\"2\"", Regex.Match(s.Html, "<input[^>]*hdnClose[^>]*>").Value);
+        Assert.Matches("[^.\\w]OpenPrint\\(\\)", Regex.Match(s.Html, "[^\n]*c == '2'[^\n]*").Value);
+        string report = s.Print();
+        Assert.Contains("<h2>crAssetLedger_General</h2>", report);
+        Assert.Contains("<td>H29FL1</td>", report);
+    }
+
+    // Profit/Loss over a date range has its Reports menu row (152, under Reports as rows 130-151) and opens from it.
+    [Fact]
+    public void ProfitLossOpensFromItsReportsMenuRow()
+    {
+        int co = OwnCompany("H29FPL", "h29fPL", "h29f-Pw");
+        var s = new Site(co, "h29fPL", "h29f-Pw");
+        Assert.Contains("MDI.Open('152','FAMS/PLReport.aspx')", HttpUtility.HtmlDecode(s.Html));
+        Assert.Equal(5, Convert.ToInt32(Scalar("select parentid from tbl_pages where page_id=152")));
+        Assert.Contains("Profit/loss on", s.Get("FAMS/PLReport.aspx?pgID=152&lvl=1"));
     }
 }

@@ -5,7 +5,7 @@
     <script type="text/javascript">
         // The common asset filter. A link loads its tree (hdnId names it, btnLoad posts). After a submit hdnClose tells what the
         // code left: 1 the filter (hdnFilter, hdnFilterText; the chosen report first where it lists reports, but not for AssetBarcodes, which has its own list) for the opener's hdnFilterIds, whose grid then reloads; 2 the report
-        // to print (Session["Reports"]); 5 and 6 the filter kept in the session for the opener.
+        // to print (Session["Reports"]), by the opener or, opened from the menu, by the filter itself; 5 and 6 the filter kept in the session for the opener.
         function F(id) { return document.getElementById('ctl00_ContentPlaceHolder1_' + id); }
         function LoadTree(id) { F('hdnId').value = id; F('btnLoad').click(); return false; }
         function SetPeriod() { }
@@ -32,7 +32,7 @@
                 if (ids2) ids2.value = '1';
                 if (o.SetFilter && ids) o.SetFilter(ids.value); else if (o.FilterDone) o.FilterDone(); else if (o.__doPostBack) o.__doPostBack('', 'filter');
             }
-            else if (c == '2' && o && !o.closed) { if (o.OpenPrint) o.OpenPrint(); }
+            else if (c == '2') { if (o && !o.closed && o.OpenPrint) o.OpenPrint(); else OpenPrint(); }
             else if (o && !o.closed && o.FilterDone) o.FilterDone();
             if (f) f.parentNode.parentNode.removeChild(f.parentNode); else window.close();
         };
