@@ -64,12 +64,12 @@ public class AssetReportTests : IDisposable
 
     class Site : WebSession.Browser
     {
-        public Site()
+        public Site(int co = 0, string user = User, string pwd = Pwd)
         {
             AllFields = true;
             Get("login.aspx");
-            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", User }, { "hdnCompanyID", Co.ToString() },
-                { "txtLoginPassword", Pwd }, { "btnLoginSubmit", "Login" } });
+            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", (co == 0 ? Co : co).ToString() },
+                { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
         }
 
         /// <summary>Opens the report's row of Reports.aspx, picks the book where the page asks for one, then posts the values.</summary>
@@ -171,13 +171,48 @@ public class AssetReportTests : IDisposable
         var s = new Site();
         var values = new Dictionary<string, string> { { "txtFromDt", "01/05/2095" }, { "txtToDt", "30/06/2095" }, { "ddlReportType", "0" }, { "hdnFilterIds", "0|" } };
         s.Keep("Shift", values);
-        Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td><td>\\d+</td><td>" + code + "</td><td>1</td><td>2</td><td>1</td><td>0</td></tr>", s.Print());
+        Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td><td>\\d+</td><td>" + code + "</td><td>1</td><td>2</td><td>1</td><td>57</td></tr>", s.Print());   // general: 61 days from 1 May, 4 with a row
         values["ddlReportType"] = "1";
         s.Keep("Shift", values);
         string report = s.Print();
         Assert.Equal(4, Regex.Matches(report, "<td>" + code + " lathe</td>").Count);
         Assert.Matches("<td>" + code + "</td><td>[^<]*2095[^<]*</td><td>0</td><td>0</td><td>1</td><td>0</td></tr>", report);
         Assert.Contains("<td>True</td>", report);   // dtCommon's showdetails
+    }
+
+    [Fact]
+    public void ShiftReportsGeneralShiftIsTheSpansDaysFromTheUseDateWithoutARow()
+    {
+        int co = OwnCompany("H29GSCO", "h29gshift", "h29gs1pw");
+        string code;
+        int id = Asset(out code, "2095-05-10", company: co);
+        Sql("insert into tbl_assetshiftdetails(assetdetail_fid,shiftdate,shiftused,company_fid) values(@p0,'2095-05-12',1,@p1),(@p0,'2095-06-01',2,@p1)", id, co);
+        var s = new Site(co, "h29gshift", "h29gs1pw");
+        s.Keep("Shift", new Dictionary<string, string> { { "txtFromDt", "01/05/2095" }, { "txtToDt", "30/06/2095" }, { "ddlReportType", "0" }, { "hdnFilterIds", "0|" } });
+        // 52 days from the use date (10 May) to 30 June, two of them with a row
+        Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td><td>\\d+</td><td>" + code + "</td><td>0</td><td>1</td><td>1</td><td>50</td></tr>", s.Print());
+    }
+
+    [Fact]
+    public void AcquisitionsGroupwisePrintsEachAssetsGroupKeyAndName()
+    {
+        int co = OwnCompany("H29GACO", "h29gacq", "h29ga1pw");
+        int loc = Convert.ToInt32(Scalar("select ifnull(min(location_pid),0) from tbl_location where company_fid=@p0", co));
+        if (loc == 0)
+        {
+            loc = Convert.ToInt32(Scalar("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('H29G Nasik','H29GN',0,@p0); select last_insert_id()", co));
+            Scalar("update tbl_usermaster set locations=concat('0,',@p1) where company_fid=@p0", co, loc);
+        }
+        string code;
+        Asset(out code, "2095-06-15", 800, company: co, loc: loc);
+        var s = new Site(co, "h29gacq", "h29ga1pw");
+        s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondategroup1");     // the page's Submit opens the common filter
+        s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "ddlReports", "crAcquisitionDateGroup1_General.rpt" }, { P + "btnSubmit", "Print" },
+            { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } });
+        s.Get("AcquisitionReportGroupwise.aspx?type=acquisitiondate&pgID=87");
+        s.PostBack(new Dictionary<string, string> { { P + "rdGroupDefintion", "Group1" }, { P + "ddlGroup", "location" }, { P + "ddlGroupBy2", "nothing" },
+            { P + "hdnFilterIds", "crAcquisitionDateGroup1_General.rpt||" }, { P + "btnSetSession", "" } });
+        Assert.Matches("<td>" + code + "</td>.*<td>" + loc + "</td><td></td><td>H29G Nasik</td><td></td>", s.Print());
     }
 
     [Fact]

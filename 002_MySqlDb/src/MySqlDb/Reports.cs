@@ -540,6 +540,15 @@ namespace MySqlDb
                 ds.Tables["dtCommon"].Rows[0]["reporttype"] = ht["reporttype"];
                 return ds;
             }
+            if (type == "acquisitiondate")
+            {
+                // Reports_old's acquisitions with their groups and the groups' headings.
+                ds = new Reports_old().ReturnDsReports(ht);
+                setGroups(ds.Tables["dtAcquisitionDate"], "assetdetail_pid");
+                ds.Tables["dtCommon"].Rows[0]["groupby"] = ht["groupby"];
+                ds.Tables["dtCommon"].Rows[0]["groupby2"] = ht["groupby2"];
+                return ds;
+            }
             if (type == "acquisitiondategroup")
             {
                 // The book's assets bought between the two dates (or up to the first, "as on", when no second is
@@ -658,12 +667,13 @@ namespace MySqlDb
             }
 
             // Shift report: the days of tbl_assetshiftdetails between the dates by shift (0 not used,
-            // 1 double, 2 triple, 9 single), per asset, or per asset and day with details.
+            // 1 double, 2 triple), per asset, or per asset and day with details. A general-shift day has
+            // no row (AssetShiftDetails deletes code 9): the span's days from the asset's use date less those with a row.
             if (type == "AssetShift")
             {
                 bool details = Conversion.C.Bool(ht["ShowDetails"]);
                 ReportTable(ds, "dtShift", @"select assetdetail_pid, assetcode, assetdetaildescription, asset_fid, assetdescription," + (details ? " shiftdate," : "") + @"
-                        sum(shiftused=0) as NoShift, sum(shiftused=1) as DoubleShift, sum(shiftused=2) as TripleShift, sum(shiftused=9) as GeneralShift
+                        sum(shiftused=0) as NoShift, sum(shiftused=1) as DoubleShift, sum(shiftused=2) as TripleShift, " + (details ? "0" : "datediff(@p2, greatest(date(@p1), (select min(usedate) from tbl_assetcost where assetdetail_fid=assetdetail_pid))) + 1 - count(*)") + @" as GeneralShift
                         from tbl_assetshiftdetails join tbl_assetdetails on assetdetail_pid=assetdetail_fid join tbl_assets on asset_pid=asset_fid
                         where tbl_assetshiftdetails.company_fid=@p0 and shiftdate between @p1 and @p2 and (@p3 in ('','0') or find_in_set(assetdetail_pid,@p3))
                         group by assetdetail_pid" + (details ? ", shiftdate" : "") + " order by assetcode" + (details ? ", shiftdate" : ""),
