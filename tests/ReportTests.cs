@@ -60,7 +60,7 @@ public class ReportTests : IDisposable
     }
 
     /// <summary>An asset of category H13 at location 0 (the admin's locations are "0") with its cost in Book2 and its
-    /// depreciation for the period; its detail id.</summary>
+    /// depreciation for the period's sub-period; its detail id.</summary>
     static int Asset(string code, int period, decimal cost, decimal dep)
     {
         object cat = Scalar("select assetcategory_pid from tbl_assetcategory where assetcategorycode='H13'")
@@ -68,7 +68,7 @@ public class ReportTests : IDisposable
         object a = Scalar("insert into tbl_assets (assetcategory_fid, assetdescription, company_fid, location_fid) values (@p0, @p1, 1, 0); select last_insert_id()", cat, code);
         object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, @p1, @p2, 1, '2020-04-01', 1); select last_insert_id()", a, code, code + " lathe");
         Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost) values (@p0, 'Book2', 1, @p1)", d, cost);
-        Scalar("insert into tbl_assetdetailbalances (assetdetail_fid, book_fid, company_fid, period_fid, progcost, depreciation, closingbal, daysinuse) values (@p0, 'Book2', 1, @p1, @p2, @p3, @p2 - @p3, 365)", d, period, cost, dep);
+        Scalar("insert into tbl_assetdetailbalances (assetdetail_fid, book_fid, company_fid, period_fid, subperiod_fid, progcost, depreciation, closingbal, daysinuse) values (@p0, 'Book2', 1, @p1, (select min(subperiod_pid) from tbl_subperiods where period_fid=@p1), @p2, @p3, @p2 - @p3, 365)", d, period, cost, dep);
         return Convert.ToInt32(d);
     }
 

@@ -70,11 +70,11 @@ public class ScheduleRegisterReportTests
     class Site : WebSession.Browser
     {
         public string Home;
-        public Site()
+        public Site(string user = U, string pwd = Pw, int co = 0)
         {
             AllFields = true;
             Get("login.aspx");
-            Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", U }, { "hdnCompanyID", Co.ToString() }, { "txtLoginPassword", Pw }, { "btnLoginSubmit", "Login" } });
+            Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", (co == 0 ? Co : co).ToString() }, { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
         }
 
         /// <summary>Opens the menu row of url (MDI.Open(pgID, url)), Book2 chosen where the page has a book list.</summary>
@@ -157,6 +157,33 @@ public class ScheduleRegisterReportTests
         s.Open("ScheduleBookwise.aspx?type=DepCalculationNonIT");
         s.Keep("crDepCalculationNonIT_General.rpt|0|", new Dictionary<string, string> { { "ddlFrom", S1.ToString() }, { "ddlTo", S2.ToString() } });
         Has(Row(s.Print(), "dtRegister", CodeB), "CostAtStart", "600", "DepAtStart", "0", "DepForPeriod", "114", "WDVason", "486");
+    }
+
+    [Fact]
+    public void TheSecondSubPeriodAloneGivesItsOwnRowsAndTheFirstAsItsPreviousYear()
+    {
+        int co = Company("H29SCO", "H29SUSER", "h29s-Pw");
+        Scalar("delete s, p from tbl_periods p left join tbl_subperiods s on s.period_fid=p.period_pid where p.company_fid=@p0", co);
+        int p = Id("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2095-04-01', '2096-03-31')", co);
+        var s = new Site("H29SUSER", "h29s-Pw", co);
+        // the year's two halves, added as Calculate Depreciation's "Add sub-period" adds them
+        foreach (string[] d in new[] { new[] { "01-04-2095", "30-09-2095" }, new[] { "01-10-2095", "31-03-2096" } })
+        {
+            s.Get("DepreciationFilter.aspx?PeriodId=" + p + "&pgID=70");
+            s.PostBack(new Dictionary<string, string> { { P + "txtFromDt", d[0] }, { P + "txtToDt", d[1] }, { P + "btnSubmit", "Submit" } });
+        }
+        int s1 = Convert.ToInt32(Scalar("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom='2095-04-01'", p));
+        int s2 = Convert.ToInt32(Scalar("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom='2095-10-01'", p));
+        string code = "H29S" + Run;
+        Asset(co, code, 0, "2095-04-01", 1000m, new[] { s1, s2 }, new[] { 0m, 60m }, new[] { 60m, 55m });
+        s.Open("RegisterBookwise.aspx?type=Register");
+        s.Keep("r_Register_Bookwise.rpt|0|", new Dictionary<string, string> { { "ddlFrom", s2.ToString() }, { "ddlTo", s2.ToString() } });
+        Has(Row(s.Print(), "dtRegister", code), "CostAtStart", "1000", "DepAtStart", "60", "DepForPeriod", "55", "WDVason", "885");
+        s.Open("FAScheduleBookwise.aspx?type=ScheduleBW");
+        s.Keep("crSchedule_Cost.rpt|0|", new Dictionary<string, string> { { "ddlFrom", s2.ToString() }, { "ddlTo", s2.ToString() } });
+        string report = s.Print();
+        Has(Row(report, "dtSchedule", code), "CostAtStart", "1000", "DepAtStart", "60", "DepForPeriod", "55", "NetClose", "885");
+        Has(Row(report, "dtSchedulePrevious", "60"), "PrevDepForPeriod", "60");
     }
 
     [Fact]

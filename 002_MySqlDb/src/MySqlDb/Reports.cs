@@ -509,7 +509,7 @@ namespace MySqlDb
                 sqlData = "select d.assetdetail_pid, c.cost, c.cost + ifnull((select sum(k.cost) from tbl_assetcost k join tbl_assetdetails ch on ch.assetdetail_pid = k.assetdetail_fid where ch.parentid = d.assetdetail_pid and k.book_fid = ?book), 0) as ParentChildCost,"
                     + " c.residualtype, c.residualvalue as residualval, pa.assetcode as Parentcode, d.serialno, d.quantity as assetquantity, d.purchasedate, c.usedate as dateofcapitalisation, d.estimatedlifeinyears, d.estimatedlifeexpirydate as expirydate,"
                     + " assettypename, locationname, custodianname, departmentname, groupname, blockname, (select depmethodname from tbl_assetdetailbalances b join tbl_depmethodcompanywise m on m.depmethod_fid = b.currdepmethod_fid and m.company_fid = b.company_fid where b.assetdetail_fid = d.assetdetail_pid and b.book_fid = ?book order by b.assetdetailbalance_pid desc limit 1) as DepMethodName,"
-                    + " (select sum(daysinuse) from tbl_assetdetailbalances b join tbl_periods on period_pid = b.period_fid where b.assetdetail_fid = d.assetdetail_pid and b.book_fid = ?book and periodfrom between ?from and ?to) as useddays,"
+                    + " (select sum(daysinuse) from tbl_assetdetailbalances b join tbl_periods on period_pid = b.period_fid where b.assetdetail_fid = d.assetdetail_pid and b.book_fid = ?book and (select subperiodfrom from tbl_subperiods where subperiod_pid = b.subperiod_fid) between ?from and ?to) as useddays,"
                     + " (select max(assetsaledate) from tbl_assetsaledetails sd join tbl_assetsale on assetsale_pid = sd.assetsale_fid where sd.assetdetail_fid = d.assetdetail_pid) as assetsaledate,"
                     + " (select max(assetdiscarddate) from tbl_assetdiscarddetails dd join tbl_assetdiscard on assetdiscard_pid = dd.assetdiscard_fid where dd.assetdetail_fid = d.assetdetail_pid) as assetdiscarddate"
                     + " from tbl_assetdetails d join tbl_assets on asset_pid = d.asset_fid join tbl_assetcost c on c.assetdetail_fid = d.assetdetail_pid and c.book_fid = ?book left join tbl_assetdetails pa on pa.assetdetail_pid = d.parentid"
@@ -569,7 +569,7 @@ namespace MySqlDb
             }
             if (type == "RegisterALL")
             {
-                // The register of each ticked company (its name in barcode, as ExportData shows it) over the periods that
+                // The register of each ticked company (its name in barcode, as ExportData shows it) over the sub-periods that
                 // start within the chosen span: cost and depreciation at the first sub-period's start, the additions
                 // and depreciation of the span, the written-down value at the last one's end.
                 sqlData = "select companyname as barcode, headblockname, blockname, assetcategoryname, locationname, departmentname, costcentername, custodianname, assetusername, assetdetail_pid, assetcode, assetdetaildescription, purchasedate, usedate, concat(round(quantity,1),' ',ifnull(measurementunitname,'')) as quantity,"
@@ -580,7 +580,7 @@ namespace MySqlDb
                     + " left join tbl_assetcost on tbl_assetcost.assetdetail_fid = assetdetail_pid and tbl_assetcost.book_fid = b.book_fid left join tbl_block on block_pid = block_fid left join tbl_headblock on headblock_pid = headblock_fid"
                     + " left join tbl_assetcategory on assetcategory_pid = assetcategory_fid left join tbl_location on location_pid = location_fid left join tbl_department on department_pid = department_fid left join tbl_costcenter on costcenter_pid = costcenter_fid"
                     + " left join tbl_custodian on custodian_pid = custodian_fid left join tbl_assetusers on assetuser_pid = assetuser_fid left join tbl_measurementunit on measurementunit_pid = measurementunit_fid"
-                    + " where b.book_fid = ?book and find_in_set(b.company_fid, ?companies) and periodfrom between ?from and ?to group by b.assetdetail_fid order by companyname, assetcode";
+                    + " where b.book_fid = ?book and find_in_set(b.company_fid, ?companies) and (select subperiodfrom from tbl_subperiods where subperiod_pid = b.subperiod_fid) between ?from and ?to group by b.assetdetail_fid order by companyname, assetcode";
                 adapter(new object[] { "?amount", Conversion.C.Int(ht["amount"]), "?book", Conversion.C.Str(ht["book"]), "?companies", Conversion.C.Str(ht["companyid"]),
                     "?from", DataTier.yymmdd(Conversion.C.Str(ht["periodfrom"])), "?to", DataTier.yymmdd(Conversion.C.Str(ht["periodto"])) }).Fill(ds, "dtRegister");
                 return ds;

@@ -1076,7 +1076,7 @@ namespace MySqlDb
                 array[61] = hashtable["amount"].ToString();
                 array[62] = ",2)) as   depaddl,assetdetaildescription,assetdescription,assetcode,assetdetailbalance_pid, assetdetail_fid, period_fid , periodfrom, periodto from tbl_assetdetailbalances left join tbl_periods on period_fid = period_pid left join tbl_assetdetails on assetdetail_pid = assetdetail_fid left join tbl_assets on asset_pid=asset_fid ";
                 string rowSelect = string.Concat(array);
-                string currentWhere = " tbl_assetdetailbalances.book_fid  = '" + C.Str(hashtable["book"]) + "' and tbl_assetdetailbalances.company_fid = '" + Users.CompanyId + "' and (periodfrom between '" + DataTier.yymmdd(hashtable["periodfrom"].ToString()) + "' and '" + DataTier.yymmdd(hashtable["periodto"].ToString()) + "')";
+                string currentWhere = " tbl_assetdetailbalances.book_fid  = '" + C.Str(hashtable["book"]) + "' and tbl_assetdetailbalances.company_fid = '" + Users.CompanyId + "' and ((select subperiodfrom from tbl_subperiods where subperiod_pid = tbl_assetdetailbalances.subperiod_fid) between '" + DataTier.yymmdd(hashtable["periodfrom"].ToString()) + "' and '" + DataTier.yymmdd(hashtable["periodto"].ToString()) + "')";
                 string[] array2 = new string[63];
                 array2[0] = "(sum(if(subperiod_fid=";
                 array2[1] = C.Str(hashtable["periodfromid"]);
@@ -1212,7 +1212,7 @@ namespace MySqlDb
                 array3[66] = ",2))) as   Prevdepaddl from tbl_assetdetailbalances left join tbl_periods on period_fid = period_pid left join tbl_assetdetails on assetdetail_pid = assetdetail_fid left join tbl_assets on asset_pid=asset_fid ";
                 string prevSelect = string.Concat(array3);
                 string prevGroupBy = " group by tbl_assetdetailbalances.book_fid";
-                string prevWhere = " tbl_assetdetailbalances.book_fid  = '" + C.Str(hashtable["book"]) + "' and tbl_assetdetailbalances.company_fid = '" + Users.CompanyId + "' and (periodfrom between DATE_SUB('" + DataTier.yymmdd(hashtable["periodfrom"].ToString()) + "', INTERVAL 1 YEAR) and DATE_SUB('" + DataTier.yymmdd(hashtable["periodfrom"].ToString()) + "', INTERVAL 1 DAY))";
+                string prevWhere = " tbl_assetdetailbalances.book_fid  = '" + C.Str(hashtable["book"]) + "' and tbl_assetdetailbalances.company_fid = '" + Users.CompanyId + "' and ((select subperiodfrom from tbl_subperiods where subperiod_pid = tbl_assetdetailbalances.subperiod_fid) between DATE_SUB('" + DataTier.yymmdd(hashtable["periodfrom"].ToString()) + "', INTERVAL 1 YEAR) and DATE_SUB('" + DataTier.yymmdd(hashtable["periodfrom"].ToString()) + "', INTERVAL 1 DAY))";
                 if (hashtable["commonfilterids"].ToString() != "0")
                 {
                     currentWhere = currentWhere + " and assetdetail_pid in (" + C.Str(hashtable["commonfilterids"]) + ")";
@@ -1607,7 +1607,7 @@ namespace MySqlDb
                     C.Str(hashtable["book"]),
                     "' and tbl_assetdetailbalances.company_fid = '",
                     Users.CompanyId,
-                    "' and (periodfrom between '",
+                    "' and ((select subperiodfrom from tbl_subperiods where subperiod_pid = tbl_assetdetailbalances.subperiod_fid) between '",
                     DataTier.yymmdd(hashtable["periodfrom"].ToString()),
                     "' and '",
                     DataTier.yymmdd(hashtable["periodto"].ToString()),
