@@ -123,8 +123,8 @@
         <asp:TextBox ID="txtDPurchaseDate" runat="server" />
         <br /><asp:Label ID="Label2" runat="server" Text="Cost" />
         <asp:TextBox ID="txtAstCost" runat="server" />
-        <input type="button" id="btnCostBreakup" runat="server" value="CostBreakup" />
-        <input type="button" id="btnWipBreakup" runat="server" value="WipBreakup" />
+        <input type="button" id="btnCostBreakup" runat="server" value="CostBreakup" onclick="return CostBreakup(0);" />
+        <input type="button" id="btnWipBreakup" runat="server" value="WipBreakup" onclick="return CostBreakup(1);" />
         <br /><asp:Label ID="Label7" runat="server" Text="Use date" />
         <asp:TextBox ID="txtUse" runat="server" />
         <br /><asp:Label ID="Label18" runat="server" Text="Cenvat" />
