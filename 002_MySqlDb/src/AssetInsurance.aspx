@@ -67,7 +67,7 @@
             // T: the checked record's attachments (AttachmentsComman_View, with its own rights row 48)
             if (type == 'T') return MDI.Open('48', 'AttachmentsComman_View.aspx?PageCall=INSURANCE&Assetcompid=' + encodeURIComponent(pid));
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
-            return MDI.Open(pg ? pg[1] : '', 'AddInsurance.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
+            return MDI.Open(pg ? pg[1] : '', 'AddInsurance.aspx?type=' + type + (pid ? '&pid=' + encodeURIComponent(pid) : ''));
         }
         // The filter page fills Session["Reports"]; the list is then bound from it (hdnSubFilter 1) by
         // the grid's own refresh (its first page).

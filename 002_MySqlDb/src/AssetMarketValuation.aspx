@@ -54,7 +54,7 @@
         function OpenAdd(type) {
             var pid = type == 'A' ? '' : CheckedKey(3);
             if (type != 'A' && pid == '') { alert('Please select a record.'); return false; }
-            return MDI.Open(PgID(), 'AddAssetMarketValuation.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
+            return MDI.Open(PgID(), 'AddAssetMarketValuation.aspx?type=' + type + (pid ? '&pid=' + encodeURIComponent(pid) : ''));
         }
         // The transaction's own filter: it fills Session["Reports"], then the list reloads from it (hdnSubFilter=1).
         function CallFilter() { return MDI.Open(PgID(), 'FilterMarketValuation.aspx'); }

@@ -46,7 +46,7 @@
                 if (pid == '') { alert('Please select a record.'); return false; }
             }
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
-            return MDI.Open(pg ? pg[1] : '', 'AddAssetRelocation.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
+            return MDI.Open(pg ? pg[1] : '', 'AddAssetRelocation.aspx?type=' + type + (pid ? '&pid=' + encodeURIComponent(pid) : ''));
         }
         function OpenIntermediate(n) { return OpenWindow('A'); }
         // SubFilterRelocation fills Session["Reports"]; the list is then bound from it (hdnSubFilter 1).

@@ -72,7 +72,7 @@
             // T: the checked record's attachments (AttachmentsComman_View, with its own rights row 48)
             if (type == 'T') return MDI.Open('48', 'AttachmentsComman_View.aspx?PageCall=SALE&Assetcompid=' + encodeURIComponent(pid));
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
-            return MDI.Open(pg ? pg[1] : '', 'AddAssetSale.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
+            return MDI.Open(pg ? pg[1] : '', 'AddAssetSale.aspx?type=' + type + (pid ? '&pid=' + encodeURIComponent(pid) : ''));
         }
         // Depreciation as on date (ViewPL.aspx, rights of its page 74) of the first checked sale's assets to its date.
         function OpenPL() {

@@ -60,7 +60,7 @@
                 if (pid == '') { alert('Please select a record.'); return false; }
             }
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
-            return MDI.Open(pg ? pg[1] : '', 'AddAssetwriteOff.aspx?type=' + type + '&pid=' + encodeURIComponent(pid));
+            return MDI.Open(pg ? pg[1] : '', 'AddAssetwriteOff.aspx?type=' + type + (pid ? '&pid=' + encodeURIComponent(pid) : ''));
         }
         // The filter page fills Session["Reports"]; the list is then bound from it (hdnSubFilter 1) by
         // the grid's own refresh (its first page).

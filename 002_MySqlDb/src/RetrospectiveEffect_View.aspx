@@ -51,7 +51,7 @@
         function OpenAdd(type) {
             var pid = type == 'A' ? '' : CheckedKey(3);
             if (type != 'A' && pid == '') { alert('Please select a record.'); return false; }
-            return MDI.Open(PgID(), AddPage() + '?type=' + type + '&pid=' + encodeURIComponent(pid));
+            return MDI.Open(PgID(), AddPage() + '?type=' + type + (pid ? '&pid=' + encodeURIComponent(pid) : ''));
         }
     </script>
 </asp:Content>
