@@ -54,7 +54,7 @@
         </Columns>
     </asp:DataGrid>
     <sg:GridExtender ID="GridExtender1" runat="server" OnPageIndexChanged="GridExtender1_PageIndexChanged" OnSortColumn="GridExtender1_SortColumn">
-        <Grids><sg:GridProps GridId="dgData" Title="Assets" /></Grids>
+        <Grids><sg:GridProps GridId="dgData" Title="Assets" RowHeaderSelectable="false" /></Grids>
     </sg:GridExtender>
     <input type="hidden" id="hdnFilterIds" runat="server" />
     <input type="hidden" id="hdnSuccess" runat="server" />
