@@ -132,7 +132,7 @@ namespace MySqlDb
                 query = query + "insert into tbl_assetrelocationdetails(assetrelocation_fid,assetdetail_fid,oldlocation_fid,oldcostcenter_fid,oldcustodian_fid,olddepartment_fid,oldassetuser_fid,newlocation_fid,newcostcenter_fid "
                      + " ,newcustodian_fid,newdepartment_fid,newassetuser_fid,oldasset_fid,newasset_fid,company_fid) values("
                     + arel[i].AssetRelocation_Fid + "," + arel[i].AssetDetail_Fid + "," + arel[i].OldLocation_Fid + "," + arel[i].OldCostCenter_Fid
-                    + "," + arel[i].OldCustodian_Fid + "," + arel[i].OldDepartment_Fid + "," + arel[i].NewAssetUser_Fid + "," + arel[i].NewLocation_Fid + ","
+                    + "," + arel[i].OldCustodian_Fid + "," + arel[i].OldDepartment_Fid + "," + arel[i].OldAssetUser_Fid + "," + arel[i].NewLocation_Fid + ","
                     + arel[i].NewCostCenter_Fid + "," + arel[i].NewCustodian_Fid + "," + arel[i].NewDepartment_Fid + "," + arel[i].NewAssetUser_Fid + "," + arel[i].Oldasset_fid
                     + "," + arel[i].Newasset_Fid + "," + Users.CompanyId + ");";
 
