@@ -68,12 +68,12 @@ namespace AssetExpert.Tests
         class Browser : WebSession.Browser
         {
             public string Home;
-            /// <summary>Logged in as the admin of this area's company (the login page's form, with the company the login service gives).</summary>
-            public Browser(int company = 0)
+            /// <summary>Logged in as the admin of this area's company, or as the given user (the login page's form, with the company the login service gives).</summary>
+            public Browser(int company = 0, string user = User, string pwd = WebSession.Password)
             {
                 Get("login.aspx");
-                Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", User }, { "hdnCompanyID", (company == 0 ? Co : company).ToString() },
-                    { "txtLoginPassword", WebSession.Password }, { "btnLoginSubmit", "Login" } });
+                Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", (company == 0 ? Co : company).ToString() },
+                    { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
                 Prefix = P;
             }
 
@@ -517,6 +517,23 @@ namespace AssetExpert.Tests
             b.PostBack(new Dictionary<string, string> { { "txtName", "green" }, { "btnSubmit", Regex.Match(b.Html, "name=\"[^\"]*btnSubmit\" value=\"(\\w+)\"").Groups[1].Value } });
             Assert.Equal("green", Sql("select group_concat(udfdata) from tbl_udfdetails where udf_fid=@p0 and assetdetail_fid=@p1", udf, id));
             Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
+        }
+
+        /// <summary>A work-in-progress asset's page opens its cost breakup and its WIP breakup (CostBreakup(0) and (1), AddAsset_CostBreakup
+        /// with IsWip 0 or 1) from the two buttons beside its cost; in company H30TR of its own.</summary>
+        [Fact]
+        public void CostAndWipBreakupButtonsOpenTheBreakup()
+        {
+            int co = OwnCompany("H30TR", "h30tr", "h30tr-pw");
+            long loc = Convert.ToInt64(Scalar("insert into tbl_location(locationname,location_parentid,company_fid) values('H30 location',0,@p0); select last_insert_id()", co));
+            Scalar("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username='h30tr' and company_fid=@p1", loc, co);
+            long asset = Convert.ToInt64(Scalar("insert into tbl_assets(assetdescription,location_fid,company_fid) values('H30 wip',@p0,@p1); select last_insert_id()", loc, co));
+            long id = Convert.ToInt64(Scalar("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,purchasedate,company_fid) values(@p0,'H30W" + Run + "','H30 wip','wip','2026-04-15',@p1); select last_insert_id()", asset, co));
+            var b = new Browser(co, "h30tr", "h30tr-pw");
+            b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+            Scalar("delete from tbl_assetdetails where asset_fid=@p0; delete from tbl_assets where asset_pid=@p0", asset);
+            Assert.Matches("<input[^>]*id=\"btnCostBreakup\"[^>]*onclick=\"return CostBreakup\\(0\\);\"", b.Html.Replace(P.Replace('$', '_'), ""));
+            Assert.Matches("<input[^>]*id=\"btnWipBreakup\"[^>]*onclick=\"return CostBreakup\\(1\\);\"", b.Html.Replace(P.Replace('$', '_'), ""));
         }
 
         // ---- the common filter

@@ -31,12 +31,12 @@ public class TransactionsATests : IDisposable
     class Site : WebSession.Browser
     {
         public Site() { AllFields = true; Location(); LogIn(WebSession.Password); }
-        /// <summary>Logged in as the admin of company H25TA (Own()), by the login page's form.</summary>
-        public Site(long company)
+        /// <summary>Logged in as the admin of company H25TA (Own()), or of the given user's company, by the login page's form.</summary>
+        public Site(long company, string user = OwnUser, string pwd = OwnPwd)
         {
             AllFields = true;
             Get("login.aspx");
-            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", OwnUser }, { "hdnCompanyID", company.ToString() }, { "txtLoginPassword", OwnPwd }, { "btnLoginSubmit", "Login" } });
+            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", company.ToString() }, { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
         }
         public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
 
@@ -509,14 +509,14 @@ public class TransactionsATests : IDisposable
 
     const string OwnUser = "h25ta", OwnPwd = "h25ta-pw";
 
-    /// <summary>Company H25TA, made by sp_company as first-company.sql makes DEMO (its admin h25ta), with the location
+    /// <summary>Company H25TA (or the given one), made by sp_company as first-company.sql makes DEMO (its admin h25ta, or user), with the location
     /// named given to its admin (read at login); gives company and location.</summary>
-    static long[] Own(string location = "H25 location")
+    static long[] Own(string location = "H25 location", string code = "H25TA", string user = OwnUser, string pwd = OwnPwd)
     {
-        long c = OwnCompany("H25TA", OwnUser, OwnPwd);
+        long c = OwnCompany(code, user, pwd);
         object id = Scalar("select location_pid from tbl_location where locationname=@p1 and company_fid=@p0", c, location);
         long loc = id == null ? Id("insert into tbl_location(locationname, location_ParentId, company_fid) values (@p1, 0, @p0); select last_insert_id()", c, location) : Convert.ToInt64(id);
-        Scalar("update tbl_usermaster set locations=concat(locations,',',@p0) where username=@p1 and company_fid=@p2 and concat(',',locations,',') not like concat('%,',@p0,',%')", loc, OwnUser, c);
+        Scalar("update tbl_usermaster set locations=concat(locations,',',@p0) where username=@p1 and company_fid=@p2 and concat(',',locations,',') not like concat('%,',@p0,',%')", loc, user, c);
         return new[] { c, loc };
     }
 
@@ -590,5 +590,66 @@ public class TransactionsATests : IDisposable
         site.Click("AttachmentsComman_Add.aspx?type=A&pid=&PageCall=AMC&Assetcompid=" + amc + "&pgID=48&lvl=1", "btnSubmit", "Submit",
             new Dictionary<string, string> { { "txtAttachement", name }, { "txtDescription", "signed" } });
         Assert.Contains(">" + name + "<", site.Get("AttachmentsComman_View.aspx?PageCall=AMC&Assetcompid=" + amc + "&pgID=48&lvl=1"));
+    }
+
+    // ---------------------------------------------------------------- company H30TA of its own (issue 30)
+
+    const string H30User = "h30ta", H30Pwd = "h30ta-pw";
+
+    /// <summary>
+    /// Add on the transaction lists opens its page with no pid, as a new record: the pages read any pid, even an empty
+    /// one, as the record to load, and opened with "There is no row at position 0.".
+    /// </summary>
+    [Fact]
+    public void ListAdd_OpensTheAddPageWithoutARecord()
+    {
+        Site site = new Site(Own("H30 location", "H30TA", H30User, H30Pwd)[0], H30User, H30Pwd);
+        foreach (string[] l in new[] { new[] { "AssetSale", "AddAssetSale", "53" }, new[] { "AssetDiscard", "AddAssetDiscard", "54" }, new[] { "AssetWriteOff", "AddAssetwriteOff", "55" },
+            new[] { "AssetInsurance", "AddInsurance", "51" }, new[] { "AssetMarketValuation", "AddAssetMarketValuation", "59" }, new[] { "RetrospectiveEffect_View", "RetroAsset_Add", "61" } })
+        {
+            // the list's script: type=A, then '&pid=' + pid unless the pid (empty for Add) is left out
+            Match add = Regex.Match(site.Get(l[0] + ".aspx?pgID=" + l[2]), "\\?type=' \\+ type \\+ ('&pid=' \\+ )?");
+            Assert.True(add.Success, l[0]);
+            Assert.DoesNotContain("There is no row at position 0.", site.Get(l[1] + ".aspx?type=A" + (add.Groups[1].Success ? "&pid=" : "") + "&pgID=" + l[2]));
+        }
+    }
+
+    /// <summary>Relocation's asset grid holds one checkbox a row, chkAsset, which the move reads: the grid's extender adds no row-header one.</summary>
+    [Fact]
+    public void RelocationGrid_OneCheckboxARow()
+    {
+        long[] own = Own("H30 location", "H30TA", H30User, H30Pwd);
+        Site site = new Site(own[0], H30User, H30Pwd);
+        string challan = Unique("H30-R-"), code = Unique("H30R");
+        OwnAsset(own, code);
+        site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" } });
+        long reloc = Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
+        string page = site.Click("RelocationCommon.aspx?relocateid=" + reloc + "&pgID=52", "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
+        Match row = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*>" + code + "<(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
+        Assert.Single(Regex.Matches(row.Value, "type=\"checkbox\""));
+        // new SuperGrid(extender, grid, client id, footer, pager, showRowHeader, rowHeaderSelectable, ...)
+        Assert.Equal("false", Regex.Match(HttpUtility.HtmlDecode(page), "new SuperGrid\\('[^']*','dgData','[^']*',\\w+,\\w+,\\w+,(\\w+),").Groups[1].Value);
+    }
+
+    /// <summary>A move into an existing asset with a new asset user records the asset's user before the move as its old one.</summary>
+    [Fact]
+    public void Relocation_RecordsTheOldAssetUser()
+    {
+        long[] own = Own("H30 location", "H30TA", H30User, H30Pwd), there = Own("H30 location 2", "H30TA", H30User, H30Pwd);
+        string challan = Unique("H30-R-"), code = Unique("H30R");
+        long[] users = { Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("H30 old "), own[0]),
+            Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("H30 new "), own[0]) };
+        long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H30T")));
+        Scalar("update tbl_assetdetails set assetuser_fid=@p0 where assetdetail_pid=@p1", users[0], detail);
+        Site site = new Site(own[0], H30User, H30Pwd);
+        site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" } });
+        long reloc = Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
+        string common = "RelocationCommon.aspx?relocateid=" + reloc + "&pgID=52";
+        string page = site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
+        string box = BoxIn(page, code, "chkAsset");
+        page = site.Post(common, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlLocationExist" }, { P + "mode", "rdoAddExist" }, { P + "ddlLocationExist", there[1].ToString() } });
+        page = site.Post(common, page, new Dictionary<string, string> { { box, "on" }, { P + "mode", "rdoAddExist" }, { P + "ddlAsset", target.ToString() }, { P + "ddlUsers", users[1].ToString() }, { P + "btnSubmit", "Submit" } });
+        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        Assert.Equal(users[0] + "|" + users[1], Scalar("select concat(oldassetuser_fid, '|', newassetuser_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
     }
 }
