@@ -342,11 +342,30 @@ namespace AssetExpert.Tests
             b.PostBack(new Dictionary<string, string> { { "txtFromDt", y.From.AddMonths(9).ToString("dd-MM-yyyy") }, { "txtToDt", to }, { "btnSubmit", "Update" } });
             Assert.Equal(y.From.AddMonths(9), Sql("select subperiodfrom from tbl_subperiods where subperiod_pid=@p0", id));
 
-            // the periods master's sub-period list (page 263) shows it with its days
-            b.Get("MasteBooks.aspx?PageCall=subperiod&pgID=263&lvl=1");
+            // the sub-period list, from its Masters menu row (page 153), shows it with its days
+            b.Get("MasteBooks.aspx?PageCall=subperiod&pgID=153&lvl=1");
             b.Post("ddlBook", new Dictionary<string, string> { { "ddlBook", y.Book } });
             b.Post("ddlPeriod", new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriod", y.Period.ToString() } });
             Assert.Contains(((y.To - y.From.AddMonths(9)).Days + 1).ToString(), b.Row(y.From.AddMonths(9).ToString("dd-MM-yyyy")));
+        }
+
+        [Fact]
+        public void SubPeriodsMenuRowOpensTheSubPeriodListWhereOneIsDeleted()
+        {
+            int co = OwnCompany("H30MCO", "h30madmin", "h30m-pw");
+            var y = new Year("Book2", 0, co);
+            var b = new WebSession.Browser { Prefix = P };
+            b.Get("login.aspx");
+            b.PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", "h30madmin" }, { "hdnCompanyID", co.ToString() }, { "txtLoginPassword", "h30m-pw" }, { "btnLoginSubmit", "Login" } });
+            // the new company's admin has the Masters row (page 153) beside Periods
+            Assert.Contains("MDI.Open(&#39;153&#39;,&#39;MasteBooks.aspx?PageCall=subperiod&#39;)", b.Html);
+            b.Get("MasteBooks.aspx?PageCall=subperiod&pgID=153&lvl=1");
+            var ddl = new Dictionary<string, string> { { "ddlBook", y.Book }, { "ddlPeriod", y.Period.ToString() }, { "__EVENTTARGET", P + "ddlPeriod" } };
+            b.PostBack(ddl);
+            string from = y.From.ToString("dd-MM-yyyy");
+            Assert.Contains(((y.To - y.From).Days + 1).ToString(), b.Row(from));
+            b.ClickOnRow(from, 3);
+            Assert.Equal(0L, Sql("select count(*) from tbl_subperiods where subperiod_pid=@p0", y.SubPeriod));
         }
 
         // ---- opening balances and one row
