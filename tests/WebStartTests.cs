@@ -102,5 +102,14 @@ namespace AssetExpert.Tests
             b.Get("ChangePwd.aspx?pgID=117&lvl=1");
             Assert.Contains("sublogin.aspx", b.Url.ToLowerInvariant());
         }
+
+        [Fact]
+        public void AFamsPageWithNoSessionSendsTheUserToTheSiteLogin()
+        {
+            var b = new Browser();
+            // Parties (menu pgID 30) lives under FAMS/; Get throws unless the page it lands on answers 200
+            b.Get("FAMS/AddParty.aspx?pgID=30&lvl=1");
+            Assert.Equal("/sublogin.aspx", new System.Uri(b.Url).AbsolutePath.ToLowerInvariant());
+        }
     }
 }

@@ -44,7 +44,7 @@ public partial class MasterContent : System.Web.UI.MasterPage
         else
         {
             if (!Page.Request.RawUrl.Contains("AddCompany2.aspx?type=A") && !Page.Request.RawUrl.ToLower().Contains("config.aspx") && !Page.Request.RawUrl.ToLower().Contains("verifydb.aspx") && !Page.Request.RawUrl.ToLower().Contains("connect.aspx"))
-                Response.Redirect("sublogin.aspx?Resize=1&UrlPath=" + System.Web.HttpUtility.UrlEncode(Page.Request.RawUrl));
+                Response.Redirect("~/sublogin.aspx?Resize=1&UrlPath=" + System.Web.HttpUtility.UrlEncode(Page.Request.RawUrl));
         }
     }
 
