@@ -209,8 +209,7 @@ public class AdminTests
         try
         {
             var site = new Site(false);
-            site.Get("login.aspx");
-            site.PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", "n" + Run }, { "hdnCompanyID", DemoId.ToString() }, { "txtLoginPassword", "n" + Run }, { "btnLoginSubmit", "Login" } });
+            site.LogInAs("n" + Run, "n" + Run, DemoId);
             Assert.Contains("You are not authorised to open this page.", site.Get("FAMS/AddCompany.aspx?pgID=110&lvl=1"));
         }
         finally { Scalar("delete from tbl_usermaster where username=@p0; delete from tbl_usertypes where usertype_id_pk=@p1", "n" + Run, role); }
@@ -235,8 +234,7 @@ public class AdminTests
         {
             Scalar("insert into tbl_usertypes(company_fid, usertype) values (@p0, 'admin'); insert into tbl_usermaster(company_fid, username, password, usertype_id_fk) values (@p0, 'aduser', 'pw', last_insert_id())", cid);
             var b = new Browser();
-            b.Get("login.aspx");
-            b.PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", "aduser" }, { "hdnCompanyID", cid }, { "txtLoginPassword", "pw" }, { "btnLoginSubmit", "Login" } });
+            b.LogInAs("aduser", "pw", cid);
             Assert.True(b.OnLogin);
             Assert.Contains("Invalid login details", b.Html);
         }

@@ -71,9 +71,7 @@ namespace AssetExpert.Tests
             /// <summary>Logged in as the admin of this area's company, or as the given user (the login page's form, with the company the login service gives).</summary>
             public Browser(int company = 0, string user = User, string pwd = WebSession.Password)
             {
-                Get("login.aspx");
-                Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", (company == 0 ? Co : company).ToString() },
-                    { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
+                Home = LogInAs(user, pwd, company == 0 ? Co : company);
                 Prefix = P;
             }
 

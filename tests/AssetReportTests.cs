@@ -67,9 +67,7 @@ public class AssetReportTests : IDisposable
         public Site(int co = 0, string user = User, string pwd = Pwd)
         {
             AllFields = true;
-            Get("login.aspx");
-            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", (co == 0 ? Co : co).ToString() },
-                { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
+            LogInAs(user, pwd, co == 0 ? Co : co);
         }
 
         /// <summary>Opens the report's row of Reports.aspx, picks the book where the page asks for one, then posts the values.</summary>

@@ -24,8 +24,7 @@ public class ControlRightsTests
     static Browser LogIn(int company)
     {
         var b = new Browser { Prefix = P };
-        b.Get("login.aspx");
-        b.PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", UserName }, { "hdnCompanyID", company.ToString() }, { "txtLoginPassword", Pwd }, { "btnLoginSubmit", "Login" } });
+        b.LogInAs(UserName, Pwd, company);
         return b;
     }
 

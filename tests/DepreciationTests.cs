@@ -355,8 +355,7 @@ namespace AssetExpert.Tests
             int co = OwnCompany("H30MCO", "h30madmin", "h30m-pw");
             var y = new Year("Book2", 0, co);
             var b = new WebSession.Browser { Prefix = P };
-            b.Get("login.aspx");
-            b.PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", "h30madmin" }, { "hdnCompanyID", co.ToString() }, { "txtLoginPassword", "h30m-pw" }, { "btnLoginSubmit", "Login" } });
+            b.LogInAs("h30madmin", "h30m-pw", co);
             // the new company's admin has the Masters row (page 153) beside Periods
             Assert.Contains("MDI.Open(&#39;153&#39;,&#39;MasteBooks.aspx?PageCall=subperiod&#39;)", b.Html);
             b.Get("MasteBooks.aspx?PageCall=subperiod&pgID=153&lvl=1");

@@ -31,8 +31,7 @@ public class ReportTests : IDisposable
         public Site(int co, string user, string pwd)
         {
             AllFields = true;
-            Get("login.aspx");
-            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", co.ToString() }, { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
+            LogInAs(user, pwd, co);
         }
 
         /// <summary>Opens a report page and posts its form back with the given values.</summary>

@@ -73,8 +73,7 @@ public class ScheduleRegisterReportTests
         public Site(string user = U, string pwd = Pw, int co = 0)
         {
             AllFields = true;
-            Get("login.aspx");
-            Home = PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", (co == 0 ? Co : co).ToString() }, { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
+            Home = LogInAs(user, pwd, co == 0 ? Co : co);
         }
 
         /// <summary>Opens the menu row of url (MDI.Open(pgID, url)), Book2 chosen where the page has a book list.</summary>

@@ -66,8 +66,7 @@ namespace AssetExpert.Tests
             public Site(string user = User, string pwd = Pwd, int co = 0)
             {
                 AllFields = true;
-                Get("login.aspx");
-                PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", (co > 0 ? co : Co).ToString() }, { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
+                LogInAs(user, pwd, co > 0 ? co : Co);
             }
 
             /// <summary>Opens path and posts it back with the given fields (content names unless they start with ctl00).</summary>

@@ -35,8 +35,7 @@ public class TransactionsATests : IDisposable
         public Site(long company, string user = OwnUser, string pwd = OwnPwd)
         {
             AllFields = true;
-            Get("login.aspx");
-            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", user }, { "hdnCompanyID", company.ToString() }, { "txtLoginPassword", pwd }, { "btnLoginSubmit", "Login" } });
+            LogInAs(user, pwd, company);
         }
         public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
 
@@ -116,6 +115,28 @@ public class TransactionsATests : IDisposable
     }
 
     /// <summary>The name of a grid row's template box (e.g. txtamcvalue) in the row holding text.</summary>
+    /// <summary>A relocation challan made on AddAssetRelocation, then the asset searched on its RelocationCommon page
+    /// (common) to move into an existing asset: the page with the found rows.</summary>
+    static string SearchToRelocate(Site site, string challan, string code, out string common)
+    {
+        site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" } });
+        common = "RelocationCommon.aspx?relocateid=" + Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan) + "&pgID=52";
+        return site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
+    }
+
+    /// <summary>The asset moved under a new challan into the existing asset target at location (with the new asset
+    /// user, where one is given), as RelocationCommon's Submit moves it; the relocation's id.</summary>
+    static long RelocateIntoExisting(Site site, string challan, string code, long location, long target, long newUser = 0)
+    {
+        string common, page = SearchToRelocate(site, challan, code, out common), box = BoxIn(page, code, "chkAsset");
+        page = site.Post(common, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlLocationExist" }, { P + "mode", "rdoAddExist" }, { P + "ddlLocationExist", location.ToString() } });
+        var submit = new Dictionary<string, string> { { box, "on" }, { P + "mode", "rdoAddExist" }, { P + "ddlAsset", target.ToString() }, { P + "btnSubmit", "Submit" } };
+        if (newUser != 0) submit[P + "ddlUsers"] = newUser.ToString();
+        page = site.Post(common, page, submit);
+        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        return Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
+    }
+
     static string BoxIn(string page, string text, string box)
     {
         foreach (Match r in Regex.Matches(page, "<tr[^>]*>((?:(?!</tr>).)*)</tr>", RegexOptions.Singleline))
@@ -560,17 +581,9 @@ public class TransactionsATests : IDisposable
     public void Relocation_IntoAnExistingAssetWithoutCostCentre()
     {
         long[] own = Own(), there = Own("H25 location 2");
-        Site site = new Site(own[0]);
-        string challan = Unique("H25-R-"), code = Unique("H25R");
+        string code = Unique("H25R");
         long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H25T")));
-        site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" } });
-        long reloc = Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
-        string common = "RelocationCommon.aspx?relocateid=" + reloc + "&pgID=52";
-        string page = site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
-        string box = BoxIn(page, code, "chkAsset");
-        page = site.Post(common, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlLocationExist" }, { P + "mode", "rdoAddExist" }, { P + "ddlLocationExist", there[1].ToString() } });
-        page = site.Post(common, page, new Dictionary<string, string> { { box, "on" }, { P + "mode", "rdoAddExist" }, { P + "ddlAsset", target.ToString() }, { P + "btnSubmit", "Submit" } });
-        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        long reloc = RelocateIntoExisting(new Site(own[0]), Unique("H25-R-"), code, there[1], target);
         Assert.Equal(target + "|" + there[1], Scalar("select concat(newasset_fid, '|', newlocation_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
     }
 
@@ -620,11 +633,9 @@ public class TransactionsATests : IDisposable
     {
         long[] own = Own("H30 location", "H30TA", H30User, H30Pwd);
         Site site = new Site(own[0], H30User, H30Pwd);
-        string challan = Unique("H30-R-"), code = Unique("H30R");
+        string code = Unique("H30R"), common;
         OwnAsset(own, code);
-        site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" } });
-        long reloc = Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
-        string page = site.Click("RelocationCommon.aspx?relocateid=" + reloc + "&pgID=52", "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
+        string page = SearchToRelocate(site, Unique("H30-R-"), code, out common);
         Match row = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*>" + code + "<(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
         Assert.Single(Regex.Matches(row.Value, "type=\"checkbox\""));
         // new SuperGrid(extender, grid, client id, footer, pager, showRowHeader, rowHeaderSelectable, ...)
@@ -636,20 +647,12 @@ public class TransactionsATests : IDisposable
     public void Relocation_RecordsTheOldAssetUser()
     {
         long[] own = Own("H30 location", "H30TA", H30User, H30Pwd), there = Own("H30 location 2", "H30TA", H30User, H30Pwd);
-        string challan = Unique("H30-R-"), code = Unique("H30R");
+        string code = Unique("H30R");
         long[] users = { Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("H30 old "), own[0]),
             Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("H30 new "), own[0]) };
         long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H30T")));
         Scalar("update tbl_assetdetails set assetuser_fid=@p0 where assetdetail_pid=@p1", users[0], detail);
-        Site site = new Site(own[0], H30User, H30Pwd);
-        site.Click("AddAssetRelocation.aspx?type=A&pgID=52", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtChallanNo", challan }, { "txtDate", "01-07-2026" } });
-        long reloc = Id("select assetrelocation_pid from tbl_assetrelocation where assetrelocationchallanno=@p0", challan);
-        string common = "RelocationCommon.aspx?relocateid=" + reloc + "&pgID=52";
-        string page = site.Click(common, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code }, { "mode", "rdoAddExist" } });
-        string box = BoxIn(page, code, "chkAsset");
-        page = site.Post(common, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlLocationExist" }, { P + "mode", "rdoAddExist" }, { P + "ddlLocationExist", there[1].ToString() } });
-        page = site.Post(common, page, new Dictionary<string, string> { { box, "on" }, { P + "mode", "rdoAddExist" }, { P + "ddlAsset", target.ToString() }, { P + "ddlUsers", users[1].ToString() }, { P + "btnSubmit", "Submit" } });
-        Assert.Equal("success: Asset were successfully relocated.", Message(page));
+        long reloc = RelocateIntoExisting(new Site(own[0], H30User, H30Pwd), Unique("H30-R-"), code, there[1], target, users[1]);
         Assert.Equal(users[0] + "|" + users[1], Scalar("select concat(oldassetuser_fid, '|', newassetuser_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
     }
 }

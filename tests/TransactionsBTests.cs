@@ -27,8 +27,7 @@ public class TransactionsBTests : IDisposable
         public Site(long company)
         {
             AllFields = true;
-            Get("login.aspx");
-            PostBack(new Dictionary<string, string> { { "hdnDB", Database }, { "hdnUsr", OwnUser }, { "hdnCompanyID", company.ToString() }, { "txtLoginPassword", OwnPwd }, { "btnLoginSubmit", "Login" } });
+            LogInAs(OwnUser, OwnPwd, company);
         }
 
         public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
