@@ -186,6 +186,29 @@ public class ScheduleRegisterReportTests
     }
 
     [Fact]
+    public void ASaleInTheSecondYearLeavesTheFirstYearAndThePreviousYearColumnAsTheyWere()
+    {
+        int co = Company("H33SCO", "H33SUSER", "h33s-Pw");
+        int s1 = Sub(co, "2097-04-01", "2098-03-31", "2097-04-01", "2098-03-31"), s2 = Sub(co, "2098-04-01", "2099-03-31", "2098-04-01", "2099-03-31");
+        string code = "H33S" + Run;
+        Asset(co, code, 0, "2097-04-01", 1000m, new[] { s1, s2 }, new[] { 0m, 100m }, new[] { 100m, 90m });
+        Scalar("insert into tbl_assetsaledetails (assetsale_fid, assetdetail_fid, company_fid) select @p0, assetdetail_pid, @p1 from tbl_assetdetails where assetcode=@p2",
+            Id("insert into tbl_assetsale (assetsaledate, company_fid) values ('2098-12-15', @p0)", co), co, code);
+        var s = new Site("H33SUSER", "h33s-Pw", co);
+        foreach (int sp in new[] { s1, s2 })
+        {
+            s.Open("FAScheduleBookwise.aspx?type=ScheduleBW");
+            s.Keep("crSchedule_Cost.rpt|0|", new Dictionary<string, string> { { "ddlFrom", sp.ToString() }, { "ddlTo", sp.ToString() } });
+            string report = s.Print();
+            Has(Row(report, "dtSchedule", code), "CostAdjust", sp == s1 ? "0" : "1000");   // the sale counts in its own year only
+            if (sp == s2) Has(Row(report, "dtSchedulePrevious", "100"), "PrevCostAdjust", "0");
+        }
+        s.Open("RegisterBookwise.aspx?type=Register");
+        s.Keep("r_Register_Bookwise.rpt|0|", new Dictionary<string, string> { { "ddlFrom", s1.ToString() }, { "ddlTo", s1.ToString() } });
+        Has(Row(s.Print(), "dtRegister", code), "CostAdjust", "0");
+    }
+
+    [Fact]
     public void RegisterGroupwiseGivesTheChosenGroupsKeysAndNames()
     {
         var s = new Site();

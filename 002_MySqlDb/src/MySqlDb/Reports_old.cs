@@ -1018,11 +1018,11 @@ namespace MySqlDb
                 array[3] = hashtable["amount"].ToString();
                 array[4] = ",2)),0)) as  CostAtStart,round(sum(ifnull(costaddition,0)+if(valueadj>0,valueadj,0))/ ";
                 array[5] = hashtable["amount"].ToString();
-                array[6] = ",2) as AdditionalCost,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd left join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '";
+                array[6] = ",2) as AdditionalCost,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '";
                 array[7] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array[8] = "' and '";
                 array[9] = DataTier.yymmdd(hashtable["periodto"].ToString());
-                array[10] = "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt left join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '";
+                array[10] = "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '";
                 array[11] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array[12] = "' and '";
                 array[13] = DataTier.yymmdd(hashtable["periodto"].ToString());
@@ -1038,11 +1038,11 @@ namespace MySqlDb
                 array[23] = hashtable["amount"].ToString();
                 array[24] = ",2)),0)) as DepAtStart,(round(sum(IFNULL(depreciation,0)+IFNULL(depadj,0)+IFNULL(depdouble,0)+IFNULL(deptriple,0)+IFNULL(depaddl,0))/ ";
                 array[25] = hashtable["amount"].ToString();
-                array[26] = ",2)) as DepForPeriod,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd left join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '";
+                array[26] = ",2)) as DepForPeriod,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '";
                 array[27] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array[28] = "' and '";
                 array[29] = DataTier.yymmdd(hashtable["periodto"].ToString());
-                array[30] = "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt left join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '";
+                array[30] = "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '";
                 array[31] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array[32] = "' and '";
                 array[33] = DataTier.yymmdd(hashtable["periodto"].ToString());
@@ -1084,11 +1084,11 @@ namespace MySqlDb
                 array2[3] = divisor.ToString();
                 array2[4] = ",2)),0))) as  CostAtStart,round(sum(ifnull(costaddition,0)+if(valueadj>0,valueadj,0))/  ";
                 array2[5] = divisor.ToString();
-                array2[6] = ",2) as AdditionalCost,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd left join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '";
+                array2[6] = ",2) as AdditionalCost,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '";
                 array2[7] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array2[8] = "' and '";
                 array2[9] = DataTier.yymmdd(hashtable["periodto"].ToString());
-                array2[10] = "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt left join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '";
+                array2[10] = "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '";
                 array2[11] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array2[12] = "' and '";
                 array2[13] = DataTier.yymmdd(hashtable["periodto"].ToString());
@@ -1104,11 +1104,11 @@ namespace MySqlDb
                 array2[23] = divisor.ToString();
                 array2[24] = ",2)),0))) as DepAtStart,round(sum(IFNULL(depreciation,0)+IFNULL(depadj,0)+IFNULL(depdouble,0)+IFNULL(deptriple,0)+IFNULL(depaddl,0))/  ";
                 array2[25] = divisor.ToString();
-                array2[26] = ",2) as DepForPeriod,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd left join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '";
+                array2[26] = ",2) as DepForPeriod,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '";
                 array2[27] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array2[28] = "' and '";
                 array2[29] = DataTier.yymmdd(hashtable["periodto"].ToString());
-                array2[30] = "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt left join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '";
+                array2[30] = "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '";
                 array2[31] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array2[32] = "' and '";
                 array2[33] = DataTier.yymmdd(hashtable["periodto"].ToString());
@@ -1147,11 +1147,11 @@ namespace MySqlDb
                 array3[1] = divisor.ToString();
                 array3[2] = ",2))) as  PrevCostAtStart,round(sum(ifnull(costaddition,0)+if(valueadj>0,valueadj,0))/  ";
                 array3[3] = divisor.ToString();
-                array3[4] = ",2) as PrevAdditionalCost,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd left join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between DATE_SUB('";
+                array3[4] = ",2) as PrevAdditionalCost,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between DATE_SUB('";
                 array3[5] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array3[6] = "', INTERVAL 1 YEAR) and DATE_SUB('";
                 array3[7] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
-                array3[8] = "', INTERVAL 1 DAY)) where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt left join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between DATE_SUB('";
+                array3[8] = "', INTERVAL 1 DAY)) where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between DATE_SUB('";
                 array3[9] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array3[10] = "', INTERVAL 1 YEAR) and DATE_SUB('";
                 array3[11] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
@@ -1169,11 +1169,11 @@ namespace MySqlDb
                 array3[23] = divisor.ToString();
                 array3[24] = ",2))) as PrevDepAtStart,round(sum(IFNULL(depreciation,0)+IFNULL(depadj,0)+IFNULL(depdouble,0)+IFNULL(deptriple,0)+IFNULL(depaddl,0))/  ";
                 array3[25] = divisor.ToString();
-                array3[26] = ",2) as PrevDepForPeriod,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd left join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between DATE_SUB('";
+                array3[26] = ",2) as PrevDepForPeriod,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between DATE_SUB('";
                 array3[27] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array3[28] = "', INTERVAL 1 YEAR) and DATE_SUB('";
                 array3[29] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
-                array3[30] = "', INTERVAL 1 DAY)) where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt left join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between DATE_SUB('";
+                array3[30] = "', INTERVAL 1 DAY)) where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between DATE_SUB('";
                 array3[31] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
                 array3[32] = "', INTERVAL 1 YEAR) and DATE_SUB('";
                 array3[33] = DataTier.yymmdd(hashtable["periodfrom"].ToString());
@@ -1575,11 +1575,11 @@ namespace MySqlDb
                     periodFromId,
                     " and tblBal.assetdetail_fid=assetdetail_pid) as CostAtStart,round(sum(ifnull(costaddition,0)+if(valueadj>0,valueadj,0))/  ",
                     divisor,
-                    ",2)  as AdditionalCost,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd left join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '",
+                    ",2)  as AdditionalCost,round(sum(if(((select max(assetsaledetail_pid) from tbl_assetsaledetails as asd join tbl_assetsale as asa on asd.assetsale_fid = asa.assetsale_pid and (assetsaledate between '",
                     DataTier.yymmdd(hashtable["periodfrom"].ToString()),
                     "' and '",
                     DataTier.yymmdd(hashtable["periodto"].ToString()),
-                    "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt left join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '",
+                    "') where asd.assetdetail_fid = tbl_assetdetailbalances.assetdetail_fid) > 0 || (select max(assetdiscarddetail_pid) from tbl_assetdiscarddetails as addt join tbl_assetdiscard as ad on addt.assetdiscard_fid = ad.assetdiscard_pid and (assetdiscarddate between '",
                     DataTier.yymmdd(hashtable["periodfrom"].ToString()),
                     "' and '",
                     DataTier.yymmdd(hashtable["periodto"].ToString()),
