@@ -405,5 +405,45 @@ namespace AssetExpert.Tests
                 Assert.Equal("-35500", Cell(plReport("0"), codes[3], "pl"));
             }
         }
+
+        /// <summary>Issue 33, in a company of its own (H33PCO, admin h33pAdmin) with a year of Book2.</summary>
+        [Collection("web")]
+        public class OwnPrintAndFormCheck
+        {
+            static Site Own(out int co)
+            {
+                co = OwnCompany("H33PCO", "h33pAdmin", "h33p-Pw");
+                if (Scalar("select period_pid from tbl_periods where company_fid=@p0 and book_fid=@p1", co, Book) == null)
+                    Scalar("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@p1,365,'2030-04-01','2031-03-31',0);"
+                        + " insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@p1,last_insert_id(),'2030-04-01','2031-03-31')", Book, co);
+                return new Site("h33pAdmin", "h33p-Pw", co);
+            }
+
+            /// <summary>The Discard page's P/L comes back opening Print once: its startup script, not also its onload on hdnIsClose 2.</summary>
+            [Fact]
+            public void DiscardPageProfitLossOpensPrintOnce()
+            {
+                var s = Own(out int co);
+                s.Get("AddAssetDiscard.aspx?type=E&pgID=54&pid=" + Scalar("insert into tbl_assetdiscard(assetdiscarddate,company_fid) values('2030-07-09',@p0); select last_insert_id()", co));
+                string page = s.PostBack(new Dictionary<string, string> { { s.Name("ddlBook"), Book }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "4" } });
+                Assert.Contains("value=\"2\"", Regex.Match(page, "<input[^>]*hdnIsClose[^>]*>").Value);
+                Assert.Single(Regex.Matches(page, @"OpenPrint\(\);"));
+            }
+
+            /// <summary>PLReport's Submit runs the page's own checkForm (js/common.js, under Jint) with From empty: refused, "Please select Period.".</summary>
+            [Fact]
+            public void PlReportSubmitWithFromEmptyIsRefused()
+            {
+                var s = Own(out _);
+                string onclick = HttpUtility.HtmlDecode(Regex.Match(Regex.Match(s.Get("FAMS/PLReport.aspx"), "<input[^>]*btnSubmit\"[^>]*>").Value, "onclick=\"([^\"]*)\"").Groups[1].Value);
+                var alerts = new List<string>();
+                var js = new Jint.Engine().SetValue("alert", new Action<string>(alerts.Add));
+                js.Execute("var window = this; window.addEventListener = function () { }; var document = { getElementById: function (id) { return {"
+                    + " ctl00_ContentPlaceHolder1_ddlBook: { value: '" + Book + "', selectedIndex: 1 }, ctl00_ContentPlaceHolder1_txtFromDt: { value: '' } }[id]; } };");
+                js.Execute(s.Get("js/common.js"));
+                Assert.Equal(false, js.Evaluate(Regex.Match(onclick, @"checkForm\([^)]*\)").Value).ToObject());
+                Assert.Equal(new[] { "Please select Period." }, alerts);
+            }
+        }
     }
 }

@@ -46,10 +46,5 @@
             if (id == '' || id == '0') { alert('Please save the record first.'); return false; }
             return OpenPopup('assetcommon.aspx?type=Transaction&name=Discard&id=' + encodeURIComponent(id));
         }
-        // hdnIsClose 2: Profit/Loss put its criteria into Session["Reports"]; Print.aspx shows them.
-        window.onload = function () {
-            var c = document.getElementById('<%= hdnIsClose.ClientID %>');
-            if (c.value == '2') { c.value = ''; OpenPrint(); }
-        };
     </script>
 </asp:Content>

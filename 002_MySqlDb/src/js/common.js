@@ -34,7 +34,7 @@ function checkForm(form) {
         var label = p[1], rule = p[2] || '', req = p[3] == '1';
         var v = (c.value || '').replace(/^\s+|\s+$/g, '');
         if (rule == 'list') {
-            if (req && (c.selectedIndex <= 0 && (v == '' || v == '0' || v == '-1')))
+            if (req && (!(c.selectedIndex > 0) && (v == '' || v == '0' || v == '-1')))
                 errors.push('Please select ' + label + '.');
             continue;
         }
