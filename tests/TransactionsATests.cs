@@ -655,4 +655,48 @@ public class TransactionsATests : IDisposable
         long reloc = RelocateIntoExisting(new Site(own[0], H30User, H30Pwd), Unique("H30-R-"), code, there[1], target, users[1]);
         Assert.Equal(users[0] + "|" + users[1], Scalar("select concat(oldassetuser_fid, '|', newassetuser_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
     }
+
+    // ---------------------------------------------------------------- company H34R of its own (issue 34)
+
+    const string H34User = "h34r", H34Pwd = "h34r-pw";
+
+    /// <summary>An asset of H34R moved under a new challan into an existing asset at a second location: the site and the relocation.</summary>
+    static long Moved(string code, out Site site)
+    {
+        long[] own = Own("H34 location", "H34R", H34User, H34Pwd), there = Own("H34 location 2", "H34R", H34User, H34Pwd);
+        OwnAsset(own, code);
+        site = new Site(own[0], H34User, H34Pwd);
+        return RelocateIntoExisting(site, Unique("H34-R-"), code, there[1], Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H34T"))));
+    }
+
+    /// <summary>
+    /// The relocation list's Edit and View take the row clicked in the grid (its key, SuperGrid's active key; the extender's
+    /// field is filled only on submit): AddAssetRelocation opened with that key shows the relocation's moved asset.
+    /// </summary>
+    [Fact]
+    public void RelocationList_EditOpensTheClickedRow()
+    {
+        Site site;
+        string code = Unique("H34R");
+        long reloc = Moved(code, out site);
+        string list = site.Get("AssetRelocation.aspx?pgID=52");
+        Assert.Matches("g = window\\.SG_Grids && SG_Grids\\['dgData'\\];\\s*pid = g \\? g\\.activeKey", list);
+        Assert.Contains("datakey=\"" + reloc + "\"", list);
+        Assert.Contains(">" + code + "<", site.Get("AddAssetRelocation.aspx?type=E&pid=" + reloc + "&pgID=52&lvl=1"));
+    }
+
+    /// <summary>
+    /// After a move RelocationCommon sends the page that opened it (AddAssetRelocation, ?type=A) to the relocation's Edit page
+    /// (its relocateid, the opener's pgID and lvl kept) before closing, which shows the moved asset.
+    /// </summary>
+    [Fact]
+    public void Relocation_AfterTheMoveShowsTheRelocation()
+    {
+        Site site;
+        string code = Unique("H34R");
+        long reloc = Moved(code, out site);
+        Assert.Contains("id = /[?&]relocateid=([^&]*)/.exec(location.search)[1]", site.Html);
+        Assert.Contains("o.location.pathname + '?type=E&pid=' + id", site.Html);
+        Assert.Contains(">" + code + "<", site.Get("AddAssetRelocation.aspx?type=E&pid=" + reloc + "&pgID=52&lvl=1"));
+    }
 }

@@ -36,13 +36,12 @@
     <input type="hidden" id="hdnSubFilter" runat="server" />
     <script type="text/javascript">
         // Add, Edit and View open AddAssetRelocation.aspx in an MDI window with this page's pgID; Edit and
-        // View take the active row of the grid (its key is kept by the grid extender).
+        // View take the row clicked in the grid (its key, the grid's active key).
         function OpenWindow(type) {
             var pid = '';
             if (type != 'A') {
-                var sg = document.getElementById('<%= GridExtender1.ClientID %>').value;
-                var m = /dgData\{([^#]*)##/.exec(sg);
-                pid = m ? m[1] : '';
+                var g = window.SG_Grids && SG_Grids['dgData'];
+                pid = g ? g.activeKey : '';
                 if (pid == '') { alert('Please select a record.'); return false; }
             }
             var pg = /[?&]pgID=([^&]*)/i.exec(location.search);
