@@ -660,18 +660,30 @@ public class TransactionsATests : IDisposable
 
     const string H34User = "h34r", H34Pwd = "h34r-pw";
 
-    /// <summary>An asset of H34R moved under a new challan into an existing asset at a second location: the site and the relocation.</summary>
+    /// <summary>An asset of H34R moved under the challan code + "C" into an existing asset at a second location: the site and the relocation.</summary>
     static long Moved(string code, out Site site)
     {
         long[] own = Own("H34 location", "H34R", H34User, H34Pwd), there = Own("H34 location 2", "H34R", H34User, H34Pwd);
         OwnAsset(own, code);
         site = new Site(own[0], H34User, H34Pwd);
-        return RelocateIntoExisting(site, Unique("H34-R-"), code, there[1], Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H34T"))));
+        return RelocateIntoExisting(site, code + "C", code, there[1], Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H34T"))));
+    }
+
+    /// <summary>The page's inline script holding name, run under Jint in a fake window: location.search, every element a stub
+    /// of the given value; alert, MDI.Open and MDI.Close logged.</summary>
+    static Jint.Engine Run(string page, string name, string search, string value, List<string> log)
+    {
+        var js = new Jint.Engine().SetValue("log", new Action<string>(log.Add));
+        js.Execute("var window = this, location = { search: '" + search + "' }, alert = function (m) { log('alert ' + m); },"
+            + " MDI = { Open: function (pg, url) { log('open ' + pg + ' ' + url); }, Close: function () { log('close'); } },"
+            + " document = { getElementById: function () { return { value: '" + value + "', style: {} }; } };");
+        js.Execute(Regex.Match(page, "<script[^>]*>((?:(?!</script>).)*" + Regex.Escape(name) + "(?:(?!</script>).)*)</script>", RegexOptions.Singleline).Groups[1].Value);
+        return js;
     }
 
     /// <summary>
-    /// The relocation list's Edit and View take the row clicked in the grid (its key, SuperGrid's active key; the extender's
-    /// field is filled only on submit): AddAssetRelocation opened with that key shows the relocation's moved asset.
+    /// The relocation list's Edit, run as the page's own script with the relocation's row clicked (SuperGrid's active key; the
+    /// extender's field is empty until submit), opens AddAssetRelocation with that key, which shows the moved asset.
     /// </summary>
     [Fact]
     public void RelocationList_EditOpensTheClickedRow()
@@ -679,15 +691,16 @@ public class TransactionsATests : IDisposable
         Site site;
         string code = Unique("H34R");
         long reloc = Moved(code, out site);
-        string list = site.Get("AssetRelocation.aspx?pgID=52");
-        Assert.Matches("g = window\\.SG_Grids && SG_Grids\\['dgData'\\];\\s*pid = g \\? g\\.activeKey", list);
-        Assert.Contains("datakey=\"" + reloc + "\"", list);
+        string list = site.Get("AssetRelocation.aspx?pgID=52"), key = Regex.Match(list, "datakey=\"([^\"]*)\"(?:(?!</tr>).)*>" + code + "C<", RegexOptions.Singleline).Groups[1].Value;
+        var log = new List<string>();
+        Run(list, "OpenWindow", "?pgID=52", "", log).Execute("var SG_Grids = { dgData: { activeKey: '" + key + "' } }; OpenWindow('E');");
+        Assert.Equal(new[] { "open 52 AddAssetRelocation.aspx?type=E&pid=" + reloc }, log);
         Assert.Contains(">" + code + "<", site.Get("AddAssetRelocation.aspx?type=E&pid=" + reloc + "&pgID=52&lvl=1"));
     }
 
     /// <summary>
-    /// After a move RelocationCommon sends the page that opened it (AddAssetRelocation, ?type=A) to the relocation's Edit page
-    /// (its relocateid, the opener's pgID and lvl kept) before closing, which shows the moved asset.
+    /// After a move RelocationCommon's own onload (hdnSuccess 1), in a window opened from AddAssetRelocation (?type=A), gives
+    /// the opener the relocation's Edit page (pgID kept), then closes; that page shows the moved asset.
     /// </summary>
     [Fact]
     public void Relocation_AfterTheMoveShowsTheRelocation()
@@ -695,8 +708,12 @@ public class TransactionsATests : IDisposable
         Site site;
         string code = Unique("H34R");
         long reloc = Moved(code, out site);
-        Assert.Contains("id = /[?&]relocateid=([^&]*)/.exec(location.search)[1]", site.Html);
-        Assert.Contains("o.location.pathname + '?type=E&pid=' + id", site.Html);
-        Assert.Contains(">" + code + "<", site.Get("AddAssetRelocation.aspx?type=E&pid=" + reloc + "&pgID=52&lvl=1"));
+        var log = new List<string>();
+        var js = Run(site.Html, "window.onload", HttpUtility.HtmlDecode(Regex.Match(site.Html, "<form[^>]*action=\"[^\"?]*(\\?[^\"]*)\"").Groups[1].Value), "1", log);
+        js.Execute("window.frameElement = { parentNode: { from: { location: { pathname: '/AddAssetRelocation.aspx', search: '?type=A&pgID=52&lvl=1' },"
+            + " history: { replaceState: function (s, t, url) { log(url); } } } } }; window.onload();");
+        Assert.True(log.Count == 2 && log[1] == "close", string.Join(" | ", log));
+        Assert.Matches("^/AddAssetRelocation\\.aspx\\?(?=.*\\btype=E\\b)(?=.*\\bpid=" + reloc + "\\b)(?=.*\\bpgID=52\\b)", log[0]);
+        Assert.Contains(">" + code + "<", site.Get(log[0]));
     }
 }
