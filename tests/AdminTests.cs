@@ -268,6 +268,16 @@ public class AdminTests
     }
 
     [Fact]
+    public void MailSettingsSubmittedAsTheBrowsersPartialPostbackSendBackTheSavedMessage()
+    {
+        var site = new Site(false);
+        site.LogInAs("h34madmin", "h34m-pw", OwnCompany("H34MCO", "h34madmin", "h34m-pw"));
+        site.Post("MasterEmailConfig_Add.aspx?type=A&pgID=115", new Dictionary<string, string> { { "txtEmailConfigName", "h34m" + Run }, { "txtEmailID", Run + "@example.test" },
+            { "btnSubmit", "Submit" }, { "ctl00$ScriptManager1", P + "UpdatePanel1|" + P + "btnSubmit" }, { "__ASYNCPOST", "true" } });
+        Assert.Contains("showActionMessage(&#39;Email Config was successfully created.", site.Html);
+    }
+
+    [Fact]
     public void TestMailToAServerThatDoesNotAnswerIsReportedAsNotSent()
     {
         var site = new Site();

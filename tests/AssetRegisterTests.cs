@@ -175,7 +175,8 @@ namespace AssetExpert.Tests
             var b = new Browser();
             string code = "H12D" + Run;
             b.AddAsset(code);
-            b.AddAsset(code);
+            // the second as the browser posts it, a partial postback of the panel: the message comes back in it
+            b.AddAsset(code, more: new Dictionary<string, string> { { "ctl00$ScriptManager1", P + "UpdatePanel1|" + P + "btnAssetDetailsSubmit" }, { "__ASYNCPOST", "true" } });
             Assert.Equal("Asset with same code  already exists.", b.Message);
             Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_assetdetails where assetcode=@p0", code)));
         }

@@ -2,7 +2,7 @@
 <%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
-    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <asp:UpdatePanel ID="updActionMessage1" runat="server"><ContentTemplate><msg:ActionMessage ID="ActionMessage1" runat="server" /></ContentTemplate></asp:UpdatePanel>
     <rm:RightsManager ID="RightsManager1" runat="server">
         <rm:RightsProps ControlId="btnSubmit" ControlName="Submit" ApplyRights="true" />
     </rm:RightsManager>

@@ -2,7 +2,7 @@
 <%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
-    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <asp:UpdatePanel ID="updActionMessage1" runat="server"><ContentTemplate><msg:ActionMessage ID="ActionMessage1" runat="server" /></ContentTemplate></asp:UpdatePanel>
     <script type="text/javascript">
         // Calculate: the Non-IT books first take the assets from the filter (Session DeprAssets, FilterDone when it closes); then the
         // validator checks the data and, finding nothing, calls StartCalc, which posts btnCalc and polls DepProgress. The IT book

@@ -2,7 +2,7 @@
 <%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />
-    <msg:ActionMessage ID="ActionMessage1" runat="server" />
+    <asp:UpdatePanel ID="updActionMessage1" runat="server"><ContentTemplate><msg:ActionMessage ID="ActionMessage1" runat="server" /></ContentTemplate></asp:UpdatePanel>
     <script type="text/javascript">
         // From may be left empty (the sub-period then follows the last one); given, it is a dd-mm-yyyy date before To.
         function d(id) { var v = document.getElementById('ctl00_ContentPlaceHolder1_' + id).value.split('-'); return new Date(v[2], v[1] - 1, v[0]); }

@@ -16,9 +16,12 @@ if (typeof window.Sys === 'undefined') {
         return { add_endRequest: function (fn) { window.addEventListener('load', function () { fn(); }); } };
     } } } };
 }
-// A page's window.onload (hdnClose checks after a postback) also runs after a partial (UpdatePanel) postback.
+// A page's window.onload (hdnClose checks after a postback) also runs after a partial (UpdatePanel) postback, and the
+// message of an ActionMessage inside the panel shows then: its field holds the call that shows it, emptied once run.
 window.addEventListener('load', function () {
-    if (window.Sys && Sys.Application) Sys.WebForms.PageRequestManager.getInstance().add_endRequest(function () { if (window.onload) window.onload(); });
+    var msgs = function (show) { var f = document.querySelectorAll('input[value^="showActionMessage("]'); for (var i = 0; i < f.length; i++) { if (show) eval(f[i].value); f[i].value = ''; } };
+    msgs(false);
+    if (window.Sys && Sys.Application) Sys.WebForms.PageRequestManager.getInstance().add_endRequest(function () { msgs(true); if (window.onload) window.onload(); });
 });
 
 function el(id) { return document.getElementById(id); }
