@@ -234,6 +234,41 @@ namespace AssetExpert.Tests
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\"[^>]*disabled", b.Html);
         }
 
+        /// <summary>Issue 37: Update pressed in the page the asset was just added in (its form posted back, the panel's partial
+        /// postback) moves the asset to the location chosen; in company H37ACO of its own.</summary>
+        [Fact]
+        public void UpdateRightAfterAddSavesTheNewLocation()
+        {
+            int co = OwnCompany("H37ACO", "h37aadmin", "h37a-pw");
+            string loc = "insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@p1)";
+            int loc1 = Insert(loc, "H37AL1" + Run, co), loc2 = Insert(loc, "H37AL2" + Run, co);
+            Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0,',',@p1) where company_fid=@p2", loc1, loc2, co);
+            int cat = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@p1,1)", "H37AC" + Run, co);
+            Sql("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) select b,@p0,'2026-04-01','2027-03-31',1,365,0 from (select 'Book1' b union select 'Book2') x where not exists (select 1 from tbl_periods where company_fid=@p0)", co);
+            string code = "H37A" + Run;
+            try
+            {
+                var b = new Browser(co, "h37aadmin", "h37a-pw");
+                b.AddAsset(code, cat: cat, loc: loc1);
+                Assert.Equal("Asset details  was successfully created.", b.Message);
+                // the add moves the page to the Book Rates tab: back to Asset Details, then Update with the second location
+                b.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "imgAssetDetails" } });
+                b.PostBack(new Dictionary<string, string> {
+                    { "ddlDInwardType", "purchase" }, { "ddlDAssetType", "ind" }, { "ddlDOwnershipType", "owned" }, { "ddlAssetCat", cat.ToString() }, { "ddlLocation", loc2.ToString() },
+                    { "txtDDescription", "H37A asset" }, { "txtDAssetCode", code }, { "txtDPurchaseDate", Purchase }, { "txtUse", Purchase }, { "txtAstCost", "1000" }, { "txtDQuantity", "1" },
+                    { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" }, { "__EVENTTARGET", "" },
+                    { "ctl00$ScriptManager1", P + "UpdatePanel1|" + P + "btnAssetDetailsSubmit" }, { "__ASYNCPOST", "true" } });
+                Assert.Equal("Asset details were successfully updated.", b.Message);
+                Assert.Equal(loc2, Convert.ToInt32(Scalar("select location_fid from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetcode=@p0 and tbl_assetdetails.company_fid=@p1", code, co)));
+            }
+            finally
+            {
+                foreach (string t in new[] { "tbl_assetcost", "tbl_assetrates" })
+                    Sql("delete from " + t + " where assetdetail_fid in (select assetdetail_pid from tbl_assetdetails where company_fid=@p0)", co);
+                Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@p0", co);
+            }
+        }
+
         [Fact]
         public void TheEvaluationCopyRefusesAnAssetPastItsCap()
         {

@@ -1677,6 +1677,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             {
                 retrials = 0;
                 ViewState["assetDetailId"] = Convert.ToInt32(i);
+                ViewState["assetid"] = FasBll.SelectData(new Hashtable { { "TableName", getTableName() }, { "Type", "AssetItem" }, { "ID", i } }).Rows[0]["asset_fid"].Int();
 
                 hdnAssetDetailPid.Value = i.Str();
 
