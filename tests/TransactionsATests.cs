@@ -671,7 +671,7 @@ public class TransactionsATests : IDisposable
 
     /// <summary>The page's inline script holding name, run under Jint in a fake window: location.search, every element a stub
     /// of the given value; alert, MDI.Open and MDI.Close logged.</summary>
-    static Jint.Engine Run(string page, string name, string search, string value, List<string> log)
+    internal static Jint.Engine Run(string page, string name, string search, string value, List<string> log)
     {
         var js = new Jint.Engine().SetValue("log", new Action<string>(log.Add));
         js.Execute("var window = this, location = { search: '" + search + "' }, alert = function (m) { log('alert ' + m); },"

@@ -23,14 +23,16 @@ public class TransactionsBTests : IDisposable
     class Site : WebSession.Browser
     {
         public Site() { AllFields = true; LogIn(WebSession.Password); }
-        /// <summary>Logged in as the admin of company H25TB (Own()), by the login page's form.</summary>
-        public Site(long company)
+        /// <summary>Logged in as the admin of company H25TB (Own()), or the user given, by the login page's form.</summary>
+        public Site(long company, string user = OwnUser, string pwd = OwnPwd)
         {
             AllFields = true;
-            LogInAs(OwnUser, OwnPwd, company);
+            LogInAs(user, pwd, company);
         }
 
-        public string Post(string path, string page, Dictionary<string, string> values) { Html = page; return PostBack(values, path); }
+        /// <summary>The page last posted back by Post.</summary>
+        public string Posted;
+        public string Post(string path, string page, Dictionary<string, string> values) { Html = Posted = page; return PostBack(values, path); }
 
         /// <summary>Opens the page, then posts it back with the given fields (names under the content placeholder).</summary>
         public string Submit(string path, Dictionary<string, string> fields)
@@ -190,7 +192,7 @@ public class TransactionsBTests : IDisposable
         Assert.Contains("AssetVerificationImport.aspx?Type=" + type, site.Url);
         Assert.Contains(">Code</option>", page);
         Dictionary<string, string> values = new Dictionary<string, string> { { P + "ddlPhysicalcode", "None" }, { P + "ddlBarcode", "None" }, { P + "btnSubmit", "Import" } };
-        foreach (KeyValuePair<string, string> c in columns) values[P + c.Key] = c.Value;
+        foreach (KeyValuePair<string, string> c in columns) values[c.Key.StartsWith("__") || c.Key.StartsWith("ctl00$") ? c.Key : P + c.Key] = c.Value;
         return site.Post(site.Url, page, values);
     }
 
@@ -213,6 +215,35 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("1", Hidden(page, "hdnSuccess"));
         Assert.Equal("0|on shelf|clerk", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, da));
         Assert.Equal("1|missing|clerk", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, db));
+    }
+
+    /// <summary>
+    /// The import as the browser posts it, a partial postback of the page's panel, in company H37VCO: the page's own script,
+    /// its onload run again as common.js's endRequest hook runs it, gives the opener (the just-added verification) its Edit
+    /// page and closes the window; that page shows the imported asset.
+    /// </summary>
+    [Fact]
+    public void Import_VerificationAsThePartialPostbackClosesTheWindow()
+    {
+        long co = OwnCompany("H37VCO", "h37vadmin", "h37v-pw");
+        Site site = new Site(co, "h37vadmin", "h37v-pw");
+        string code = Code();
+        long asset = Id(Scalar("insert into tbl_assets(assetdescription, company_fid, location_fid) values (@p0, @p1, 0); select last_insert_id()", code, co));
+        long detail = Id(Scalar("insert into tbl_assetdetails(asset_fid, assetcode, company_fid, parentid, assettype_fid) values (@p0, @p1, @p2, 0, 'ind'); select last_insert_id()", asset, code, co));
+        long id = Id(Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values ('2024-01-01', @p0); select last_insert_id()", co));
+        try
+        {
+            string delta = Import(site, "VerificationImport", id, "CSV", "ver.csv", Encoding.ASCII.GetBytes("Code,Remark,Verified\r\n" + code + ",on shelf,yes\r\n"), new Dictionary<string, string> {
+                { "ddlAssetcode", "0" }, { "ddlValue", "1" }, { "ddlVerify", "2" }, { "ctl00$ScriptManager1", P + "UpdatePanel1|" + P + "btnSubmit" }, { "__ASYNCPOST", "true" } });
+            var log = new List<string>();
+            var js = TransactionsATests.Run(site.Posted, "CloseWindow", HttpUtility.HtmlDecode(Regex.Match(site.Posted, "<form[^>]*action=\"[^\"?]*(\\?[^\"]*)\"").Groups[1].Value), "", log);
+            js.Execute("function CloseWindow() { return MDI.Close(); } document.getElementById = function () { return { value: '" + Hidden(delta, "hdnSuccess") + "' }; };"
+                + " window.frameElement = { parentNode: { from: { location: { pathname: '/AddAssetVerification.aspx', search: '?type=A&pid=&pgID=58&lvl=1' },"
+                + " history: { replaceState: function (s, t, url) { log(url); } } } } }; if (window.onload) window.onload();");
+            Assert.Equal(new[] { "/AddAssetVerification.aspx?type=E&pid=" + id + "&pgID=58&lvl=1", "close" }, log);
+            Assert.Contains(">" + code + "<", site.Get(log[0]));
+        }
+        finally { Scalar("delete from tbl_assetverificationdetail where assetverification_fid=@p0; delete from tbl_assetverification where assetverification_pid=@p0; delete from tbl_assetdetails where assetdetail_pid=@p1; delete from tbl_assets where asset_pid=@p2", id, detail, asset); }
     }
 
     /// <summary>A market valuation imported from an Excel workbook (Jet's [Sheet1$] through stubs/OleDb): each asset's market value lands on the valuation.</summary>

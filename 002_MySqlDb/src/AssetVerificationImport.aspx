@@ -31,7 +31,14 @@
             if (none) { alert('Please select the asset code, physical no or barcode column.'); return false; }
             return true;
         }
-        // hdnSuccess=1: the rows are imported; the window closes and the transaction reloads.
-        if (document.getElementById('<%= hdnSuccess.ClientID %>').value == '1') CloseWindow();
+        // hdnSuccess=1 (onload runs again after Import's partial postback): the rows are imported; the window that opened this one
+        // gets the transaction's Edit page (a GET, pgID/lvl kept), which MDI.Close reloads, and this window closes.
+        window.onload = function () {
+            if (document.getElementById('<%= hdnSuccess.ClientID %>').value == '1') {
+                var f = window.frameElement, o = f && f.parentNode.from, id = /[?&]id=([^&]*)/.exec(location.search)[1];
+                if (o) o.history.replaceState(null, '', o.location.pathname + '?type=E&pid=' + id + o.location.search.replace(/^\?/, '&').replace(/&(type|pid)=[^&]*/gi, ''));
+                CloseWindow();
+            }
+        };
     </script>
 </asp:Content>
