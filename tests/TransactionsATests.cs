@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
 using AssetExpert.Tests;
@@ -669,14 +670,15 @@ public class TransactionsATests : IDisposable
         return RelocateIntoExisting(site, code + "C", code, there[1], Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H34T"))));
     }
 
-    /// <summary>The page's inline script holding name, run under Jint in a fake window: location.search, every element a stub
-    /// of the given value; alert, MDI.Open and MDI.Close logged.</summary>
+    /// <summary>The page's inline script holding name, run under Jint after the site's js/common.js in a fake window: location.search,
+    /// every element a stub of the given value; alert, MDI.Open and MDI.Close logged.</summary>
     internal static Jint.Engine Run(string page, string name, string search, string value, List<string> log)
     {
         var js = new Jint.Engine().SetValue("log", new Action<string>(log.Add));
         js.Execute("var window = this, location = { search: '" + search + "' }, alert = function (m) { log('alert ' + m); },"
-            + " MDI = { Open: function (pg, url) { log('open ' + pg + ' ' + url); }, Close: function () { log('close'); } },"
-            + " document = { getElementById: function () { return { value: '" + value + "', style: {} }; } };");
+            + " document = { getElementById: function () { return { value: '" + value + "', style: {} }; } }; window.addEventListener = function () { };");
+        js.Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_MySqlDb/src/js/common.js")));
+        js.Execute("MDI.Open = function (pg, url) { log('open ' + pg + ' ' + url); }; MDI.Close = function () { log('close'); };");
         js.Execute(Regex.Match(page, "<script[^>]*>((?:(?!</script>).)*" + Regex.Escape(name) + "(?:(?!</script>).)*)</script>", RegexOptions.Singleline).Groups[1].Value);
         return js;
     }

@@ -236,8 +236,8 @@ public class TransactionsBTests : IDisposable
             string delta = Import(site, "VerificationImport", id, "CSV", "ver.csv", Encoding.ASCII.GetBytes("Code,Remark,Verified\r\n" + code + ",on shelf,yes\r\n"), new Dictionary<string, string> {
                 { "ddlAssetcode", "0" }, { "ddlValue", "1" }, { "ddlVerify", "2" }, { "ctl00$ScriptManager1", P + "UpdatePanel1|" + P + "btnSubmit" }, { "__ASYNCPOST", "true" } });
             var log = new List<string>();
-            var js = TransactionsATests.Run(site.Posted, "CloseWindow", HttpUtility.HtmlDecode(Regex.Match(site.Posted, "<form[^>]*action=\"[^\"?]*(\\?[^\"]*)\"").Groups[1].Value), "", log);
-            js.Execute("function CloseWindow() { return MDI.Close(); } document.getElementById = function () { return { value: '" + Hidden(delta, "hdnSuccess") + "' }; };"
+            var js = TransactionsATests.Run(site.Posted, "window.onload", HttpUtility.HtmlDecode(Regex.Match(site.Posted, "<form[^>]*action=\"[^\"?]*(\\?[^\"]*)\"").Groups[1].Value), "", log);
+            js.Execute("document.getElementById = function () { return { value: '" + Hidden(delta, "hdnSuccess") + "' }; };"
                 + " window.frameElement = { parentNode: { from: { location: { pathname: '/AddAssetVerification.aspx', search: '?type=A&pid=&pgID=58&lvl=1' },"
                 + " history: { replaceState: function (s, t, url) { log(url); } } } } }; if (window.onload) window.onload();");
             Assert.Equal(new[] { "/AddAssetVerification.aspx?type=E&pid=" + id + "&pgID=58&lvl=1", "close" }, log);

@@ -31,14 +31,10 @@
             if (none) { alert('Please select the asset code, physical no or barcode column.'); return false; }
             return true;
         }
-        // hdnSuccess=1 (onload runs again after Import's partial postback): the rows are imported; the window that opened this one
-        // gets the transaction's Edit page (a GET, pgID/lvl kept), which MDI.Close reloads, and this window closes.
+        // hdnSuccess=1 (onload runs again after Import's partial postback): the rows are imported; the window closes and the one
+        // that opened it reloads as the transaction's Edit page (MDI.CloseToEdit).
         window.onload = function () {
-            if (document.getElementById('<%= hdnSuccess.ClientID %>').value == '1') {
-                var f = window.frameElement, o = f && f.parentNode.from, id = /[?&]id=([^&]*)/.exec(location.search)[1];
-                if (o) o.history.replaceState(null, '', o.location.pathname + '?type=E&pid=' + id + o.location.search.replace(/^\?/, '&').replace(/&(type|pid)=[^&]*/gi, ''));
-                CloseWindow();
-            }
+            if (document.getElementById('<%= hdnSuccess.ClientID %>').value == '1') MDI.CloseToEdit(/[?&]id=([^&]*)/.exec(location.search)[1]);
         };
     </script>
 </asp:Content>

@@ -66,15 +66,11 @@
             document.getElementById('tblNew').style.display = n ? '' : 'none';
             return true;
         }
-        // After a move (hdnSuccess 1) the page that opened the window is given the relocation's Edit page as its address
-        // (its pgID and lvl kept), then the window closes, which reloads it: the relocation page shows the moved assets.
+        // After a move (hdnSuccess 1) the window closes and the page that opened it reloads as the relocation's Edit page
+        // (MDI.CloseToEdit), which shows the moved assets.
         window.onload = function () {
             hide();
-            if (document.getElementById('<%= hdnSuccess.ClientID %>').value == '1') {
-                var f = window.frameElement, o = f && f.parentNode.from, id = /[?&]relocateid=([^&]*)/.exec(location.search)[1];
-                if (o) o.history.replaceState(null, '', o.location.pathname + '?type=E&pid=' + id + o.location.search.replace(/^\?/, '&').replace(/&(type|pid)=[^&]*/gi, ''));
-                MDI.Close();
-            }
+            if (document.getElementById('<%= hdnSuccess.ClientID %>').value == '1') MDI.CloseToEdit(/[?&]relocateid=([^&]*)/.exec(location.search)[1]);
         };
     </script>
 </asp:Content>

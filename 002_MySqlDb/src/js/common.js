@@ -106,6 +106,13 @@ var MDI = {
         if (window.frameElement && window.parent.MDI) window.parent.MDI.CloseFrame(window.frameElement);
         else if (window.opener) window.close();
         return false;
+    },
+    // Closes the window as Close does, first giving the window that opened it the saved record's Edit page (?type=E&pid=,
+    // its other parameters such as pgID and lvl kept), which the close then reloads: an Add page shows what was saved to it.
+    CloseToEdit: function (pid) {
+        var f = window.frameElement, o = f && f.parentNode.from;
+        if (o) o.history.replaceState(null, '', o.location.pathname + '?type=E&pid=' + pid + o.location.search.replace(/^\?/, '&').replace(/&(type|pid)=[^&]*/gi, ''));
+        return MDI.Close();
     }
 };
 
