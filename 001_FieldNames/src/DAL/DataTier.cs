@@ -319,7 +319,7 @@ namespace DAL
             {
                 if (newline)
                 {
-                    result = result.Substring(0, result.Length - (separator.Length + 1));
+                    result = result.Substring(0, result.Length - 1);
                 }
                 else
                 {
