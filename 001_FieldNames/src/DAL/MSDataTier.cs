@@ -133,7 +133,7 @@ namespace DAL
             {
                 s = e.Message.ToString();
                 objTrans.Rollback();
-                objTrans.Connection.Close();
+                conSQL.Close();
                 return -1;
             }
           
@@ -217,7 +217,7 @@ namespace DAL
                     else
                     {
                         cmdSQL.Parameters.Add(d.Key.ToString(), (SqlDbType)hshType[d.Key.ToString()]);
-                        cmdSQL.Parameters[d.Key.ToString()].Value = null;
+                        cmdSQL.Parameters[d.Key.ToString()].Value = DBNull.Value;
                     }
                 }
                 int id;
@@ -261,7 +261,7 @@ namespace DAL
                         cmdSQL.Parameters.Add(d.Key.ToString(), d.Value.ToString());
                     }
                     else
-                        cmdSQL.Parameters.Add(d.Key.ToString(), null);
+                        cmdSQL.Parameters.Add(d.Key.ToString(), DBNull.Value);
                 }
                 int id;
                 id = cmdSQL.ExecuteNonQuery();
@@ -312,7 +312,7 @@ namespace DAL
                         cmdSQL.Parameters.Add(d.Key.ToString(), d.Value.ToString());
                     }
                     else
-                        cmdSQL.Parameters.Add(d.Key.ToString(), null);
+                        cmdSQL.Parameters.Add(d.Key.ToString(), DBNull.Value);
                 }
 
                 cmdSQL.ExecuteNonQuery();
