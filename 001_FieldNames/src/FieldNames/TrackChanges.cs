@@ -32,25 +32,25 @@ namespace FieldNames
 
         public string TypeM
         {
-            get { return typem.Replace("'", "''");; }
+            get { return typem == null ? null : typem.Replace("'", "''");; }
             set{typem = value;}
         }
 
         public string TypeName
         {
-            get{return typename.Replace("'", "''");; }
+            get{return typename == null ? null : typename.Replace("'", "''");; }
             set{typename = value;}
         }
 
         public string ModDate
         {
-            get { return moddate.Replace("'", "''"); ; }
+            get { return moddate == null ? null : moddate.Replace("'", "''"); ; }
             set{moddate = value;}
         }
 
         public string ModType
         {
-            get { return modtype.Replace("'", "''"); ; }
+            get { return modtype == null ? null : modtype.Replace("'", "''"); ; }
             set{modtype = value;}
         }
 
