@@ -38,19 +38,19 @@ namespace FieldNames
 
         public string Data
         {
-            get { return data.Replace("'", "''"); ; }
+            get { return data == null ? null : data.Replace("'", "''"); ; }
             set { data = value; }
         }
 
         public string Field
         {
-            get { return field.Replace("'", "''"); ; }
+            get { return field == null ? null : field.Replace("'", "''"); ; }
             set { field = value; }
         }
 
         public string Mode
         {
-            get { return mode.Replace("'", "''"); ; }
+            get { return mode == null ? null : mode.Replace("'", "''"); ; }
             set { mode = value; }
         }
 
