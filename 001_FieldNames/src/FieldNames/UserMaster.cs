@@ -27,31 +27,31 @@ namespace FieldNames
 
         public string UserName
         {
-            get { return username.Replace("'", "''"); ; }
+            get { return username == null ? null : username.Replace("'", "''"); ; }
             set { username = value; }
         }
 
         public string Password
         {
-            get { return password.Replace("'", "''"); ; }
+            get { return password == null ? null : password.Replace("'", "''"); ; }
             set { password = value; }
         }
 
         public string UserType
         {
-            get { return usertype.Replace("'", "''"); ; }
+            get { return usertype == null ? null : usertype.Replace("'", "''"); ; }
             set { usertype = value; }
         }
 
         public string Fname
         {
-            get { return fname.Replace("'", "''"); ; }
+            get { return fname == null ? null : fname.Replace("'", "''"); ; }
             set { fname = value; }
         }
 
         public string Lname
         {
-            get { return lname.Replace("'", "''"); ; }
+            get { return lname == null ? null : lname.Replace("'", "''"); ; }
             set { lname = value; }
         }
 
