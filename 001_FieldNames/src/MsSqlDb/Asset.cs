@@ -17,6 +17,7 @@ namespace MsSqlDb
         private int prev;
         private int pres;
         private int previd;
+        private int previdgroup;
 
         public Asset(DataGridView dg)
         {
@@ -62,7 +63,7 @@ namespace MsSqlDb
                     if (i > 0)
                     {
                         prev = Conversion.C.Int(dgData.Rows[i - 1].Cells["group no"].Value);
-                        if ((pres == prev) && (pres != 0))
+                        if ((pres == prev) && (pres != 0) && (pres == previdgroup))
                         {
                             a.Asset_Pid = previd;
                         }
@@ -70,12 +71,14 @@ namespace MsSqlDb
                         {
                             a.Asset_Pid = GenerateId(i);
                             previd = a.Asset_Pid;
+                            previdgroup = pres;
                         }
                     }
                     else
                     {
                         a.Asset_Pid = GenerateId(i);
                         previd = a.Asset_Pid;
+                        previdgroup = pres;
                     }
 
                     if (a.Asset_Pid > 0)
@@ -501,7 +504,7 @@ namespace MsSqlDb
                              ad.EstimatedLifeInYears + "," + expdate + "," + ad.Qunatity + ",'" + ad.AssetCode + "','" + ad.AssetCode1 + "','" + ad.Barcode + "'," +
                               ad.ForexLoss + "," + ad.CenVat + "," + measfid + "," + userfid + "," + vendorfid + "," + manufacturerfid + "," + groupfid + ",'" +
                               ad.SerialNo + "','" + ad.ModelNo + "','" + ad.ChassisNo + "','" + ad.DocNo + "'," + doc + ",'" + ad.WarrantyType + "','" +
-                               ad.Color + "'," + warrupto + ",'" + ad.Shape + "','" + ad.Size + "','" + ad.MadeOf + "','" + ad.BrandName + "'," + Users.CompanyId + ",'"
+                               ad.Color + "'," + warrupto + ",'" + ad.Shape + "','" + ad.Size.Replace("'", "''") + "','" + ad.MadeOf + "','" + ad.BrandName + "'," + Users.CompanyId + ",'"
                                + ad.AssetRemarks + "','" + ad.AcBrief + "' from tbl_books)";
 
             System.Collections.Hashtable inPara, outPara;
