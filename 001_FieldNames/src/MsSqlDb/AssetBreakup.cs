@@ -33,6 +33,8 @@ namespace MsSqlDb
             {
                 for (del = 0; del < dgData.Rows.Count; del++)
                 {
+                    if (dgData.Rows[del].Cells[1].Style.BackColor == Color.Wheat)
+                        continue;
                     query = "";
                     ab.AssetDetail_fid = Conversion.C.Int(dgData.Rows[del].Cells["Asset code"].Tag);
                     query = "delete from tbl_assetcostbreakup where company_fid =" + Users.CompanyId + " and assetdetail_fid =" + ab.AssetDetail_fid + "";
