@@ -44,6 +44,8 @@ namespace MySqlDb
          {
              for (int i = 0; i < dgData.Rows.Count; i++)
              {
+                 if (dgData.Rows[i].Cells[1].Style.BackColor == Color.Wheat)
+                     continue;
                  q = "";
                  F1.AssetDetail_fid = Conversion.C.Int(dgData.Rows[i].Cells["Asset code"].Tag);
                  q = "delete from tbl_assetcostbreakup where company_fid =" + Users.CompanyId + " and assetdetail_fid =" + F1.AssetDetail_fid;
@@ -60,7 +62,7 @@ namespace MySqlDb
                  F1.AssetBreakupDetail = Conversion.C.Str(dgData.Rows[i].Cells[dgData.Columns[1].Name].Value);
                  F1.AssetBreakupAmount = Conversion.C.Dbl(dgData.Rows[i].Cells[dgData.Columns[2].Name].Value);
                  F1.AssetDetail_fid = Conversion.C.Int(dgData.Rows[i].Cells["Asset code"].Tag);
-                 q = q + "insert into tbl_assetcostbreakup(details,assetdetail_fid,amount,company_fid) values('" + Conversion.C.Str(F1.AssetBreakupDetail).Trim() + "'," + Conversion.C.Int(F1.AssetDetail_fid) + "," + Conversion.C.Dbl(F1.AssetBreakupAmount) + "," + Users.CompanyId + ");";
+                 q = q + "insert into tbl_assetcostbreakup(details,assetdetail_fid,amount,company_fid) values('" + Conversion.C.Str(F1.AssetBreakupDetail).Trim().Replace("\\", "\\\\") + "'," + Conversion.C.Int(F1.AssetDetail_fid) + "," + Conversion.C.Dbl(F1.AssetBreakupAmount) + "," + Users.CompanyId + ");";
              }
          }
 
