@@ -53,7 +53,7 @@ namespace MySqlDb
 
 
                     u.AssetDetail_Fid = Conversion.C.Int(dgv.Rows[i].Cells["Asset code"].Tag);
-                    ins += "insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values(" + w + "," + u.AssetDetail_Fid + ",'" + u.Data + "');";
+                    ins += "insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values(" + w + "," + u.AssetDetail_Fid + ",'" + u.Data.Replace("\\", "\\\\") + "');";
 
 
                 }
