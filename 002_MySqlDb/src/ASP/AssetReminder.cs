@@ -86,7 +86,7 @@ namespace ASP {
                                     for (int ei = 0; ei < dt.Rows.Count; ei++) {
                                         DataRow dr = dt.Rows[ei];
                                         EmailId = C.Str(dr["emailid"]);
-                                        if (EmailId.Contains(EMailId)) {
+                                        if (EMailId != "" && EmailId.Split(',').Contains(EMailId)) {
                                             refRemType = C.Str(dr["reminderdetails"]);
                                             reminderDate = C.Str(dr["reminder_date"]);
                                             reminderDetails= C.Str(dr["remindermaster_name"]);
