@@ -1,6 +1,7 @@
 using System;
 using Conversion;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
@@ -226,6 +227,13 @@ using System.Security.Principal;
     /// <returns></returns>
     public bool FindParentGroupRecussive(string applicablegroup,string Group,DirectoryEntry entry)
     {
+        return FindParentGroupRecussive(applicablegroup, Group, entry, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+    }
+
+    private bool FindParentGroupRecussive(string applicablegroup, string Group, DirectoryEntry entry, HashSet<string> visited)
+    {
+        if (!visited.Add(Group))
+            return false;
         DirectorySearcher groupSearch = new DirectorySearcher(entry, "(&(objectcategory=group)(cn=" + EscapeLdapFilterValue(Group) + "))", new string[] { "memberof" });
 
         SearchResult groupResult = groupSearch.FindOne();
@@ -237,7 +245,7 @@ using System.Security.Principal;
             {
                 return true;
             }
-            else if (FindParentGroupRecussive(applicablegroup, group, entry))
+            else if (FindParentGroupRecussive(applicablegroup, group, entry, visited))
             {
                 return true;
             }
