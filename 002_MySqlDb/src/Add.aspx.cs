@@ -86,8 +86,10 @@ public partial class Attachments_Add: ViewStateToFS.BasePageViewState
             htTrackChanges["parenttype"] = "Asset";
             htTrackChanges["typem"] = "Attachemnts";
             htTrackChanges["modnum"] = "03";
+            if (this.dgData.SelectedItems.Count == 0)
+                return;
             GridItem item = this.dgData.SelectedItems[0];
-            htTrackChanges["typename"] = "'" + item.Cells[2].Text + "'" ;
+            htTrackChanges["typename"] = "'" + item.Cells[2].Text.Replace("'", "''") + "'" ;
             string myID = C.Str(
                 ((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])
                 [dgData.MasterTableView.ClientDataKeyNames[0]]);
@@ -136,7 +138,7 @@ public partial class Attachments_Add: ViewStateToFS.BasePageViewState
         int i = 0;
         htTrackChanges["parenttype"] = "Asset";
         htTrackChanges["typem"] = "Attachments";
-        htTrackChanges["typename"] = "'" + this.txtAttachement.Text + "'";
+        htTrackChanges["typename"] = "'" + this.txtAttachement.Text.Replace("'", "''") + "'";
         if (btnSubmit.Text == "Submit")
         {
             htTrackChanges["modtype"] = "Attachment is created"; 
