@@ -719,8 +719,10 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             FamsData DFs = (FamsData)GetInstance.GetClass("MstAssetVoucher");
             FieldNames.AssetVouchers objRole = new FieldNames.AssetVouchers();
 
-            // The record is identified by the first client data key of the first selected row, so
-            // a row must be selected before delete.
+            // The record is identified by the first client data key of the first selected row; with
+            // no row selected nothing is deleted.
+            if (dgVoucher.SelectedItems.Count == 0)
+                return;
             objRole.AssetVoucher_Pid = ((Hashtable)(dgVoucher.MasterTableView.DataKeyValues[dgVoucher.SelectedItems[0].ItemIndex]))[dgVoucher.MasterTableView.ClientDataKeyNames[0]].Int();
             GridItem item = dgVoucher.SelectedItems[0];
 
@@ -771,6 +773,8 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
                 htTrack["typem"] = "Udf detail";
                 htTrack["modnum"] = "03";
 
+                if (dgUdf.SelectedItems.Count == 0)
+                    return;
                 GridItem item = dgUdf.SelectedItems[0];
                 // A UDF row is identified by both the UDF id and the current asset.
                 objRole.Udf_Fid = ((Hashtable)(dgUdf.MasterTableView.DataKeyValues[dgUdf.SelectedItems[0].ItemIndex]))[dgUdf.MasterTableView.ClientDataKeyNames[0]].Int();
@@ -912,7 +916,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
                 txtDAssetCode.Text = dr["assetcode"].Str();
                 txtDAssetCode1.Text = dr["assetcode1"].Str();
 
-                hplParent.Text = dr["parentname"].Str();
+                hplParent.Text = HttpUtility.HtmlEncode(dr["parentname"].Str());
                 hdnParent.Value = dr["parentid"].Int().ToString();
                 // The parent link is shown only for the same type and inward combinations that
                 // keep ParentId on save.
@@ -1506,7 +1510,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
     {
         if (hdnParentName.Value != "")
         {
-            hplParent.Text = hdnParentName.Value;
+            hplParent.Text = HttpUtility.HtmlEncode(hdnParentName.Value);
             hplParent.NavigateUrl = "javascript:void(0);OpenParent(" + hdnParent.Value.Int() + ")";
             hplFind.Text = "Change Parent";
 
@@ -1565,7 +1569,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
         Hashtable htTrack = new Hashtable();
         htTrack["parenttype"] = "Asset";
         htTrack["typem"] = "Asset Details";
-        htTrack["typename"] = "'Asset Code  "+ txtDAssetCode.Text + "'";
+        htTrack["typename"] = "'Asset Code  "+ txtDAssetCode.Text.Replace("'", "''") + "'";
         htTrack["typecode"] = txtDAssetCode.Text;
 
         htTrack["typedescription"] = "Asset Group:" + ddlAssetGroup.SelectedItem.Text + ", Inwardtype :" + ddlDInwardType.SelectedItem.Text + ", Asset Type:" + ddlDAssetType.SelectedItem.Text
@@ -2041,7 +2045,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
                 objAssetRates[x + 1].DefaultWriteOff = Conversion.C.Int((chkDefWriteoff.Checked == true) ? (1) : (0));
                 objAssetRates[x + 1].DoubleDepRate = Conversion.C.Dbl(doubleshift.Text);
 
-                objAssetRates[x + 1].ShiftApplicable = Conversion.C.Int(chkShift.Text);
+                objAssetRates[x + 1].ShiftApplicable = chkShift.Checked ? 1 : 0;
 
                 objAssetRates[x + 1].TripleDepRate = Conversion.C.Dbl(tripleshift.Text);
 
@@ -2049,9 +2053,9 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
 
                 objAssetRates[x + 1].WriteOffWdvPercent = Conversion.C.Dbl(Writeoffwdvpercent.Text);
 
-                objAssetRates[x + 1].WriteOffWdvPercentForSlmOnly = Conversion.C.Int(WDvSlmOnly.Text);
+                objAssetRates[x + 1].WriteOffWdvPercentForSlmOnly = WDvSlmOnly.Checked ? 1 : 0;
                 objAssetRates[x + 1].Default180 = Conversion.C.Int((chkDef180.Checked == true) ? (1) : (0));
-                objAssetRates[x + 1].Days180 = Conversion.C.Int(chkDays.Text);
+                objAssetRates[x + 1].Days180 = chkDays.Checked ? 1 : 0;
 
                 objAssetRates[x + 1].LessThan180Rate = Conversion.C.Dbl(lessthan180rate.Text);
 
@@ -2114,7 +2118,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
                 htTrack["modnum"] = "07";
                 htTrack["modtype"] = "Updated";
                 htTrack["typecode"] = txtDAssetCode.Text + "- Asset Rates";
-                htTrack["typename"] = "'" + txtDAssetCode.Text + "- Asset Rates'";
+                htTrack["typename"] = "'" + txtDAssetCode.Text.Replace("'", "''") + "- Asset Rates'";
                 htTrack["typedescription"] = etfDetails;
                 htTrack["entityid"] = id.Int();
                 htTrack["tracktype"] = "update";
@@ -2122,7 +2126,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
                 FamsData FMS1 = (FamsData)GetInstance.GetClass("TrackChanges");
                 FMS1.InsertData(htTrack);
             }
-            return FasBll.InsertData(ht);
+            return intresult;
     }
     #endregion
     /// <summary>
@@ -2162,7 +2166,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
         htTrack["modnum"] = "07";
         htTrack["modtype"] = "Updated";
         htTrack["typecode"] = txtDAssetCode.Text + "- Other details";
-        htTrack["typename"] = "'" + txtDAssetCode.Text + "- Other details'";
+        htTrack["typename"] = "'" + txtDAssetCode.Text.Replace("'", "''") + "- Other details'";
         htTrack["typedescription"] = "Vendor Name :" + ddlOVendor.SelectedItem.Text + ", Manufacturer Name :" + ddlOManufacturer.SelectedItem.Text + ",Manufacturer date : " +
                    txtOManufacturingDate.Text + ", Serial No:" + txtOSerialNo.Text + ",  Model No:" + txtOModelNo.Text + ", Chassis No :" + txtOChassisNo.Text + ", Document No :" + txtODocNo.Text + 
                    ", Doc. Date :" + txtODocDate.Text + ", Type Of warranty :" + ddlOWarranty.SelectedItem.Text + ", Warranty upto: " + txtOWarrantyUpto.Text + ", Size:" + txtOSize.Text + ", Color: "
@@ -2195,7 +2199,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
     {
 
         id = Convert.ToInt32(ViewState["assetDetailId"].ToString());
-        FieldNames.UdfDetails[] objudfdetails = new FieldNames.UdfDetails[dgUdf.Items.Count];
+        FieldNames.UdfDetails[] objudfdetails = new FieldNames.UdfDetails[dgUdf.Items.Count * 3];
         for (int i = 0; i < dgUdf.Items.Count; i++)
         {
             GridItem item = dgUdf.Items[i];
@@ -2220,7 +2224,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             objudfdetails[i + l].Field = ((TableRow)item).Cells[2].Text;
             objudfdetails[i + l].Mode = "U";
         }
-        l = dgUdf.Items.Count;
+        l = dgUdf.Items.Count * 2;
         for (int i = 0; i < dgUdf.Items.Count; i++)
         {
 
@@ -2549,12 +2553,12 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             else {
                 return;
             }
-            if (chkAppend.Checked)
+            if (chkAppend.Checked && hplParent.Text != "")
             {
-                // The parent link text must contain ":". Only the part before it, trimmed, becomes
+                // With a parent chosen, the part of its link text before the first ":", trimmed, becomes
                 // the prefix before "/".
-                string pAssetcode = hplParent.Text;
-                pAssetcode = pAssetcode.Substring(0, pAssetcode.IndexOf(":")).Trim();
+                string pAssetcode = HttpUtility.HtmlDecode(hplParent.Text);
+                pAssetcode = pAssetcode.Split(':')[0].Trim();
                 txtDAssetCode.Text = pAssetcode + "/" + txtDAssetCode.Text;
             }
     }
