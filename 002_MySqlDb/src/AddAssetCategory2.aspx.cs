@@ -134,10 +134,12 @@ using Telerik.Web.UI;
                 track["typem"] = "Asset Rates";
                 track["modnum"] = "03";
 
-                // Delete acts only on the first selected row; with nothing selected this index
-                // throws.
+                // Delete acts only on the first selected row; with nothing selected nothing
+                // is deleted.
+                if (dgData.SelectedItems.Count == 0)
+                    return;
                 GridItem selectedItem = dgData.SelectedItems[0];
-                track["typename"] = "'" + selectedItem.Cells[2].Text + "'";
+                track["typename"] = "'" + selectedItem.Cells[2].Text.Replace("'", "''") + "'";
                 // Cell 3 holds the period id; rates in a locked period are refused before any
                 // delete call.
                 if (checkPeriodLocked(Conversion.C.Int(selectedItem.Cells[3].Text)))
