@@ -13,7 +13,7 @@ public partial class AddAssetWIP : BasePageViewState
     {
         if (HttpContext.Current.Request.UrlReferrer == null || HttpContext.Current.Request.Url.Host != HttpContext.Current.Request.UrlReferrer.Host)
         {
-            HttpContext.Current.Response.Redirect("~/error.aspx", false);
+            HttpContext.Current.Response.Redirect("~/error.aspx", true);
         }
         ddlAssetType.Attributes.Add("onchange", "ShowParentList(this);");
         btnCancel.Attributes.Add("onclick", "MDI.Close();return false;");
@@ -48,7 +48,7 @@ public partial class AddAssetWIP : BasePageViewState
 
         if (hdnParentName.Value != "")
         {
-            hplParent.Text = hdnParentName.Value;
+            hplParent.Text = HttpUtility.HtmlEncode(hdnParentName.Value);
             hplParent.NavigateUrl = "javascript:void(0);OpenParent(" + C.Int(hdnParent.Value) + ")";
             hplFind.Text = "Change Parent";
 
