@@ -28,7 +28,7 @@ public partial class AddAsset_CostBreakup : BasePageViewState
     /// The grid total is built up row by row in ItemDataBound. It is a field, so it starts at 0 on
     /// each request.
     /// </summary>
-    int totalamount = 0;
+    double totalamount = 0;
     /// <summary>
     /// Returns false only in view mode (type=V), so controls bound to it are hidden there.
     /// </summary>
@@ -64,9 +64,9 @@ public partial class AddAsset_CostBreakup : BasePageViewState
             GridDataItem item = (GridDataItem)e.Item;
 
             RadNumericTextBox txt = (RadNumericTextBox)item.FindControl("txtRadAmount");
-            // Amounts are added as integers, so any decimal part of each line is lost from the
+            // Amounts are added with their decimal part, so fractional lines count fully in the
             // footer total.
-            totalamount = totalamount + Conversion.C.Int(txt.Text);
+            totalamount = totalamount + Conversion.C.Dbl(txt.Text);
         }
         // Only rows bound before the footer are counted, which relies on the footer being bound
         // after the data rows.
@@ -130,7 +130,7 @@ public partial class AddAsset_CostBreakup : BasePageViewState
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
         FamsData fd = (FamsData)GetInstance.GetClass("AssetCostBreakup");
-        if (((RadToolBarButton)e.Item).CommandName == "D")
+        if (((RadToolBarButton)e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             FieldNames.CostBreakup cb = new FieldNames.CostBreakup();
             cb.Costbreakupid = Conversion.C.Int(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
