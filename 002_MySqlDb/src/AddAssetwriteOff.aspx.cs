@@ -187,7 +187,7 @@ public partial class AddAssetwriteOff : ViewStateToFS.BasePageViewState
             }
             else
             {
-                btnSubmit.Enabled = true;
+                btnSubmit.Enabled = IsReserved != 1;
                 periodlocked = false;
 
             }
