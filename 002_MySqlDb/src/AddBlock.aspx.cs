@@ -81,7 +81,7 @@ public partial class AddBlock : ViewStateToFS.BasePageViewState
 
         htrack["parenttype"] = "Master";
         htrack["typem"] = "Block";
-        htrack["typename"] = "'" + txtBlockName.Text + "'";
+        htrack["typename"] = "'" + txtBlockName.Text.Replace("'", "''") + "'";
 
 
         int retrows;
