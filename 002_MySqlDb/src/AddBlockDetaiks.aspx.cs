@@ -74,7 +74,7 @@ public partial class AddBlockDetaiks : ViewStateToFS.BasePageViewState
 
         if (!IsPostBack)
         {
-            lblBlock.Text = Request.QueryString["bname"];
+            lblBlock.Text = HttpUtility.HtmlEncode(Request.QueryString["bname"]);
 
             if (Request.QueryString["blockid"] != null)
                 ViewState["blockid"] = Conversion.C.Int(Request.QueryString["blockid"]).ToString();
@@ -126,7 +126,7 @@ public partial class AddBlockDetaiks : ViewStateToFS.BasePageViewState
         Hashtable htrec = new Hashtable();
         htrec.Add("parenttype", "Master");
         htrec.Add("typem", "Block Rates");
-        htrec.Add("typename", "'" + Conversion.C.Str(lblBlock.Text).Replace("'", "''") + "'");
+        htrec.Add("typename", "'" + Conversion.C.Str(HttpUtility.HtmlDecode(lblBlock.Text)).Replace("'", "''") + "'");
 
         int i;
         if (btnDetailSubmit.Text == "Submit")
