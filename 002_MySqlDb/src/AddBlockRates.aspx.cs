@@ -48,9 +48,13 @@ public partial class AddBlockRates : ViewStateToFS.BasePageViewState
             hstTrack["parenttype"] = "Master";
             hstTrack["typem"] = "Block Rates";
             hstTrack["modnum"] = "03";
-            // Only the first selected row is deleted; with none selected this throws.
+            // Only the first selected row is deleted; with none selected nothing is done.
+            if (dgData.SelectedItems.Count == 0)
+            {
+                return;
+            }
             GridItem gi = dgData.SelectedItems[0];
-            hstTrack["typename"] = "'" + ((TableRow)gi).Cells[2].Text + "'";
+            hstTrack["typename"] = "'" + ((TableRow)gi).Cells[2].Text.Replace("'", "''") + "'";
             // Cell 3 holds the period id; rates in a locked period cannot be deleted.
             if (checkPeriodLocked(C.Int(((TableRow)gi).Cells[3].Text)))
             {
