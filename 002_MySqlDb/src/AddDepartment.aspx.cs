@@ -73,7 +73,7 @@ public partial class AddDeparment : ViewStateToFS.BasePageViewState
         Hashtable htrack = new Hashtable();
         htrack["parenttype"] = "Master";
         htrack["typem"] = "Department";
-        htrack["typename"] = "'" + txtName.Text + "'";
+        htrack["typename"] = "'" + txtName.Text.Replace("'", "''") + "'";
 
 
         if (btnSubmit.Text.Equals("Submit"))
