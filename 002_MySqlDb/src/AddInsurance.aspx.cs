@@ -123,7 +123,7 @@ public partial class AddInsurance : ViewStateToFS.BasePageViewState
                 ht["parenttype"] = "Asset";
                 ht["typem"] = "Insurance";
                 // The document number is wrapped in single quotes inside the tracking text.
-                ht["typename"] = ("'Doc No " + txtDocNo.Text + "'");
+                ht["typename"] = ("'Doc No " + txtDocNo.Text.Replace("'", "''") + "'");
                 ht["modnum"] = "05";
                 ht["modtype"] = strlist.Trim(',');
                 // Tracking is written only if the delete reports affected rows.
@@ -170,7 +170,7 @@ public partial class AddInsurance : ViewStateToFS.BasePageViewState
         Hashtable ht = new Hashtable();
         ht["parenttype"] = "Asset";
         ht["typem"] = "Insurance";
-        ht["typename"] = ("'Doc No " + txtDocNo.Text + "'");
+        ht["typename"] = ("'Doc No " + txtDocNo.Text.Replace("'", "''") + "'");
         // The mode comes from the button caption. After a successful insert the caption becomes
         // "Update", so the next submit updates the same record.
         if (btnSubmit.Text == "Submit")
