@@ -21,18 +21,18 @@ public partial class AddOwnershipType : ViewStateToFS.BasePageViewState
 
 	protected void btnSubmit_Click(object sender, EventArgs e)
 	{
-		FamsData famsData = (FamsData)GetInstance.GetClass("MstManufacturer");
-		FieldNames.Manufacturer manufacturer = new FieldNames.Manufacturer();
-		manufacturer.ManufacturerName = (string)txtName.Text;
+		FamsData famsData = (FamsData)GetInstance.GetClass("MstOwnershipType");
+		FieldNames.OwnershipType ownershipType = new FieldNames.OwnershipType();
+		ownershipType.OwnershipTypeName = (string)txtName.Text;
 		int o_id = 0;
 		if (((string)btnSubmit.Text == "Submit"))
 		{
-			o_id = famsData.InsertData(manufacturer);
+			o_id = famsData.InsertData(ownershipType);
 		}
 		else if (((string)btnSubmit.Text == "Update"))
 		{
-			manufacturer.Manufacturer_Pid = Conversion.C.Int(ViewState["upid"]);
-			o_id = famsData.UpdateData(manufacturer);
+			ownershipType.OwnershipType_pid = Conversion.C.Str(ViewState["upid"]);
+			o_id = famsData.UpdateData(ownershipType);
 		}
 	}
 
