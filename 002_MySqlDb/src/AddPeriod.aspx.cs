@@ -112,7 +112,7 @@ public partial class AddPeriod : BasePageViewState
         Hashtable ht = new Hashtable();
         ht["parenttype"] = "Company";
         ht["typem"] = "Periods";
-        ht["typename"] = ("'" + ddlData.SelectedItem.Text + "'");
+        ht["typename"] = ("'" + ddlData.SelectedItem.Text.Replace("'", "''") + "'");
         if (btnSubmit.Text == "Submit")
         {
             Rid = D.InsertData(F);
