@@ -226,12 +226,15 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             aid = new string[count];
 
             DataRow row = dt.Rows[k];
+            string[] depParts = Conversion.C.Str(((FamsData)GetInstance.GetClass("AssetSplit")).SelectObject("Cost|" + Conversion.C.Int(row["assetdetail_pid"]))).Split('|');
+            double childDep = depParts.Length > 1 ? Conversion.C.Dbl(depParts[1]) : 0;
             for (int i = 0; i < count; i++)
             {
 
                 // Example: a child cost of 500 with shares 0.3 and 0.7 gives pieces of 150 and
                 // 350. Quantity is scaled the same way, so it can become fractional.
                 cost[i] = Conversion.C.Dbl(row["cost"]) * ratio[i];
+                accdep[i] = childDep * ratio[i];
 
                 FieldNames.AssetDetails assetDetails = new FieldNames.AssetDetails();
                 assetDetails.Qunatity = Conversion.C.Dbl(row["quantity"]) * ratio[i];
@@ -614,10 +617,13 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             aid = new string[count];
 
             DataRow row = dt.Rows[k];
+            string[] depParts = Conversion.C.Str(((FamsData)GetInstance.GetClass("AssetSplit")).SelectObject("Cost|" + Conversion.C.Int(row["assetdetail_pid"]))).Split('|');
+            double childDep = depParts.Length > 1 ? Conversion.C.Dbl(depParts[1]) : 0;
             for (int i = 0; i < count; i++)
             {
 
                 cost[i] = Conversion.C.Dbl(row["cost"]) * ratio[i];
+                accdep[i] = childDep * ratio[i];
 
                 FieldNames.AssetDetails assetDetails = new FieldNames.AssetDetails();
                 assetDetails.Qunatity = Conversion.C.Dbl(row["quantity"]) * ratio[i];
