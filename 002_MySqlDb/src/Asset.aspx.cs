@@ -208,7 +208,7 @@ public partial class Asset : ViewStateToFS.BasePageViewState, System.Web.Session
                     htTc["typem"] = "Asset Details";
                     htTc["modtype"] = "'Asset Details is deleted'";
                     htTc["modnum"] = "03";
-                    htTc["typename"] = "'" + strs[i] + "'";
+                    htTc["typename"] = "'" + strs[i].Replace("'", "''") + "'";
                     htTc["entityid"] = C.Int(strin[i]);
                     htTc["typecode"] = snoLst[i];
                     dal1.InsertData(htTc);
@@ -259,7 +259,7 @@ public partial class Asset : ViewStateToFS.BasePageViewState, System.Web.Session
         string search = "";
         if (this.txtSearch.Text != "")
         {
-            search = this.txtSearch.Text.Replace("'", "''").Replace("\u200E", "");
+            search = this.txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''").Replace("\u200E", "");
             string search1 = this.ddlSearch.SelectedValue;
             string[] serach = search.Split(';');
             search = "";
@@ -284,6 +284,8 @@ public partial class Asset : ViewStateToFS.BasePageViewState, System.Web.Session
         htSearch["FilterIds"] = this.hdnFilterIds.Value;
         htSearch["filtercondition"] = query;
         htSearch["Title"] = Request.QueryString["title"];
+        htSearch["excludesale"] = chkExcludeSale.Checked;
+        htSearch["exclusediscard"] = chkExcludeDiscard.Checked;
         DataTable dt11 = dal.SelectData(htSearch);
         return dt11;
     }
@@ -409,7 +411,7 @@ public partial class Asset : ViewStateToFS.BasePageViewState, System.Web.Session
         #region search
         if (this.txtSearch.Text != "")
         {
-             search = this.txtSearch.Text.Replace("'", "''").Replace("\u200E", "");
+             search = this.txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''").Replace("\u200E", "");
             string search1 = this.ddlSearch.SelectedValue;
             string[] serach = search.Split(';');
             search = "";
