@@ -69,7 +69,7 @@ public partial class AssetDiscard : ViewStateToFS.BasePageViewState
         string[] arrFilterData;
         if (txtSearch.Text != "")
         {
-            result = txtSearch.Text.Replace("'", "''");
+            result = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
             String selectedfilter = ddlSearch.SelectedValue;
             arrFilterData = result.Split(new char[] { ';' });
             result = "";
@@ -135,8 +135,13 @@ public partial class AssetDiscard : ViewStateToFS.BasePageViewState
             htddl["parenttype"] = "Asset";
             htddl["typem"] = "Discard";
             htddl["modnum"] = "03";
+            if (dgData.SelectedItems.Count == 0)
+            {
+                DisplayMessage.ShowMessage(DisplayMessage.message.OnlyMessageBox, "Please select a record to delete...", "");
+                return;
+            }
             GridItem str = dgData.SelectedItems[0];
-            htddl["typename"] = "'Discard date " + str.Cells[3].Text + " and Remarks " + str.Cells[4].Text + "'";
+            htddl["typename"] = "'Discard date " + str.Cells[3].Text + " and Remarks " + str.Cells[4].Text.Replace("'", "''") + "'";
 
 
             // checking voucher is locked or not
