@@ -32,9 +32,9 @@ public partial class AssetImportIntermediate : ViewStateToFS.BasePageViewState
             // client path as the file name.
             string fileName = Path.GetFileName(iupload.PostedFile.FileName.Substring(iupload.PostedFile.FileName.LastIndexOf("\\") + 1));
             string fpath = Path.GetFullPath(Path.Combine(tempDir, fileName));
-            // Rejects empty, "." or ".." names and any resolved path that falls outside the temp
-            // folder before anything is written.
-            if (fileName.Length == 0 || fileName == "." || fileName == ".." ||
+            // Rejects empty, "." or ".." names, server-executable file types and any resolved path
+            // that falls outside the temp folder before anything is written.
+            if (fileName.Length == 0 || fileName == "." || fileName == ".." || IsServerExecutable(fileName) ||
                 !fpath.StartsWith(tempDir, StringComparison.OrdinalIgnoreCase))
             {
                 DisplayMessage.ShowMessage(0, "Please insert the file name", strError);
@@ -78,7 +78,7 @@ public partial class AssetImportIntermediate : ViewStateToFS.BasePageViewState
             // The upload is handed on by its server path in FilePath, along with the id, date,
             // format, header flag and total carried over from this page's query string.
             strURL = strURL + "&id=" + Request.QueryString["id"] + "&VerificationDate=" + Request.QueryString["VerificationDate"]+
-                "&FileFormat=" + ddlFileFormat.SelectedValue + "&FirstRowHeader=" + FristRowAsHeader + "&FilePath=" + fpath+ "&totalvalue=" + Request.QueryString["totalvalue"];
+                "&FileFormat=" + ddlFileFormat.SelectedValue + "&FirstRowHeader=" + FristRowAsHeader + "&FilePath=" + HttpUtility.UrlEncode(fpath) + "&totalvalue=" + Request.QueryString["totalvalue"];
             Response.Redirect(strURL);
 
          }
@@ -87,5 +87,12 @@ public partial class AssetImportIntermediate : ViewStateToFS.BasePageViewState
             DisplayMessage.ShowMessage(0, "Please insert the file name",strError);
         }
 
+    }
+
+    private static bool IsServerExecutable(string name)
+    {
+        string ext = Path.GetExtension(name.TrimEnd('.', ' ')).ToLowerInvariant();
+        string[] blocked = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".config", ".cshtml", ".vbhtml", ".svc", ".soap", ".rem", ".master", ".asa", ".cer", ".cdx", ".shtml", ".shtm", ".stm", ".php", ".exe", ".dll", ".bat", ".cmd" };
+        return Array.IndexOf(blocked, ext) >= 0;
     }
 }
