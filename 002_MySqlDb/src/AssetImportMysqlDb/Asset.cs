@@ -446,7 +446,7 @@ namespace AssetImportMysqlDb
                             double theAccDep = double.IsNaN(AssetCost[i].AccDep) ? 0 : AssetCost[i].AccDep;
                             string theUseDate = (AssetCost[i].UseDate == "NANAN") ? "null" : AssetCost[i].UseDate;
                             nonprorata = (nonprorata == "NANAN") ? "0" : nonprorata;
-                            residualval = (residualtype == "NANAN") ? 0 : residualval;
+                            residualval = double.IsNaN(residualval) ? 0 : residualval;
                             residualtype = (residualtype == "NANAN") ? "" : residualtype;
 
                             query = query + " insert into tbl_assetcost(assetdetail_fid, book_fid, cost, accdep, usedate, company_fid,isnotprorata,residualvalue,residualtype) values ("
@@ -843,8 +843,8 @@ namespace AssetImportMysqlDb
             {
                 if (Conversion.C.Str(GetCellData(j, "Asset Type")) == "Dependent Component" || Conversion.C.Str(GetCellData(j, "Asset Type")) == "Other Costs")
                 {
-                    parentid = "select assetdetail_pid from tbl_assetdetails as tbl1 where assetcode ='" + Conversion.C.StrDBSafe(GetCellData(j, "Parent Asset Code")) + "' Limit 1";
-                    MySqlDataReader d = dtr.ExecuteDataReader(parentid, out dtr.Err);
+                    string parentQuery = "select assetdetail_pid from tbl_assetdetails as tbl1 where assetcode ='" + Conversion.C.StrDBSafe(GetCellData(j, "Parent Asset Code")) + "' and company_fid=" + Users.CompanyId + " Limit 1";
+                    MySqlDataReader d = dtr.ExecuteDataReader(parentQuery, out dtr.Err);
                     if (d.Read())
                     {
                         parentid = Conversion.C.Str(d[0]);
