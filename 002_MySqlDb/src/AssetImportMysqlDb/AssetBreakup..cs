@@ -83,7 +83,7 @@ namespace AssetImportMysqlDb
 
                     AssetBreakupRow.AssetDetail_fid = Conversion.C.Int(dtExcel.Rows[i]["Assetid"]);
 
-                    sqlstr = sqlstr + "insert into tbl_assetcostbreakup(details,assetdetail_fid,amount,company_fid) values('" + Conversion.C.Str(AssetBreakupRow.AssetBreakupDetail).Trim() + "'," + Conversion.C.Int(AssetBreakupRow.AssetDetail_fid) + "," + Conversion.C.Dbl(AssetBreakupRow.AssetBreakupAmount) + "," + Users.CompanyId + ");";
+                    sqlstr = sqlstr + "insert into tbl_assetcostbreakup(details,assetdetail_fid,amount,company_fid) values('" + Conversion.C.Str(AssetBreakupRow.AssetBreakupDetail).Trim().Replace("\\", "\\\\") + "'," + Conversion.C.Int(AssetBreakupRow.AssetDetail_fid) + "," + Conversion.C.Dbl(AssetBreakupRow.AssetBreakupAmount) + "," + Users.CompanyId + ");";
 
                 }
                 if (sqlstr.Length > 1)
