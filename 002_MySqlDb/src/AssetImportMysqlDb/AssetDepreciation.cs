@@ -171,6 +171,7 @@ namespace AssetImportMysqlDb
                 // created without it.
                 string str = "alter table tbl_assetdetailbalances add imported TINYINT(3)";
                 updateresult = dtr.UpdateDB(str, out dtr.Err);
+                dtAry = dtr.ExecuteDataTable(sqlCheckAry, out dtr.Err);
             }
             // Builds per-asset totals over every earlier sub period of this book, meaning those
             // starting before SubDtFrom. Cost counts the opening balance only for the first sub
@@ -183,7 +184,7 @@ namespace AssetImportMysqlDb
             MySqlHelper.EscapeString(Conversion.C.Str(BookID)) + "' and tbl_assetdetailbalances.period_fid=period_pid and tbl_assetdetailbalances.subperiod_fid=subperiod_pid and tbl_subperiods.period_fid=period_pid and subperiodfrom<'" + SubDtFrom.ToString("yyyy-MM-dd") + "' group by assetdetail_fid";
             DataTable dtAry2 = dtr.ExecuteDataTable(sqlsel2, out dtr.Err);
 
-            // Rows are imported only when the imported column already existed or the alter
+            // Rows are imported only when the imported column exists or the alter
             // reported rows changed; otherwise nothing is written and 0 is returned.
             if (updateresult > 0 || dtAry.Rows.Count > 0)
             {
@@ -293,6 +294,12 @@ namespace AssetImportMysqlDb
                                     + " and subperiod_pid=" + Conversion.C.Int(SubPeriodID) + "  and assetcode='" + MySqlHelper.EscapeString(Conversion.C.Str(assetcode)) + "'";
                     DataSet ds = dtr.ExecuteDataSet(sqlsel, out dtr.Err);
                     dtv = ds.Tables[0];
+                    if (dtv.Rows.Count == 0)
+                    {
+                        sb.AppendLine("Row " + (j + 1) + ": asset code " + assetcode + " not found in the selected book, period or sub period.");
+                        s = sb.ToString();
+                        continue;
+                    }
                     // Only the first matching asset row is used for this sheet row.
                     DataRow dr = dtv.Rows[0];
                     strfield = "Asset Description";
@@ -464,6 +471,10 @@ namespace AssetImportMysqlDb
                         + "'," + Conversion.C.Int(Users.CompanyId) + ",1)";
 
                         recs = dtr.UpdateDB(sqlsel, out dtr.Err);
+                        if (Conversion.C.Str(dtr.Err) != "")
+                        {
+                            sb.AppendLine("Row " + (j + 1) + ": asset code " + assetcode + " not imported: " + Conversion.C.Str(dtr.Err));
+                        }
 
                         s = sb.ToString();
 
