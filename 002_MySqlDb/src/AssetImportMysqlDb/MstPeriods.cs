@@ -132,7 +132,7 @@ namespace AssetImportMysqlDb
   
         if (per.Book_Fid.ToLower() != "book1" )
             {
-          query = "select period_pid from tbl_periods where period_pid <> " + per.Period_Pid + " and book_fid='" + per.Book_Fid + "'";
+          query = "select period_pid from tbl_periods where period_pid <> " + per.Period_Pid + " and book_fid='" + per.Book_Fid + "' and company_fid=" + Users.CompanyId;
           if (!dtr.checkloginexist(query, out dtr.Err))
           {
               DisplayMessage.ShowMessage(2, "This is last period record for the selected book. It can not be deleted unless all the assets are deleted.", dtr.Err);
@@ -141,7 +141,7 @@ namespace AssetImportMysqlDb
           }
 
 
-            query = "select period_pid from tbl_periods where periodfrom> (select periodto from tbl_periods where period_pid=" + per.Period_Pid + ") and book_fid='" + per.Book_Fid + "'";
+            query = "select period_pid from tbl_periods where periodfrom> (select periodto from tbl_periods where period_pid=" + per.Period_Pid + ") and book_fid='" + per.Book_Fid + "' and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(query, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Periods can be deleted only in sequence. You must delete the latest period first.", dtr.Err);
