@@ -97,8 +97,8 @@ namespace AssetImportMysqlDb
                 if (uprows <= 0)
                 {
                     strsql = " insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values(" + udfname + "," + udd.AssetDetail_Fid + ",'" + Esc(udd.Data) + "'); ";
-                    dtr.UpdateDB(strsql, out dtr.Err);
-                    sucess++;
+                    if (dtr.UpdateDB(strsql, out dtr.Err) > 0)
+                        sucess++;
                 }
                 else
                 {
