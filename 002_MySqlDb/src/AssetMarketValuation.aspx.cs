@@ -33,7 +33,7 @@ public class AssetMarketValuation : ViewStateToFS.BasePageViewState
         string searchText = "";
         if (txtSearch.Text != "")
         {
-            searchText = txtSearch.Text.Replace("'", "''");
+            searchText = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
             string searchBy = ddlSearch.SelectedValue;
             string[] s = searchText.Split(';');
             searchText = "";
@@ -102,6 +102,10 @@ public class AssetMarketValuation : ViewStateToFS.BasePageViewState
             htTrack["parenttype"] = "Asset";
             htTrack["typem"] = "Market Valuation";
             htTrack["modnum"] = "03";
+            if (dgData.SelectedItems.Count == 0)
+            {
+                return;
+            }
             GridItem gi = dgData.SelectedItems[0];
             htTrack["typename"] =  "' Date " +  gi.Cells[2].Text + "'";
 
