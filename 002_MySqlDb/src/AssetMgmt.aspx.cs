@@ -20,7 +20,7 @@ public partial class AssetFilter : ViewStateToFS.BasePageViewState
     {
         if (!(HttpContext.Current.Request.UrlReferrer != null && HttpContext.Current.Request.Url.Host == HttpContext.Current.Request.UrlReferrer.Host))
         {
-            HttpContext.Current.Response.Redirect("~/error.aspx", false);
+            HttpContext.Current.Response.Redirect("~/error.aspx", true);
         }
 
         tvwCategory.Attributes.Add("onclick", "OnTreeClick(event);");
