@@ -60,9 +60,9 @@ public partial class AssetWriteOff : ViewStateToFS.BasePageViewState
 
         if (txtSearch.Text != "")
         {
-            // Single quotes are doubled before the text is wrapped in quotes below, so a quote
-            // typed in the search box stays inside its literal.
-            code = txtSearch.Text.Replace("'", "''");
+            // Backslashes and single quotes are doubled before the text is wrapped in quotes below,
+            // so a quote typed in the search box stays inside its literal.
+            code = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
             searchtype = ddlSearch.SelectedValue;
             // Several codes may be given separated by ';'. Empty pieces such as those from "A;;B"
             // or a trailing ';' are skipped.
@@ -137,8 +137,12 @@ public partial class AssetWriteOff : ViewStateToFS.BasePageViewState
 
             // Only the first selected row is deleted. Cells 4 and 5 are read as the write-off date
             // and remarks, both for the change log and for the period check.
+            if (dgData.SelectedItems.Count == 0)
+            {
+                return;
+            }
             gi = dgData.SelectedItems[0];
-            htEmail["typename"] = "'Write off date " + gi.Cells[4].Text + " and Remarks " + gi.Cells[5].Text + "'";
+            htEmail["typename"] = "'Write off date " + gi.Cells[4].Text + " and Remarks " + gi.Cells[5].Text.Replace("'", "''") + "'";
 
             // The lock check runs before any delete, so rows whose date falls in a locked period
             // are never removed here.
