@@ -100,6 +100,10 @@ public partial class AttachmentsComman_Add : ViewStateToFS.BasePageViewState
     {
         if (e.Item.CommandName == "D")
         {
+            if (dgData.SelectedItems.Count == 0)
+            {
+                return;
+            }
             string selectedrecordid = Conversion.C.Str(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
 
             // Only ids above zero are deleted. A value that converts to 0 is ignored.
