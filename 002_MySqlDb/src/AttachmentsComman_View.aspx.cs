@@ -55,7 +55,7 @@ public partial class AttachmentsComman_View : ViewStateToFS.BasePageViewState
 
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (((RadToolBarButton)e.Item).CommandName == "D")
+        if (((RadToolBarButton)e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             string attId = C.Str(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
             if (Conversion.C.Int(attId) > 0)
