@@ -75,6 +75,7 @@ public partial class Attachments_Documents_Add : BasePageViewState
         }
         else if (btnSubmit.Text == "Update")
         {
+            htAttachments["upid"] = ViewState["upid"];
             i = vFa.UpdateData(htAttachments);
         }
         if (i > 0)
