@@ -9,6 +9,12 @@ using System.IO;
 
 public partial class Attachments_Show : ViewStateToFS.BasePageViewState
 {
+    private static readonly string[] ServerScriptExtensions =
+    {
+        ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".asa", ".axd", ".cshtml", ".vbhtml",
+        ".config", ".cer", ".cdx", ".svc", ".soap", ".rem", ".shtml", ".shtm", ".stm", ".master",
+        ".php", ".cs", ".vb", ".xamlx", ".xoml", ".rules", ".exe", ".dll", ".bat", ".cmd"
+    };
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
@@ -48,7 +54,13 @@ public partial class Attachments_Show : ViewStateToFS.BasePageViewState
         {
             byte[] tmpfile = (byte[])dt.Rows[0]["attachmentstored"];
             string fileName = Conversion.C.Str(dt.Rows[0]["attachmentfilepath"]);
-            string fileExt = fileName.Substring(fileName.LastIndexOf('.'));
+            int dotIndex = fileName.LastIndexOf('.');
+            string fileExt = dotIndex >= 0 ? fileName.Substring(dotIndex) : string.Empty;
+            string extCheck = fileExt.TrimEnd('.', ' ').ToLowerInvariant();
+            if (Array.IndexOf(ServerScriptExtensions, extCheck) >= 0 || extCheck.IndexOf(':') >= 0)
+            {
+                return;
+            }
 
             fileName = Server.MapPath("temp") + "\\" + Session.SessionID + DateTime.Now.ToString("hhmmss") + fileExt;
 
