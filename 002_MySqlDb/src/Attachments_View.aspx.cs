@@ -91,10 +91,14 @@ public partial class Attachments_View : BasePageViewState, System.Web.SessionSta
             htParam["parenttype"] = "Asset";
             htParam["typem"] = "Attachments";
             htParam["modnum"] = "03";
-            // Requires a selected row; with none, SelectedItems[0] throws.
+            // Requires a selected row; with none, the request is ignored.
+            if (dgData.SelectedItems.Count == 0)
+            {
+                return;
+            }
             GridItem dgItem =(GridItem) dgData.SelectedItems[0];
             // The third cell's text, quoted, names the deleted attachment in the change record.
-            htParam["typename"] = "'" + dgItem.Cells[2].Text + "'";
+            htParam["typename"] = "'" + dgItem.Cells[2].Text.Replace("'", "''") + "'";
 
             string did = Conversion.C.Str(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
 
