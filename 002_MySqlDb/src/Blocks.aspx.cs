@@ -48,8 +48,10 @@ public partial class Blocks : ViewStateToFS.BasePageViewState
             ht["parenttype"] = "Master";
             ht["typem"] = "Block";
             ht["modnum"] = "03";
+            if (dgData.SelectedItems.Count == 0)
+                return;
             GridItem dr = dgData.SelectedItems[0];
-            ht["typename"] = "'" + dr.Cells[2].Text + "'";
+            ht["typename"] = "'" + dr.Cells[2].Text.Replace("'", "''") + "'";
             FamsData objData = (FamsData)GetInstance.GetClass("Block");
             FieldNames.Block objfield = new FieldNames.Block();
             objfield.Block_Pid = Conversion.C.Int(dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex][dgData.MasterTableView.ClientDataKeyNames[0]]);
