@@ -13,7 +13,7 @@ public partial class Config : ViewStateToFS.BasePageViewState
     {
         if (HttpContext.Current.Request.UrlReferrer==null || HttpContext.Current.Request.Url.Host != HttpContext.Current.Request.UrlReferrer.Host )
         {
-            HttpContext.Current.Response.Redirect("~/error.aspx", false);
+            HttpContext.Current.Response.Redirect("~/error.aspx", true);
         }
         btnCancel.Attributes.Add("onclick", "MDI.Close();return false;");
         btnSubmit.Attributes.Add("onclick", "return checkForm('aspnetForm','ctl00_ContentPlaceHolder1_txtServer:Server::1','ctl00_ContentPlaceHolder1_txtUser:database user::1','ctl00_ContentPlaceHolder1_txtPwd:database password::1','ctl00_ContentPlaceHolder1_ddlDatabase:database type:list:1','ctl00_ContentPlaceHolder1_ddlDatabaseName:database name:list:1');");
