@@ -224,7 +224,7 @@ namespace Conversion
             }
             else
             {
-                joined = arr[0];
+                joined = "";
             }
             return joined;
         }
