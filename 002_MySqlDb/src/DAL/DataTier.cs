@@ -343,10 +343,8 @@ namespace DAL
                 sb.Length = 0;
                 if (newline)
                 {
-                    // With newline the trailing "\n" plus separator.Length more characters are
-                    // cut, so the last value loses as many characters as the separator is long;
-                    // separator must not be null here.
-                    result = result.Substring(0, result.Length - separator.Length - 1);
+                    // With newline only the trailing "\n" is cut, so the last value stays whole.
+                    result = result.Substring(0, result.Length - 1);
                 }
                 else
                 {
