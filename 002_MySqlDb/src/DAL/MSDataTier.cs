@@ -241,7 +241,7 @@ namespace DAL
                 id.Length = 0;
 
                 if (newline)
-                    tmpStr = tmpStr.Substring(0, tmpStr.Length - separator.Length-1);
+                    tmpStr = tmpStr.Substring(0, tmpStr.Length - 1);
                 else
                     tmpStr = tmpStr.Substring(0, tmpStr.Length - separator.Length);
             }
@@ -288,7 +288,7 @@ namespace DAL
                     else
                     {
                         cd.Parameters.Add(de.Key.ToString(), (SqlDbType)hshType[de.Key.ToString()]);
-                        cd.Parameters[de.Key.ToString()].Value = null;
+                        cd.Parameters[de.Key.ToString()].Value = DBNull.Value;
                     }
                 }
                 int cnt=cd.ExecuteNonQuery();
@@ -335,7 +335,7 @@ namespace DAL
                     }
                     else
                     {
-                        cd.Parameters.Add(de.Key.ToString(), (object)null);
+                        cd.Parameters.Add(de.Key.ToString(), (object)DBNull.Value);
                     }
                 }
                 int cnt = cd.ExecuteNonQuery();
@@ -398,7 +398,7 @@ namespace DAL
                     }
                     else
                     {
-                        cd.Parameters.Add(de.Key.ToString(),(object)null);
+                        cd.Parameters.Add(de.Key.ToString(),(object)DBNull.Value);
                     }
                 }
 
