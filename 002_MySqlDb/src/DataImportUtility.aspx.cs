@@ -258,6 +258,13 @@ public class DataImportUtility : ViewStateToFS.BasePageViewState, System.Web.Ses
             try
             {
                 string folder = Server.MapPath(TargetFolder);
+                string extension = System.IO.Path.GetExtension(FileUploadControl.FileName).ToLower();
+                if (extension != ".xls" && extension != ".xlsx" && extension != ".xlsm")
+                {
+                    lblUploadStatus.Text = "Please select an Excel file (.xls, .xlsx or .xlsm).";
+                    trSheetNames.Visible = false;
+                    return;
+                }
                 string fileName = Users.CompanyName.Replace("\\", "").Replace("/", "") + "_" + DateTime.Now.ToString("ddMMyyyyhhmmss") + "_" + FileUploadControl.FileName;
                 string fullPath = System.IO.Path.Combine(folder, fileName);
                 UploadedFileName = fullPath;
@@ -268,6 +275,8 @@ public class DataImportUtility : ViewStateToFS.BasePageViewState, System.Web.Ses
             }
             catch (Exception)
             {
+                lblUploadStatus.Text = "The file could not be uploaded or read. Please check that it is a valid Excel file.";
+                trSheetNames.Visible = false;
             }
         }
     }
