@@ -638,7 +638,8 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                         if (Conversion.C.Str(dr["depmethod_fid"]) == "SLM") {
                             dr["discardvalue"] = Conversion.C.Dbl(dr["cost"]);
                         } else {
-                            dr["discardvalue"] = AssetCost;
+                            double dDiscardCost = getAmount("AssetCost", Conversion.C.Int(dr["assetdetail_pid"]));
+                            dr["discardvalue"] = (dDiscardCost == -1 ? Conversion.C.Dbl(dr["cost"]) - Conversion.C.Dbl(dr["accdep"]) : dDiscardCost);
                         }
                     }
                 } else if (Conversion.C.IsEmpty(dr["assetsaledate"]) == false) {
@@ -1347,9 +1348,9 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
             useStartDate = SubDtFrom;
         }
         DataTable tblAdjustments = DsDep.Tables[1];
-        double writeoff = Conversion.C.Dbl(tblAdjustments.Compute("sum(assetwriteoffvalue)", "assetdetail_fid=" + dr["assetdetail_pid"] + " and type='W'"));
-        double valueadj = Conversion.C.Dbl(tblAdjustments.Compute("sum(assetwriteoffvalue)", "assetdetail_fid=" + dr["assetdetail_pid"] + " and type='V'"));
-        double depadj = Conversion.C.Dbl(tblAdjustments.Compute("sum(assetwriteoffvalue)", "assetdetail_fid=" + dr["assetdetail_pid"] + " and type='D'"));
+        double writeoff = Conversion.C.Dbl(dr["writeoff"]);
+        double valueadj = Conversion.C.Dbl(dr["valueadj"]);
+        double depadj = Conversion.C.Dbl(dr["depadj"]);
         double bal = 0;
         if (leasedate >= SubDtFrom && leasedate <= SubDtTo) {
             total = System.Math.Max(0, (Conversion.C.Dbl(dr["openingbal"]) + Conversion.C.Dbl(dr["costadd"]) + valueadj + writeoff - depadj - Conversion.C.Dbl(GetResidualValue(dr))));
