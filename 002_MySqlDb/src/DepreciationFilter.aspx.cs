@@ -68,7 +68,7 @@ public partial class DepreciationFilter : ViewStateToFS.BasePageViewState
         int Result = 0;
         if (Conversion.C.Bool(Request.QueryString["FromMaster"]))
         {
-            if (buttontext == "A")
+            if (buttontext == "A" && SetPermissions("A"))
             {
                 ht["Type"] = "SubPeriodInsert";
                 Result = fd.InsertData(ht);
@@ -77,7 +77,7 @@ public partial class DepreciationFilter : ViewStateToFS.BasePageViewState
                     hdnClose.Value = "1";
                 }
             }
-            else if (buttontext == "E")
+            else if (buttontext == "E" && SetPermissions("E"))
             {
                 ht["SubPeriodId"] = Conversion.C.Int(Request.QueryString["id"]);
                 ht["Type"] = "SubPeriodUpdate";
