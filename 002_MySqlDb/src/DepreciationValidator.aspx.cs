@@ -35,9 +35,13 @@ public partial class DepreciationValidator : ViewStateToFS.BasePageViewState
             {
                 pnl1.Visible = true;
                 btnSubmit.Visible = false;
-                // The period list stays empty until a book is chosen, because
-                // ddlbook_SelectedIndexChanged fills it.
+                // The period list is filled for the preselected book here, and refilled by
+                // ddlbook_SelectedIndexChanged when another book is chosen.
                 loadbook();
+                if (ddlbook.Items.Count > 0)
+                {
+                    ddlbook_SelectedIndexChanged(ddlbook, EventArgs.Empty);
+                }
             }
         }
     }
