@@ -252,8 +252,8 @@ public class DispatchEmail
                 smtpClient.Host = SMTPServer;
                 smtpClient.EnableSsl = IsSSL;
 
-                LoginPassword = Conversion.C.Decrypt(LoginPassword);
-                System.Net.NetworkCredential networkCredential = new System.Net.NetworkCredential(LoginUserId, LoginPassword);
+                string decryptedPassword = Conversion.C.Decrypt(LoginPassword);
+                System.Net.NetworkCredential networkCredential = new System.Net.NetworkCredential(LoginUserId, decryptedPassword);
                 smtpClient.UseDefaultCredentials = false;
                 smtpClient.Credentials = networkCredential;
                 smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
