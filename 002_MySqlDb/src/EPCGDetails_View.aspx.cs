@@ -55,7 +55,7 @@ public partial class EPCGDetail_View : ViewStateToFS.BasePageViewState
 
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (e.Item.CommandName == "D")
+        if (e.Item.CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             GridItem item = dgData.SelectedItems[0];
             Hashtable htable = new Hashtable();
@@ -71,7 +71,7 @@ public partial class EPCGDetail_View : ViewStateToFS.BasePageViewState
                 htable["typem"] = "Export Details";
                 htable["modtype"] = "'Export Detail is deleted'";
                 htable["modnum"] = "03";
-                htable["typename"] = "'" + item.Cells[2].Text + "'";
+                htable["typename"] = "'" + item.Cells[2].Text.Replace("'", "''") + "'";
                 FamsData oTrackData = (FamsData)GetInstance.GetClass("TrackChanges");
                 oTrackData.InsertData(htable);
                 hdnStatus.Value = "1";
