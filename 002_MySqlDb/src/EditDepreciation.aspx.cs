@@ -29,7 +29,7 @@ public partial class EditDepreciation : ViewStateToFS.BasePageViewState
                 case "V":
                     String strAssetId1 = Request.QueryString["pid"];
                     ViewState["id"] = strAssetId1;
-                    LoadData();
+                    LoadDdl();
                     btnSubmit.Enabled = false;
                     btnCancel.Text = "Close";
                     break;
