@@ -189,6 +189,11 @@ namespace FAMS
 				hstParam["typem"] = "Sale";
 				hstParam["modnum"] = "03";
 
+				if(dgData.SelectedItems.Count == 0)
+				{
+					DisplayMessage.ShowMessage(2,"No record selected...","");
+					return;
+				}
 				GridItem comDel = dgData.SelectedItems[0];
 				hstParam["typename"] = "'Sale date "+comDel.Cells[4].Text.Replace("'","''") +" and Party name " + comDel.Cells[7].Text.Replace("'","''") +"'";
 
@@ -302,10 +307,10 @@ namespace FAMS
 			}
 			if(chkFilterDate.Checked)
 			{
-				hstab["salesfrom"]=txtFromDate.SelectedDate.Value.ToString("dd/MM/yyyy");
+				hstab["salesfrom"]=C.IsEmpty(txtFromDate.SelectedDate)?"":txtFromDate.SelectedDate.Value.ToString("dd/MM/yyyy");
 				if(chkTo.Checked)
 				{
-					hstab["salesto"]=txtToDate.SelectedDate.Value.ToString("dd/MM/yyyy");
+					hstab["salesto"]=C.IsEmpty(txtToDate.SelectedDate)?"":txtToDate.SelectedDate.Value.ToString("dd/MM/yyyy");
 				}
 			}
 			if(hdnExportType.Value=="Excel")
