@@ -25,7 +25,7 @@ namespace FieldNames
         public string Description
         {
 
-            get { return description.Replace("'", "''"); }
+            get { return description.Replace("\\", "\\\\").Replace("'", "''"); }
             set { description = value; }
         }
         public int Costbreakupid
