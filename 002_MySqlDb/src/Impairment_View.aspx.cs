@@ -63,14 +63,14 @@ public partial class Impairment_View : ViewStateToFS.BasePageViewState
     }
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (e.Item.CommandName == "D")
+        if (e.Item.CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable htDelete = new Hashtable();
             htDelete["parenttype"] = "Asset";
             htDelete["Type"] = "ImpairmentDelete";
             htDelete["modnum"] = "03";
             GridItem dataItem = dgData.SelectedItems[0];
-            htDelete["typename"] = "'Write off date " + dataItem.Cells[4].Text + " and Remarks " + dataItem.Cells[5].Text + "'";
+            htDelete["typename"] = "'Write off date " + dataItem.Cells[4].Text + " and Remarks " + dataItem.Cells[5].Text.Replace("'", "''") + "'";
             FamsData obj = (FamsData)GetInstance.GetClass("Impairment");
             FieldNames.Impairment Fields = new FieldNames.Impairment();
 
