@@ -45,7 +45,7 @@ public partial class Home : BasePageViewState
     {
         if (System.Web.HttpContext.Current.Request.UrlReferrer == null || System.Web.HttpContext.Current.Request.Url.Host != System.Web.HttpContext.Current.Request.UrlReferrer.Host)
         {
-            System.Web.HttpContext.Current.Response.Redirect("~/error.aspx", false);
+            System.Web.HttpContext.Current.Response.Redirect("~/error.aspx", true);
         }
         Page.Title = "AssetExpert v " + AppManager.Version + " - Effective Asset Management";
         //Check OnlineRegistration There is no need to check registration under debug mode
