@@ -82,6 +82,7 @@ public class MyTemplate : System.Web.UI.ITemplate
         cbox.DataValueField = Conversion.C.Str(datas.Tables[Conversion.C.Str(colname)].Columns[1]);
         cbox.DataTextField = Conversion.C.Str(datas.Tables[Conversion.C.Str(colname)].Columns[1]);
 
+        RowIndex = container.DataSetIndex;
         int exists = 0;
         for (int i = 0, l = dataTable.Rows.Count; i < l; i++)
         {

@@ -70,6 +70,8 @@ namespace Telerik.Web.UI
     public class GridDataItem : GridEditableItem
     {
         public GridDataItem(GridItemType itemType, int itemIndex) : base(itemType, itemIndex) { }
+        /// <summary>Position of the item's row in the whole data source.</summary>
+        public int DataSetIndex { get; internal set; }
     }
     public class GridHeaderItem : GridItem
     {

@@ -86,6 +86,7 @@ namespace Telerik.Web.UI
         private GridTableView master;
         private readonly GridExportSettings exportSettings = new GridExportSettings();
         private readonly GridDataItemCollection items = new GridDataItemCollection();
+        private int pageStart;
         private GridColumnCollection shown = new GridColumnCollection();
         private ArrayList markupColumns;
         private ArrayList autoFields = new ArrayList();
@@ -182,9 +183,10 @@ namespace Telerik.Web.UI
             if (CurrentPageIndex >= pageCount) CurrentPageIndex = pageCount - 1;
             if (CurrentPageIndex < 0) CurrentPageIndex = 0;
             ArrayList pageRows = rows;
+            pageStart = 0;
             if (paged && !AllowCustomPaging)
             {
-                int start = CurrentPageIndex * PageSize;
+                int start = pageStart = CurrentPageIndex * PageSize;
                 pageRows = rows.GetRange(Math.Min(start, rows.Count), Math.Max(0, Math.Min(PageSize, rows.Count - start)));
             }
             BuildItems(pageRows, pageRows.Count);
@@ -226,6 +228,7 @@ namespace Telerik.Web.UI
             for (int i = 0; i < count; i++)
             {
                 GridDataItem item = new GridDataItem(i % 2 == 0 ? GridItemType.Item : GridItemType.AlternatingItem, i);
+                item.DataSetIndex = pageStart + i;
                 items.Add(item);
                 if (binding)
                 {
