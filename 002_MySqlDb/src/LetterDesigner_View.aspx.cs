@@ -28,7 +28,7 @@ public partial class LetterDesigner_View : BasePageViewState
 
     protected void RadToolBar1_ButtonClick(object sender, Telerik.Web.UI.RadToolBarEventArgs e)
     {        
-        if (((Telerik.Web.UI.RadToolBarButton)e.Item).CommandName == "D")
+        if (((Telerik.Web.UI.RadToolBarButton)e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable hashValue = new Hashtable();
             hashValue["Type"] = "DeleteLetterDesigner";
