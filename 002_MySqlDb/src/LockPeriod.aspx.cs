@@ -58,8 +58,8 @@ public partial class LockPeriod : ViewStateToFS.BasePageViewState
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
         // Toggles the lock on the first selected sub-period; with no row selected,
-        // SelectedItems[0] throws.
-        if (((RadToolBarButton)e.Item).CommandName == "L")
+        // the click is ignored.
+        if (((RadToolBarButton)e.Item).CommandName == "L" && dgData.SelectedItems.Count > 0)
         {
             FamsData obj;
             obj = (FamsData)GetInstance.GetClass("MstSubPeriods");
