@@ -116,12 +116,14 @@ public partial class MasteBooks : BasePageViewState, System.Web.SessionState.IRe
     }
 
     /// <summary>
-    /// The delete expects one selected row; with none, SelectedItems[0] throws.
+    /// The delete expects one selected row; with none, nothing is deleted.
     /// </summary>
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
         if (((RadToolBarButton)e.Item).CommandName == "D")
         {
+            if (dgData.SelectedItems.Count == 0)
+                return;
             if (PageCall.ToLower() == "subperiod")
             {
                 Hashtable htParam = new Hashtable();
@@ -156,7 +158,7 @@ public partial class MasteBooks : BasePageViewState, System.Web.SessionState.IRe
                 GridItem dgItem = dgData.SelectedItems[0];
                 // The third cell's text is wrapped in single quotes before it goes into the change
                 // record.
-                htParam["typename"] = "'" + dgItem.Cells[2].Text + "'";
+                htParam["typename"] = "'" + dgItem.Cells[2].Text.Replace("'", "''") + "'";
 
                 FamsData components = (FamsData)GetInstance.GetClass("MstPeriods");
                 FieldNames.Periods newBook = new FieldNames.Periods();
@@ -238,8 +240,8 @@ public partial class MasteBooks : BasePageViewState, System.Web.SessionState.IRe
         }
         else
         {
-            // The list is not cleared first, so a book with no periods keeps any items already
-            // bound.
+            // The list is cleared first, so a book with no periods shows only the placeholder.
+            ddlPeriod.Items.Clear();
             ListItem li = new ListItem("No period found for this book.", "0");
             ddlPeriod.Items.Insert(0, li);
         }
