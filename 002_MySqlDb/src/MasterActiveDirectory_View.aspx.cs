@@ -67,6 +67,7 @@ public partial class MasterActiveDirectory_View : ViewStateToFS.BasePageViewStat
         switch (((Telerik.Web.UI.RadToolBarButton)e.Item).CommandName)
         {
             case "D": //Delete
+                if (dgData.SelectedItems.Count == 0) break;
                 Hashtable ht = new Hashtable();
                 ht["Type"] = "ActiveDirectoryDelete";
                 ht["ID"] = ((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]];
