@@ -49,7 +49,7 @@ public partial class MasterAssetGroup : ViewStateToFS.BasePageViewState
                 Hashtable ht1 = new Hashtable();
                 ht1["parenttype"] = "Master";
                 ht1["typem"] = "AssetGroup";
-                ht1["typename"] = "'" + strName.Trim(',') + "'";
+                ht1["typename"] = "'" + strName.Trim(',').Replace("'", "''") + "'";
                 ht1["modnum"] = "03";
                 FamsData objTrack = (FamsData)GetInstance.GetClass("TrackChanges");
                 objTrack.InsertData(ht1);
