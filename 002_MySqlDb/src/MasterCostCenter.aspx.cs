@@ -62,7 +62,7 @@ public class MasterCostCenter : ViewStateToFS.BasePageViewState
                 htTrack["parenttype"] = "Master";
                 htTrack["typem"] = "Cost Center";
                 htTrack["modnum"] = "03";
-                htTrack["typename"] = "'"+lName.Trim(',')+"'";
+                htTrack["typename"] = "'"+lName.Trim(',').Replace("'", "''")+"'";
                 FamsData objt = (FamsData)GetInstance.GetClass("TrackChanges");
                 objt.InsertData(htTrack);
                 dgData.Rebind();
