@@ -57,7 +57,7 @@ public partial class MasterCustodian : ViewStateToFS.BasePageViewState
             {
                 GridItem item = dgData.SelectedItems[iCnt];
                 ids += item.Cells[3].Text + ",";
-                id += item.Cells[4].Text + ",";
+                id += item.Cells[4].Text.Replace("'", "''") + ",";
             }
             htData["Custodian_Pid"] = ids.Trim(',');
 
