@@ -87,7 +87,7 @@ public partial class MasterAssetCategoryDetails : ViewStateToFS.BasePageViewStat
         if (!IsPostBack)
         {
             LoadDdl();
-            lblCatName.Text = Request.QueryString["catname"];
+            lblCatName.Text = Server.HtmlEncode(Request.QueryString["catname"]);
 
             if (Request.QueryString["type"] == "A")
             {
@@ -327,7 +327,7 @@ public partial class MasterAssetCategoryDetails : ViewStateToFS.BasePageViewStat
         Hashtable htTrack = new Hashtable();
         htTrack["parenttype"] = "Master";
         htTrack["typem"] = "Asset Rates";
-        htTrack["typename"] = "'" + lblCatName.Text + "'";
+        htTrack["typename"] = "'" + Server.HtmlDecode(lblCatName.Text).Replace("'", "''") + "'";
         if (btnSubmit.Text == "Submit")
         {
             assetCatDetails.Book_Fid = ddlBook.SelectedValue;
