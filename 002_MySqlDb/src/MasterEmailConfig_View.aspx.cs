@@ -31,8 +31,10 @@ public partial class MasterEmailConfig_View : ViewStateToFS.BasePageViewState
         {
             Hashtable hData = new Hashtable();
             hData["Type"] = "DeleteEmailConfig";
-            // Deletes only the first selected row, and fails with an error when nothing is
+            // Deletes only the first selected row, and does nothing when no row is
             // selected.
+            if (dgData.SelectedItems.Count == 0)
+                return;
             hData["ID"] = ((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]];
 
             FamsData SQL = (FamsData)GetInstance.GetClass("MstEmailConfig");
