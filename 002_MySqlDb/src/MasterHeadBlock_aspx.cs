@@ -51,6 +51,8 @@ public partial class MasterHeadBlock : ViewStateToFS.BasePageViewState
             htrec.Add("typem", "Head Block");
             htrec.Add("modnum", "03");
 
+            if (dgData.SelectedItems.Count == 0)
+                return;
             GridItem item = dgData.SelectedItems[0];
             htrec.Add("typename", "'" + Conversion.C.Str(item.Cells[2].Text).Replace("'", "''") + "'");
 
