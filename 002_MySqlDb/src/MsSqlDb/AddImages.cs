@@ -20,7 +20,7 @@ namespace MsSqlDb
 			FieldNames.AssetSale dt = (FieldNames.AssetSale)o;
 
 			string assetsaledate = dt.AssetSaleDate;
-			string assetsaledatestr = (assetsaledate==null) ? null : "'"+DAL.MSDataTier.yymmdd(assetsaledate)+"'";
+			string assetsaledatestr = (assetsaledate==null) ? "null" : "'"+DAL.MSDataTier.yymmdd(assetsaledate)+"'";
 
 			uni="0261";
 
