@@ -107,7 +107,7 @@ namespace MsSqlDb
                 }
                 else if (ht.Contains("insurancedocfrom"))
                 {
-                    s_query = s_query + " and assetinsurancedocdate <= '" + DAL.MSDataTier.yymmdd(ht["insurancedocfrom"].ToString()) + "' ";
+                    s_query = s_query + " and assetinsurancedocdate >= '" + DAL.MSDataTier.yymmdd(ht["insurancedocfrom"].ToString()) + "' ";
                 }
 
                 if (ht.Contains("insurancetodt") && ht.Contains("insurancefromdt"))
@@ -116,7 +116,7 @@ namespace MsSqlDb
                 }
                 else if (ht.Contains("insurancefromdt"))
                 {
-                    s_query = s_query + " and insuranceupto <= '" + DAL.MSDataTier.yymmdd(ht["insurancefromdt"].ToString()) + "' ";
+                    s_query = s_query + " and insuranceupto >= '" + DAL.MSDataTier.yymmdd(ht["insurancefromdt"].ToString()) + "' ";
                 }
                 s_query += " group by assetinsurance_pid, assetinsurancedocno, assetinsurancedocdate, insuranceauthority_fid, insurancefrom, insuranceupto, insurancevalue, insurancepremium, policyno, insuranceremarks order by assetinsurancedocdate";
             }
