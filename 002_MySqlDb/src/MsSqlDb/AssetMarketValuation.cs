@@ -15,6 +15,11 @@ namespace MsSqlDb
         MSDataTier dtr = new MSDataTier();
         string uni = "";
 
+        private static string SqlText(string s)
+        {
+            return s == null ? s : s.Replace("'", "''");
+        }
+
         public override int InsertData(object o)
         {
             FieldNames.AssetMarketValuation asset = (FieldNames.AssetMarketValuation)o;
@@ -65,7 +70,7 @@ namespace MsSqlDb
                 rs = "SELECT assetmarketvaluation_pid,count(assetmarketvaluationdetails_pid) as assetcount, assetmarketvaluationdate, assetmarketvaluationremarks, assetmarketvaluationdoneby  FROM tbl_assetmarketvaluation left join tbl_assetmarketvaluationdetails on assetmarketvaluation_pid=assetmarketvaluation_fid where tbl_assetmarketvaluation.company_fid='" + Users.CompanyId  + "' ";
                 if (htt.Contains("DoneBy"))
                 {
-                    rs = rs + " and assetmarketvaluationdoneby like '" + htt["DoneBy"].ToString() + "%' ";
+                    rs = rs + " and assetmarketvaluationdoneby like '" + SqlText(htt["DoneBy"].ToString()) + "%' ";
                 }
                 if (htt.Contains("marketvaluationto") && htt.Contains("marketvaluationfrom"))
                 {
@@ -73,7 +78,7 @@ namespace MsSqlDb
                 }
                 else if (htt.Contains("marketvaluationfrom"))
                 {
-                    rs = rs + " and assetmarketvaluationdate <= '" + DAL.MSDataTier.yymmdd(htt["marketvaluationfrom"].ToString()) + "' ";
+                    rs = rs + " and assetmarketvaluationdate >= '" + DAL.MSDataTier.yymmdd(htt["marketvaluationfrom"].ToString()) + "' ";
                 }
                 rs = rs + " group by assetmarketvaluation_pid, assetmarketvaluationdate, assetmarketvaluationremarks, assetmarketvaluationdoneby order by assetmarketvaluationdate";
             }
