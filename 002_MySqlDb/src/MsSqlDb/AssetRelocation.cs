@@ -139,7 +139,7 @@ namespace MsSqlDb
                 }
                 else if (htb.Contains("relocationfrom"))
                 {
-                    sql = sql + " and assetrelocationdate <= '" + Esc(MSDataTier.yymmdd(htb["relocationfrom"].ToString())) + "' ";
+                    sql = sql + " and assetrelocationdate >= '" + Esc(MSDataTier.yymmdd(htb["relocationfrom"].ToString())) + "' ";
                 }
                 sql = sql + " order by assetrelocationdate";
             }
