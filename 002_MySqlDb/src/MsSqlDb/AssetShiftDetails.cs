@@ -49,7 +49,7 @@ namespace MsSqlDb {
                 string[] filter = f.Split('|');
                 string fromdate =MSDataTier.yymmdd(filter[1].ToString());
                 string todate = MSDataTier.yymmdd(filter[2].ToString());
-                ssql = "select *,convert(varchar,tbl_assetshiftdetails.shiftdate,105) as userdate  from tbl_assetshiftdetails where assetdetail_fid='" + filter[0].ToString() + "' and company_fid='" + Users.CompanyId + "' and shiftdate between '" + fromdate + "' and '" + todate + "' order by shiftdate";
+                ssql = "select *,convert(varchar,tbl_assetshiftdetails.shiftdate,105) as userdate  from tbl_assetshiftdetails where assetdetail_fid='" + filter[0].ToString().Replace("'", "''") + "' and company_fid='" + Users.CompanyId + "' and shiftdate between '" + fromdate + "' and '" + todate + "' order by shiftdate";
             }
 
             DataTable dt = dtr.ExecuteDataTable(ssql, out dtr.Err);
