@@ -200,7 +200,7 @@ namespace MsSqlDb
             if (str == "BookApplicable")
             {
                 this.uni = "0333";
-                strSql = "SELECT book_fid,systembookname FROM tbl_bookcompanywise t where inuse =" + Users.CompanyId + " order by book_fid";
+                strSql = "SELECT book_fid,systembookname FROM tbl_bookcompanywise t where inuse=1 and company_fid=" + Users.CompanyId + " order by book_fid";
                 return this.dtr.ExecuteDataTable(strSql, out dtr.Err);
             }
             if (str == "OpeningBalance")
