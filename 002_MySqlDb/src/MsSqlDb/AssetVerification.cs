@@ -22,7 +22,7 @@ namespace MsSqlDb
             string val = value.AssetVerificationDate;
             string s = null;
 
-            if (val == null) { s = null; } else { s = "'" + MSDataTier.yymmdd(val) + "'"; }
+            if (val == null) { s = "null"; } else { s = "'" + MSDataTier.yymmdd(val) + "'"; }
 
             string qry = "insert into tbl_assetverification(assetverificationdate, company_fid) values (" + s + ", " + Users.CompanyId + ")";
 
@@ -94,7 +94,7 @@ namespace MsSqlDb
                 }
                 else if (hs.Contains("verificationfrom"))
                 {
-                    qry += " and assetverificationdate <= '" + MSDataTier.yymmdd(hs["verificationfrom"].ToString()) + "' ";
+                    qry += " and assetverificationdate >= '" + MSDataTier.yymmdd(hs["verificationfrom"].ToString()) + "' ";
                 }
 
                 qry += " group by assetverification_pid,assetverificationdate order by assetverificationdate";
@@ -114,11 +114,11 @@ namespace MsSqlDb
 
             string val = value.AssetVerificationDate;
             string s = null;
-            if (val == null) { s = null; } else { s = "'" + MSDataTier.yymmdd(val) + "'"; }
+            if (val == null) { s = "null"; } else { s = "'" + MSDataTier.yymmdd(val) + "'"; }
 
             uni = "0345";
             qry = "update tbl_assetverification set assetverificationdate=" + s +",company_fid='" + Users.CompanyId +
-                   "' where assetverification_pid='" + value.AssetVerification_Pid + "'";
+                   "' where assetverification_pid='" + value.AssetVerification_Pid + "' and company_fid='" + Users.CompanyId + "'";
 
             int res = dtr.UpdateDB(qry, out dtr.Err);
             if (res > 0)
