@@ -18,6 +18,7 @@ namespace MsSqlDb
             string s = o.ToString();
             char[] d = { '|' };
             string[] rd1 = s.Split(d);
+            rd1[0] = rd1[0].Replace("'", "''");
             string sql = "", id = ""; ;
             if (rd1[1] == "use")
             {
@@ -38,7 +39,7 @@ namespace MsSqlDb
                     sql = "select asset_pid,assetdescription,assetdetail_pid,assetcode,barcode,assetcode1,assetdetaildescription,(select cost from tbl_assetcost where book_fid='Book2' and assetdetail_fid=assetdetail_pid and company_fid='" + Users.CompanyId + "')as cost,assetcategoryname" +
                     " from tbl_assets  join tbl_assetdetails on asset_pid=asset_fid left join tbl_assetcategory on assetcategory_pid=assetcategory_fid where tbl_assets.company_fid='" + Users.CompanyId + "' and assetdetail_pid not in (select assetdetail_fid from tbl_assetverificationdetail where assetverification_fid = '" + rd1[0].ToString() + "') and" +
                     " assetdetail_pid not in (select assetdetail_fid from tbl_assetdiscard,tbl_assetdiscarddetails where assetdiscard_pid=assetdiscard_fid and assetdiscarddate <= (select assetverificationdate  from tbl_assetverification where assetverification_pid='" + rd1[0].ToString() + "'))" +
-                    " and assetdetail_pid not in (select assetdetail_fid from tbl_assetsale,tbl_assetsaledetails where assetsale_pid=assetsale_fid and assetsaledate <= (select assetverificationdate from tbl_assetverification where assetverification_pid='" + rd1[0].ToString() + "')) and assetdetail_pid in (" + rd1[2] + ") " +
+                    " and assetdetail_pid not in (select assetdetail_fid from tbl_assetsale,tbl_assetsaledetails where assetsale_pid=assetsale_fid and assetsaledate <= (select assetverificationdate from tbl_assetverification where assetverification_pid='" + rd1[0].ToString() + "')) and assetdetail_pid in (" + IdList(rd1[2]) + ") " +
                     " and assetdetail_pid in (select assetdetail_pid from tbl_assetdetails,tbl_assets where asset_pid=asset_fid and location_fid in (" + Users.Locations + "))";
                 }
                 
@@ -78,7 +79,7 @@ namespace MsSqlDb
             for (int j = 1; j < len - 1; j++)
             {
 
-                sql = sql + "insert into tbl_assetverificationdetail(assetverification_fid, assetdetail_fid,company_fid) values(" + i + "," + rd[j].ToString() + "," + Users.CompanyId + ");";
+                sql = sql + "insert into tbl_assetverificationdetail(assetverification_fid, assetdetail_fid,company_fid) values(" + i + "," + System.Convert.ToInt64(rd[j].ToString().Trim()) + "," + Users.CompanyId + ");";
             }
             int res = dtr.UpdateDB(sql, out dtr.Err);//execute query
 
@@ -101,7 +102,7 @@ namespace MsSqlDb
             DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
             string loc = dt.Rows[0]["location_fid"].ToString();
             string uloc = Users.Locations;
-            if( !uloc.Contains(loc) || uloc == "0")
+            if( !Array.Exists(uloc.Split(','), x => x.Trim() == loc) || uloc == "0")
             {
                 DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Verification.", dtr.Err);
                 return 0;
@@ -117,6 +118,13 @@ namespace MsSqlDb
             else
                 DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "D" + uni + dtr.Err);
             return res;
+        }
+        private static string IdList(string s)
+        {
+            string[] parts = s.Split(',');
+            for (int k = 0; k < parts.Length; k++)
+                parts[k] = System.Convert.ToInt64(parts[k].Trim()).ToString();
+            return string.Join(",", parts);
         }
         public override int UpdateData(object o)
         {
