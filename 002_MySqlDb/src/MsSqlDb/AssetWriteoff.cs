@@ -114,7 +114,7 @@ namespace MsSqlDb
                 }
                 else if (ht.Contains("writeofffrom"))
                 {
-                    rs = rs + " and assetwriteoffdate <= '" + DAL.MSDataTier.yymmdd(ht["writeofffrom"].ToString()) + "' ";
+                    rs = rs + " and assetwriteoffdate >= '" + DAL.MSDataTier.yymmdd(ht["writeofffrom"].ToString()) + "' ";
                 }
                 rs = rs + " group by assetwriteoff_pid, assetwriteoffdate, assetwriteoffremarks,type order by assetwriteoffdate";
             }
