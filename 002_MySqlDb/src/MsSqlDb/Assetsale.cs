@@ -22,7 +22,7 @@ namespace MsSqlDb
             string saledate = fld.AssetSaleDate;
             string sa;
             if (saledate == null)
-            { sa = null; }
+            { sa = "null"; }
             else
             {
                 sa = "'" + MSDataTier.yymmdd(saledate) + "'";
@@ -91,7 +91,7 @@ namespace MsSqlDb
                 }
                 else if (htable.Contains("salesfrom"))
                 {
-                    query += " and assetsaledate <= '" + MSDataTier.yymmdd(htable["salesfrom"].ToString()) + "' ";
+                    query += " and assetsaledate >= '" + MSDataTier.yymmdd(htable["salesfrom"].ToString()) + "' ";
                 }
                 query += " group by assetsale_pid,assetsaledate, party_fid, assetsaleremarks,partyname order by assetsaledate";
             }
@@ -139,7 +139,7 @@ namespace MsSqlDb
             string saledate = fld.AssetSaleDate;
             string sa;
             if (saledate == null)
-            { sa = null; }
+            { sa = "null"; }
             else
             {
                 sa = "'" + MSDataTier.yymmdd(saledate) + "'";
