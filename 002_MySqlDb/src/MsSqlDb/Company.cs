@@ -138,7 +138,7 @@ namespace MsSqlDb
             {
                 DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + "~" + Users.GPName + "~" + "D" + "~" + uni + "~" + dtr.Err);
             }
-            return id;
+            return result;
         }
     }
 }
