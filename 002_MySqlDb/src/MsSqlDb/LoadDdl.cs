@@ -273,7 +273,7 @@ namespace MsSqlDb
             else if (selecttype == "SubPeriodNonIT")
             {
                 uni = "0529";
-                strQuery = "SELECT convert(varchar,subperiodfrom,105)+' To ' + convert(varchar,subperiodto,105)  as period,subperiod_pid as period_pid FROM  tbl_subperiods join tbl_periods on period_fid=period_pid where book_fid='" + Conversion.C.Str(words[1]) + "' and tbl_subperiods.company_fid=" + Users.CompanyId + " order by subperiodfrom asc";
+                strQuery = "SELECT convert(varchar,subperiodfrom,105)+' To ' + convert(varchar,subperiodto,105)  as period,subperiod_pid as period_pid FROM  tbl_subperiods join tbl_periods on period_fid=period_pid where book_fid='" + Conversion.C.Str(words[1]).Replace("'", "''") + "' and tbl_subperiods.company_fid=" + Users.CompanyId + " order by subperiodfrom asc";
                 dt = dal.ExecuteDataTable(strQuery, out dal.Err);
                 return dt;
             }
