@@ -82,7 +82,7 @@ namespace MsSqlDb
             {
                 q += "insert into tbl_assetrelocationdetails(assetrelocation_fid,assetdetail_fid,oldlocation_fid,oldcostcenter_fid,oldcustodian_fid,olddepartment_fid,oldassetuser_fid,newlocation_fid,newcostcenter_fid ,newcustodian_fid,newdepartment_fid,newassetuser_fid,oldasset_fid,newasset_fid,company_fid) values("
                     + arc[i].AssetRelocation_Fid + "," + arc[i].AssetDetail_Fid + "," + arc[i].OldLocation_Fid + "," + arc[i].OldCostCenter_Fid + "," + arc[i].OldCustodian_Fid + "," + arc[i].OldDepartment_Fid + ","
-                    + arc[i].NewAssetUser_Fid + "," + arc[i].NewLocation_Fid + "," + arc[i].NewCostCenter_Fid + "," + arc[i].NewCustodian_Fid + "," + arc[i].NewDepartment_Fid + ","
+                    + arc[i].OldAssetUser_Fid + "," + arc[i].NewLocation_Fid + "," + arc[i].NewCostCenter_Fid + "," + arc[i].NewCustodian_Fid + "," + arc[i].NewDepartment_Fid + ","
                     + arc[i].NewAssetUser_Fid + "," + arc[i].Oldasset_fid + "," + arc[i].Newasset_Fid + "," + Users.CompanyId + ");";
 
                 q1 += "update tbl_assetdetails  set asset_fid='" + SqlText(assetid) + "',assetuser_fid='" + arc[i].NewAssetUser_Fid + "' where assetdetail_pid=" + arc[i].AssetDetail_Fid + " or parentid=" + arc[i].AssetDetail_Fid + ";";
@@ -160,7 +160,7 @@ namespace MsSqlDb
                 query += ";update tbl_assettypes set sortorder=3 where assettype_pid='dependent' ";
                 query += ";update tbl_assettypes set sortorder=4 where assettype_pid='other' ";
                 query += ";update tbl_assettypes set sortorder=5 where assettype_pid='wip' ";
-                query +=";update tbl_barcodeprofile set company_fid=(select company_pid from tbl_company limit 1) where ifnull(company_fid,0)=0";
+                query +=";update tbl_barcodeprofile set company_fid=(select top 1 company_pid from tbl_company) where isnull(company_fid,0)=0";
                 query += ";update tbl_assetdetails set assettype_fid = 'head' where (assettype_fid='dependent' or assettype_fid ='other') and (parentid is null or parentid='' or parentid=0) and company_fid="  + Users.CompanyId;
                 if (Conversion.C.Int(dsub) <= 0  && Conversion.C.IsEmpty(dtr.Err))
                 {
