@@ -182,7 +182,7 @@ namespace MsSqlDb
                 }
                 else if (hs.Contains("amcdocfrom"))
                 {
-                    qry += " and amcdocdate <= '" + MSDataTier.yymmdd(hs["amcdocfrom"].ToString()) + "' ";
+                    qry += " and amcdocdate >= '" + MSDataTier.yymmdd(hs["amcdocfrom"].ToString()) + "' ";
                 }
 
                 if (hs.Contains("amcfromdt") && hs.Contains("amctodt"))
@@ -191,7 +191,7 @@ namespace MsSqlDb
                 }
                 else if (hs.Contains("amcfromdt"))
                 {
-                    qry += " and amcupto <= '" + MSDataTier.yymmdd(hs["amcfromdt"].ToString()) + "' ";
+                    qry += " and amcupto >= '" + MSDataTier.yymmdd(hs["amcfromdt"].ToString()) + "' ";
                 }
                 qry += " group by assetamc_pid, amcdocno, amcdocdate, amcfrom, amcupto, amcremarks, serviceprovider_fid,  amcamount "+
                         "order by amcdocdate";
