@@ -28,7 +28,8 @@ namespace MsSqlDb
             Hashtable outputht = new Hashtable();
             outputht["s_id"] = "";
             outputht = dtr.output(inputht, outputht, "sp_output", out dtr.Err);
-            int result = Convert.ToInt32(outputht["s_id"].ToString());
+            int result;
+            int.TryParse(Convert.ToString(outputht["s_id"]), out result);
 
             if (result > 0)
             {
