@@ -110,9 +110,9 @@ namespace MsSqlDb
                     {
                         string sCon = "";
 
-                        string AssetTypeId = detFld.AssetType_Fid == "0" ? "select AssetType_Fid from tbl_assetdetails where assetdetail_pid=" + compid[j] : detFld.AssetType_Fid.ToString();
-                        string InwardTypeFid = detFld.InwardType_Fid == "0" ? "select InwardType_Fid from tbl_assetdetails where assetdetail_pid=" + compid[j] : detFld.InwardType_Fid.ToString();
-                        string OwnershipTypeFid = detFld.OwnershipType_Fid == "0" ? "select OwnershipType_Fid from tbl_assetdetails where assetdetail_pid=" + compid[j] : detFld.OwnershipType_Fid.ToString();
+                        string AssetTypeId = detFld.AssetType_Fid == "0" ? "select AssetType_Fid from tbl_assetdetails where assetdetail_pid=" + compid[j] : "'" + SqlText(detFld.AssetType_Fid) + "'";
+                        string InwardTypeFid = detFld.InwardType_Fid == "0" ? "select InwardType_Fid from tbl_assetdetails where assetdetail_pid=" + compid[j] : "'" + SqlText(detFld.InwardType_Fid) + "'";
+                        string OwnershipTypeFid = detFld.OwnershipType_Fid == "0" ? "select OwnershipType_Fid from tbl_assetdetails where assetdetail_pid=" + compid[j] : "'" + SqlText(detFld.OwnershipType_Fid) + "'";
 
                         string AssetuserFid = detFld.AssetUser_Fid != 0 ? detFld.AssetUser_Fid.ToString() : "select AssetUser_Fid from tbl_assetdetails where assetdetail_pid=" + compid[j];
 
@@ -431,7 +431,7 @@ namespace MsSqlDb
                         }
                         else if (dt.Columns[i].DataType == typeof(string))
                         {
-                            strColValue += "''" + Conversion.C.Str(dt.Rows[y][i]) + "'',";
+                            strColValue += "''" + Conversion.C.Str(dt.Rows[y][i]).Replace("'", "''''") + "'',";
                         }
                         else if (dt.Columns[i].DataType == typeof(DateTime))
                         {
