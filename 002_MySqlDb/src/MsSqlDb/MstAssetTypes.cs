@@ -21,7 +21,7 @@ namespace MsSqlDb
 			FieldNames.AssetTypes asset_types = (FieldNames.AssetTypes)o;
 
             uni = "0641";
-            string checkSql = "select * from tbl_assettypes where assettype_pid = '" + SqlText(asset_types.AssetType_Pid) + "'" ;
+            string checkSql = "select * from tbl_assettypes where assettype_pid = '" + asset_types.AssetType_Pid + "'" ;
             if (dtr.checkloginexist(checkSql, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Asset type with same code already exists.", dtr.Err);
@@ -29,8 +29,8 @@ namespace MsSqlDb
             }
 
 			uni = "0642";
-			string sql = "insert into tbl_assettypes(assettype_pid,assettypename) values('"+ SqlText(asset_types.AssetType_Pid)+"','"+SqlText(asset_types.Assettypename)+"')" ;
-            int t = 0;
+			string sql = "insert into tbl_assettypes(assettype_pid,assettypename) values('"+ asset_types.AssetType_Pid+"','"+asset_types.Assettypename+"')" ;
+            int t = dtr.UpdateDB(sql, out dtr.Err);
             if (t > 0)
             {
                 DisplayMessage.ShowMessage(1, "Asset type was successfully created.", dtr.Err);
@@ -49,8 +49,8 @@ namespace MsSqlDb
 			FieldNames.AssetTypes asset_types = (FieldNames.AssetTypes)o;
 
 			uni = "0644";
-            string sql = "update tbl_assettypes set assettypename = '" + SqlText(asset_types.Assettypename) + "' where assettype_pid = '" + SqlText(asset_types.AssetType_Pid) + "'";
-            int t = 0;
+            string sql = "update tbl_assettypes set assettypename = '" + asset_types.Assettypename + "' where assettype_pid = '" + asset_types.AssetType_Pid + "'";
+            int t = dtr.UpdateDB(sql, out dtr.Err);
             if (t > 0)
             {
                 DisplayMessage.ShowMessage(1, "Asset type was successfully updated.", dtr.Err);
@@ -68,9 +68,9 @@ namespace MsSqlDb
 		{
 			uni = "0645";
 			FieldNames.AssetTypes asset_types = (FieldNames.AssetTypes)o;
-			string sql = "delete from tbl_assettypes where assettype_pid = '" + SqlText(asset_types.AssetType_Pid) + "'";
+			string sql = "delete from tbl_assettypes where assettype_pid = '" + asset_types.AssetType_Pid + "'";
 
-			int t = 0;
+			int t = dtr.UpdateDB(sql, out dtr.Err);
             if (t > 0)
             {
                 DisplayMessage.ShowMessage(1, "Asset type was successfully deleted.", dtr.Err);
@@ -96,11 +96,6 @@ namespace MsSqlDb
 			return dt;
 		}
 		#endregion
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private DAL.MSDataTier dtr = new DAL.MSDataTier();
         private string uni = "";
