@@ -21,7 +21,7 @@ namespace MsSqlDb
         public override DataTable SelectData(Object o)
         {
             uni = "0661";
-            string s = "select * from tbl_udfmaster left join tbl_udfdetails on udf_pid=udf_fid and assetdetail_fid = " + Convert.ToInt32(o.ToString()) + " and company_fid =" + Users.CompanyId;
+            string s = "select * from tbl_udfmaster left join tbl_udfdetails on udf_pid=udf_fid and assetdetail_fid = " + Convert.ToInt32(o.ToString()) + " where company_fid =" + Users.CompanyId;
             return dtr.ExecuteDataTable(s, out dtr.Err);
         }
         public override int InsertData(Object o)
