@@ -68,7 +68,7 @@ namespace MsSqlDb
             }
 
             uni = "0701";
-            string mSQL = "select * from tbl_assetvouchers where voucherbillno = '" + asseVoucher.VoucherBillNo + "';";
+            string mSQL = "select * from tbl_assetvouchers where voucherbillno = '" + asseVoucher.VoucherBillNo + "' and company_fid = " + Users.CompanyId + ";";
             if (dtr.checkloginexist(mSQL, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(1, "Asset voucher with same bill no. already exists.", dtr.Err);
@@ -119,6 +119,7 @@ namespace MsSqlDb
             string bDate = "";
             if (assetVoucher.VoucherBillDate == "")
             {
+                bDate = "null";
             }
             else
             {
@@ -127,7 +128,7 @@ namespace MsSqlDb
 
             //--- Check for same voucher bill no.
             uni = "0703";
-            string mSQL = "select * from tbl_assetvouchers where assetvoucher_pid <> " + assetVoucher.AssetVoucher_Pid + " and voucherbillno = '" + assetVoucher.VoucherBillNo + "';";
+            string mSQL = "select * from tbl_assetvouchers where assetvoucher_pid <> " + assetVoucher.AssetVoucher_Pid + " and voucherbillno = '" + assetVoucher.VoucherBillNo + "' and company_fid = " + Users.CompanyId + ";";
             if (dtr.checkloginexist(mSQL, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(1, "Asset voucher with same bill no. already exists.", dtr.Err);
@@ -137,6 +138,7 @@ namespace MsSqlDb
             uni = "0704";
             mSQL = "update tbl_assetvouchers set voucherdate = " + vDate + ",  PONo = '" + assetVoucher.PoNo + "', PODate = " + poDate + 
                    ", vouchervendor_fid = " + assetVoucher.VoucherVendor_Fid + ", voucherbillno = '" + assetVoucher.VoucherBillNo + "', " +
+                   "voucherbilldate = " + bDate + ", " +
                    "voucheramount = " + assetVoucher.VoucherAmount + ", voucherparticulars = '" + assetVoucher.VoucherParticulars + "', " +
                    "voucherremarks = '" + assetVoucher.VoucherRemarks + "', assetdetail_fid = " + assetVoucher.AssetDetail_fid +
                   ", cin = '" + assetVoucher.CIN + "' where assetvoucher_pid = " + assetVoucher.AssetVoucher_Pid;
