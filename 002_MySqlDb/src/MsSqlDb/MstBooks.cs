@@ -31,9 +31,9 @@ namespace MsSqlDb
                 }
             }
             uni = "0742";
-            query = "delete from tbl_bookcompanywise where book_fid ='" + booksCompanyWise.Book_Fid + "' and company_fid=" + Users.CompanyId + ";" +
+            query = "delete from tbl_bookcompanywise where book_fid ='" + booksCompanyWise.Book_Fid.Replace("'", "''") + "' and company_fid=" + Users.CompanyId + ";" +
                     "insert into tbl_bookcompanywise(book_fid, book_name, inuse,company_fid) " +
-                    "values('" + booksCompanyWise.Book_Fid + "','" + booksCompanyWise.Book_Name + "'," + booksCompanyWise.InUse + "," + Users.CompanyId + ")";
+                    "values('" + booksCompanyWise.Book_Fid.Replace("'", "''") + "','" + booksCompanyWise.Book_Name + "'," + booksCompanyWise.InUse + "," + Users.CompanyId + ")";
             int result = dtrr.UpdateDB(query, out dtrr.Err);
             if (result > 0)
             {
