@@ -136,9 +136,16 @@ namespace MsSqlDb
 
 
                 // Execute all deletan and insert queries
-                dtr.UpdateDB(query, out dtr.Err);
-                DisplayMessage.ShowMessage(1, "Database verification done. Please login again to apply changes.", dtr.Err);
-                return 0;
+                int ret = dtr.UpdateDB(query, out dtr.Err);
+                if (ret > 0)
+                {
+                    DisplayMessage.ShowMessage(1, "Database verification done. Please login again to apply changes.", dtr.Err);
+                }
+                else
+                {
+                    DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "U" + uni + dtr.Err);
+                }
+                return ret;
             }
             return 0;
         }
