@@ -389,7 +389,7 @@ namespace MsSqlDb
                 }
                 else if (values.Contains("insurancefromdt"))
                 {
-                    sqlData = sqlData + " and insuranceupto <= '" + MSDataTier.yymmdd(values["insurancefromdt"].ToString()) + "'";
+                    sqlData = sqlData + " and insuranceupto >= '" + MSDataTier.yymmdd(values["insurancefromdt"].ToString()) + "'";
                 }
                 if (values.Contains("insurancedocfrom") || values.Contains("insurancedocto"))
                 {
@@ -400,7 +400,7 @@ namespace MsSqlDb
                     }
                     else if (values.Contains("insurancedocfrom"))
                     {
-                        sqlData = sqlData + " and assetinsurancedocdate <= '" + MSDataTier.yymmdd(values["insurancedocfrom"].ToString()) + "' ";
+                        sqlData = sqlData + " and assetinsurancedocdate >= '" + MSDataTier.yymmdd(values["insurancedocfrom"].ToString()) + "' ";
                     }
                 }
                 if (values.Contains("insurancepolicyno"))
@@ -583,7 +583,7 @@ namespace MsSqlDb
                     }
                     else if (values.Contains("amcdocfrom"))
                     {
-                        sqlData = sqlData + " and amcdocdate <= '" + MSDataTier.yymmdd(values["amcdocfrom"].ToString()) + "' ";
+                        sqlData = sqlData + " and amcdocdate >= '" + MSDataTier.yymmdd(values["amcdocfrom"].ToString()) + "' ";
                     }
                 }
                 if (values.Contains("amcfromdt") && values.Contains("amctodt"))
@@ -592,7 +592,7 @@ namespace MsSqlDb
                 }
                 else if (values.Contains("amcfromdt"))
                 {
-                    sqlData = sqlData + " and amcupto <= '" + MSDataTier.yymmdd(values["amcfromdt"].ToString()) + "' ";
+                    sqlData = sqlData + " and amcupto >= '" + MSDataTier.yymmdd(values["amcfromdt"].ToString()) + "' ";
                 }
                 if (values.Contains("commonfilterids"))
                 {
@@ -1249,7 +1249,7 @@ namespace MsSqlDb
                 if ((ds1.Tables["dtSchedule"].Rows.Count > 0) && (!groupColumn.Equals("")) && (repname.Contains("without")))
                 {
                     groupColumn = groupColumn.ToLower().Replace("_pid", "_fid");
-                    sqlPrevBalances = (sqlPrevBalances.Replace("###Field", " ifnull(" + groupColumn + ",0) as " + groupColumn)).Replace("###Group", " ifnull(" + groupColumn + ",0) ");
+                    sqlPrevBalances = (sqlPrevBalances.Replace("###Field", " isnull(" + groupColumn + ",0) as " + groupColumn)).Replace("###Group", " isnull(" + groupColumn + ",0) ");
                     dt = dtr.ExecuteDataTable(sqlPrevBalances, out dtr.Err);
                     if (dt != null)
                     {
@@ -1329,7 +1329,7 @@ namespace MsSqlDb
                     double prevdepEnd = 0;
                     prevdepEnd = C.Dbl(dr2["PrevDepAtStart"]) + C.Dbl(dr2["PrevDepForPeriod"]) - C.Dbl(dr2["PrevDepAdjust"]);
                     dr2["PrevDepAtEnd"] = prevdepEnd;
-                    dr2["PrevNetOpen"] = C.Dbl(dr2["PrevCostAtStart"]);
+                    dr2["PrevNetOpen"] = C.Dbl(dr2["PrevCostAtStart"]) - C.Dbl(dr2["PrevDepAtStart"]);
                     dr2["PrevNetClose"] = prevcostEnd - prevdepEnd;
                 }
                 else
