@@ -53,47 +53,47 @@ namespace MsSqlDb
             string typename = "";
             if (C.Str(htData["typename"]) == "Challan")
             {
-                typename = "(select 'Challan No '+ case when (assetrelocationchallanno is null) then '' else assetrelocationchallanno  end   as name from tbl_assetrelocation,tbl_assetrelocationdetails where assetrelocation_pid=assetrelocation_fid and assetrelocationdetail_pid=" + C.Str(htData["typeid"]) + " )";
+                typename = "(select 'Challan No '+ case when (assetrelocationchallanno is null) then '' else assetrelocationchallanno  end   as name from tbl_assetrelocation,tbl_assetrelocationdetails where assetrelocation_pid=assetrelocation_fid and assetrelocationdetail_pid='" + Esc(C.Str(htData["typeid"])) + "' )";
             }
             else if (C.Str(htData["typename"]) == "AssetCode")
             {
-                typename = "(select 'Asset Code  -' + case when (assetcode is null) then '' else assetcode  end  from tbl_assetdetails where assetdetail_pid=" + C.Str(htData["typeid"]) + ")";
+                typename = "(select 'Asset Code  -' + case when (assetcode is null) then '' else assetcode  end  from tbl_assetdetails where assetdetail_pid='" + Esc(C.Str(htData["typeid"])) + "')";
             }
             else if (C.Str(htData["typename"]) == "DiscardDesc")
             {
-                typename = "(select top 1 ('Discard date - '+case when (assetdiscarddate is null) then 'NA' else cast(assetdiscarddate as varchar)  end + ' Remarks - ' + case when (assetdiscardremarks is null) then '' else assetdiscardremarks  end) as disc from tbl_assetdiscard where assetdiscard_pid=" + C.Str(htData["typeid"]) + ")";
+                typename = "(select top 1 ('Discard date - '+case when (assetdiscarddate is null) then 'NA' else cast(assetdiscarddate as varchar)  end + ' Remarks - ' + case when (assetdiscardremarks is null) then '' else assetdiscardremarks  end) as disc from tbl_assetdiscard where assetdiscard_pid='" + Esc(C.Str(htData["typeid"])) + "')";
             }
             else if (C.Str(htData["typename"]) == "InsuranceDesc")
             {
-                typename = "(select top 1 ('Doc No - '+case when (assetinsurancedocno is null) then 'NA' else assetinsurancedocno end)as assetinsurancedocno  from tbl_assetinsurance where assetinsurance_pid=" + C.Str(htData["typeid"]) + " )";
+                typename = "(select top 1 ('Doc No - '+case when (assetinsurancedocno is null) then 'NA' else assetinsurancedocno end)as assetinsurancedocno  from tbl_assetinsurance where assetinsurance_pid='" + Esc(C.Str(htData["typeid"])) + "' )";
             }
             else if (C.Str(htData["typename"]) == "VerificationDesc")
             {
-                typename = "(SELECT top 1 ('Verification date - '+ case when (assetverificationdate is null) then 'NA' else cast(assetverificationdate as varchar)  end) FROM tbl_assetverification where  assetverification_pid=" + C.Str(htData["typeid"]) + " )";
+                typename = "(SELECT top 1 ('Verification date - '+ case when (assetverificationdate is null) then 'NA' else cast(assetverificationdate as varchar)  end) FROM tbl_assetverification where  assetverification_pid='" + Esc(C.Str(htData["typeid"])) + "' )";
             }
             else if (C.Str(htData["typename"]) == "AmcDesc")
             {
-                typename = "(select  top 1 ('Doc No -'+case when (amcdocno is null) then 'NA' else amcdocno end) as amcdocno from tbl_assetamc where assetamc_pid=" + C.Str(htData["typeid"]) + ")";
+                typename = "(select  top 1 ('Doc No -'+case when (amcdocno is null) then 'NA' else amcdocno end) as amcdocno from tbl_assetamc where assetamc_pid='" + Esc(C.Str(htData["typeid"])) + "')";
             }
             else if (C.Str(htData["typename"]) == "WriteOffDesc")
             {
-                typename = "(SELECT top 1('Date - '+case when (assetwriteoffdate is null) then 'NA' else cast(assetwriteoffdate as varchar)  end + ' Remarks - '+case when (assetwriteoffremarks is null) then 'NA' else assetwriteoffremarks end) as des FROM tbl_assetwriteoff  where assetwriteoff_pid=" + C.Str(htData["typeid"]) + " )";
+                typename = "(SELECT top 1('Date - '+case when (assetwriteoffdate is null) then 'NA' else cast(assetwriteoffdate as varchar)  end + ' Remarks - '+case when (assetwriteoffremarks is null) then 'NA' else assetwriteoffremarks end) as des FROM tbl_assetwriteoff  where assetwriteoff_pid='" + Esc(C.Str(htData["typeid"])) + "' )";
             }
             else if (C.Str(htData["typename"]) == "SaleDesc")
             {
-                typename = "(SELECT top 1 ('Sale Date - '+case when (assetsaledate is null) then 'NA' else cast(assetsaledate as varchar)  end+' Party Name - ' +case when (partyname is null) then 'NA' else partyname end) FROM tbl_assetsale,tbl_party where party_pid=party_fid  and assetsale_pid=" + C.Str(htData["typeid"]) + " )";
+                typename = "(SELECT top 1 ('Sale Date - '+case when (assetsaledate is null) then 'NA' else cast(assetsaledate as varchar)  end+' Party Name - ' +case when (partyname is null) then 'NA' else partyname end) FROM tbl_assetsale,tbl_party where party_pid=party_fid  and assetsale_pid='" + Esc(C.Str(htData["typeid"])) + "' )";
             }
             else if (C.Str(htData["typename"]) == "MarketValuationDesc")
             {
-                typename = "(SELECT top 1 ('Date - '+case when (assetmarketvaluationdate is null) then 'NA' else cast(assetmarketvaluationdate as varchar)  end+' Remarks - '+case when (assetmarketvaluationremarks is null) then 'NA' else assetmarketvaluationremarks end) FROM tbl_assetmarketvaluation where assetmarketvaluation_pid=" + C.Str(htData["typeid"]) + " )";
+                typename = "(SELECT top 1 ('Date - '+case when (assetmarketvaluationdate is null) then 'NA' else cast(assetmarketvaluationdate as varchar)  end+' Remarks - '+case when (assetmarketvaluationremarks is null) then 'NA' else assetmarketvaluationremarks end) FROM tbl_assetmarketvaluation where assetmarketvaluation_pid='" + Esc(C.Str(htData["typeid"])) + "' )";
             }
             else if (C.Str(htData["typename"]) == "Password")
             {
-                typename = "(SELECT top 1('User name - '+ case when (fname is null) then 'NA' else fname end+' '+case when (lname is null) then 'NA' else lname end )as name FROM tbl_usermaster where user_id_pk=" + C.Str(htData["typeid"]) + ")";
+                typename = "(SELECT top 1('User name - '+ case when (fname is null) then 'NA' else fname end+' '+case when (lname is null) then 'NA' else lname end )as name FROM tbl_usermaster where user_id_pk='" + Esc(C.Str(htData["typeid"])) + "')";
             }
             else if (C.Str(htData["typename"]) == "RelocationDesc")
             {
-                typename = "(select ('Relocation Date - '+case when (assetrelocationdate is null) then 'NA' else convert(varchar,assetrelocationdate,105)  end+' Challan No - '+case when (assetrelocationchallanno is null) then 'NA' else assetrelocationchallanno end ) as modtype from tbl_assetrelocation where assetrelocation_pid=" + C.Str(htData["typeid"]) + ")";
+                typename = "(select ('Relocation Date - '+case when (assetrelocationdate is null) then 'NA' else convert(varchar,assetrelocationdate,105)  end+' Challan No - '+case when (assetrelocationchallanno is null) then 'NA' else assetrelocationchallanno end ) as modtype from tbl_assetrelocation where assetrelocation_pid='" + Esc(C.Str(htData["typeid"])) + "')";
             }
             else
             {
