@@ -26,12 +26,12 @@ namespace MySqlDb
                     SQLString += @"
                              (
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
                              +
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
                              +
                              
                               IFNULL((SELECT IFNULL(cost,0) FROM tbl_assetcost WHERE assetdetail_fid=assetdetail_pid AND tbl_assetcost.book_fid='Book2'  LIMIT 1) +
@@ -62,12 +62,12 @@ namespace MySqlDb
                     SQLString += @"
                              (
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
                              +
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
                              +
                              
                               IFNULL((SELECT IFNULL(cost,0) FROM tbl_assetcost WHERE assetdetail_fid=assetdetail_pid AND tbl_assetcost.book_fid='Book2'  LIMIT 1) +
@@ -114,7 +114,7 @@ namespace MySqlDb
                               or tbl_assetdetails.serialno like  " + searchstr[j] + @"
                               or tbl_assetcost.cost like  " + searchstr[j] + @"
                               or tbl_assetdetails.barcode like " + searchstr[j] + @") ";
-                            if (j != searchstr.GetLength(0) - 1)
+                            if (Array.FindIndex(searchstr, j + 1, s => s != "") >= 0)
                             {
                                 searchcond = searchcond + " or ";
                             }
@@ -192,7 +192,7 @@ namespace MySqlDb
             for (int i = 0; i < dtl.Rows.Count; i++)
             {
                 loc = dtl.Rows[i]["location_fid"].ToString();
-                if (!loc1.Contains(loc) || loc1 == "0")
+                if (!Array.Exists(loc1.Split(','), s => s.Trim().Trim('\'') == loc) || loc1 == "0")
                 {
                     DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this AMC.", dtr.Err);
                     return 0;
