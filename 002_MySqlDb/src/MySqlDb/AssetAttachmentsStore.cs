@@ -100,10 +100,10 @@ namespace MySqlDb
             AssetAttachments aa = (AssetAttachments)o;
             uni = "0424";
             strSql = "update tbl_assetattachments" +
-                                  " set attachmentname='" + aa.AttachmentName +
-                                  "',attachmentdescription='" + aa.AttachmentDescription +
+                                  " set attachmentname='" + MySqlHelper.EscapeString(C.Str(aa.AttachmentName)) +
+                                  "',attachmentdescription='" + MySqlHelper.EscapeString(C.Str(aa.AttachmentDescription)) +
                                   "',isemebededinDB='" + aa.IsEmebededinDB +
-                                  "',attachmentfilepath='" + aa.AttachmentFilePath +
+                                  "',attachmentfilepath='" + MySqlHelper.EscapeString(C.Str(aa.AttachmentFilePath)) +
                                   "' where attachment_pid='" + aa.AttachmentID + "'";
 
             int i = dtr.UpdateDB(strSql, out dtr.Err);
