@@ -107,12 +107,12 @@ namespace MySqlDb
                 string q = "";
                 if (Conversion.C.Bool(c[0].IsWip))
                 {
-                    q = " update tbl_assetcost set cost=Cost-(select sum(amount) from tbl_assetcostbreakup where  assetdetail_fid=" + c[0].Assetdetailid + " and ifnull(iswip,0)=1 and  company_fid=" + Users.CompanyId + ") where assetdetail_fid=" + c[0].Assetdetailid + " and company_fid=" + Users.CompanyId + ";";
+                    q = " update tbl_assetcost set cost=Cost-(select ifnull(sum(amount),0) from tbl_assetcostbreakup where  assetdetail_fid=" + c[0].Assetdetailid + " and ifnull(iswip,0)=1 and  company_fid=" + Users.CompanyId + ") where assetdetail_fid=" + c[0].Assetdetailid + " and company_fid=" + Users.CompanyId + ";";
                     for (int i = 0; i < c.Length; i++)
                     {
                         q = q + " update tbl_assetcostbreakup set details='" + c[i].Description + "', amount=" + c[i].Amount + ",isWip=" + Conversion.C.Int(c[i].IsWip) + " where  costbreakup_pid=" + c[i].Costbreakupid + ";";
                     }
-                    q = q + " update tbl_assetcost set cost=Cost+(select sum(amount) from tbl_assetcostbreakup where  assetdetail_fid=" + c[0].Assetdetailid + " and ifnull(iswip,0)=1 and company_fid=" + Users.CompanyId + ") where assetdetail_fid=" + c[0].Assetdetailid + " and company_fid=" + Users.CompanyId + ";";
+                    q = q + " update tbl_assetcost set cost=Cost+(select ifnull(sum(amount),0) from tbl_assetcostbreakup where  assetdetail_fid=" + c[0].Assetdetailid + " and ifnull(iswip,0)=1 and company_fid=" + Users.CompanyId + ") where assetdetail_fid=" + c[0].Assetdetailid + " and company_fid=" + Users.CompanyId + ";";
                 }
                 else
                 {
