@@ -71,7 +71,7 @@ namespace MySqlDb
                                 term + " or tbl_assetdetails.assetcode like  " + term + " or tbl_assetdetails.assetcode1 like  " + term +
                                 " or tbl_assetdetails.serialno like  " + term + " or tbl_assetcost.cost like  " + term +
                                 " or tbl_assetdetails.barcode like " + term + ") ";
-                            if (i != str.GetLength(0) - 1)
+                            if (Array.FindIndex(str, i + 1, x => x != "") >= 0)
                             {
                                 t += " or ";
                             }
@@ -127,7 +127,7 @@ namespace MySqlDb
                 }
                 else if (list.Contains("discardfrom"))
                 {
-                    mstrsql = mstrsql + " and assetdiscarddate <= '" + DataTier.yymmdd(list["discardfrom"].ToString()) + "' ";
+                    mstrsql = mstrsql + " and assetdiscarddate >= '" + DataTier.yymmdd(list["discardfrom"].ToString()) + "' ";
                 }
                 mstrsql += "  group by assetdiscard_pid order by assetdiscarddate";
             }
@@ -150,6 +150,16 @@ namespace MySqlDb
         }
 
         /// <summary>
+        /// Escapes the backslashes of text for use inside a quoted string literal (the field's getter doubles its quotes).
+        /// </summary>
+        private static string SqlText(string value)
+        {
+            if (value == null)
+                return "";
+            return value.Replace("\\", "\\\\");
+        }
+
+        /// <summary>
         /// Method Insert Data
         /// </summary>
         public override int InsertData(object o)
@@ -164,7 +174,7 @@ namespace MySqlDb
 
             uni = "0081";
             string mSqlcomm = "insert into tbl_assetdiscard(assetdiscarddate, assetdiscardremarks, company_fid) values (" +
-                              assetdiscarddate + ", '" + assetdiscard.AssetDiscardRemarks + "', " + Users.CompanyId + ")";
+                              assetdiscarddate + ", '" + SqlText(assetdiscard.AssetDiscardRemarks) + "', " + Users.CompanyId + ")";
             Hashtable hlDb = new Hashtable();
             hlDb["s_query"] = mSqlcomm;
             Hashtable hlOut = new Hashtable();
@@ -199,7 +209,7 @@ namespace MySqlDb
                 assetdiscarddate = "'" + DataTier.yymmdd(assetdiscarddate) + "'";
 
             uni = "0085";
-            sqlcommupdate = "update tbl_assetdiscard set assetdiscardremarks='" + assetdiscard.AssetDiscardRemarks +
+            sqlcommupdate = "update tbl_assetdiscard set assetdiscardremarks='" + SqlText(assetdiscard.AssetDiscardRemarks) +
                 "',assetdiscarddate=" + assetdiscarddate + ",company_fid='" + Users.CompanyId + "' where assetdiscard_pid='" + assetdiscard.AssetDiscard_Pid + "'";
             int intDbResult = dtr.UpdateDB(sqlcommupdate, out dtr.Err);
             if (intDbResult > 0)
