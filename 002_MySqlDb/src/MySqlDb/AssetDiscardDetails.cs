@@ -61,6 +61,9 @@ namespace MySqlDb
                    }
                }
 
+               if (whereclause.EndsWith(" or "))
+                   whereclause = whereclause.Substring(0, whereclause.Length - 4);
+
                if (whereclause != "")
                    strQry = strQry + " and (" + whereclause + ")";
 
@@ -210,7 +213,7 @@ namespace MySqlDb
            {
                strlocation = dt.Rows[i]["location_fid"].ToString();
 
-               if (!validlocations.Contains(strlocation) || validlocations == "0")
+               if (!Array.Exists(validlocations.Split(','), l => l.Trim(' ', '\'') == strlocation) || validlocations == "0")
                {
                    DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Discard.", dtr.Err);
 
