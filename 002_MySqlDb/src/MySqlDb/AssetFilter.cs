@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using DAL;
 using System.Collections;
+using System.Text.RegularExpressions;
 namespace MySqlDb
 {
     public class AssetFilter : FamsData
@@ -48,14 +49,14 @@ namespace MySqlDb
             {
                 if (Conversion.C.Str(objht["Filtertype"]) == "periodswise")
                 {
-                    str = str + filter + "( ( currAssetCategory_Fid in (" + strs[0].Substring(strs[0].LastIndexOf("|") + 1) + "))" +
-                                " or ( subcategory_fid in (" + strs[0].Substring(strs[0].LastIndexOf("|") + 1) + " ))" +
+                    str = str + filter + "( ( currAssetCategory_Fid in (" + InList(strs[0].Substring(strs[0].LastIndexOf("|") + 1)) + "))" +
+                                " or ( subcategory_fid in (" + InList(strs[0].Substring(strs[0].LastIndexOf("|") + 1)) + " ))" +
                                 " )";
                 }
                 else
                 {
-                    str = str + filter + "( ( assetcategory_fid in (" + strs[0].Substring(strs[0].LastIndexOf("|") + 1) + "))" +
-                                " or ( subcategory_fid in (" + strs[0].Substring(strs[0].LastIndexOf("|") + 1) + " ))" +
+                    str = str + filter + "( ( assetcategory_fid in (" + InList(strs[0].Substring(strs[0].LastIndexOf("|") + 1)) + "))" +
+                                " or ( subcategory_fid in (" + InList(strs[0].Substring(strs[0].LastIndexOf("|") + 1)) + " ))" +
                                 " )";
                 }
             }
@@ -63,11 +64,11 @@ namespace MySqlDb
             {
                 if (Conversion.C.Str(objht["Filtertype"]) == "periodswise")
                 {
-                    str = str + filter + " currlocation_fid in (" + strs[1].Substring(strs[1].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " currlocation_fid in (" + InList(strs[1].Substring(strs[1].LastIndexOf("|") + 1)) + ")";
                 }
                 else
                 {
-                    str = str + filter + " location_fid in (" + strs[1].Substring(strs[1].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " location_fid in (" + InList(strs[1].Substring(strs[1].LastIndexOf("|") + 1)) + ")";
                 }
             }
             else
@@ -78,27 +79,27 @@ namespace MySqlDb
             {
                 if (Conversion.C.Str(objht["Filtertype"]) == "periodswise")
                 {
-                    str = str + filter + " currCostcenter_fid in (" + strs[2].Substring(strs[2].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " currCostcenter_fid in (" + InList(strs[2].Substring(strs[2].LastIndexOf("|") + 1)) + ")";
                 }
                 else
                 {
-                    str = str + filter + " costcenter_fid in (" + strs[2].Substring(strs[2].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " costcenter_fid in (" + InList(strs[2].Substring(strs[2].LastIndexOf("|") + 1)) + ")";
                 }
             }
             if (strs[3].Contains("|"))
             {
                 if (Conversion.C.Str(objht["Filtertype"]) == "periodswise")
                 {
-                    str = str + filter + " currDepartment_fid in (" + strs[3].Substring(strs[3].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " currDepartment_fid in (" + InList(strs[3].Substring(strs[3].LastIndexOf("|") + 1)) + ")";
                 }
                 else
                 {
-                    str = str + filter + " department_fid in (" + strs[3].Substring(strs[3].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " department_fid in (" + InList(strs[3].Substring(strs[3].LastIndexOf("|") + 1)) + ")";
                 }
             }
             if (strs[4].Contains("|"))
             {
-                str = str + filter + " block_fid in (" + strs[4].Substring(strs[4].LastIndexOf("|") + 1) + ")";
+                str = str + filter + " block_fid in (" + InList(strs[4].Substring(strs[4].LastIndexOf("|") + 1)) + ")";
             }
             if (strs[5].Contains("|"))
             {
@@ -108,13 +109,14 @@ namespace MySqlDb
                 {
                     if (postquerys[i] != "")
                     {
-                        postquery = postquery + " ( tbl_assetdetails.assetdetaildescription like " + postquerys[i] + " or tbl_assetdetails.assetcode like  " + postquerys[i] + " or tbl_assetdetails.assetcode1 like  " + postquerys[i] + " or tbl_assetcost.cost like  " + postquerys[i] + " or tbl_assetdetails.barcode like " + postquerys[i] + ") ";
-                        detailpostquery = detailpostquery + " ( assetdescription like " + postquerys[i] + ")";
-                        if (i != postquerys.GetLength(0) - 1)
+                        if (postquery != "")
                         {
                             postquery = postquery + " or ";
                             detailpostquery = detailpostquery + " or ";
                         }
+                        string term = SqlValue(postquerys[i].Trim());
+                        postquery = postquery + " ( tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " + term + " or tbl_assetdetails.assetcode1 like  " + term + " or tbl_assetcost.cost like  " + term + " or tbl_assetdetails.barcode like " + term + ") ";
+                        detailpostquery = detailpostquery + " ( assetdescription like " + term + ")";
                     }
                 }
                 if (postquery != "" || detailpostquery != "")
@@ -150,61 +152,61 @@ namespace MySqlDb
             }
             if (strs[7].Contains("|"))
             {
-                str = str + filter + " assettype_fid in (" + strs[7].Substring(strs[7].LastIndexOf("|") + 1) + ")";
+                str = str + filter + " assettype_fid in (" + InList(strs[7].Substring(strs[7].LastIndexOf("|") + 1)) + ")";
             }
             if (strs[8].Contains("|"))
             {
-                str = str + filter + " ownershiptype_fid in (" + strs[8].Substring(strs[8].LastIndexOf("|") + 1) + ")";
+                str = str + filter + " ownershiptype_fid in (" + InList(strs[8].Substring(strs[8].LastIndexOf("|") + 1)) + ")";
             }
             if (strs[9].Contains("|"))
             {
-                str = str + filter + " inwardtype_fid in (" + strs[9].Substring(strs[9].LastIndexOf("|") + 1) + ")";
+                str = str + filter + " inwardtype_fid in (" + InList(strs[9].Substring(strs[9].LastIndexOf("|") + 1)) + ")";
             }
             if (strs[10].Contains("|"))
             {
                 if (Conversion.C.Str(objht["Filtertype"]) == "periodswise")
                 {
-                    str = str + filter + " currAssetuser_fid in (" + strs[10].Substring(strs[10].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " currAssetuser_fid in (" + InList(strs[10].Substring(strs[10].LastIndexOf("|") + 1)) + ")";
                 }
                 else
                 {
-                    str = str + filter + " assetuser_fid in (" + strs[10].Substring(strs[10].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " assetuser_fid in (" + InList(strs[10].Substring(strs[10].LastIndexOf("|") + 1)) + ")";
                 }
             }
             if (strs[11].Contains("|"))
             {
                 if (Conversion.C.Str(objht["Filtertype"]) == "periodswise")
                 {
-                    str = str + filter + " currCustodian_fid in (" + strs[11].Substring(strs[11].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " currCustodian_fid in (" + InList(strs[11].Substring(strs[11].LastIndexOf("|") + 1)) + ")";
                 }
                 else
                 {
-                    str = str + filter + " custodian_fid in (" + strs[11].Substring(strs[11].LastIndexOf("|") + 1) + ")";
+                    str = str + filter + " custodian_fid in (" + InList(strs[11].Substring(strs[11].LastIndexOf("|") + 1)) + ")";
                 }
             }
             if (strs[12].Contains("|"))
             {
-                str = str + filter + " manufacturer_fid in (" + strs[12].Substring(strs[12].LastIndexOf("|") + 1) + ")";
+                str = str + filter + " manufacturer_fid in (" + InList(strs[12].Substring(strs[12].LastIndexOf("|") + 1)) + ")";
             }
             if (strs[13].Contains("|"))
             {
-                str = str + filter + " assetdetail_pid in (select assetdetail_fid from tbl_assetvouchers where company_fid = '" + Users.CompanyId + "' and vouchervendor_fid in (" + strs[13].Substring(strs[13].LastIndexOf("|") + 1) + "))";
+                str = str + filter + " assetdetail_pid in (select assetdetail_fid from tbl_assetvouchers where company_fid = '" + Users.CompanyId + "' and vouchervendor_fid in (" + InList(strs[13].Substring(strs[13].LastIndexOf("|") + 1)) + "))";
             }
             if (strs[14].Contains("|"))
             {
-                str = str + filter + " assetdetail_pid in (select assetdetail_fid from tbl_assetamc,tbl_assetamcdetails where assetamc_pid = assetamc_fid and tbl_assetamcdetails.company_fid = '" + Users.CompanyId + "' and serviceprovider_fid in (" + strs[14].Substring(strs[14].LastIndexOf("|") + 1) + "))";
+                str = str + filter + " assetdetail_pid in (select assetdetail_fid from tbl_assetamc,tbl_assetamcdetails where assetamc_pid = assetamc_fid and tbl_assetamcdetails.company_fid = '" + Users.CompanyId + "' and serviceprovider_fid in (" + InList(strs[14].Substring(strs[14].LastIndexOf("|") + 1)) + "))";
             }
             if (strs[15].Contains("|"))
             {
-                str = str + filter + " assetdetail_pid in (select assetdetail_fid from tbl_assetinsurance,tbl_assetinsurancedetails where assetinsurance_pid = assetinsurance_fid and tbl_assetinsurancedetails.company_fid = '" + Users.CompanyId + "' and insuranceauthority_fid in (" + strs[15].Substring(strs[15].LastIndexOf("|") + 1) + "))";
+                str = str + filter + " assetdetail_pid in (select assetdetail_fid from tbl_assetinsurance,tbl_assetinsurancedetails where assetinsurance_pid = assetinsurance_fid and tbl_assetinsurancedetails.company_fid = '" + Users.CompanyId + "' and insuranceauthority_fid in (" + InList(strs[15].Substring(strs[15].LastIndexOf("|") + 1)) + "))";
             }
             if (strs[19].Contains("|"))
             {
-                str = str + filter + " assetdetail_pid in (select assetdetail_pid from tbl_assets,tbl_assetdetails where asset_pid = asset_fid and tbl_assets.company_fid = '" + Users.CompanyId + "' and assetdetail_pid in (" + strs[19].Substring(strs[19].LastIndexOf("|") + 1) + "))";
+                str = str + filter + " assetdetail_pid in (select assetdetail_pid from tbl_assets,tbl_assetdetails where asset_pid = asset_fid and tbl_assets.company_fid = '" + Users.CompanyId + "' and assetdetail_pid in (" + InList(strs[19].Substring(strs[19].LastIndexOf("|") + 1)) + "))";
             }
             if (strs[20].Contains("|"))
             {
-                str = str + filter + " assetgroup_fid in (" + strs[20].Substring(strs[20].LastIndexOf("|") + 1) + ")";
+                str = str + filter + " assetgroup_fid in (" + InList(strs[20].Substring(strs[20].LastIndexOf("|") + 1)) + ")";
             }
             if (strs[16].Contains("|"))
             {
@@ -369,6 +371,19 @@ namespace MySqlDb
                 str = str + filter + postquery22;
             }
             return str;
+        }
+        private static string InList(string list)
+        {
+            string[] items = list.Split(',');
+            for (int k = 0; k < items.Length; k++)
+                items[k] = SqlValue(items[k].Trim());
+            return string.Join(",", items);
+        }
+        private static string SqlValue(string v)
+        {
+            if (Regex.IsMatch(v, @"^-?\d+(\.\d+)?$")) return v;
+            if (v.Length >= 2 && v.StartsWith("'") && v.EndsWith("'")) v = v.Substring(1, v.Length - 2).Replace("''", "'");
+            return "'" + v.Replace("\\", "\\\\").Replace("'", "''") + "'";
         }
         public override System.Object SelectObject(System.Object o)
         {
