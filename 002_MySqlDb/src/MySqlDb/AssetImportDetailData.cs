@@ -53,6 +53,8 @@ namespace MySqlDb
                 for (int i = 0; i < Data.GetLength(0); i++)
                 {
 
+                    if (Data[i] == null)
+                        continue;
                     AssetColumn = SqlColumn(Data[i].Split('|')[0]);
                     AssetVal = SqlText(Data[i].Split('|')[1]);
                     remarks = SqlText(Data[i].Split('|')[2]);
