@@ -16,6 +16,26 @@ namespace MySqlDb
 		
 		private DataTier dtr = new DataTier();
 		private string uni = "";
+
+		private static string IdList(string ids)
+		{
+			string res = "";
+			foreach (string part in ids.Split(','))
+			{
+				long v;
+				if (long.TryParse(part.Trim().Trim('\''), out v))
+					res += (res == "" ? "" : ",") + v;
+			}
+			return res == "" ? "NULL" : res;
+		}
+
+		private static string LikeLiteral(string term)
+		{
+			string t = term.Trim();
+			if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
+				t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
+			return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
+		}
 		#endregion
 	
 		#region Methods
@@ -57,7 +77,7 @@ namespace MySqlDb
 			for(int j=0;j<dt.Rows.Count;j++)
 			{
 				pk = dt.Rows[j]["location_fid"].ToString();
-				if(!auth.Contains(pk) || auth == "0")
+				if(Array.IndexOf(auth.Replace(" ","").Replace("'","").Split(','), pk) < 0 || auth == "0")
 				{
 					DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Insurance.", dtr.Err);
 					return 0;
@@ -97,12 +117,12 @@ namespace MySqlDb
                     sql+=@"
                              (
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
                              +
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
                              +
                              
                               IFNULL((SELECT IFNULL(cost,0) FROM tbl_assetcost WHERE assetdetail_fid=assetdetail_pid AND tbl_assetcost.book_fid='Book2'  LIMIT 1) +
@@ -135,12 +155,12 @@ namespace MySqlDb
                     sql += @"
                              (
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
                              +
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
+                             (SELECT IFNULL(sum(assetwriteoffvalue),0) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
                              +
                              
                               IFNULL((SELECT IFNULL(cost,0) FROM tbl_assetcost WHERE assetdetail_fid=assetdetail_pid AND tbl_assetcost.book_fid='Book2'  LIMIT 1) +
@@ -160,7 +180,7 @@ namespace MySqlDb
                             " left join tbl_assetcost on tbl_assetcost.assetdetail_fid=assetdetail_pid and book_fid='book2' left join tbl_assetcategory on assetcategory_pid=assetcategory_fid " +
 							" where tbl_assets.company_fid = '" + Users.CompanyId + "'" +
 							"and assetdetail_pid not in (select assetdetail_fid from tbl_assetinsurancedetails where assetinsurance_fid = '" + spl[0] + "') " +
-							"and assetdetail_pid in (" + spl[2] + ")" +
+							"and assetdetail_pid in (" + IdList(spl[2]) + ")" +
 							"and assetdetail_pid not in (select assetdetail_fid from tbl_assetdiscard,tbl_assetdiscarddetails where assetdiscard_pid=assetdiscard_fid and assetdiscarddate <= (select assetinsurancedocdate from tbl_assetinsurance where assetinsurance_pid='" + spl[0] + "')) " +
                             "and assetdetail_pid not in (select assetdetail_fid from tbl_assetsale,tbl_assetsaledetails where assetsale_pid=assetsale_fid and assetsaledate <= (select assetinsurancedocdate from tbl_assetinsurance where assetinsurance_pid='" + spl[0] + "')) " +
 							" and assetdetail_pid in (select assetdetail_pid from tbl_assetdetails,tbl_assets where asset_pid=asset_fid and location_fid in (" + Users.Locations + "))";
@@ -178,8 +198,9 @@ namespace MySqlDb
 					{
 						if(areasrch[l] != "")
 						{
-							srchassets += "  (tbl_assets.assetdescription like " + areasrch[l] + " or tbl_assetdetails.assetdetaildescription like " + areasrch[l] + " or tbl_assetdetails.assetcode like  " + areasrch[l] + " or tbl_assetdetails.assetcode1 like  " + areasrch[l] + " or tbl_assetdetails.serialno like  " + areasrch[l] + " or tbl_assetcost.cost like  " + areasrch[l] + " or tbl_assetdetails.barcode like " + areasrch[l] + ") ";
-							if(l!=areasrch.GetLength(0)-1)
+							string lit = LikeLiteral(areasrch[l]);
+							srchassets += "  (tbl_assets.assetdescription like " + lit + " or tbl_assetdetails.assetdetaildescription like " + lit + " or tbl_assetdetails.assetcode like  " + lit + " or tbl_assetdetails.assetcode1 like  " + lit + " or tbl_assetdetails.serialno like  " + lit + " or tbl_assetcost.cost like  " + lit + " or tbl_assetdetails.barcode like " + lit + ") ";
+							if(Array.FindIndex(areasrch, l + 1, s => s != "") >= 0)
 							{
 								srchassets = srchassets + " or " ;
 							}
