@@ -32,8 +32,8 @@ namespace MySqlDb
             uni = "0181";
             string qry = "insert into tbl_assetmarketvaluation(assetmarketvaluationdate, assetmarketvaluationremarks,"+
             "assetmarketvaluationdoneby, book_fid,company_fid) values (" + s + ", '" +
-            value.AssetMarketValuationRemarks + "','" +
-            value.AssetMarketValuationDoneBy + "','" + value.Book_Fid + "', " + Users.CompanyId + ")";
+            value.AssetMarketValuationRemarks.Replace("\\", "\\\\") + "','" +
+            value.AssetMarketValuationDoneBy.Replace("\\", "\\\\") + "','" + value.Book_Fid + "', " + Users.CompanyId + ")";
 
             System.Collections.Hashtable hs_input = new System.Collections.Hashtable();
             hs_input["s_query"] = qry;
@@ -125,7 +125,7 @@ namespace MySqlDb
                                     " or tbl_assetdetails.barcode like "+ term+
                                     ") ";
                                
-                                if (i != arr.GetLength(0) - 1)
+                                if (Array.FindIndex(arr, i + 1, s => s != "") >= 0)
                                 {
                                     filtering = filtering + " or ";
                                 }
@@ -157,7 +157,7 @@ namespace MySqlDb
                     }
                     else if (hs.Contains("marketvaluationfrom"))
                     {
-                        qry += " and assetmarketvaluationdate <= '" + DataTier.yymmdd(hs["marketvaluationfrom"].ToString()) + "' ";
+                        qry += " and assetmarketvaluationdate >= '" + DataTier.yymmdd(hs["marketvaluationfrom"].ToString()) + "' ";
                     }
 
                     qry += " group by assetmarketvaluation_pid order by assetmarketvaluationdate";
@@ -218,11 +218,11 @@ namespace MySqlDb
             FieldNames.AssetMarketValuation value = (FieldNames.AssetMarketValuation)o;
             string val = value.AssetMarketValuationDate;
             string s = null;
-            if (val == null) { s = null; } else { s = "'" + DataTier.yymmdd(val) + "'"; }
+            if (val == null || val == "") { s = "null"; } else { s = "'" + DataTier.yymmdd(val) + "'"; }
 
             string qry = "update tbl_assetmarketvaluation set assetmarketvaluationdate=" + s + ", assetmarketvaluationremarks='" +
-                value.AssetMarketValuationRemarks + "',assetmarketvaluationdoneby='" +
-                value.AssetMarketValuationDoneBy + "', company_fid='" + Users.CompanyId +
+                value.AssetMarketValuationRemarks.Replace("\\", "\\\\") + "',assetmarketvaluationdoneby='" +
+                value.AssetMarketValuationDoneBy.Replace("\\", "\\\\") + "', company_fid='" + Users.CompanyId +
                 "'  where assetmarketvaluation_pid='" + value.AssetMarketValuation_Pid + "'";
 
             int res = dtr.UpdateDB(qry, out dtr.Err);
