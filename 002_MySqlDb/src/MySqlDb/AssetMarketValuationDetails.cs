@@ -18,6 +18,10 @@ namespace MySqlDb
         #region Select
         DAL.DataTier dtr = new DAL.DataTier();
         private string uni = "";
+        private static string IdList(object ids)
+        {
+            return string.Join(",", Conversion.C.Str(ids).Split(',').Select(s => Conversion.C.Int(s.Trim()).ToString()).ToArray());
+        }
         public override DataTable SelectData(Object o)
         {
             string[] sTemp = o.ToString().Split('|');
@@ -47,6 +51,8 @@ namespace MySqlDb
                 else
                 {
                     uni = "0202";
+                    sTemp[0] = Conversion.C.Int(sTemp[0]).ToString();
+                    sTemp[2] = IdList(sTemp[2]);
                     strSQL = @"select asset_pid,assetdescription,assetdetail_pid,assetcode,assetcode1,barcode,assetdetaildescription,
 
                            coalesce((select sum(round(assetwriteoffvalue/1,2))*-1 from tbl_assetwriteoff inner join tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid where type='W' and (assetdetail_fid= assetdetail_pid or tbl_assetwriteoffdetails.assetdetail_fid in (select assetdetail_pid from tbl_assetdetails as  tblad  where parentid=tbl_assetdetails.assetdetail_pid))),0)
@@ -76,7 +82,7 @@ namespace MySqlDb
                                 + " or tbl_assetdetails.assetdetaildescription like " + spSTr[i] + " or tbl_assetdetails.assetcode like  " 
                                 + spSTr[i] + " or tbl_assetdetails.assetcode1 like  " + spSTr[i]
                                 + " or tbl_assetcost.cost like  " + spSTr[i] + " or tbl_assetdetails.barcode like " + spSTr[i] + ") ";
-                            if (i != spSTr.GetLength(0) - 1)
+                            if (spSTr.Skip(i + 1).Any(s => s != ""))
                             {
                                 SearchString += " or ";
                             }
@@ -112,7 +118,7 @@ namespace MySqlDb
                 strSQL = "select * from tbl_books "
                 + " join tbl_periods on tbl_periods.book_fid=book_pid and tbl_periods.company_fid=" + Users.CompanyId
                 + " join tbl_subperiods on period_pid=period_fid where "
-                + "  tbl_periods.company_fid=" + Users.CompanyId + " and book_pid='" + Conversion.C.Str(ht["BookID"])
+                + "  tbl_periods.company_fid=" + Users.CompanyId + " and book_pid='" + MySqlHelper.EscapeString(Conversion.C.Str(ht["BookID"]))
                 + "' and subperiodfrom <=" + DateOfValuation + " and subperiodto>=" + DateOfValuation
                 + " order by book_pid,subperiodfrom";
             }
@@ -187,8 +193,8 @@ namespace MySqlDb
                 for (int i = 1; i < assetdetailssize - 1; i++)
                 {
                     strSQL = strSQL + "insert into tbl_assetmarketvaluationdetails(assetmarketvaluation_fid, assetdetail_fid, company_fid) select " + avnumber
-                        + ",assetdetail_pid," + Users.CompanyId + " from tbl_assetdetails where assetdetail_pid=" + assetdetails[i].ToString()
-                        + " or parentid = " + assetdetails[i].ToString() + ";";
+                        + ",assetdetail_pid," + Users.CompanyId + " from tbl_assetdetails where assetdetail_pid=" + Conversion.C.Int(assetdetails[i])
+                        + " or parentid = " + Conversion.C.Int(assetdetails[i]) + ";";
                 }
                 strSQL = strSQL.Trim(new char[] { ' ', ';' });
                 int i1 = dtr.UpdateDB(strSQL, out dtr.Err);
@@ -212,14 +218,14 @@ namespace MySqlDb
         {
             Hashtable ht1 = (Hashtable)o;
 
-            string strSQRYS = "select distinct location_fid from tbl_assets,tbl_assetdetails where asset_pid = asset_fid and assetdetail_pid in (" + Conversion.C.Str(ht1["AssetDetail_Fid"]) + ")";
+            string strSQRYS = "select distinct location_fid from tbl_assets,tbl_assetdetails where asset_pid = asset_fid and assetdetail_pid in (select assetdetail_fid from tbl_assetmarketvaluationdetails where assetmarketvaluationdetails_pid in (" + IdList(ht1["AssetMarketValuationDetails_Pid"]) + "))";
             DataTable dtsqry = dtr.ExecuteDataTable(strSQRYS, out dtr.Err);
             string sl = "";
             string locid = Users.Locations;
             for (int i = 0; i < dtsqry.Rows.Count; i++)
             {
                 sl = dtsqry.Rows[i]["location_fid"].ToString();
-                if (!locid.Contains(sl) || locid == "0")
+                if (!locid.Split(',').Select(x => x.Trim().Trim('\'')).Contains(sl.Trim()) || locid == "0")
                 {
                     DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Market Valuation.", dtr.Err);
                     return 0;
@@ -228,7 +234,7 @@ namespace MySqlDb
             uni = "0205";
             string strSQL = "delete from tbl_assetmarketvaluationdetails where assetdetail_fid in ( select assetdetail_pid from "
                 + "(select assetdetail_pid from tbl_assetmarketvaluationdetails join tbl_Assetdetails on assetdetail_fid=if(parentid>0,parentid,assetdetail_pid) where  assetmarketvaluationdetails_pid in (" 
-                + Conversion.C.Str(ht1["AssetMarketValuationDetails_Pid"]) + ")) as tbl)"
+                + IdList(ht1["AssetMarketValuationDetails_Pid"]) + ")) as tbl)"
                 + " and assetmarketvaluation_fid =" + Conversion.C.Int(ht1["AssetMarketValuation_Fid"]);
             int i1 = dtr.UpdateDB(strSQL, out dtr.Err);
             if (i1 > 0)
