@@ -31,7 +31,7 @@ namespace MySqlDb
                 sDate = "'" + DAL.DataTier.yymmdd(date_val) + "'";
             }
 
-            string query = "insert into tbl_assetrelocation(assetrelocationdate, assetrelocationchallanno, assetrelocationtransport, assetrelocationremarks, company_fid) values (" + sDate + ", '" + fn.AssetRelocationChallanNo + "', '" + fn.AssetRelocationTransport + "', '" + fn.AssetRelocationRemarks + "', " + Users.CompanyId + ")";
+            string query = "insert into tbl_assetrelocation(assetrelocationdate, assetrelocationchallanno, assetrelocationtransport, assetrelocationremarks, company_fid) values (" + sDate + ", '" + fn.AssetRelocationChallanNo.Replace("\\", "\\\\") + "', '" + fn.AssetRelocationTransport.Replace("\\", "\\\\") + "', '" + fn.AssetRelocationRemarks.Replace("\\", "\\\\") + "', " + Users.CompanyId + ")";
 
             Hashtable val_in = new Hashtable();
             val_in["s_query"] = query;
@@ -99,7 +99,7 @@ namespace MySqlDb
             {
                 sDate = "'" + DAL.DataTier.yymmdd(date_val) + "'";
             }
-            string query = "update tbl_assetrelocation set assetrelocationdate=" + sDate + ", assetrelocationchallanno='" + fn.AssetRelocationChallanNo + "', assetrelocationtransport='" + fn.AssetRelocationTransport + "', assetrelocationremarks='" + fn.AssetRelocationRemarks + "', company_fid='" + Users.CompanyId + "'  where assetrelocation_pid='" + fn.AssetRelocation_Pid + "'";
+            string query = "update tbl_assetrelocation set assetrelocationdate=" + sDate + ", assetrelocationchallanno='" + fn.AssetRelocationChallanNo.Replace("\\", "\\\\") + "', assetrelocationtransport='" + fn.AssetRelocationTransport.Replace("\\", "\\\\") + "', assetrelocationremarks='" + fn.AssetRelocationRemarks.Replace("\\", "\\\\") + "', company_fid='" + Users.CompanyId + "'  where assetrelocation_pid='" + fn.AssetRelocation_Pid + "'";
 
             int r = dtr.UpdateDB(query, out dtr.Err);
             if (r > 0)
@@ -196,7 +196,7 @@ namespace MySqlDb
                     }
                     else if (htFilter.Contains("relocationfrom"))
                     {
-                        query = query + " and assetrelocationdate <= '" + DAL.DataTier.yymmdd(htFilter["relocationfrom"].ToString()) + "' ";
+                        query = query + " and assetrelocationdate >= '" + DAL.DataTier.yymmdd(htFilter["relocationfrom"].ToString()) + "' ";
                     }
                     query += " order by assetrelocationdate";
                 }
