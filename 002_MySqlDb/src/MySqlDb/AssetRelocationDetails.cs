@@ -146,7 +146,8 @@ namespace MySqlDb
                 reptQuery = reptQuery.Substring(0, reptQuery.Length - 1);
 
             int result = dtr.UpdateDB(query, out dtr.Err);
-            dtr.UpdateDB(reptQuery, out dtr.Err);
+            if (result > 0)
+                dtr.UpdateDB(reptQuery, out dtr.Err);
             if (result > 0)
             {
                 DisplayMessage.ShowMessage(1, "Asset were successfully relocated.", dtr.Err);
