@@ -83,7 +83,7 @@ namespace MySqlDb
                 if (opt[1] == "detailid")
                 {
                     uni = "0262";
-                    strQry = "select * from tbl_assetsale,tbl_party where party_pid=party_fid and tbl_assetsale.company_fid='" + Users.CompanyId + "' and assetsale_pid='" + opt[0] + "'";
+                    strQry = "select * from tbl_assetsale,tbl_party where party_pid=party_fid and tbl_assetsale.company_fid='" + Users.CompanyId + "' and assetsale_pid='" + SqlText(opt[0]) + "'";
                 }
                 else if (opt[1] == "all")
                 {
@@ -129,6 +129,10 @@ namespace MySqlDb
                                 CodeStr = CodeStr + " or ";
                             }
                         }
+                    }
+                    if (CodeStr.EndsWith(" or "))
+                    {
+                        CodeStr = CodeStr.Substring(0, CodeStr.Length - 4);
                     }
                     if (CodeStr != "")
                     {
@@ -193,7 +197,7 @@ namespace MySqlDb
                 }
                 else if (objHT.Contains("salesfrom"))
                 {
-                    strQry += " and assetsaledate <= '" + DAL.DataTier.yymmdd(objHT["salesfrom"].ToString()) + "' ";
+                    strQry += " and assetsaledate >= '" + DAL.DataTier.yymmdd(objHT["salesfrom"].ToString()) + "' ";
                 }
 
                 strQry += " group by assetsale_pid order by assetsaledate";
