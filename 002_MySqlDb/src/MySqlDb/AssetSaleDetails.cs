@@ -99,9 +99,9 @@ namespace MySqlDb
                             string strLike = LikeLiteral(strSearchforFilter[retVIndex]);
                             strFilter += "  (tbl_assets.assetdescription like " + strLike + " or tbl_assetdetails.assetdetaildescription like " + strLike + " or tbl_assetdetails.assetcode like  " + strLike + " or tbl_assetdetails.assetcode1 like  " + strLike + " or tbl_assetdetails.serialno like  " + strLike + " or tbl_assetcost.cost like  " + strLike + " or tbl_assetdetails.barcode like " + strLike + ") ";
 
-                            // The OR separator is added only when this is not the last element of
-                            // the split array.
-                            if (retVIndex != strSearchforFilter.GetLength(0) - 1)
+                            // The OR separator is added only when a later non-empty element of
+                            // the split array follows.
+                            if (Array.FindIndex(strSearchforFilter, retVIndex + 1, s => s != "") >= 0)
                             {
                                 strFilter += " or ";
                             }
@@ -313,9 +313,9 @@ namespace MySqlDb
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 l = dt.Rows[i]["location_fid"].ToString();
-                // The check is a substring test on the location list. A user whose list is "0" is
-                // always refused.
-                if (!strLocations.Contains(l) || strLocations == "0")
+                // The check is an exact match against the ids in the location list. A user whose
+                // list is "0" is always refused.
+                if (!Array.Exists(strLocations.Split(','), x => x.Trim().Trim('\'') == l) || strLocations == "0")
                 {
                     DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Sale.", dtr.Err);
                     return 0;
