@@ -35,9 +35,9 @@ namespace MySqlDb
                 sql = "insert into tbl_assetsplit(assetdetail_fid, assetsplitdate, assetsplitcount, assetsplitremarks, "
                                 + "company_fid,oldassetcode,oldassetcode1,oldAssetdetailDescription) values("
                                 + oAssetSplit.AssetDetail_Fid.ToString() + ",'" + DataTier.yy_mm_dd(oAssetSplit.AssetSplitDate) + "',"
-                                + oAssetSplit.AssetSplitCount + ",'" + oAssetSplit.AssetSplitRemarks + "',"
-                                + Users.CompanyId + ",'" + oAssetSplit.OldAssetCode + "','" + oAssetSplit.OldAssetCode1 + "','"
-                                + oAssetSplit.OldAssetDetailDescription + "')";
+                                + oAssetSplit.AssetSplitCount + ",'" + oAssetSplit.AssetSplitRemarks.Replace("\\", "\\\\") + "',"
+                                + Users.CompanyId + ",'" + oAssetSplit.OldAssetCode.Replace("\\", "\\\\") + "','" + oAssetSplit.OldAssetCode1.Replace("\\", "\\\\") + "','"
+                                + oAssetSplit.OldAssetDetailDescription.Replace("\\", "\\\\") + "')";
 
                 Hashtable prms = new Hashtable();
                 Hashtable outputs = new Hashtable();
@@ -199,7 +199,7 @@ namespace MySqlDb
                 uni = "0335";
                 FieldNames.AssetSplit oAssetSplit = (FieldNames.AssetSplit)o;
                 string sql = "update tbl_assetsplit set assetsplitdate='" + DataTier.yy_mm_dd(oAssetSplit.AssetSplitDate)
-                             + "', assetsplitremarks='" + oAssetSplit.AssetSplitRemarks
+                             + "', assetsplitremarks='" + oAssetSplit.AssetSplitRemarks.Replace("\\", "\\\\")
                              + "' where assetsplit_pid=" + oAssetSplit.AssetSplit_Pid;
                 OperationStatus = dtr.UpdateDB(sql, out dtr.Err);
                 if (OperationStatus > 0)
@@ -266,7 +266,7 @@ namespace MySqlDb
                 {
                     string[] parts = str.Split('|');
                     uni = "0325";
-                    sql = "select asset_pid,assetdescription,assetdetail_pid,assetcode,assetcode1,barcode,assetdetaildescription,cost assetcategoryname,parentid  " +
+                    sql = "select asset_pid,assetdescription,assetdetail_pid,assetcode,assetcode1,barcode,assetdetaildescription,cost,assetcategoryname,parentid  " +
                           "from tbl_assets left join tbl_assetdetails on asset_pid=asset_fid left join tbl_assetcategory on assetcategory_pid=assetcategory_fid  " +
                           "left join tbl_assetcost on book_fid='Book2' and tbl_assetcost.assetdetail_fid=assetdetail_pid  where tbl_assets.company_fid=" + Users.CompanyId +
                           " and assetdetail_pid not in (select assetdetail_fid from tbl_assetdiscard,tbl_assetdiscarddetails where assetdiscard_pid=assetdiscard_fid) " +
@@ -289,7 +289,7 @@ namespace MySqlDb
                                          + " or tbl_assetdetails.assetcode1 like  " + terms[k]
                                          + " or tbl_assetcost.cost like  " + terms[k]
                                          + " or tbl_assetdetails.barcode like " + terms[k] + ") ";
-                                if (k != terms.GetLength(0) - 1)
+                                if (Array.FindIndex(terms, k + 1, s => s != "") >= 0)
                                     filter += " or ";
                             }
                         }
