@@ -62,12 +62,12 @@ namespace MySqlDb
                 if (opt[1] == "detailid")
                 {
                     uni = "0342";
-                    strQry = @"select * from tbl_assetverification where company_fid='" + Users.CompanyId + "' and assetverification_pid='" + opt[0] + @"'";
+                    strQry = @"select * from tbl_assetverification where company_fid='" + Users.CompanyId + "' and assetverification_pid='" + opt[0].Replace("\\", "\\\\").Replace("'", "''") + @"'";
                 }
                 else if (opt[1] == "all")
                 {
                     uni = "0343";
-                    strQry = @" select count(assetverification_pid) as assetcount, tbl_assetverification.*  from tbl_assetverification
+                    strQry = @" select count(assetverification_fid) as assetcount, tbl_assetverification.*  from tbl_assetverification
                             left join tbl_assetverificationdetail
                             on assetverification_pid=assetverification_fid
                             where tbl_assetverification.company_fid=" + Users.CompanyId + @" group by assetverification_pid order by assetverificationdate desc";
@@ -84,11 +84,11 @@ namespace MySqlDb
                     {
                         if (CodeAry[i] != "")
                         {
-                            CodeStr = CodeStr + "  (tbl_assets.assetdescription like " + CodeAry[i] + " or tbl_assetdetails.assetdetaildescription like " + CodeAry[i] + " or tbl_assetdetails.assetcode like  " + CodeAry[i] + " or tbl_assetdetails.assetcode1 like  " + CodeAry[i] + " or tbl_assetcost.cost like  " + CodeAry[i] + " or tbl_assetdetails.barcode like " + CodeAry[i] + ") ";
-                            if (i != CodeAry.GetLength(0) - 1)
+                            if (CodeStr != "")
                             {
                                 CodeStr = CodeStr + " or ";
                             }
+                            CodeStr = CodeStr + "  (tbl_assets.assetdescription like " + CodeAry[i] + " or tbl_assetdetails.assetdetaildescription like " + CodeAry[i] + " or tbl_assetdetails.assetcode like  " + CodeAry[i] + " or tbl_assetdetails.assetcode1 like  " + CodeAry[i] + " or tbl_assetcost.cost like  " + CodeAry[i] + " or tbl_assetdetails.barcode like " + CodeAry[i] + ") ";
                         }
                     }
                     if (CodeStr != "")
@@ -110,7 +110,7 @@ namespace MySqlDb
                 }
                 else if (objHT.Contains("verificationfrom"))
                 {
-                    strQry += " and assetverificationdate <= '" + DAL.DataTier.yymmdd(objHT["verificationfrom"].ToString()) + "' ";
+                    strQry += " and assetverificationdate >= '" + DAL.DataTier.yymmdd(objHT["verificationfrom"].ToString()) + "' ";
                 }
 
                 strQry += " group by assetverification_pid order by assetverificationdate desc";
@@ -136,7 +136,7 @@ namespace MySqlDb
                 xVerDate = "'" + DAL.DataTier.yymmdd(VerDate) + "'";
             }
             uni = "0345";
-            updateQry = "update tbl_assetverification set assetverificationdate=" + xVerDate + ",company_fid='" + Users.CompanyId + "' where assetverification_pid='" + obj.AssetVerification_Pid + "'";
+            updateQry = "update tbl_assetverification set assetverificationdate=" + xVerDate + ",company_fid='" + Users.CompanyId + "' where assetverification_pid='" + obj.AssetVerification_Pid + "' and company_fid='" + Users.CompanyId + "'";
             int Count = dtr.UpdateDB(updateQry, out dtr.Err);
             if (Count > 0)
             {
