@@ -41,12 +41,12 @@ namespace MySqlDb
                 q = "select asset_pid,assetdescription,assetdetail_pid,assetcode,assetcode1,barcode,assetdetaildescription,";
                 q += @" (
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)*-1
+                             IFNULL((SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=assetdetail_pid),0) +
+                             IFNULL((SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='W' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0),0)/1,2)*-1
                              +
                              ROUND(IFNULL( 
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid) +
-                             (SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0)/1,2)
+                             IFNULL((SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=assetdetail_pid),0) +
+                             IFNULL((SELECT sum(IFNULL(assetwriteoffvalue,0)) FROM tbl_assetwriteoff INNER JOIN tbl_assetwriteoffdetails ON assetwriteoff_pid=assetwriteoff_fid WHERE TYPE='V' AND assetdetail_fid=(SELECT assetdetail_pid FROM tbl_assetdetails AS innertbl WHERE innertbl.parentid= assetdetail_pid )),0),0)/1,2)
                              +
                              
                               IFNULL((SELECT IFNULL(cost,0) FROM tbl_assetcost WHERE assetdetail_fid=assetdetail_pid AND tbl_assetcost.book_fid='Book2'  LIMIT 1) +
@@ -131,7 +131,7 @@ namespace MySqlDb
 
                             cond = cond + "  (tbl_assets.assetdescription like " + term + " or tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " + term + " or tbl_assetdetails.assetcode1 like  " + term + " or tbl_assetcost.cost like  " + term + " or tbl_assetdetails.barcode like " + term + ") ";
 
-                            if (j != ss1.GetLength(0) - 1)
+                            if (Array.FindIndex(ss1, j + 1, x => x != "") >= 0)
                             {
                                 cond = cond + " or ";
                             }
@@ -247,7 +247,7 @@ namespace MySqlDb
             for (int i = 0; i < dtcheck.Rows.Count; i++)
             {
                 locationid = dtcheck.Rows[i]["location_fid"].ToString();
-                if (!existinglocations.Contains(locationid) || existinglocations == "0")
+                if (Array.FindIndex(existinglocations.Split(','), l => l.Trim() == locationid) < 0 || existinglocations == "0")
                 {
                     DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Verification.", dtr.Err);
                     return 0;
