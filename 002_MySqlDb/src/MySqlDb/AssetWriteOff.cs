@@ -23,12 +23,12 @@ namespace MySqlDb {
             uni = "0381";
             string date = "";
             if (fd_assetWriteOff.AssetWriteOffDate == "") {
-                date = null;
+                date = "null";
             }
             else {
                 date = "'" + DataTier.yymmdd(fd_assetWriteOff.AssetWriteOffDate) + "'";
             }
-            string qrl = "insert into tbl_assetwriteoff(assetwriteoffdate,assetwriteoffremarks,company_fid,type) values(" + date + ",'" + fd_assetWriteOff.AssetWriteOffRemarks
+            string qrl = "insert into tbl_assetwriteoff(assetwriteoffdate,assetwriteoffremarks,company_fid,type) values(" + date + ",'" + fd_assetWriteOff.AssetWriteOffRemarks.Replace("\\", "\\\\")
                                         + "','" + Users.CompanyId + "','" + fd_assetWriteOff.Type + "')";
 
             Hashtable ht_sp_input = new Hashtable();
@@ -56,13 +56,13 @@ namespace MySqlDb {
             FieldNames.AssetWriteOff fd_assetWriteOff = (FieldNames.AssetWriteOff)o;
             string date = "";
             if (fd_assetWriteOff.AssetWriteOffDate == "") {
-                date = null;
+                date = "null";
             }
             else {
                 date = "'" + DataTier.yymmdd(fd_assetWriteOff.AssetWriteOffDate) + "'";
             }
             uni = "0382";
-            string qrl = "update tbl_assetwriteoff set assetwriteoffdate=" + date + ",assetwriteoffremarks='" + fd_assetWriteOff.AssetWriteOffRemarks
+            string qrl = "update tbl_assetwriteoff set assetwriteoffdate=" + date + ",assetwriteoffremarks='" + fd_assetWriteOff.AssetWriteOffRemarks.Replace("\\", "\\\\")
                           + "',company_fid='" + Users.CompanyId + "',type='" + fd_assetWriteOff.Type + "' where assetwriteoff_pid='" + fd_assetWriteOff.AssetWriteOff_Pid + "'";
 
             int res = dtr.UpdateDB(qrl, out dtr.Err);
@@ -124,7 +124,7 @@ namespace MySqlDb {
                         string fil = filters[i];
                         if(fil!=""){
                         filter += "  (tbl_assets.assetdescription like " + fil + " or tbl_assetdetails.assetdetaildescription like " + fil + " or tbl_assetdetails.assetcode like  " + fil + " or tbl_assetdetails.assetcode1 like  " + fil + " or tbl_assetdetails.serialno like  " + fil + " or tbl_assetcost.cost like  " + fil + " or tbl_assetdetails.barcode like " + fil+") ";
-                        if (i != filters.Length - 1)
+                        if (filters.Skip(i + 1).Any(f => f != ""))
                         {
                             filter += " or ";
                         }
@@ -155,7 +155,7 @@ namespace MySqlDb {
                     ssql = ssql + " and (assetwriteoffdate between '" + DataTier.yymmdd(htb["writeofffrom"].ToString()) + "' and '" + DataTier.yymmdd(htb["writeoffto"].ToString()) + "') ";
                 }
                 else if (htb.Contains("writeofffrom")) {
-                    ssql = ssql + " and assetwriteoffdate <= '" + DataTier.yymmdd(htb["writeofffrom"].ToString()) + "' ";
+                    ssql = ssql + " and assetwriteoffdate >= '" + DataTier.yymmdd(htb["writeofffrom"].ToString()) + "' ";
                 }
                 ssql += " group by assetwriteoff_pid order by assetwriteoffdate";
             }
