@@ -74,7 +74,7 @@ namespace MySqlDb
                                 + " or tbl_assetdetails.serialno like  " + term + " or tbl_assetcost.cost like  " + term
                                 + " or tbl_assetdetails.barcode like " + term + ") ";
 
-                            if (i != splitstring.GetLength(0) - 1)
+                            if (splitstring.Skip(i + 1).Any(s => s != ""))
                             {
                                 strSearchQuery += " or ";
                             }
@@ -146,7 +146,7 @@ namespace MySqlDb
         {
             Hashtable ht = (Hashtable)o;
 
-                string sqlstr = "select distinct location_fid from tbl_assets,tbl_assetdetails where asset_pid = asset_fid and assetdetail_pid in (" + ToIdList(Conversion.C.Str(ht["AssetDetail_id"])) + ")";
+                string sqlstr = "select distinct location_fid from tbl_assets,tbl_assetdetails,tbl_assetwriteoffdetails where asset_pid = asset_fid and assetdetail_fid = assetdetail_pid and assetwriteoffdetail_pid in (" + ToIdList(Conversion.C.Str(ht["AssetWriteOffDetail_Pid"])) + ")";
                 DataTable dt = dtr.ExecuteDataTable(sqlstr, out dtr.Err);
                 string loc = "";
 
@@ -155,7 +155,7 @@ namespace MySqlDb
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     loc = dt.Rows[i]["location_fid"].ToString();
-                    if (!locstring.Contains(loc) || locstring == "0")
+                    if (!locstring.Split(',').Select(s => s.Trim().Trim('\'')).Contains(loc) || locstring == "0")
                     {
                         DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Write-off.", dtr.Err);
                         return 0;
