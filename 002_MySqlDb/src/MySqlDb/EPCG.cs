@@ -117,7 +117,7 @@ namespace MySqlDb
 				}
 				if(Conversion.C.Str(ht["Type"])=="ExportDetailMainList")
 				{
-					string filter = Conversion.C.Str(ht["Filter"]).Trim();
+					string filter = Conversion.C.StrDBSafe(ht["Filter"]).Trim();
 					string filtertype = Conversion.C.Str(ht["FilterType"]);
 					
 					string qop = "=";
