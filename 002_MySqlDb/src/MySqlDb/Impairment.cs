@@ -155,7 +155,7 @@ namespace MySqlDb
                     if (ht.Contains("impto") && ht.Contains("impfrom"))
                         SelectString = SelectString + " and (impdate between '" + DataTier.yymmdd(ht["impfrom"].ToString()) + "' and '" + DataTier.yymmdd(ht["impto"].ToString()) + "') ";
                     else if (ht.Contains("impfrom"))
-                        SelectString = SelectString + " and impdate <= '" + DataTier.yymmdd(ht["impfrom"].ToString()) + "' ";
+                        SelectString = SelectString + " and impdate >= '" + DataTier.yymmdd(ht["impfrom"].ToString()) + "' ";
                     SelectString += " order by impdate ";
 
                 }
@@ -207,7 +207,7 @@ namespace MySqlDb
                             {
                                 string pattern = LikePattern(SplitText[i]);
                                 sqlbulksearch = sqlbulksearch + "  (tbl_assets.assetdescription like " + pattern + " or tbl_assetdetails.assetdetaildescription like " + pattern + " or tbl_assetdetails.assetcode like  " + pattern + " or tbl_assetdetails.assetcode1 like  " + pattern + " or tbl_assetcost.cost like  " + pattern + " or tbl_assetdetails.barcode like " + pattern + ") ";
-                                if (i != SplitText.GetLength(0) - 1)
+                                if (Array.FindIndex(SplitText, i + 1, s => s != "") >= 0)
                                 {
                                     sqlbulksearch = sqlbulksearch + " or ";
                                 }
