@@ -78,7 +78,7 @@ namespace MySqlDb
                             authenticationtype = '" + C.StrDBSafe(o1["AuthType"]) + @"',
                             portno = " + C.Int(o1["Portno"]) + @", 
                             considernestedgroup = " + C.Int(o1["IsNested"]) + @" where activedirectory_pid = "
-                            + C.Int(o1["ID"]);
+                            + C.Int(o1["ID"]) + " and company_fid = " + Users.CompanyId;
 
             }
 
