@@ -28,7 +28,7 @@ namespace MySqlDb
         public override int InsertData(object o)
         {
             FieldNames.AssetAmc ia = (FieldNames.AssetAmc)o;
-            string sWhere = "select * from tbl_assetamc where amcdocno='" + ia.AmcDocNo + "' and company_fid = '" + Users.CompanyId + "'";
+            string sWhere = "select * from tbl_assetamc where amcdocno='" + ia.AmcDocNo.Replace("\\", "\\\\") + "' and company_fid = '" + Users.CompanyId + "'";
             if (dtr.checkloginexist(sWhere, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Asset AMC  with same AMC document no already exists.", dtr.Err);
@@ -50,12 +50,12 @@ namespace MySqlDb
                 sAmcUpto = "'" + DAL.DataTier.yymmdd(ia.AmcUpto) + "'";
             uni = "0561";
             string s = "insert into tbl_assetamc(amcdocno,amcamount,amcdocdate,amcfrom,amcupto,amcremarks,serviceprovider_fid,company_fid) values (" +
-           "'" + ia.AmcDocNo + "'" +
+           "'" + ia.AmcDocNo.Replace("\\", "\\\\") + "'" +
            "," + ia.AmcAmount +
            "," + sAmcDocDate +
            "," + sAmcFrom +
            "," + sAmcUpto +
-           ",'" + ia.AmcRemarks + "'" +
+           ",'" + ia.AmcRemarks.Replace("\\", "\\\\") + "'" +
            ",'" + ia.ServiceProvide_Fid + "'" +
           ",'" + Users.CompanyId + "'" +
           ")";
@@ -85,7 +85,7 @@ namespace MySqlDb
         public override int UpdateData(object o)
         {
             FieldNames.AssetAmc ia = (FieldNames.AssetAmc)o;
-            string sWhere = "select * from tbl_assetamc where amcdocno='" + ia.AmcDocNo + "' and company_fid = " + Users.CompanyId + " and assetamc_pid <>'" + ia.AssetAmc_Pid + "'";
+            string sWhere = "select * from tbl_assetamc where amcdocno='" + ia.AmcDocNo.Replace("\\", "\\\\") + "' and company_fid = " + Users.CompanyId + " and assetamc_pid <>'" + ia.AssetAmc_Pid + "'";
             if (dtr.checkloginexist(sWhere, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Asset AMC  with same AMC document no already exists.", dtr.Err);
@@ -106,12 +106,12 @@ namespace MySqlDb
             else
                 sAmcUpto = "'" + DAL.DataTier.yymmdd(ia.AmcUpto) + "'";
             uni = "0562";
-            string s = "update tbl_assetamc set amcdocno='" + ia.AmcDocNo + "'," +
+            string s = "update tbl_assetamc set amcdocno='" + ia.AmcDocNo.Replace("\\", "\\\\") + "'," +
             "amcamount=" + ia.AmcAmount + "," +
             "amcdocdate=" + sAmcDocDate + "," +
             "amcfrom=" + sAmcFrom + "," +
             "amcupto=" + sAmcUpto + "," +
-            "amcremarks='" + ia.AmcRemarks + "'," +
+            "amcremarks='" + ia.AmcRemarks.Replace("\\", "\\\\") + "'," +
             "serviceprovider_fid='" + ia.ServiceProvide_Fid + "'" +
             " where assetamc_pid=" + ia.AssetAmc_Pid + "";
 
@@ -188,7 +188,7 @@ namespace MySqlDb
                         {
                             string term = LikeText(sws[i]);
                             swhere += "  (tbl_assets.assetdescription like " + term + " or tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " + term + " or tbl_assetdetails.assetcode1 like  " + term + " or tbl_assetdetails.serialno like  " + term + " or tbl_assetcost.cost like  " + term + " or tbl_assetdetails.barcode like " + term + ") ";
-                            if (i != sws.GetLength(0) - 1)
+                            if (Array.FindIndex(sws, i + 1, s => s != "") >= 0)
                                 swhere += " or ";
                         }
                     }
@@ -214,7 +214,7 @@ namespace MySqlDb
                 }
                 else if (iht.Contains("amcdocfrom"))
                 {
-                    ss1 += " and amcdocdate <= '" + DAL.DataTier.yymmdd(iht["amcdocfrom"].ToString()) + "' ";
+                    ss1 += " and amcdocdate >= '" + DAL.DataTier.yymmdd(iht["amcdocfrom"].ToString()) + "' ";
                 }
                 if ((iht.Contains("amcfromdt")) && (iht.Contains("amctodt")))
                 {
