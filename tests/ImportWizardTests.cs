@@ -163,6 +163,25 @@ namespace AssetExpert.Tests
         }
 
         [Fact]
+        public void Asset_breakup_import_keeps_the_backslash_and_quote_of_a_detail()
+        {
+            string tag = Db.Tag();
+            Masters m = Masters.Make(tag);
+            long asset = m.Asset("BRQ-" + tag);
+            string detail = @"Freight Pune\Mumbai, O'Neil";
+            string book = Xlsx.Write("Breakup", new[] { "Asset Code", "Cost Breakup Details", "Amount" }, new[] { "BRQ-" + tag, detail, "250" });
+            using (Wizard w = new Wizard())
+            {
+                w.Connect();
+                w.ChooseType("rdoAssetBreakup", "Add");
+                w.Map(book);
+                w.Validate();
+                w.Finish();
+            }
+            Assert.Equal(detail, Db.Scalar("select details from tbl_assetcostbreakup where assetdetail_fid=@a", "@a", asset));
+        }
+
+        [Fact]
         public void Work_in_progress_import_sets_use_date_type_and_logs_the_change()
         {
             string tag = Db.Tag();
@@ -206,6 +225,31 @@ namespace AssetExpert.Tests
             Assert.Equal(1000.0, Convert.ToDouble(dt.Rows[0]["openingbal"]));
             Assert.Equal(100.0, Convert.ToDouble(dt.Rows[0]["depreciation"]));
             Assert.Equal(900.0, Convert.ToDouble(dt.Rows[0]["closingbal"]));
+        }
+
+        [Fact]
+        public void Depreciation_import_reports_an_asset_without_rates_for_the_book_and_writes_the_next_row()
+        {
+            string tag = Db.Tag();
+            Masters m = Masters.Make(tag);
+            m.Asset("DPX-" + tag);
+            long asset = m.Asset("DPY-" + tag);
+            long period = Db.PeriodId("Book2");
+            long subperiod = Db.SubPeriodId(period);
+            Db.Insert("insert into tbl_assetrates(assetdetail_fid, period_fid, book_fid, defaultdeprate, depmethod_fid, deprate, defaultshift, defaultwriteoff, company_fid) values (@a, @p, 'Book2', 0, 'SLM', 10, 1, 1, @c)", "@a", asset, "@p", period, "@c", Db.CompanyId);
+            string[] header = { "Asset Code", "Asset Description", "Opening Balance", "Depreciation", "Closing Balance" };
+            string book = Xlsx.Write("Dep", header, new[] { "DPX-" + tag, "DPX-" + tag, "1000", "100", "900" }, new[] { "DPY-" + tag, "DPY-" + tag, "1000", "100", "900" });
+            using (Wizard w = new Wizard())
+            {
+                w.Connect();
+                w.ChooseDepreciation("Book2", period, subperiod);
+                w.Map(book);
+                w.Validate();
+                w.Dialogs.Clear();
+                w.Click("btnFinish_Click");
+                Assert.True(w.Dialogs.Any(d => d.Contains("DPX-" + tag)), "the row without rates is not reported: " + string.Join(" / ", w.Dialogs));
+            }
+            Assert.Equal(900.0, Convert.ToDouble(Db.Scalar("select closingbal from tbl_assetdetailbalances where assetdetail_fid=@a and book_fid='Book2' and period_fid=@p and subperiod_fid=@s", "@a", asset, "@p", period, "@s", subperiod)));
         }
 
         [Fact]
