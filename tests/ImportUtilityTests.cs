@@ -58,6 +58,25 @@ public class ImportUtilityTests
             WebSession.Scalar("select count(*) from tbl_assetcost where assetdetail_fid = @p0 and cost = 2500", id));
     }
 
+    /// <summary>A dependent component whose parent code is not (yet) in the company lands without a parent.</summary>
+    [Fact]
+    public void Assets_DependentComponentWithUnknownParentLandsWithoutParent()
+    {
+        var site = new Site();
+        string tag = Db.Tag();
+        Masters m = Masters.Make(tag);
+        string code = "WEC-" + tag;
+        string[] row = m.AssetRow(code, "Motor " + tag, "300");
+        row[6] = "Dependent Component";
+        var header = new List<string>(Masters.AssetHeader) { "Parent Asset Code" };
+        var cells = new List<string>(row) { "WEP-" + tag };
+        string book = Xlsx.Write("Sheet1", header.ToArray(), cells.ToArray());
+        string page = Import(site, new Dictionary<string, string> { { P + "type", "rdoAssets" }, { P + "ddlMode", "Add" } }, book);
+        object id = WebSession.Scalar("select assetdetail_pid from tbl_assetdetails where assetcode = @p0", code);
+        Assert.True(id != null, page);
+        Assert.Equal(DBNull.Value, WebSession.Scalar("select parentid from tbl_assetdetails where assetdetail_pid = @p0", id));
+    }
+
     [Fact]
     public void Vouchers_LandOnTheirAsset()
     {
