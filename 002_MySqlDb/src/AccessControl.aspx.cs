@@ -240,7 +240,7 @@ public partial class AccessControl : BasePageViewState
                 ht1["modnum"] = "07";
                 // The role name is wrapped in single quotes inside the text stored in the change
                 // log.
-                ht1["typename"] = "' Role " + ddlRoles.SelectedItem.Text + "'";
+                ht1["typename"] = "' Role " + ddlRoles.SelectedItem.Text.Replace("'", "''") + "'";
                 ht1["modtype"] = "Access rigthts are defined";
 
                 int flag = famsData.UpdateData(ht);
