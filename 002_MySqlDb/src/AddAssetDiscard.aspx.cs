@@ -115,7 +115,7 @@ public partial class AddAssetDiscard : ViewStateToFS.BasePageViewState
             htnew["typem"] = "Discard";
             htnew["modnum"] = "05";
             htnew["modtype"] = "" + assetdetailfid.Trim(',') + "";
-            htnew["typename"] = "'Discard date " + txtDate.Text + " and Remarks" + txtRemarks.Text + "'";
+            htnew["typename"] = "'Discard date " + txtDate.Text + " and Remarks" + txtRemarks.Text.Replace("'", "''") + "'";
 
             if (colsaffected > 0)
             {
@@ -200,7 +200,7 @@ public partial class AddAssetDiscard : ViewStateToFS.BasePageViewState
             Hashtable ht = new Hashtable();
             ht["parenttype"] = "Asset";
             ht["typem"] = "Discard";
-            ht["typename"] = "'Discard date " + txtDate.Text + " and Remarks " + txtRemarks.Text + "'";
+            ht["typename"] = "'Discard date " + txtDate.Text + " and Remarks " + txtRemarks.Text.Replace("'", "''") + "'";
             varFN.AssetDiscardRemarks = txtRemarks.Text;
             varFN.AssetDiscardDate = txtDate.Text;
             int i = 0;
