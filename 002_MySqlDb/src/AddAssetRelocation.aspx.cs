@@ -123,7 +123,7 @@ public partial class AddAssetRelocation : ViewStateToFS.BasePageViewState
         htTrack["parenttype"] = "Asset";
         htTrack["typem"] = "Relocation";
         // The description is wrapped in single quotes as part of the string itself.
-        htTrack["typename"] = "'Relocation date " + txtDate.Text + " and Challan no. " + txtChallanNo.Text + "'";
+        htTrack["typename"] = "'Relocation date " + txtDate.Text + " and Challan no. " + txtChallanNo.Text.Replace("'", "''") + "'";
         int result = 0;
         if (btnSubmit.Text == "Submit")
         {
