@@ -255,7 +255,7 @@ public partial class AddAssetSale : ViewStateToFS.BasePageViewState
         Hashtable ht = new Hashtable();
         ht["parenttype"] = "Asset";
         ht["typem"] = "Sale";
-        ht["typename"] = "'Sale date " + txtDate.Text + " and Party name " + ddlParty.SelectedItem.Text + "'";
+        ht["typename"] = "'Sale date " + txtDate.Text + " and Party name " + ddlParty.SelectedItem.Text.Replace("'", "''") + "'";
         if (btnSubmit.Text == "Submit")
         {
             iRes = sale.InsertData(ss);
