@@ -48,7 +48,7 @@ public partial class AddBook : BasePageViewState
         Hashtable ht = new Hashtable();
         ht["parenttype"] = "Company";
         ht["typem"] = "Books";
-        ht["typename"] = ("'" + txtBookName.Text + "'");
+        ht["typename"] = ("'" + txtBookName.Text.Replace("'", "''") + "'");
         ht["modnum"] = "02";
         if (Rid > 0)
         {
