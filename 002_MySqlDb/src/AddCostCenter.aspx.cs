@@ -67,7 +67,7 @@ public partial class AddCostCenter : ViewStateToFS.BasePageViewState
         Hashtable ht = new Hashtable();
         ht["parenttype"] = "Master";
         ht["typem"] = "Cost Center";
-        ht["typename"] = "'" + txtName.Text + "'";
+        ht["typename"] = "'" + txtName.Text.Replace("'", "''") + "'";
         if (btnSubmit.Text == "Submit")
         {
             i = data.InsertData(varFN);
