@@ -107,7 +107,7 @@ public partial class AddInsuranceAuthority : ViewStateToFS.BasePageViewState
         hshTrackChanges["parenttype"] = "Master";
         hshTrackChanges["typem"] = "Insurance Authority";
         // The name is stored wrapped in single quotes, so a name of ABC is logged as 'ABC'.
-        hshTrackChanges["typename"] = "'" + txtName.Text + "'";
+        hshTrackChanges["typename"] = "'" + txtName.Text.Replace("'", "''") + "'";
         if (btnSubmit.Text == "Submit")
         {
             i = obj.InsertData(blInsuranceAuthority);
