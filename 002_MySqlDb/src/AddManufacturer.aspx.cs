@@ -86,7 +86,7 @@ public class AddManufacturer : ViewStateToFS.BasePageViewState
         Hashtable htTrack = new Hashtable();
         htTrack["parenttype"] = "Master";
         htTrack["typem"] = "Manufacturer";
-        htTrack["typename"] = "'"+txtName.Text+"'";
+        htTrack["typename"] = "'"+txtName.Text.Replace("'", "''")+"'";
         if (btnSubmit.Text == "Submit")
         {
 
