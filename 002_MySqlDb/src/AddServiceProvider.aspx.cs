@@ -96,7 +96,7 @@ public partial class AddServiceProvider : ViewStateToFS.BasePageViewState
         htrack["parenttype"] = "Master";
         htrack["typem"] = "Service Provider";
         htrack["typecode"] = "";
-        htrack["typename"] = "'" + txtName.Text + "'";
+        htrack["typename"] = "'" + txtName.Text.Replace("'", "''") + "'";
         htrack["typedescription"] = " Address: " + txtAddress.Text + ",City :" + txtCity.Text + ", Pincode: " + txtPincode.Text +
                                      ",State: " + txtState.Text + ", Country:" + txtCountry.Text + ", Fax :" + txtFax.Text + 
                                      ", Contact No1: " + txtContactNo1.Text + ", Contact No2:" + txtContactNo2.Text + 
