@@ -283,7 +283,7 @@ public partial class AddUser : ViewStateToFS.BasePageViewState
         hashtable["s_password"] = mstUser.Password;
         hashtable["s_maker"] = C.Int(chkMaker.Checked);
         hashtable["s_checker"] = C.Int(chkChecker.Checked); 
-        htin["typename"] = "'User name " + mstUser.Fname + " " + mstUser.Lname + "'";
+        htin["typename"] = "'User name " + (mstUser.Fname + " " + mstUser.Lname).Replace("'", "''") + "'";
         hashtable["s_Adusername"] = mstUser.ADUserName;
         hashtable["s_ActiveDirectoryID"] = mstUser.ActiveDirectory_fid;
         hashtable["useremailid"] = mstUser.EmailID;
