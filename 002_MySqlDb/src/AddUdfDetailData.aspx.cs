@@ -18,7 +18,7 @@ public partial class AddUdfDetailData : BasePageViewState
         {
             ViewState["udf"] = Request.QueryString["udf"];
             ViewState["assid"] = Request.QueryString["assid"];
-            lblUDF.Text = Conversion.C.Str(Request.QueryString["udfText"]);
+            lblUDF.Text = HttpUtility.HtmlEncode(Conversion.C.Str(Request.QueryString["udfText"]));
 
             if (Request.QueryString["type"] == "A")
             {
