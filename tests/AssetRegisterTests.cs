@@ -234,6 +234,20 @@ namespace AssetExpert.Tests
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\"[^>]*disabled", b.Html);
         }
 
+        /// <summary>Issue 40: the shift, WDV-for-SLM-only and 180-days boxes ticked on the Rates tab (where the add leads) are saved as 1.</summary>
+        [Fact]
+        public void BoxesTickedOnTheRatesTabAreSaved()
+        {
+            var b = new Browser();
+            int id = NewAsset(b, "I40BR" + Run);
+            b.AllFields = true;
+            var v = new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "btnSubmitRates", "Submit" } };
+            foreach (string box in new[] { "chkShift", "chkWdv", "chkDays" })
+                v[HttpUtility.HtmlDecode(Regex.Match(b.Html, "name=\"([^\"]*\\$" + box + ")\"").Groups[1].Value)] = "on";
+            b.PostBack(v);
+            Assert.Equal("1,1,1", Sql("select group_concat(concat(shiftapplicable,',',writeoffwdvpercentForSLMOnly,',',days180)) from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2'", id));
+        }
+
         /// <summary>Issue 37: Update pressed in the page the asset was just added in (its form posted back, the panel's partial
         /// postback) moves the asset to the location chosen; in company H37ACO of its own.</summary>
         [Fact]
@@ -322,6 +336,18 @@ namespace AssetExpert.Tests
             Assert.Contains("value=\"400\"", b.Html);
             b.PostBack(new Dictionary<string, string> { { "txtDesc", "Pump" + Run }, { "txtAmount", "450" }, { "btnSubmit", "Update" } });
             Assert.Equal(1L, Count("select count(*) from tbl_assetcostbreakup where costbreakup_pid=@p0 and details=@p1 and amount=450", pid, "Pump" + Run));
+        }
+
+        /// <summary>Issue 40: the cost breakup's footer adds lines with their decimal part.</summary>
+        [Fact]
+        public void CostBreakupTotalKeepsTheDecimals()
+        {
+            var b = new Browser();
+            int id = NewAsset(b, "I40BB" + Run);
+            b.Get("AddAsset_CostBreakup.aspx?AssetDetailId=" + id + "&Assetcost=1000&IsWip=0&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtDetails", "I40B motor" }, { "txtamount", "10.5" }, { "btnAddBreakCost", "Add" } });
+            b.PostBack(new Dictionary<string, string> { { "txtDetails", "I40B pump" }, { "txtamount", "20.25" }, { "btnAddBreakCost", "Add" } });
+            Assert.Contains("Total: 30.75", b.Html);
         }
 
         [Fact]

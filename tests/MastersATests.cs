@@ -169,6 +169,20 @@ namespace AssetExpert.Tests
             Assert.True(Tracked(typem, name + " E", "deleted"));
         }
 
+        /// <summary>Issue 40: a name with an apostrophe is saved and logged in the change log under that name.</summary>
+        [Theory]
+        [InlineData("MasterCostCenter.aspx", "AddCostCenter.aspx", "Cost Center")]
+        [InlineData("MasterDepartment.aspx", "AddDepartment.aspx", "Department")]
+        public void ANameWithAnApostropheIsLogged(string list, string add, string typem)
+        {
+            var b = new Browser();
+            string name = "I40B O'Brien " + typem + " " + Run;
+            b.OpenAdd(list, add, "type=A");
+            b.Submit(new Dictionary<string, string> { { "txtName", name }, { "txtCode", "I40B" + Run } });
+            Assert.Equal(typem + " was successfully created.", b.Message, true);
+            Assert.True(Tracked(typem, name, "created"));
+        }
+
         [Fact]
         public void AssetUserAddedWithLocationAndDepartmentIsListedOnMasterAssetUsers()
         {

@@ -455,6 +455,16 @@ public class TransactionsATests : IDisposable
         Assert.DoesNotContain(">" + code + "<", page);
     }
 
+    /// <summary>Issue 40: a write-off to reserve opens with its Update button disabled (its date in no locked period).</summary>
+    [Fact]
+    public void ReservedWriteOffOpensWithUpdateDisabled()
+    {
+        long w = Id("insert into tbl_assetwriteoff(assetwriteoffdate, assetwriteoffremarks, type, isreserves, company_fid) values ('1990-06-15', 'I40B reserve', 'W', 1, @p0); select last_insert_id()", Company());
+        string page = new Site().Get("AddAssetwriteOff.aspx?type=E&pid=" + w + "&pgID=55");
+        Scalar("delete from tbl_assetwriteoff where assetwriteoff_pid=@p0", w);
+        Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", page);
+    }
+
     /// <summary>
     /// Sale: SubFilterSales narrows the list to one party's sales (Session["Reports"]); on the Add page
     /// "Export" puts the sale's assets into the session for Download.aspx (Excel), and "Profit/Loss"
