@@ -520,6 +520,25 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("1|0", Scalar("select concat(sum(assetcode=@p0), '|', sum(assetcode like concat(@p0, '-%'))) from tbl_assetdetails", code));
     }
 
+    /// <summary>Issue 40: a child asset ticked "Split" is split with its parent, and each piece's balance rows carry its share of the child's accumulated depreciation.</summary>
+    [Fact]
+    public void Split_ChildPiecesKeepTheirShareOfDepreciation()
+    {
+        Site site = new Site();
+        string code = Code(), child = "I40B" + code;
+        long detail = Asset(code, 1000, 100), kid = Asset(child, 200, 40);
+        Scalar("update tbl_assetdetails set parentid=@p0, assettype_fid='dependent' where assetdetail_pid=@p1", detail, kid);
+        Scalar("insert into tbl_assetdetailbalances(assetdetail_fid, book_fid, company_fid, period_fid, progdep) values (@p0, 'Book2', 1, 0, 0)", kid);
+        string page = site.Submit("AddSplitDetails.aspx?type=A&pgID=57&assetDtlId=" + detail + "&assetCode=" + code + "&assetCode1=" + code + "P&description=" + code + "%20desk",
+            new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "txtRemarks", "I40B " + code }, { "CodeType", "rdoOld" }, { "btnDetailSubmit", "Submit" } });
+        page = site.Post(site.Url, page, new Dictionary<string, string> { { Field(page, "chkSplitAsset"), "on" }, { P + "btnSubmit", "Submit" } });
+        Assert.Equal("1", Hidden(page, "hdnIsClose"));
+        string shares = Convert.ToString(Scalar("select group_concat(round(progdep) order by assetcode) from tbl_assetdetailbalances join tbl_assetdetails on assetdetail_pid=assetdetail_fid where assetcode like concat(@p0, '-%')", child));
+        Scalar("delete b from tbl_assetdetailbalances b join tbl_assetdetails on assetdetail_pid=assetdetail_fid where assetcode like concat(@p0, '%') or assetcode like concat(@p1, '%')", child, code);
+        Scalar("delete s, d from tbl_assetsplit s left join tbl_assetsplitdetails d on assetsplit_pid=assetsplit_fid where s.assetdetail_fid=@p0", detail);
+        Assert.Equal("20,20", shares);
+    }
+
     // ---------------------------------------------------------------- reports
 
     /// <summary>
