@@ -84,7 +84,7 @@ public partial class AddAssetSale : ViewStateToFS.BasePageViewState
         {
             GridDataItem dataItem = (GridDataItem)e.Item;
             RadNumericTextBox amt = ((RadNumericTextBox)dataItem.FindControl("txtsalevalue"));
-            totalamount += Conversion.C.Int(amt.Text);
+            totalamount += Conversion.C.Dbl(amt.Text);
         }
         if (e.Item is GridFooterItem)
         {
@@ -96,7 +96,7 @@ public partial class AddAssetSale : ViewStateToFS.BasePageViewState
     {
         this.BindGridIntermediate();
     }
-    private int totalamount;
+    private double totalamount;
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
         if (((RadToolBarButton)e.Item).CommandName == "D")
