@@ -336,8 +336,8 @@ namespace AssetExpert.Tests
             object id = Sql("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom=@p1", y.Period, y.From.AddMonths(6));
             Assert.NotNull(id);
 
-            // as the periods master opens it in sub-period mode (MasteBooks.aspx?PageCall=subperiod)
-            b.Get("DepreciationFilter.aspx?FromMaster=1&type=E&id=" + id + "&PeriodId=" + y.Period);
+            // as the periods master opens it in sub-period mode (MasteBooks.aspx?PageCall=subperiod), MDI.Open adding its pgID
+            b.Get("DepreciationFilter.aspx?FromMaster=1&type=E&id=" + id + "&PeriodId=" + y.Period + "&pgID=153&lvl=1");
             Assert.Contains("value=\"" + to + "\"", b.Html);
             b.PostBack(new Dictionary<string, string> { { "txtFromDt", y.From.AddMonths(9).ToString("dd-MM-yyyy") }, { "txtToDt", to }, { "btnSubmit", "Update" } });
             Assert.Equal(y.From.AddMonths(9), Sql("select subperiodfrom from tbl_subperiods where subperiod_pid=@p0", id));
