@@ -80,12 +80,11 @@ public partial class AssetBarcodesProfile_View : BasePageViewState, System.Web.S
     }
 
     /// <summary>
-    /// Deletes the selected profile by its first data key; a row must be selected, or
-    /// SelectedItems[0] throws.
+    /// Deletes the selected profile by its first data key; with no row selected, nothing is done.
     /// </summary>
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (((RadToolBarButton)e.Item).CommandName == "D")
+        if (((RadToolBarButton)e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable htParam = new Hashtable();
             FamsData components = (FamsData)GetInstance.GetClass("AssetBarcodes");
