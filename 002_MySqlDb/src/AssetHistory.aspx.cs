@@ -74,14 +74,14 @@ public partial class AssetHistory : BasePageViewState, System.Web.SessionState.I
 	/// </summary>
 	protected void RadToolBar1_ButtonClick (object sender, RadToolBarEventArgs e)
 	{
-		if (((RadToolBarButton) e.Item).CommandName == "D")
+		if (((RadToolBarButton) e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
 		{
 			FamsData components = (FamsData) GetInstance.GetClass ("MstAssetDetails");
 			Hashtable htParam = new Hashtable ();
 			DataTable dtData = new DataTable ();
 
 			htParam["Type"] = "AssetHistoryItemDetail";
-			// Needs one selected row; with none, SelectedItems[0] throws.
+			// Needs one selected row; with none, nothing is done.
 			htParam["AssetHistoryPID"] = Conversion.C.Int (dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex][dgData.MasterTableView.ClientDataKeyNames[0]]);
 
 			dtData = components.SelectData (htParam);
