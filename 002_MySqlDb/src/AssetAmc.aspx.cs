@@ -61,9 +61,9 @@ public partial class AssetAmc : ViewStateToFS.BasePageViewState
         string strFilter1 = "";
         if ((txtSearch.Text != ""))
             {
-                // Single quotes are doubled before the text is split, so each term stays inside
-                // the quotes added below.
-                strFilter1 = txtSearch.Text.Replace("'", "''");
+                // Backslashes and single quotes are doubled before the text is split, so each term
+                // stays inside the quotes added below.
+                strFilter1 = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
                 string ddlfilter = ddlSearch.SelectedValue;
                 string[] myarr = strFilter1.Split(Convert.ToChar(";"));
                 strFilter1 = "";
