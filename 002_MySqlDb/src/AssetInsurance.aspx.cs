@@ -106,7 +106,7 @@ public class AssetInsurance : ViewStateToFS.BasePageViewState
         string strvalue = "";
         if (txtSearch.Text != "")
         {
-            strvalue = txtSearch.Text.Replace("'", "''");
+            strvalue = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
             string selectedValue = ddlSearch.SelectedValue;
             string[] strnew = strvalue.Split(';');
             strvalue = "";
