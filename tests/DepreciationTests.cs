@@ -181,6 +181,21 @@ namespace AssetExpert.Tests
         }
 
         [Fact]
+        public void AWdvAssetDiscardedInTheSubPeriodPostsItsOwnValueAsDiscardValue()
+        {
+            var y = new Year();
+            y.Asset("DTQ" + Run, "WDV", 20, 90000, y.From);
+            int a = y.Asset("DTZ" + Run, "WDV", 20, 30000, y.From);
+            int discard = Id("insert into tbl_assetdiscard(assetdiscarddate,company_fid) values(@p0,1)", y.From.AddMonths(6));
+            Sql("insert into tbl_assetdiscarddetails(assetdetail_fid,assetdiscard_fid,company_fid,discardvalue) values(@p0,@p1,1,0)", a, discard);
+            var b = new Site();
+            b.Calculate(y);
+            Assert.Equal("Records successfully posted for the period.", b.Message);
+            // its own cost, not the cost of the asset worked out before it
+            Assert.Equal(30000.0, Convert.ToDouble(y.Balance(a, "discardvalue")));
+        }
+
+        [Fact]
         public void DeleteUnlockedRowsThenTheSelectedRowThenTheSubPeriod()
         {
             var y = new Year();
@@ -325,6 +340,17 @@ namespace AssetExpert.Tests
         }
 
         [Fact]
+        public void ValidatorByHandValidatesThePreselectedBooksPeriod()
+        {
+            new Year("Book1");
+            var b = new Site();
+            b.Get("DepreciationValidator.aspx");
+            // Validate straight away: the book list's first book (Book1) and its first period
+            b.PostBack(new Dictionary<string, string> { { "btnValidate", "Validate" } });
+            Assert.Matches("<select[^>]*ddlperiod[^>]*>\\s*<option", b.Html);
+        }
+
+        [Fact]
         public void SubPeriodAddedFromDepreciationAndEditedFromThePeriodsMaster()
         {
             var y = new Year();
@@ -421,6 +447,17 @@ namespace AssetExpert.Tests
             // the list and its exports read the balances view, refilled for the edited asset
             b.OpeningBalances(y);
             Assert.Equal("900", b.Row("DTR" + Run)[7]);
+        }
+
+        [Fact]
+        public void EditDepreciationInViewModeShowsTheRow()
+        {
+            var y = new Year();
+            int a = y.Asset("DTU" + Run, "SLM", 10, 20000, y.From);
+            var b = new Site();
+            b.Calculate(y);
+            b.Get("EditDepreciation.aspx?type=V&pid=" + a + "&bookid=Book2&periodid=" + y.Period + "&subperiodid=" + y.SubPeriod + "&pgID=73&lvl=1");
+            Assert.Matches("value=\"2000\"[^>]*txtDep\"|txtDep\"[^>]*value=\"2000\"", b.Html);
         }
 
         // ---- the IT book (block-wise, year by year)
