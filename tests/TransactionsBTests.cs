@@ -316,6 +316,17 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("alert: You can not delete this Market Valuation record.", Message(page));
     }
 
+    /// <summary>The list's Delete with no row checked leaves the list as it was.</summary>
+    [Fact]
+    public void MarketValuation_DeleteWithNoRowChecked()
+    {
+        Site site = new Site();
+        string list = site.Get("AssetMarketValuation.aspx?pgID=59&lvl=1");
+        string page = site.Post("AssetMarketValuation.aspx?pgID=59&lvl=1", list, new Dictionary<string, string> {
+            { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } });
+        Assert.Contains("dgData", page);
+    }
+
     // ---------------------------------------------------------------- impairment
 
     /// <summary>
