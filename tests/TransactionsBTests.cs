@@ -217,6 +217,20 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("1|missing|clerk", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, db));
     }
 
+    /// <summary>A file whose name holds an ampersand reaches the import page whole.</summary>
+    [Fact]
+    public void Import_VerificationFromAFileNamedWithAnAmpersand()
+    {
+        Site site = new Site();
+        string a = Code();
+        long da = Asset(a);
+        long id = Id(Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values ('2024-01-01', 1); select last_insert_id()"));
+        byte[] csv = Encoding.ASCII.GetBytes("Code,Remark,Verified\r\n" + a + ",on shelf,yes\r\n");
+        string page = Import(site, "VerificationImport", id, "CSV", "stock & spares.csv", csv,
+            new Dictionary<string, string> { { "ddlAssetcode", "0" }, { "ddlValue", "1" }, { "ddlVerify", "2" }, { "txtAssetVerificationDoneBy", "clerk" } });
+        Assert.Equal("0|on shelf", Scalar("select concat(notverified, '|', assetverificationremarks) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, da));
+    }
+
     /// <summary>
     /// The import as the browser posts it, a partial postback of the page's panel, in company H37VCO: the page's own script,
     /// its onload run again as common.js's endRequest hook runs it, gives the opener (the just-added verification) its Edit
