@@ -1052,10 +1052,9 @@ public class DepCalc
         if (fromDate < SubDtFrom) DtStart = SubDtFrom;
         if (useStartDate < SubDtFrom) useStartDate = SubDtFrom;
 
-        DataTable dtwriteoffs = DsDep.Tables[1];
-        double writeoff = C.Dbl(dtwriteoffs.Compute("sum(assetwriteoffvalue)", "assetdetail_fid=" + dr["assetdetail_pid"] + " and type='W'"));
-        double valueadj = C.Dbl(dtwriteoffs.Compute("sum(assetwriteoffvalue)", "assetdetail_fid=" + dr["assetdetail_pid"] + " and type='V'"));
-        double depadj = C.Dbl(dtwriteoffs.Compute("sum(assetwriteoffvalue)", "assetdetail_fid=" + dr["assetdetail_pid"] + " and type='D'"));
+        double writeoff = C.Dbl(dr["writeoff"]);
+        double valueadj = C.Dbl(dr["valueadj"]);
+        double depadj = C.Dbl(dr["depadj"]);
 
         double closingBalance = 0;
 
