@@ -144,6 +144,25 @@ public class AttachmentTests : IDisposable
         Assert.DoesNotContain(name, site.Get(list));
     }
 
+    /// <summary>A document whose file name has no extension is given back by Attachments_Show too.</summary>
+    [Fact]
+    public void AssetAttachment_DocumentWithoutAnExtensionIsShown()
+    {
+        var site = new Site();
+        int asset = NewAsset(Unique("I40C"), "attached");
+        site.Get("Add.aspx?type=A&pid=&ADID=" + asset);
+        string page = site.PostBack(new Dictionary<string, string> { { P + "txtAttachement", Unique("i40c notes ") }, { P + "btnSubmit", "Submit" } });
+        int id = Convert.ToInt32(Field(page, "hdnId"));
+        byte[] file = Encoding.UTF8.GetBytes("i40c read me");
+        site.Upload("Attachments_Documents_Add.aspx?type=A&attachemntid=" + id,
+            new Dictionary<string, string> { { P + "txtDocumentName", "read me" }, { P + "btnSubmit", "Submit" } }, P + "iupload", "README", file);
+        int store = Convert.ToInt32(Scalar("select attachmentstore_pid from tbl_attachmentstore where attachment_fid=@p0 and attachmentfilepath='README'", id));
+        page = site.Get("Attachments_Show.aspx?type=Attachment&pid=" + store);
+        Match f = Regex.Match(page, "id=\"hdnFile\"[^>]*value=\"([^\"]+)\"|value=\"([^\"]+)\"[^>]*id=\"hdnFile\"");
+        Assert.True(f.Success, page);
+        Assert.Equal(file, site.Bytes("temp/" + f.Groups[1].Value + f.Groups[2].Value));
+    }
+
     /// <summary>
     /// An attachment of a transaction (here an AMC, Assetcompid): AttachmentsComman_View lists it, AttachmentsComman_Add
     /// saves it, Comman_Documents_Add stores its file, Attachments_Show (PageCall=CommanAttachment) gives the bytes back;
