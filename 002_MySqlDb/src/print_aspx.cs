@@ -49,10 +49,10 @@ public partial class Print : ViewStateToFS.BasePageViewState
     protected void Page_Load(object sender, EventArgs e)
     {
         // Requests with no referrer, or with a referrer from another host, are redirected to the
-        // error page. Because the call passes false, the rest of Page_Load still runs.
+        // error page, which ends the request.
         if (HttpContext.Current.Request.UrlReferrer == null || HttpContext.Current.Request.Url.Host != HttpContext.Current.Request.UrlReferrer.Host)
         {
-            HttpContext.Current.Response.Redirect("~/error.aspx", false);
+            HttpContext.Current.Response.Redirect("~/error.aspx", true);
         }
         // The first load exports with the default selection. Later exports come from btnExp_Click.
         if (!IsPostBack)
