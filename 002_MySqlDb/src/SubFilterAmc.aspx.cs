@@ -13,10 +13,10 @@ public partial class SubFilterAmc : ViewStateToFS.BasePageViewState
     protected void Page_Load(object sender, EventArgs e)
     {
         // Sends requests with no referrer, or one from another host, to the error page; the
-        // redirect does not end the request.
+        // redirect ends the request.
         if (HttpContext.Current.Request.UrlReferrer == null || HttpContext.Current.Request.Url.Host != HttpContext.Current.Request.UrlReferrer.Host)
         {
-            HttpContext.Current.Response.Redirect("~/error.aspx", false);
+            HttpContext.Current.Response.Redirect("~/error.aspx", true);
         }
         chkDt.Attributes.Add("onclick", "return enable();");
         chkAmcDt.Attributes.Add("onclick", "return enableAmc();");
