@@ -372,7 +372,7 @@ public class SubFilterSales : ViewStateToFS.BasePageViewState
     {
         if (HttpContext.Current.Request.UrlReferrer == null || HttpContext.Current.Request.Url.Host != HttpContext.Current.Request.UrlReferrer.Host)
         {
-            HttpContext.Current.Response.Redirect("~/error.aspx", false);
+            HttpContext.Current.Response.Redirect("~/error.aspx", true);
         }
         chkDt.Attributes.Add("onclick", "return enable();");
         btnSubmit.Attributes.Add("onclick", "return CheckDate();");
