@@ -46,7 +46,7 @@ public class CategoryNature_View : ViewStateToFS.BasePageViewState
     #region Delete
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (e.Item.CommandName == "D")
+        if (e.Item.CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable htchk = new Hashtable();
             htchk["Type"] = "CategoryNatureDelete";
