@@ -38,7 +38,7 @@ public class MasterHeadCategory : ViewStateToFS.BasePageViewState
     #region Delete
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (e.Item.CommandName == "D")
+        if (e.Item.CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable htTrack = new Hashtable();
             htTrack["parenttype"] = "Master";
