@@ -57,7 +57,7 @@ public partial class ReportWriter_View : ViewStateToFS.BasePageViewState
     protected void RadToolBar1_ButtonClick(object sender, Telerik.Web.UI.RadToolBarEventArgs e)
     {
         string commandName = ((Telerik.Web.UI.RadToolBarButton)e.Item).CommandName;
-        if (commandName == "D")
+        if (commandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable ht = new Hashtable();
             String name = "";
@@ -85,7 +85,7 @@ public partial class ReportWriter_View : ViewStateToFS.BasePageViewState
                 trk.InsertData(ht);
             }
         }
-        else if (commandName == "MK")
+        else if (commandName == "MK" && dgData.SelectedItems.Count > 0)
         {
             int ID = C.Int(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
             FamsData f = (FamsData)GetInstance.GetClass("ReportWriter");
