@@ -44,7 +44,7 @@ public partial class RetrospectiveEffect_View : BasePageViewState
     }
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (((RadToolBarButton)e.Item).CommandName == "D")
+        if (((RadToolBarButton)e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable ht = new Hashtable();
             ht["Type"] = "RetroMasterDelete";
