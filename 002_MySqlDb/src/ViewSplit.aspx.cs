@@ -56,11 +56,11 @@ public partial class ViewSplit : ViewStateToFS.BasePageViewState
     }
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (e.Item.CommandName == "US")
+        if (e.Item.CommandName == "US" && dgData.SelectedItems.Count > 0)
         {
             FamsData fd = (FamsData)GetInstance.GetClass("AssetSplit");
             FieldNames.AssetSplit assetsplit = new FieldNames.AssetSplit();
-            // Only the first selected row is used; with no selection this throws.
+            // Only the first selected row is used; with no selection nothing is unsplit.
             assetsplit.AssetSplit_Pid = Conversion.C.Int(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
             fd.InsertData(assetsplit);         
             dgData.Rebind();
