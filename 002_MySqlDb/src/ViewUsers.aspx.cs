@@ -40,7 +40,7 @@ public partial class ViewUsers : ViewStateToFS.BasePageViewState
 
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (((RadToolBarButton)e.Item).CommandName == "D")
+        if (((RadToolBarButton)e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable ht = new Hashtable();
             ht["parenttype"] = "Options";
