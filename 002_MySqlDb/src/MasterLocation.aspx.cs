@@ -53,7 +53,7 @@ public partial class MasterLocation : BasePageViewState
             Hashtable htPara1 = new Hashtable();
             htPara1["parenttype"] = "Master";
             htPara1["typem"] = "Location";
-            htPara1["typename"] = "'" + name.Trim(',') + "'";
+            htPara1["typename"] = "'" + name.Trim(',').Replace("'", "''") + "'";
             htPara1["modnum"] = "03";
 
             if (deleted > 0)
