@@ -62,7 +62,7 @@ public partial class MasterMeasurementUnit : BasePageViewState
                 htblTrackChanges["parenttype"] = "Master";
                 htblTrackChanges["typem"] = "Measurement Unit";
                 htblTrackChanges["modnum"] = "03";
-                htblTrackChanges["typename"] = "'"+s2.Trim(',')+"'";
+                htblTrackChanges["typename"] = "'"+s2.Trim(',').Replace("'", "''")+"'";
                 FamsData dbl = (FamsData)GetInstance.GetClass("TrackChanges");
                 dbl.InsertData(htblTrackChanges);
             }
