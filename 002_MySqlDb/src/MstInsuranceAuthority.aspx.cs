@@ -61,7 +61,7 @@ public class MasterInsuranceAuthority : ViewStateToFS.BasePageViewState
                 htTrack["parenttype"] = "Master";
                 htTrack["typem"] = "Insurance Authority";
                 htTrack["modnum"] = "03";
-                htTrack["typename"] = "'"+lName.Trim(',')+"'";
+                htTrack["typename"] = "'"+lName.Trim(',').Replace("'", "''")+"'";
                 FamsData objt = (FamsData)GetInstance.GetClass("TrackChanges");
                 objt.InsertData(htTrack);
             }
