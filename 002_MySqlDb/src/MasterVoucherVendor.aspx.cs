@@ -82,7 +82,7 @@ public partial class MasterVoucherVendor : ViewStateToFS.BasePageViewState
                 htTrack["parenttype"] = "Master";
                 htTrack["typem"] = "Vendor";
                 htTrack["modnum"] = "03";
-                htTrack["typename"] = "'" + temp2.Trim(',') + "'";
+                htTrack["typename"] = "'" + temp2.Trim(',').Replace("'", "''") + "'";
 
                 FamsData trackChanges = (FamsData)GetInstance.GetClass("TrackChanges");
                 trackChanges.InsertData(htTrack);
