@@ -58,7 +58,7 @@ public partial class MasterManufacturer :  ViewStateToFS.BasePageViewState
                 hhData["typem"] = "Manufacturer";
                 hhData["modnum"] = "03";
                 // All deleted names go into one quoted string, as in 'A,B'.
-                hhData["typename"] = "'" + Name.Trim(',') + "'";
+                hhData["typename"] = "'" + Name.Trim(',').Replace("'", "''") + "'";
                 SQL = (FamsData)GetInstance.GetClass("TrackChanges");
                 SQL.InsertData(hhData);
             }
