@@ -47,7 +47,7 @@ public partial class MasterServiceProvider : ViewStateToFS.BasePageViewState
                 htp["parenttype"] = "Master";
                 htp["typem"] = "Service Provider";
                 htp["modnum"] = "03";
-                htp["typename"] = "'" + pd.Trim(',') + "'";
+                htp["typename"] = "'" + pd.Trim(',').Replace("'", "''") + "'";
                 FamsData tblpd = (FamsData)GetInstance.GetClass("TrackChanges");    
                 tblpd.InsertData(htp);
             }
