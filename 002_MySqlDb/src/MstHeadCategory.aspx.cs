@@ -45,7 +45,7 @@ public class MasterHeadCategory : ViewStateToFS.BasePageViewState
             htTrack["typem"] = "Head Category";
             htTrack["modnum"] = "03";
             GridItem gi = dgData.SelectedItems[0];
-            htTrack["typename"] = "'" + gi.Cells[2].Text + "'";
+            htTrack["typename"] = "'" + gi.Cells[2].Text.Replace("'", "''") + "'";
             FamsData objData = (FamsData)GetInstance.GetClass("MstHeadCategory");
             FieldNames.HeadBlock obj = new FieldNames.HeadBlock();
             obj.HeadBlock_Pid =
