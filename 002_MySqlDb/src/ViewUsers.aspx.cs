@@ -47,7 +47,7 @@ public partial class ViewUsers : ViewStateToFS.BasePageViewState
             ht["typem"] = "User";
             ht["modnum"] = "03";
             GridItem dr = dgData.SelectedItems[0];
-            ht["typename"] = "'" + dr.Cells[2].Text + "'";
+            ht["typename"] = "'" + dr.Cells[2].Text.Replace("'", "''") + "'";
             FamsData objData = (FamsData)GetInstance.GetClass("ViewUser");
             FieldNames.UserMaster objfield = new FieldNames.UserMaster();
             objfield.User_Id_Pk = Conversion.C.Int(dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex][dgData.MasterTableView.ClientDataKeyNames[0]]);
