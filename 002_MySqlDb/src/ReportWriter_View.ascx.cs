@@ -80,7 +80,7 @@ public partial class ReportWriter_View : ViewStateToFS.BasePageViewState
                 ht["parenttype"] = "Master";
                 ht["typem"] = "ReportWriter";
                 ht["modnum"] = "03";
-                ht["typename"] = "'" + name + "'";
+                ht["typename"] = "'" + name.Replace("'", "''") + "'";
                 FamsData trk = (FamsData)GetInstance.GetClass("TrackChanges");
                 trk.InsertData(ht);
             }
