@@ -84,7 +84,7 @@ public partial class AddHeadBlock : ViewStateToFS.BasePageViewState
         Hashtable htTrack = new Hashtable();
         htTrack["parenttype"] = "Master";
         htTrack["typem"] = "Head Block";
-        htTrack["typename"] = "'" + txtHeadBlock.Text + "'";
+        htTrack["typename"] = "'" + txtHeadBlock.Text.Replace("'", "''") + "'";
         if (btnSubmit.Text == "Submit")
         {
             temp = mhb.InsertData(headBlock);
