@@ -126,7 +126,7 @@ namespace FAMS
             Hashtable ht = new Hashtable();
             ht["parenttype"] = "Master";
             ht["typem"] = "Location";
-            ht["typename"] = "'" + this.txtName.Text + "'";
+            ht["typename"] = "'" + this.txtName.Text.Replace("'", "''") + "'";
 
             //modificaton number for Save set to 1
 
