@@ -160,7 +160,7 @@ public partial class tree : ViewStateToFS.BasePageViewState
             htrack["parenttype"] = "Master";
             htrack["typem"] = Request.QueryString["type"];
             htrack["modnum"] = "03";
-            htrack["typename"]="'" + seltext +"'";
+            htrack["typename"]="'" + seltext.Replace("'", "''") +"'";
             FamsData tc = (FamsData)GetInstance.GetClass("TrackChanges");
             tc.InsertData(htrack);
 
