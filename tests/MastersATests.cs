@@ -183,6 +183,29 @@ namespace AssetExpert.Tests
             Assert.True(Tracked(typem, name, "created"));
         }
 
+        [Theory]
+        [InlineData("MasterLocation.aspx", "FAMS/AddLocation.aspx", "Location")]
+        [InlineData("MasterCostCenter.aspx", "AddCostCenter.aspx", "Cost Center")]
+        [InlineData("MasterCustodian.aspx", "AddCustodian.aspx", "Custodian")]
+        public void ANameWithAnApostropheDeletedFromTheListIsTracked(string list, string add, string typem)
+        {
+            var b = new WebSession.Browser { Prefix = P };
+            string home = b.LogInAs("i40dadmin", "i40d-pw", OwnCompany("I40DCO", "i40dadmin", "i40d-pw"));
+            string pgID = Regex.Match(home, "MDI\\.Open\\(&#39;(\\d+)&#39;,&#39;" + Regex.Escape(list) + "&#39;\\)").Groups[1].Value;
+            string name = "O'Brien " + typem + " " + Run;
+            b.Get(add + "?type=A&pgID=" + pgID + "&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtName", name }, { "txtCode", "D" + Run }, { "btnSubmit", "Submit" } });
+            b.Get(list + "?pgID=" + pgID + "&lvl=1");
+            string box = "";
+            foreach (Match r in Regex.Matches(b.Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+                if (HttpUtility.HtmlDecode(r.Value).Contains(">" + name + "<"))
+                    box = Regex.Match(r.Value, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value;
+            Assert.NotEqual("", box);
+            b.PostBack(new Dictionary<string, string> { { box, "on" }, { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "3" } });
+            Assert.Null(b.Row(name));
+            Assert.True(Tracked(typem, name, "deleted"));
+        }
+
         [Fact]
         public void AssetUserAddedWithLocationAndDepartmentIsListedOnMasterAssetUsers()
         {
