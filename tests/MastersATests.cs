@@ -136,6 +136,35 @@ namespace AssetExpert.Tests
             }
         }
 
+        [Theory]
+        [InlineData("MasteBooks.aspx", 3)]
+        [InlineData("LockPeriod.aspx", 0)]
+        [InlineData("MasterHeadBlock.aspx", 3)]
+        [InlineData("MstHeadCategory.aspx", 3)]
+        [InlineData("MstCategoryNature_View.aspx", 3)]
+        [InlineData("MasterEmailConfig_View.aspx", 3)]
+        [InlineData("MasterActiveDirectory_View.aspx", 3)]
+        [InlineData("LetterDesigner_View.aspx", 3)]
+        [InlineData("ViewUsers.aspx", 3)]
+        [InlineData("ReportWriter_View.aspx", 6)]
+        [InlineData("AssetSale.aspx", 3)]
+        [InlineData("Impairment_View.aspx", 3)]
+        [InlineData("RetrospectiveEffect_View.aspx", 3)]
+        [InlineData("ViewSplit.aspx", 2)]
+        public void AListsDeleteWithNoRowTickedLeavesThePageStanding(string list, int button)
+        {
+            var b = new WebSession.Browser { Prefix = P };
+            string home = b.LogInAs("i40dadmin", "i40d-pw", OwnCompany("I40DCO", "i40dadmin", "i40d-pw"));
+            Match m = Regex.Match(home, "MDI\\.Open\\(&#39;(\\d+)&#39;,&#39;" + Regex.Escape(list) + "[^&]*&#39;\\)");
+            Assert.True(m.Success, list + " is not in the menu");
+            b.Get(list + "?pgID=" + m.Groups[1].Value + "&lvl=1");
+            // the toolbar's own postback (some lists hold it in the grid's command row)
+            string toolbar = Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]*RadToolBar1)&#39;,&#39;" + button + "&#39;\\)").Groups[1].Value;
+            Assert.NotEqual("", toolbar);
+            b.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", toolbar }, { "__EVENTARGUMENT", button.ToString() } });
+            Assert.Contains("RadToolBar1", b.Html);
+        }
+
         static Dictionary<string, string> Named(string name) { return new Dictionary<string, string> { { "txtName", name }, { "txtCode", "C" + Run } }; }
 
         [Theory]
