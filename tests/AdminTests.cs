@@ -313,6 +313,38 @@ public class AdminTests
         }
     }
 
+    [Fact]
+    public void AssetReminderMailsEachLocationOnlyItsOwnDueAssets()
+    {
+        using (var sink = new SmtpSink())
+        {
+            // two locations whose addresses differ by a prefix (bob@, jimbob@), each with an asset whose warranty ends today
+            Scalar("insert into tbl_company(companyname, companycode, reminderdays) values (@p0, @p0, 0)", "I40DR" + Run);
+            string cid = Convert.ToString(Scalar("select company_pid from tbl_company where companycode=@p0", "I40DR" + Run));
+            try
+            {
+                Scalar("insert into tbl_emailconfig(company_fid, server_type, emailconfigname, emailid, smtpserver, portno) values (@p0, 'smtp', 'r', 'fams@example.test', '127.0.0.1', @p1)", cid, sink.Port);
+                foreach (string who in new[] { "bob", "jimbob" })
+                {
+                    Scalar("insert into tbl_location(company_fid, locationname, emailid) values (@p0, @p1, @p2)", cid, who, who + "@example.test");
+                    Scalar("insert into tbl_assets(company_fid, location_fid) values (@p0, (select location_pid from tbl_location where company_fid=@p0 and locationname=@p1))", cid, who);
+                    Scalar("insert into tbl_assetdetails(company_fid, assetcode, warrantyupto, asset_fid) values (@p0, @p1, curdate(), last_insert_id())", cid, "A" + who.Length + Run);
+                }
+                new Browser().Get("AssetReminder.aspx");
+                string mail = sink.Wait("To: bob@example.test");
+                Assert.NotNull(mail);
+                Assert.Contains("A3" + Run, mail);
+                Assert.DoesNotContain("A6" + Run, mail);
+            }
+            finally
+            {
+                foreach (string t in new[] { "tbl_assetdetails", "tbl_assets", "tbl_location", "tbl_emailconfig", "tbl_usermaster" })
+                    Scalar("delete from " + t + " where company_fid=@p0", cid);
+                Scalar("delete from tbl_company where company_pid=@p0", cid);
+            }
+        }
+    }
+
     // ---- letters
 
     [Fact]
