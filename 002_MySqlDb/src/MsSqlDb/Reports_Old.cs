@@ -415,7 +415,7 @@ namespace MsSqlDb
 
                 else if (ht.Contains("insurancefromdt"))
                 {
-                    sqlData = sqlData + " and insuranceupto <= '" + DAL.MSDataTier.yymmdd(ht["insurancefromdt"].ToString()) + "'";
+                    sqlData = sqlData + " and insuranceupto >= '" + DAL.MSDataTier.yymmdd(ht["insurancefromdt"].ToString()) + "'";
                 }
 
                 if (ht.Contains("insurancedocfrom") || ht.Contains("insurancedocto"))
@@ -427,7 +427,7 @@ namespace MsSqlDb
 
                     else if (ht.Contains("insurancedocfrom"))
                     {
-                        sqlData = sqlData + " and assetinsurancedocdate <= '" + DAL.MSDataTier.yymmdd(ht["insurancedocfrom"].ToString()) + "' ";
+                        sqlData = sqlData + " and assetinsurancedocdate >= '" + DAL.MSDataTier.yymmdd(ht["insurancedocfrom"].ToString()) + "' ";
                     }
                 }
 
@@ -619,7 +619,7 @@ namespace MsSqlDb
 
                     else if (ht.Contains("amcdocfrom"))
                     {
-                        sqlData = sqlData + " and amcdocdate <= '" + DAL.MSDataTier.yymmdd(ht["amcdocfrom"].ToString()) + "' ";
+                        sqlData = sqlData + " and amcdocdate >= '" + DAL.MSDataTier.yymmdd(ht["amcdocfrom"].ToString()) + "' ";
                     }
                 }
 
@@ -631,7 +631,7 @@ namespace MsSqlDb
 
                 else if (ht.Contains("amcfromdt"))
                 {
-                    sqlData = sqlData + " and amcupto <= '" + DAL.MSDataTier.yymmdd(ht["amcfromdt"].ToString()) + "' ";
+                    sqlData = sqlData + " and amcupto >= '" + DAL.MSDataTier.yymmdd(ht["amcfromdt"].ToString()) + "' ";
                 }
 
                 if (ht.Contains("commonfilterids") && Conversion.C.Str(ht["commonfilterids"]) != "0")
@@ -966,7 +966,7 @@ namespace MsSqlDb
                     drp["PrevCostAtEnd"] = cost1;
                     double dep1 = Conversion.C.Dbl(drp["PrevDepAtStart"]) + Conversion.C.Dbl(drp["PrevDepForPeriod"]) - Conversion.C.Dbl(drp["PrevDepAdjust"]);
                     drp["PrevDepAtEnd"] = dep1;
-                    drp["PrevNetOpen"] = Conversion.C.Dbl(drp["PrevCostAtStart"]);
+                    drp["PrevNetOpen"] = Conversion.C.Dbl(drp["PrevCostAtStart"]) - Conversion.C.Dbl(drp["PrevDepAtStart"]);
                     drp["PrevNetClose"] = cost1 - dep1;
                 }
                 else
