@@ -67,7 +67,7 @@ namespace MsSqlDb
                 }
                 else if (hashtable.Contains("discardfrom"))
                 {
-                    str = str + " and assetdiscarddate <= '" + DAL.MSDataTier.yymmdd(hashtable["discardfrom"].ToString()) + "' ";
+                    str = str + " and assetdiscarddate >= '" + DAL.MSDataTier.yymmdd(hashtable["discardfrom"].ToString()) + "' ";
                 }
                 str = str + "  group by assetdiscard_pid, assetdiscarddate, assetdiscardremarks  order by assetdiscarddate";
             }
