@@ -178,6 +178,34 @@ public class TransactionsATests : IDisposable
         Assert.DoesNotContain(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
     }
 
+    /// <summary>
+    /// The AMC's asset picker shows an asset's cost less its write-off where the asset has no parts (the parts'
+    /// write-off sum was null, so the asset's own write-off was dropped and the full cost shown).
+    /// </summary>
+    [Fact]
+    public void Amc_PickerShowsTheCostLessTheWriteOff()
+    {
+        Site site = new Site();
+        string doc = Unique("I40F-AMC-"), code = Unique("I40F");
+        long detail = NewAsset(code);
+        site.Click("AddAssetAmc.aspx?type=A&pgID=50", "btnSubmit", "Submit",
+            new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDate", "01-04-2026" }, { "txtFrom", "01-04-2026" }, { "txtTo", "31-03-2027" }, { "txtAmount", "1000" }, { "ddlServiceProvider", Master("serviceprovider", doc) } });
+        long amc = Id("select assetamc_pid from tbl_assetamc where amcdocno=@p0", doc);
+        long wo = Id("insert into tbl_assetwriteoff(assetwriteoffdate, assetwriteoffremarks, type, company_fid) values ('2026-05-01', @p0, 'W', @p1); select last_insert_id()", doc, Company());
+        Scalar("insert into tbl_assetwriteoffdetails(assetwriteoff_fid, assetdetail_fid, assetwriteoffvalue, company_fid) values (@p0, @p1, 100, @p2)", wo, detail, Company());
+        try
+        {
+            string page = site.Click("assetcommon.aspx?type=Transaction&name=Amc&id=" + amc, "btnSearch", "Search", new Dictionary<string, string> { { "txtSearch", code } });
+            Match row = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*>" + code + "<(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
+            Assert.True(row.Success, "picker lists " + code);
+            Assert.Matches(">900(\\.0+)?<", row.Value);
+        }
+        finally
+        {
+            Scalar("delete from tbl_assetwriteoffdetails where assetwriteoff_fid=@p0; delete from tbl_assetwriteoff where assetwriteoff_pid=@p0; delete from tbl_assetamc where assetamc_pid=@p1", wo, amc);
+        }
+    }
+
     /// <summary>A service provider or insurance authority (the Add page asks for one); its id.</summary>
     static string Master(string kind, string name)
     {
@@ -511,6 +539,8 @@ public class TransactionsATests : IDisposable
             "insert into tbl_assetdiscard(assetdiscardremarks, assetdiscarddate, company_fid) values (@p0, @p1, 1)", "2071-06-01", "2072-06-01" };
         yield return new object[] { "SubFilterWriteOff.aspx", "ddlCommon=V;txtFromDt=01-01-2071;chkDt=on;txtToDt=31-12-2071", "AssetWriteOff.aspx?pgID=55",
             "insert into tbl_assetwriteoff(assetwriteoffremarks, assetwriteoffdate, type, company_fid) values (@p0, @p1, if(@p1 < '2071-06-15', 'V', 'D'), 1)", "2071-06-01", "2071-07-01" };
+        yield return new object[] { "SubFilterWriteOff.aspx", "txtFromDt=01-01-2073", "AssetWriteOff.aspx?pgID=55",
+            "insert into tbl_assetwriteoff(assetwriteoffremarks, assetwriteoffdate, type, company_fid) values (@p0, @p1, 'W', 1)", "2073-06-01", "2072-06-01" };
     }
 
     /// <summary>

@@ -156,6 +156,23 @@ public class TransactionsBTests : IDisposable
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetverification where assetverification_pid=@p0", id)));
     }
 
+    /// <summary>The list counts no assets for a verification that holds none (it counted the verification's own row, 1).</summary>
+    [Fact]
+    public void Verification_ListCountsNoAssetsForAnEmptyOne()
+    {
+        Site site = new Site();
+        string date = RandomDate();
+        long id = Id(Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values (str_to_date(@p0, '%d-%m-%Y'), 1); select last_insert_id()", date));
+        try
+        {
+            Assert.Matches(">" + date + "</td><td[^>]*>0</td>", site.Get("AssetVerification.aspx?pgID=58&lvl=1"));
+        }
+        finally
+        {
+            Scalar("delete from tbl_assetverification where assetverification_pid=@p0", id);
+        }
+    }
+
     /// <summary>
     /// The handheld's upload: a JSON POST to VerificationDetails.asmx/SaveVerificationData. A known code is
     /// marked verified on today's verification with the location and remark; an unknown code is kept and
@@ -339,6 +356,20 @@ public class TransactionsBTests : IDisposable
         string page = site.Post("AssetMarketValuation.aspx?pgID=59&lvl=1", list, new Dictionary<string, string> {
             { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } });
         Assert.Contains("dgData", page);
+    }
+
+    /// <summary>A market valuation's "done by" with an apostrophe and remarks with backslashes are saved as typed (the closing backslash broke the insert).</summary>
+    [Fact]
+    public void MarketValuation_DoneByAndRemarksSavedAsTyped()
+    {
+        Site site = new Site();
+        string by = "O'Brien I40F" + Code();
+        string page = site.Submit("AddAssetMarketValuation.aspx?type=A&pgID=59", new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "txtDate", RandomDate() }, { "txtDoneby", by }, { "txtRemarks", "C:\\new\\" }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Market valuation was successfully created.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+        Assert.Equal(by + "|C:\\new\\", Scalar("select concat(assetmarketvaluationdoneby, '|', assetmarketvaluationremarks) from tbl_assetmarketvaluation where assetmarketvaluation_pid=@p0", id));
+        Scalar("delete from tbl_assetmarketvaluation where assetmarketvaluation_pid=@p0", id);
     }
 
     // ---------------------------------------------------------------- impairment
