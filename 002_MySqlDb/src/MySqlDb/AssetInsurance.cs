@@ -152,7 +152,7 @@ namespace MySqlDb
                     }
                     else if (Hash.Contains("insurancedocfrom"))
                     {
-                        sqlSelectAllString = sqlSelectAllString + " and assetinsurancedocdate <= '" + DataTier.yymmdd(Hash["insurancedocfrom"].ToString()) + "' ";
+                        sqlSelectAllString = sqlSelectAllString + " and assetinsurancedocdate >= '" + DataTier.yymmdd(Hash["insurancedocfrom"].ToString()) + "' ";
                     }
                     if (Hash.Contains("insurancetodt") && Hash.Contains("insurancefromdt"))
                     {
