@@ -193,7 +193,7 @@ namespace MySqlDb
                 }
                 else if (hashtable.ContainsKey("discardfrom"))
                 {
-                    this.sqlData = this.sqlData + " and assetdiscarddate <='" + DataTier.yymmdd(C.Str(hashtable["discardfrom"])) + "'";
+                    this.sqlData = this.sqlData + " and assetdiscarddate >='" + DataTier.yymmdd(C.Str(hashtable["discardfrom"])) + "'";
                 }
                 if (hashtable.Contains("subfilterids"))
                 {
@@ -283,7 +283,7 @@ namespace MySqlDb
                 }
                 else if (hashtable.ContainsKey("salesfrom"))
                 {
-                    this.sqlData = this.sqlData + " and assetsaledate <='" + DataTier.yymmdd(C.Str(hashtable["salesfrom"])) + "'";
+                    this.sqlData = this.sqlData + " and assetsaledate >='" + DataTier.yymmdd(C.Str(hashtable["salesfrom"])) + "'";
                 }
                 if (hashtable.Contains("salespartyid"))
                 {
@@ -375,7 +375,7 @@ namespace MySqlDb
                 }
                 else if (hashtable.ContainsKey("writeofffrom"))
                 {
-                    this.sqlData = this.sqlData + " and assetwriteoffdate <='" + DataTier.yymmdd(C.Str(hashtable["writeofffrom"])) + "'";
+                    this.sqlData = this.sqlData + " and assetwriteoffdate >='" + DataTier.yymmdd(C.Str(hashtable["writeofffrom"])) + "'";
                 }
                 if (hashtable.Contains("writeofftype"))
                 {
@@ -502,7 +502,7 @@ namespace MySqlDb
                     }
                     else if (hashtable.Contains("insurancedocfrom"))
                     {
-                        this.sqlData = this.sqlData + " and assetinsurancedocdate <= '" + DataTier.yymmdd(hashtable["insurancedocfrom"].ToString()) + "' ";
+                        this.sqlData = this.sqlData + " and assetinsurancedocdate >= '" + DataTier.yymmdd(hashtable["insurancedocfrom"].ToString()) + "' ";
                     }
                 }
                 if (hashtable.Contains("insurancepolicyno"))
@@ -610,7 +610,7 @@ namespace MySqlDb
                 }
                 else if (hashtable.ContainsKey("verificationfrom"))
                 {
-                    this.sqlData = this.sqlData + " and assetverificationdate <='" + DataTier.yymmdd(C.Str(hashtable["verificationfrom"])) + "'";
+                    this.sqlData = this.sqlData + " and assetverificationdate >='" + DataTier.yymmdd(C.Str(hashtable["verificationfrom"])) + "'";
                 }
                 if (hashtable.Contains("subfilterids"))
                 {
@@ -726,7 +726,7 @@ namespace MySqlDb
                     }
                     else if (hashtable.Contains("amcdocfrom"))
                     {
-                        this.sqlData = this.sqlData + " and amcdocdate <= '" + DataTier.yymmdd(hashtable["amcdocfrom"].ToString()) + "' ";
+                        this.sqlData = this.sqlData + " and amcdocdate >= '" + DataTier.yymmdd(hashtable["amcdocfrom"].ToString()) + "' ";
                     }
                 }
                 if (hashtable.Contains("amcfromdt") && hashtable.Contains("amctodt"))
