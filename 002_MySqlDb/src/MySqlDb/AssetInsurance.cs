@@ -127,7 +127,7 @@ namespace MySqlDb
                             if (filter1[i] != "")
                             {
                                 codefilter = codefilter + "  (tbl_assets.assetdescription like " + filter1[i] + " or tbl_assetdetails.assetdetaildescription like " + filter1[i] + " or tbl_assetdetails.assetcode like  " + filter1[i] + " or tbl_assetdetails.assetcode1 like  " + filter1[i] + " or tbl_assetdetails.serialno like  " + filter1[i] + " or tbl_assetcost.cost like  " + filter1[i] + " or tbl_assetdetails.barcode like " + filter1[i] + ") ";
-                                if (i != filter1.GetLength(0) - 1)
+                                if (Array.FindIndex(filter1, i + 1, s => s != "") >= 0)
                                     codefilter += " or ";
                             }
                         }
