@@ -1023,7 +1023,7 @@ namespace MySqlDb
                             if (astcategoryitems[ctr] != "")
                             {
                                 astcategoryCondition = astcategoryCondition + "  (tbl_assets.assetdescription like " + astcategoryitems[ctr] + " or tbl_assetdetails.assetdetaildescription like " + astcategoryitems[ctr] + " or tbl_assetdetails.assetcode like  " + astcategoryitems[ctr] + " or tbl_assetdetails.assetcode1 like  " + astcategoryitems[ctr] + " or tbl_assetcost.cost like  " + astcategoryitems[ctr] + " or tbl_assetdetails.barcode like " + astcategoryitems[ctr] + ") ";
-                                if (ctr != astcategoryitems.GetLength(0) - 1)
+                                if (Array.FindIndex(astcategoryitems, ctr + 1, s => s != "") >= 0)
                                 {
                                     astcategoryCondition = astcategoryCondition + " or ";
                                 }
@@ -1128,7 +1128,7 @@ namespace MySqlDb
                             {
                                 condition1 = condition1 + "(" + Conversion.C.Str(ht["TableName"]) + ".assetdetaildescription like " + items[ctr] + " or " + Conversion.C.Str(ht["TableName"]) + ".assetcode like  " + items[ctr] + " or " + Conversion.C.Str(ht["TableName"]) + ".serialno like  " + items[ctr] + " or tbl_assetcost.cost like  " + items[ctr] + " or assetdetail_pid in(select assetdetail_fid from tbl_assetvouchers where voucherno like " + items[ctr] + ") or " +
                                     "parentid in(select assetdetail_pid from tbl_assetdetails where assetdetaildescription like " + items[ctr] + " or assetcode like " + items[ctr] + "))";
-                                if (ctr != items.GetLength(0) - 1)
+                                if (Array.FindIndex(items, ctr + 1, s => s != "") >= 0)
                                 {
                                     condition1 = condition1 + " or ";
                                 }
