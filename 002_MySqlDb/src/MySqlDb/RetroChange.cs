@@ -283,7 +283,7 @@ namespace MySqlDb
                                     " or tbl_assetdetails.assetcode1 like  " + keycombo[cnt] +
                                     " or tbl_assetcost.cost like  " + keycombo[cnt] +
                                     " or tbl_assetdetails.barcode like " + keycombo[cnt] + ") ";
-                                if (cnt != (keycombo.GetLength(0) - 1))
+                                if (Array.FindIndex(keycombo, cnt + 1, s => s != "") >= 0)
                                 {
                                     Keywords = Keywords + " or ";
                                 }
