@@ -92,7 +92,7 @@ namespace MySqlDb
                             string word = LikeLiteral(Words[i]);
                             clause = clause + "  (tbl_assets.assetdescription like " + word + " or tbl_assetdetails.assetdetaildescription like " + word + " or tbl_assetdetails.assetcode like  " + word + " or tbl_assetdetails.assetcode1 like  " + word + " or tbl_assetcost.cost like  " + word + " or tbl_assetvouchers.voucherno like  " + word + " or tbl_assetdetails.barcode like " + word + ") ";
 
-                            if (i != (Words.GetLength(0) - 1))
+                            if (Array.FindIndex(Words, i + 1, s => s != "") >= 0)
                             {
                                 clause = clause + " or ";
                             }
