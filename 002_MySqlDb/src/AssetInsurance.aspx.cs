@@ -172,7 +172,7 @@ public class AssetInsurance : ViewStateToFS.BasePageViewState
             has["modnum"] = "07";
             has["modtype"] = "deleted";
             GridItem gdItem = dgData.SelectedItems[0];
-            has["typename"] = "'" + gdItem.Cells[3].Text + "'";
+            has["typename"] = "'" + gdItem.Cells[3].Text.Replace("'", "''") + "'";
             FamsData dll = (FamsData)GetInstance.GetClass("AssetInsurance");
             FieldNames.AssetInsurance BI = new FieldNames.AssetInsurance();
             BI.AssetInsurance_Pid = Conversion.C.Int(dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex][dgData.MasterTableView.ClientDataKeyNames[0]]);
