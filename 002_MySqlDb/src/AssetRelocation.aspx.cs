@@ -160,7 +160,7 @@ public partial class AssetRelocation : BasePageViewState
         hshIn["parenttype"] = "Asset";
         hshIn["typem"] = "Relocation";
         hshIn["modnum"] = "03";
-        hshIn["typename"] = "'Challan no " + dgi.Cells[2].Text +"'";
+        hshIn["typename"] = "'Challan no " + dgi.Cells[2].Text.Replace("'", "''") +"'";
 
         int retu = famsdata.DeleteData(ar);
 
