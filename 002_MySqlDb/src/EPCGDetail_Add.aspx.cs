@@ -75,7 +75,7 @@ public partial class EPCGDetail_Add : BasePageViewState
             Fd = (FamsData)GetInstance.GetClass("TrackChanges");
             ht["parenttype"] = "Master";
             ht["typem"] = "Export Details";
-            ht["typename"] = "'"+txtInvNo.Text+"'";
+            ht["typename"] = "'"+txtInvNo.Text.Replace("'", "''")+"'";
             Fd.InsertData(ht);
             btnSubmit.Enabled = false;
             hdnSuccess.Value = "1";
