@@ -60,7 +60,7 @@ public partial class Reminder : ViewStateToFS.BasePageViewState
         Hashtable ht = new Hashtable();
         ht["parenttype"] = "Options";
         ht["typem"] = "Reminders";
-        ht["typename"] = "'Date " + txtDate.Text + " Desc "+ txtDescription.Text+"'";
+        ht["typename"] = "'Date " + txtDate.Text + " Desc "+ txtDescription.Text.Replace("'", "''")+"'";
 
         if (btnSubmit.Text == "Submit")
         {
