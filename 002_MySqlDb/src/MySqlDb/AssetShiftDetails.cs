@@ -47,7 +47,7 @@ namespace MySqlDb
                 string fromDate = DataTier.yymmdd(assetAndDate[1].ToString());
                 string toDate = DataTier.yymmdd(assetAndDate[2].ToString());
                 sqlSelectAllString = "select *,DATE_FORMAT(tbl_assetshiftdetails.shiftdate,'%d-%m-%Y') as userdate"
-                + "  from tbl_assetshiftdetails where assetdetail_fid='" + assetAndDate[0].ToString() + "' and company_fid='" + Users.CompanyId + "' and shiftdate between '" + fromDate + "' and '" + toDate
+                + "  from tbl_assetshiftdetails where assetdetail_fid='" + assetAndDate[0].ToString().Replace("\\", "\\\\").Replace("'", "''") + "' and company_fid='" + Users.CompanyId + "' and shiftdate between '" + fromDate + "' and '" + toDate
             + "' order by shiftdate";
 
             }
