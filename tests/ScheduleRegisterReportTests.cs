@@ -141,7 +141,7 @@ public class ScheduleRegisterReportTests
         Assert.Equal("2", s.Keep("crSchedule_Cost.rpt|0|", new Dictionary<string, string> { { "ddlFrom", S3.ToString() }, { "ddlTo", S3.ToString() }, { "chkExport", "on" } }));
         string grid = Regex.Replace(s.Get("ExportData.aspx?type=ScheduleBookWise&name=Fixed Asset Schedule"), "\\s+", " ");
         Assert.Matches("<td>" + CodeA + "</td>.*?<td>1000</td><td>0</td><td>0</td><td>1000</td><td>230</td><td>160</td><td>0</td><td>390</td><td>770</td><td>610</td>", grid);
-        Has(Row(s.Print(), "dtSchedulePrevious", "294"), "PrevDepForPeriod", "294", "PrevAdditionalCost", "0");
+        Has(Row(s.Print(), "dtSchedulePrevious", "294"), "PrevDepForPeriod", "294", "PrevAdditionalCost", "0", "PrevNetOpen", "2945");
     }
 
     [Fact]

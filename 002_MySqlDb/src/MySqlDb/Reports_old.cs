@@ -1520,7 +1520,7 @@ namespace MySqlDb
                     prevRow["PrevCostAtEnd"] = prevCostAtEnd;
                     double prevDepAtEnd = C.Dbl(prevRow["PrevDepAtStart"]) + C.Dbl(prevRow["PrevDepForPeriod"]) - C.Dbl(prevRow["PrevDepAdjust"]);
                     prevRow["PrevDepAtEnd"] = prevDepAtEnd;
-                    prevRow["PrevNetOpen"] = C.Dbl(prevRow["PrevCostAtStart"]);
+                    prevRow["PrevNetOpen"] = C.Dbl(prevRow["PrevCostAtStart"]) - C.Dbl(prevRow["PrevDepAtStart"]);
                     prevRow["PrevNetClose"] = prevCostAtEnd - prevDepAtEnd;
                 }
                 else
