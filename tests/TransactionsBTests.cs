@@ -156,6 +156,23 @@ public class TransactionsBTests : IDisposable
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetverification where assetverification_pid=@p0", id)));
     }
 
+    /// <summary>The list counts no assets for a verification that holds none (it counted the verification's own row, 1).</summary>
+    [Fact]
+    public void Verification_ListCountsNoAssetsForAnEmptyOne()
+    {
+        Site site = new Site();
+        string date = RandomDate();
+        long id = Id(Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values (str_to_date(@p0, '%d-%m-%Y'), 1); select last_insert_id()", date));
+        try
+        {
+            Assert.Matches(">" + date + "</td><td[^>]*>0</td>", site.Get("AssetVerification.aspx?pgID=58&lvl=1"));
+        }
+        finally
+        {
+            Scalar("delete from tbl_assetverification where assetverification_pid=@p0", id);
+        }
+    }
+
     /// <summary>
     /// The handheld's upload: a JSON POST to VerificationDetails.asmx/SaveVerificationData. A known code is
     /// marked verified on today's verification with the location and remark; an unknown code is kept and
@@ -215,6 +232,20 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("1", Hidden(page, "hdnSuccess"));
         Assert.Equal("0|on shelf|clerk", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, da));
         Assert.Equal("1|missing|clerk", Scalar("select concat(notverified, '|', assetverificationremarks, '|', assetverificationdoneby) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, db));
+    }
+
+    /// <summary>A file whose name holds an ampersand reaches the import page whole.</summary>
+    [Fact]
+    public void Import_VerificationFromAFileNamedWithAnAmpersand()
+    {
+        Site site = new Site();
+        string a = Code();
+        long da = Asset(a);
+        long id = Id(Scalar("insert into tbl_assetverification(assetverificationdate, company_fid) values ('2024-01-01', 1); select last_insert_id()"));
+        byte[] csv = Encoding.ASCII.GetBytes("Code,Remark,Verified\r\n" + a + ",on shelf,yes\r\n");
+        string page = Import(site, "VerificationImport", id, "CSV", "stock & spares.csv", csv,
+            new Dictionary<string, string> { { "ddlAssetcode", "0" }, { "ddlValue", "1" }, { "ddlVerify", "2" }, { "txtAssetVerificationDoneBy", "clerk" } });
+        Assert.Equal("0|on shelf", Scalar("select concat(notverified, '|', assetverificationremarks) from tbl_assetverificationdetail where assetverification_fid=@p0 and assetdetail_fid=@p1", id, da));
     }
 
     /// <summary>
@@ -314,6 +345,31 @@ public class TransactionsBTests : IDisposable
         page = site.Post("AssetMarketValuation.aspx?pgID=59&lvl=1", list, new Dictionary<string, string> {
             { RowBox(list, by), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } });
         Assert.Equal("alert: You can not delete this Market Valuation record.", Message(page));
+    }
+
+    /// <summary>The list's Delete with no row checked leaves the list as it was.</summary>
+    [Fact]
+    public void MarketValuation_DeleteWithNoRowChecked()
+    {
+        Site site = new Site();
+        string list = site.Get("AssetMarketValuation.aspx?pgID=59&lvl=1");
+        string page = site.Post("AssetMarketValuation.aspx?pgID=59&lvl=1", list, new Dictionary<string, string> {
+            { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "3" } });
+        Assert.Contains("dgData", page);
+    }
+
+    /// <summary>A market valuation's "done by" with an apostrophe and remarks with backslashes are saved as typed (the closing backslash broke the insert).</summary>
+    [Fact]
+    public void MarketValuation_DoneByAndRemarksSavedAsTyped()
+    {
+        Site site = new Site();
+        string by = "O'Brien I40F" + Code();
+        string page = site.Submit("AddAssetMarketValuation.aspx?type=A&pgID=59", new Dictionary<string, string> {
+            { "ddlBook", "Book2" }, { "txtDate", RandomDate() }, { "txtDoneby", by }, { "txtRemarks", "C:\\new\\" }, { "btnSubmit", "Submit" } });
+        Assert.Equal("success: Market valuation was successfully created.", Message(page));
+        long id = Id(Hidden(page, "hdnId"));
+        Assert.Equal(by + "|C:\\new\\", Scalar("select concat(assetmarketvaluationdoneby, '|', assetmarketvaluationremarks) from tbl_assetmarketvaluation where assetmarketvaluation_pid=@p0", id));
+        Scalar("delete from tbl_assetmarketvaluation where assetmarketvaluation_pid=@p0", id);
     }
 
     // ---------------------------------------------------------------- impairment
@@ -518,6 +574,25 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("success: Asset successfully restored.", Message(page));
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetsplit where assetsplit_pid=@p0", sid)));
         Assert.Equal("1|0", Scalar("select concat(sum(assetcode=@p0), '|', sum(assetcode like concat(@p0, '-%'))) from tbl_assetdetails", code));
+    }
+
+    /// <summary>Issue 40: a child asset ticked "Split" is split with its parent, and each piece's balance rows carry its share of the child's accumulated depreciation.</summary>
+    [Fact]
+    public void Split_ChildPiecesKeepTheirShareOfDepreciation()
+    {
+        Site site = new Site();
+        string code = Code(), child = "I40B" + code;
+        long detail = Asset(code, 1000, 100), kid = Asset(child, 200, 40);
+        Scalar("update tbl_assetdetails set parentid=@p0, assettype_fid='dependent' where assetdetail_pid=@p1", detail, kid);
+        Scalar("insert into tbl_assetdetailbalances(assetdetail_fid, book_fid, company_fid, period_fid, progdep) values (@p0, 'Book2', 1, 0, 0)", kid);
+        string page = site.Submit("AddSplitDetails.aspx?type=A&pgID=57&assetDtlId=" + detail + "&assetCode=" + code + "&assetCode1=" + code + "P&description=" + code + "%20desk",
+            new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "txtRemarks", "I40B " + code }, { "CodeType", "rdoOld" }, { "btnDetailSubmit", "Submit" } });
+        page = site.Post(site.Url, page, new Dictionary<string, string> { { Field(page, "chkSplitAsset"), "on" }, { P + "btnSubmit", "Submit" } });
+        Assert.Equal("1", Hidden(page, "hdnIsClose"));
+        string shares = Convert.ToString(Scalar("select group_concat(round(progdep) order by assetcode) from tbl_assetdetailbalances join tbl_assetdetails on assetdetail_pid=assetdetail_fid where assetcode like concat(@p0, '-%')", child));
+        Scalar("delete b from tbl_assetdetailbalances b join tbl_assetdetails on assetdetail_pid=assetdetail_fid where assetcode like concat(@p0, '%') or assetcode like concat(@p1, '%')", child, code);
+        Scalar("delete s, d from tbl_assetsplit s left join tbl_assetsplitdetails d on assetsplit_pid=assetsplit_fid where s.assetdetail_fid=@p0", detail);
+        Assert.Equal("20,20", shares);
     }
 
     // ---------------------------------------------------------------- reports

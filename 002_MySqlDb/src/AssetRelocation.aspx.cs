@@ -45,7 +45,7 @@ public partial class AssetRelocation : BasePageViewState
         string strCode = "";
         if (txtSearch.Text != "")
         {
-            strCode = txtSearch.Text.Replace("'", "''");
+            strCode = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
 
             string ddlSrchItem = ddlSearch.SelectedValue;
             string[] arr = strCode.Split(';');
@@ -160,7 +160,7 @@ public partial class AssetRelocation : BasePageViewState
         hshIn["parenttype"] = "Asset";
         hshIn["typem"] = "Relocation";
         hshIn["modnum"] = "03";
-        hshIn["typename"] = "'Challan no " + dgi.Cells[2].Text +"'";
+        hshIn["typename"] = "'Challan no " + dgi.Cells[2].Text.Replace("'", "''") +"'";
 
         int retu = famsdata.DeleteData(ar);
 

@@ -38,14 +38,14 @@ public class MasterHeadCategory : ViewStateToFS.BasePageViewState
     #region Delete
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (e.Item.CommandName == "D")
+        if (e.Item.CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable htTrack = new Hashtable();
             htTrack["parenttype"] = "Master";
             htTrack["typem"] = "Head Category";
             htTrack["modnum"] = "03";
             GridItem gi = dgData.SelectedItems[0];
-            htTrack["typename"] = "'" + gi.Cells[2].Text + "'";
+            htTrack["typename"] = "'" + gi.Cells[2].Text.Replace("'", "''") + "'";
             FamsData objData = (FamsData)GetInstance.GetClass("MstHeadCategory");
             FieldNames.HeadBlock obj = new FieldNames.HeadBlock();
             obj.HeadBlock_Pid =

@@ -57,7 +57,7 @@ public partial class ReportWriter_View : ViewStateToFS.BasePageViewState
     protected void RadToolBar1_ButtonClick(object sender, Telerik.Web.UI.RadToolBarEventArgs e)
     {
         string commandName = ((Telerik.Web.UI.RadToolBarButton)e.Item).CommandName;
-        if (commandName == "D")
+        if (commandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable ht = new Hashtable();
             String name = "";
@@ -80,12 +80,12 @@ public partial class ReportWriter_View : ViewStateToFS.BasePageViewState
                 ht["parenttype"] = "Master";
                 ht["typem"] = "ReportWriter";
                 ht["modnum"] = "03";
-                ht["typename"] = "'" + name + "'";
+                ht["typename"] = "'" + name.Replace("'", "''") + "'";
                 FamsData trk = (FamsData)GetInstance.GetClass("TrackChanges");
                 trk.InsertData(ht);
             }
         }
-        else if (commandName == "MK")
+        else if (commandName == "MK" && dgData.SelectedItems.Count > 0)
         {
             int ID = C.Int(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
             FamsData f = (FamsData)GetInstance.GetClass("ReportWriter");

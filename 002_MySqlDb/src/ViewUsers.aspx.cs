@@ -40,14 +40,14 @@ public partial class ViewUsers : ViewStateToFS.BasePageViewState
 
     protected void RadToolBar1_ButtonClick(object sender, RadToolBarEventArgs e)
     {
-        if (((RadToolBarButton)e.Item).CommandName == "D")
+        if (((RadToolBarButton)e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable ht = new Hashtable();
             ht["parenttype"] = "Options";
             ht["typem"] = "User";
             ht["modnum"] = "03";
             GridItem dr = dgData.SelectedItems[0];
-            ht["typename"] = "'" + dr.Cells[2].Text + "'";
+            ht["typename"] = "'" + dr.Cells[2].Text.Replace("'", "''") + "'";
             FamsData objData = (FamsData)GetInstance.GetClass("ViewUser");
             FieldNames.UserMaster objfield = new FieldNames.UserMaster();
             objfield.User_Id_Pk = Conversion.C.Int(dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex][dgData.MasterTableView.ClientDataKeyNames[0]]);
