@@ -18,6 +18,17 @@ public class Users
         }
     }
 
+    /// <summary>
+    /// Whether the location id is one of the user's locations: an exact match of one item of the
+    /// comma-separated Locations list (an item counts without its spaces and quotes).
+    /// </summary>
+    public static bool HasLocation(string locationId)
+    {
+        foreach (string item in Locations.Split(','))
+            if (item.Trim(' ', '\'') == Conversion.C.Str(locationId).Trim()) return true;
+        return false;
+    }
+
     public static string DatabaseName
     {
         get

@@ -73,16 +73,7 @@ namespace MsSqlDb
             DataTable dtloc = dtr.ExecuteDataTable(locq, out(dtr.Err));
             string locf=dtloc.Rows[0]["location_fid"].ToString();
             string loc = Users.Locations;
-            bool allowed = false;
-            foreach (string allowedLoc in (loc ?? "").Split(','))
-            {
-                if (allowedLoc.Trim() == locf.Trim())
-                {
-                    allowed = true;
-                    break;
-                }
-            }
-            if (!allowed || loc == "0")
+            if (!Users.HasLocation(locf) || loc == "0")
             {
                 DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this AMC.", dtr.Err);
                 return 0;

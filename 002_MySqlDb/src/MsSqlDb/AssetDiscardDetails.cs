@@ -117,10 +117,7 @@ namespace MsSqlDb
             DataTable dt123 = dtr.ExecuteDataTable(sql7, out dtr.Err);
             string aloclist = dt123.Rows[0]["location_fid"].ToString();
             string vloclist = Users.Locations;
-            bool locallowed = false;
-            foreach (string loc in vloclist.Split(','))
-                if (loc.Trim().Trim('\'') == aloclist.Trim()) locallowed = true;
-            if (locallowed == false || vloclist == "0")
+            if (!Users.HasLocation(aloclist) || vloclist == "0")
             {
                 DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Discard.", dtr.Err);
                 return 0;

@@ -51,7 +51,7 @@ namespace MsSqlDb
             DataTable dt = dtr.ExecuteDataTable(locationSql, out dtr.Err);
             string ret_val = dt.Rows[0]["location_fid"].ToString();
             string ab = Users.Locations;
-            if (Array.IndexOf(ab.Replace(" ", "").Split(','), ret_val) < 0 || ab == "0")
+            if (!Users.HasLocation(ret_val) || ab == "0")
             {
                 DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Insurance.", dtr.Err);
                 return 0;

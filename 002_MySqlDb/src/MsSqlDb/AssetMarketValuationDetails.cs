@@ -158,7 +158,7 @@ namespace MsSqlDb
 			string location=dtlocation.Rows[0]["location_fid"].ToString();
 			string locations=Users.Locations;
 
-			if(!("," + locations.Replace(" ", "").Replace("'", "") + ",").Contains("," + location.Trim() + ",") || locations=="0")
+			if(!Users.HasLocation(location) || locations=="0")
 			{
 				DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Market Valuation." , dtr.Err);
 				return 0;

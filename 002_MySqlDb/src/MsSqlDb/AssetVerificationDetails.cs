@@ -102,7 +102,7 @@ namespace MsSqlDb
             DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
             string loc = dt.Rows[0]["location_fid"].ToString();
             string uloc = Users.Locations;
-            if( !Array.Exists(uloc.Split(','), x => x.Trim() == loc) || uloc == "0")
+            if( !Users.HasLocation(loc) || uloc == "0")
             {
                 DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Verification.", dtr.Err);
                 return 0;

@@ -32,18 +32,6 @@ namespace MsSqlDb
             return "'" + value.Replace("'", "''") + "'";
         }
 
-        private static bool HasLocation(string list, string location)
-        {
-            foreach (string part in list.Split(','))
-            {
-                if (part.Trim().Trim('\'') == location.Trim())
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         public override DataTable SelectData(object o)
         {
             string strQuery = o.ToString();
@@ -139,7 +127,7 @@ namespace MsSqlDb
             String strlocation = dtrlimit.Rows[0]["location_fid"].ToString();
             String strUserLocation = Users.Locations;
 
-            if (HasLocation(strUserLocation, strlocation) == false || strUserLocation == "0")
+            if (Users.HasLocation(strlocation) == false || strUserLocation == "0")
             {
                 DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Write-off.", dtr.Err);
                 return 0;

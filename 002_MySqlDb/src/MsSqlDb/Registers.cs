@@ -103,15 +103,7 @@ namespace MsSqlDb
             DataTable locCheckTbl = dtr.ExecuteDataTable(locCheckQuery, out dtr.Err);
             string AssetLocationId = locCheckTbl.Rows[0]["location_fid"].ToString();
             string UserLocationIds = Users.Locations;
-            bool inUserLocations = false;
-            foreach (string locId in UserLocationIds.Split(','))
-            {
-                if (locId.Trim().Trim('\'') == AssetLocationId)
-                {
-                    inUserLocations = true;
-                }
-            }
-            if (!inUserLocations || UserLocationIds == "0")
+            if (!Users.HasLocation(AssetLocationId) || UserLocationIds == "0")
             {
                 DisplayMessage.ShowMessage(2, "You are not authorized to delete " + "this asset record from this Sale.", dtr.Err);
                 return 0;

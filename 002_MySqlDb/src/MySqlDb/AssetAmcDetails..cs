@@ -192,7 +192,7 @@ namespace MySqlDb
             for (int i = 0; i < dtl.Rows.Count; i++)
             {
                 loc = dtl.Rows[i]["location_fid"].ToString();
-                if (!Array.Exists(loc1.Split(','), s => s.Trim().Trim('\'') == loc) || loc1 == "0")
+                if (!Users.HasLocation(loc) || loc1 == "0")
                 {
                     DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this AMC.", dtr.Err);
                     return 0;

@@ -213,7 +213,7 @@ namespace MySqlDb
            {
                strlocation = dt.Rows[i]["location_fid"].ToString();
 
-               if (!Array.Exists(validlocations.Split(','), l => l.Trim(' ', '\'') == strlocation) || validlocations == "0")
+               if (!Users.HasLocation(strlocation) || validlocations == "0")
                {
                    DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Discard.", dtr.Err);
 

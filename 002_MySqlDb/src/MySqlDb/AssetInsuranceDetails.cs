@@ -77,7 +77,7 @@ namespace MySqlDb
 			for(int j=0;j<dt.Rows.Count;j++)
 			{
 				pk = dt.Rows[j]["location_fid"].ToString();
-				if(Array.IndexOf(auth.Replace(" ","").Replace("'","").Split(','), pk) < 0 || auth == "0")
+				if(!Users.HasLocation(pk) || auth == "0")
 				{
 					DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Insurance.", dtr.Err);
 					return 0;

@@ -225,7 +225,7 @@ namespace MySqlDb
             for (int i = 0; i < dtsqry.Rows.Count; i++)
             {
                 sl = dtsqry.Rows[i]["location_fid"].ToString();
-                if (!locid.Split(',').Select(x => x.Trim().Trim('\'')).Contains(sl.Trim()) || locid == "0")
+                if (!Users.HasLocation(sl) || locid == "0")
                 {
                     DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Market Valuation.", dtr.Err);
                     return 0;

@@ -315,7 +315,7 @@ namespace MySqlDb
                 l = dt.Rows[i]["location_fid"].ToString();
                 // The check is an exact match against the ids in the location list. A user whose
                 // list is "0" is always refused.
-                if (!Array.Exists(strLocations.Split(','), x => x.Trim().Trim('\'') == l) || strLocations == "0")
+                if (!Users.HasLocation(l) || strLocations == "0")
                 {
                     DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Sale.", dtr.Err);
                     return 0;

@@ -247,7 +247,7 @@ namespace MySqlDb
             for (int i = 0; i < dtcheck.Rows.Count; i++)
             {
                 locationid = dtcheck.Rows[i]["location_fid"].ToString();
-                if (Array.FindIndex(existinglocations.Split(','), l => l.Trim() == locationid) < 0 || existinglocations == "0")
+                if (!Users.HasLocation(locationid) || existinglocations == "0")
                 {
                     DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Verification.", dtr.Err);
                     return 0;

@@ -155,7 +155,7 @@ namespace MySqlDb
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     loc = dt.Rows[i]["location_fid"].ToString();
-                    if (!locstring.Split(',').Select(s => s.Trim().Trim('\'')).Contains(loc) || locstring == "0")
+                    if (!Users.HasLocation(loc) || locstring == "0")
                     {
                         DisplayMessage.ShowMessage(2, "You are not authorized to delete this asset record from this Write-off.", dtr.Err);
                         return 0;
