@@ -1347,7 +1347,6 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
         if (useStartDate < SubDtFrom) {
             useStartDate = SubDtFrom;
         }
-        DataTable tblAdjustments = DsDep.Tables[1];
         double writeoff = Conversion.C.Dbl(dr["writeoff"]);
         double valueadj = Conversion.C.Dbl(dr["valueadj"]);
         double depadj = Conversion.C.Dbl(dr["depadj"]);
