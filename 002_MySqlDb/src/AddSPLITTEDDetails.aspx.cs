@@ -202,6 +202,15 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             SplitChildAsets(dgData.Items.Count, ratio, assetCode, assetDetail, id);
     }
     /// <summary>
+    /// The accumulated depreciation of an asset: the second field of the AssetSplit "Cost" lookup, as
+    /// SplitAsset reads it for the parent; 0 when the lookup gives none.
+    /// </summary>
+    private static double AccumulatedDepreciation(object assetdetailPid)
+    {
+        string[] parts = Conversion.C.Str(((FamsData)GetInstance.GetClass("AssetSplit")).SelectObject("Cost|" + Conversion.C.Int(assetdetailPid))).Split('|');
+        return parts.Length > 1 ? Conversion.C.Dbl(parts[1]) : 0;
+    }
+    /// <summary>
     /// Every selected child is split into count pieces using the parent's shares. Piece i is
     /// attached to new part i, so ratio and parentId must be in the same order as the parts.
     /// </summary>
@@ -226,8 +235,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             aid = new string[count];
 
             DataRow row = dt.Rows[k];
-            string[] depParts = Conversion.C.Str(((FamsData)GetInstance.GetClass("AssetSplit")).SelectObject("Cost|" + Conversion.C.Int(row["assetdetail_pid"]))).Split('|');
-            double childDep = depParts.Length > 1 ? Conversion.C.Dbl(depParts[1]) : 0;
+            double childDep = AccumulatedDepreciation(row["assetdetail_pid"]);
             for (int i = 0; i < count; i++)
             {
 
@@ -617,8 +625,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             aid = new string[count];
 
             DataRow row = dt.Rows[k];
-            string[] depParts = Conversion.C.Str(((FamsData)GetInstance.GetClass("AssetSplit")).SelectObject("Cost|" + Conversion.C.Int(row["assetdetail_pid"]))).Split('|');
-            double childDep = depParts.Length > 1 ? Conversion.C.Dbl(depParts[1]) : 0;
+            double childDep = AccumulatedDepreciation(row["assetdetail_pid"]);
             for (int i = 0; i < count; i++)
             {
 
