@@ -15,6 +15,10 @@ namespace MySqlDb
     {
         private DataTier dtr = new DataTier();
         private string uni = "";
+        private static string Esc(object v)
+        {
+            return Convert.ToString(v).Replace("\\", "\\\\");
+        }
         public override int InsertData(object o)
         {
             FieldNames.AssetVouchers AssetVou = (FieldNames.AssetVouchers)o;
@@ -49,7 +53,7 @@ namespace MySqlDb
             uni = "0702";
             string st = "";
             st = " SET FOREIGN_KEY_CHECKS=0;";
-            st = st + " insert into tbl_assetvouchers(voucherdate, PONo, PODate, vouchervendor_fid, voucherbillno, voucherbilldate, voucheramount, voucherparticulars, voucherremarks, assetdetail_fid,cin, company_fid,voucherno) values(" + sampleDate + ", '" + AssetVou.PoNo + "', " + SampleDateDt + ", " + AssetVou.VoucherVendor_Fid + ",'" + AssetVou.VoucherBillNo + "', " + sampleBillDate + ", " + AssetVou.VoucherAmount + ", '" + AssetVou.VoucherParticulars + "', '" + AssetVou.VoucherRemarks + "', " + AssetVou.AssetDetail_fid + ", '" + AssetVou.CIN + "'," + Users.CompanyId + ",'"+AssetVou.VoucherNo+"');";
+            st = st + " insert into tbl_assetvouchers(voucherdate, PONo, PODate, vouchervendor_fid, voucherbillno, voucherbilldate, voucheramount, voucherparticulars, voucherremarks, assetdetail_fid,cin, company_fid,voucherno) values(" + sampleDate + ", '" + Esc(AssetVou.PoNo) + "', " + SampleDateDt + ", " + AssetVou.VoucherVendor_Fid + ",'" + Esc(AssetVou.VoucherBillNo) + "', " + sampleBillDate + ", " + AssetVou.VoucherAmount + ", '" + Esc(AssetVou.VoucherParticulars) + "', '" + Esc(AssetVou.VoucherRemarks) + "', " + AssetVou.AssetDetail_fid + ", '" + Esc(AssetVou.CIN) + "'," + Users.CompanyId + ",'"+Esc(AssetVou.VoucherNo)+"');";
             st = st + " SET FOREIGN_KEY_CHECKS=1;";
             int i = dtr.UpdateDB(st, out dtr.Err);
 
@@ -95,7 +99,7 @@ namespace MySqlDb
             }
             uni = "0703";
             uni = "0704";
-            string st = "update tbl_assetvouchers set voucherdate = " + sampleDate + ",  PONo = '" + AssetVou.PoNo + "', PODate = " + SampleDateDt + ", voucherbilldate = " + sampleBillDate + ", vouchervendor_fid = " + AssetVou.VoucherVendor_Fid + ", voucherbillno = '" + AssetVou.VoucherBillNo + "', voucheramount = " + AssetVou.VoucherAmount + ", voucherparticulars = '" + AssetVou.VoucherParticulars + "', voucherremarks = '" + AssetVou.VoucherRemarks + "', assetdetail_fid = " + AssetVou.AssetDetail_fid + ", cin = '" + AssetVou.CIN + "',voucherno='"+AssetVou.VoucherNo+"' where assetvoucher_pid = " + AssetVou.AssetVoucher_Pid;
+            string st = "update tbl_assetvouchers set voucherdate = " + sampleDate + ",  PONo = '" + Esc(AssetVou.PoNo) + "', PODate = " + SampleDateDt + ", voucherbilldate = " + sampleBillDate + ", vouchervendor_fid = " + AssetVou.VoucherVendor_Fid + ", voucherbillno = '" + Esc(AssetVou.VoucherBillNo) + "', voucheramount = " + AssetVou.VoucherAmount + ", voucherparticulars = '" + Esc(AssetVou.VoucherParticulars) + "', voucherremarks = '" + Esc(AssetVou.VoucherRemarks) + "', assetdetail_fid = " + AssetVou.AssetDetail_fid + ", cin = '" + Esc(AssetVou.CIN) + "',voucherno='"+Esc(AssetVou.VoucherNo)+"' where assetvoucher_pid = " + AssetVou.AssetVoucher_Pid + " and company_fid = " + Users.CompanyId;
             int i = dtr.UpdateDB(st, out dtr.Err);
 
             if (i > 0)
