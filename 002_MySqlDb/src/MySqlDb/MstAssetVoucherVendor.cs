@@ -12,19 +12,24 @@ namespace MySqlDb
         DAL.DataTier dtr = new DAL.DataTier();
         string uni = "";
 
+        private static string Esc(object v)
+        {
+            return v == null ? "" : v.ToString().Replace("\\", "\\\\");
+        }
+
         #region INSERT
         public override int InsertData(object o)
         {
             FieldNames.AssetVoucherVendor  obj = (FieldNames.AssetVoucherVendor)o;
             uni = "0721";
-            string sql1 = "select * from tbl_assetvouchervendor where assetvouchervendorname = '" + obj.AssetVoucherVendorName + "' and assetvouchervendor_pid<>" + obj.AssetVoucherVendor_Pid + " and company_fid=" + Users.CompanyId;
+            string sql1 = "select * from tbl_assetvouchervendor where assetvouchervendorname = '" + Esc(obj.AssetVoucherVendorName) + "' and assetvouchervendor_pid<>" + obj.AssetVoucherVendor_Pid + " and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(sql1, out dtr.Err) == true)
             {
                 DisplayMessage.ShowMessage(2, "Vendor with same name already exists.", dtr.Err);  return 0;
             }
              
             uni = "0722";
-           string sql = "insert into tbl_assetvouchervendor(assetvouchervendorname,assetvouchervendorcode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website,panno,servicetaxno,vattinno,exciseno,gstno) values('" + obj.AssetVoucherVendorName + "','" + obj.AssetVoucherVendorCode + "'," + Users.CompanyId + ",'" + obj.Address + "','" + obj.City + "','" + obj.Pincode + "','" + obj.State + "','" + obj.Country + "','" + obj.Fax + "','" + obj.ContactNo1 + "','" + obj.ContactNo2 + "','" + obj.MobileNo + "','" + obj.Email + "','" + obj.WebSite + "','" + obj.AssetVoucherVendorPanNo + "','" + obj.AssetVoucherVendorServiceTaxNo + "','" + obj.AssetVoucherVendorVatTinNo + "','" + obj.AssetVoucherVendorExsiseNo + "','" + obj.AssetVoucherVendorGSTNo+ "')";
+           string sql = "insert into tbl_assetvouchervendor(assetvouchervendorname,assetvouchervendorcode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website,panno,servicetaxno,vattinno,exciseno,gstno) values('" + Esc(obj.AssetVoucherVendorName) + "','" + Esc(obj.AssetVoucherVendorCode) + "'," + Users.CompanyId + ",'" + Esc(obj.Address) + "','" + Esc(obj.City) + "','" + Esc(obj.Pincode) + "','" + Esc(obj.State) + "','" + Esc(obj.Country) + "','" + Esc(obj.Fax) + "','" + Esc(obj.ContactNo1) + "','" + Esc(obj.ContactNo2) + "','" + Esc(obj.MobileNo) + "','" + Esc(obj.Email) + "','" + Esc(obj.WebSite) + "','" + Esc(obj.AssetVoucherVendorPanNo) + "','" + Esc(obj.AssetVoucherVendorServiceTaxNo) + "','" + Esc(obj.AssetVoucherVendorVatTinNo) + "','" + Esc(obj.AssetVoucherVendorExsiseNo) + "','" + Esc(obj.AssetVoucherVendorGSTNo) + "')";
             int temp = dtr.UpdateDB(sql,out dtr.Err);
             if (temp > 0)
             {
@@ -44,14 +49,14 @@ namespace MySqlDb
         {
             FieldNames.AssetVoucherVendor obj = (FieldNames.AssetVoucherVendor)o;
             uni = "0723";
-            string sql1 = "select * from tbl_assetvouchervendor where assetvouchervendorname = '" + obj.AssetVoucherVendorName + "' and assetvouchervendor_pid <>" + obj.AssetVoucherVendor_Pid + " and company_fid=" + Users.CompanyId;
+            string sql1 = "select * from tbl_assetvouchervendor where assetvouchervendorname = '" + Esc(obj.AssetVoucherVendorName) + "' and assetvouchervendor_pid <>" + obj.AssetVoucherVendor_Pid + " and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(sql1, out dtr.Err) == true)
             {
                 DisplayMessage.ShowMessage(2, "Vendor with same name already exists.", dtr.Err); return 0;
             }
            
             uni = "0724";
-            string sql = "update tbl_assetvouchervendor set assetvouchervendorname = '" + obj.AssetVoucherVendorName + "',assetvouchervendorcode = '" + obj.AssetVoucherVendorCode + "',address = '" + obj.Address + "',contactno1 = '" + obj.ContactNo1 + "',contactno2 = '" + obj.ContactNo2 + "',mobileno = '" + obj.MobileNo + "',email = '" + obj.Email + "',website = '" + obj.WebSite + "',city = '" + obj.City + "',pincode = '" + obj.Pincode + "',state = '" + obj.State + "',country = '" + obj.Country + "',fax = '" + obj.Fax + "',panno='" + obj.AssetVoucherVendorPanNo + "',servicetaxno='" + obj.AssetVoucherVendorServiceTaxNo + "', vattinno='" + obj.AssetVoucherVendorVatTinNo + "',exciseno='" + obj.AssetVoucherVendorExsiseNo + "',gstno='" + obj.AssetVoucherVendorGSTNo + "' where assetvouchervendor_pid = '" + obj.AssetVoucherVendor_Pid + "'";
+            string sql = "update tbl_assetvouchervendor set assetvouchervendorname = '" + Esc(obj.AssetVoucherVendorName) + "',assetvouchervendorcode = '" + Esc(obj.AssetVoucherVendorCode) + "',address = '" + Esc(obj.Address) + "',contactno1 = '" + Esc(obj.ContactNo1) + "',contactno2 = '" + Esc(obj.ContactNo2) + "',mobileno = '" + Esc(obj.MobileNo) + "',email = '" + Esc(obj.Email) + "',website = '" + Esc(obj.WebSite) + "',city = '" + Esc(obj.City) + "',pincode = '" + Esc(obj.Pincode) + "',state = '" + Esc(obj.State) + "',country = '" + Esc(obj.Country) + "',fax = '" + Esc(obj.Fax) + "',panno='" + Esc(obj.AssetVoucherVendorPanNo) + "',servicetaxno='" + Esc(obj.AssetVoucherVendorServiceTaxNo) + "', vattinno='" + Esc(obj.AssetVoucherVendorVatTinNo) + "',exciseno='" + Esc(obj.AssetVoucherVendorExsiseNo) + "',gstno='" + Esc(obj.AssetVoucherVendorGSTNo) + "' where assetvouchervendor_pid = '" + Esc(obj.AssetVoucherVendor_Pid) + "'";
 
             int temp = dtr.UpdateDB(sql, out dtr.Err);
             if (temp > 0)
