@@ -23,14 +23,14 @@ namespace MySqlDb
         {
             FieldNames.Currency s = (FieldNames.Currency)o;
             uni = "0781";
-            string ins = "select * from tbl_currency where currencycode = '" + s.CurrencyCode + "'";
+            string ins = "select * from tbl_currency where currencycode = '" + Esc(s.CurrencyCode) + "'";
             if (dtr.checkloginexist(ins, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Warning, "Currency with same code already exists.",dtr.Err);
                 return 0;
             }
             uni = "0782";
-            ins = "insert into tbl_currency(currencyname,currencycode) values('" + s.CurrencyName + "','" + s.CurrencyCode + "')";
+            ins = "insert into tbl_currency(currencyname,currencycode) values('" + Esc(s.CurrencyName) + "','" + Esc(s.CurrencyCode) + "')";
             int i = dtr.UpdateDB(ins, out dtr.Err);
             if (i > 0)
             {
@@ -75,18 +75,23 @@ namespace MySqlDb
             return String.Join(",", (string[])ids.ToArray(typeof(string)));
         }
 
+        private static string Esc(object value)
+        {
+            return Conversion.C.Str(value).Replace("\\", "\\\\");
+        }
+
         public override int UpdateData(Object o)
         {
             FieldNames.Currency s = (FieldNames.Currency)o;
             uni = "0785";
-            string upd = "select * from tbl_currency where currencycode = '" + s.CurrencyCode + "' and currency_pid <> " + s.Currency_Pid + " ";
+            string upd = "select * from tbl_currency where currencycode = '" + Esc(s.CurrencyCode) + "' and currency_pid <> " + s.Currency_Pid + " ";
             if (dtr.checkloginexist(upd, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Warning, "Currency with same name already exists.",dtr.Err);
                 return 0;
             }
             uni = "0786";
-            upd = "update tbl_currency set currencycode = '" + s.CurrencyCode + "', currencyname = '" + s.CurrencyName + "' where currency_pid = " + s.Currency_Pid;
+            upd = "update tbl_currency set currencycode = '" + Esc(s.CurrencyCode) + "', currencyname = '" + Esc(s.CurrencyName) + "' where currency_pid = " + s.Currency_Pid;
             int i = dtr.UpdateDB(upd, out dtr.Err);
             if (i > 0)
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Success, "Currency was successfully updated.", dtr.Err);
