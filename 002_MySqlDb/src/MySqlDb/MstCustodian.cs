@@ -23,7 +23,7 @@ namespace MySqlDb
 		{
 			FieldNames.Custodian dt = (FieldNames.Custodian)o;
 			uni="0781";
-			string dcl = "select * from tbl_custodian where custodianname = '"+dt.CustodianName+"' and company_fid="+Users.CompanyId;	
+			string dcl = "select * from tbl_custodian where custodianname = '"+Esc(dt.CustodianName)+"' and company_fid="+Users.CompanyId;	
 			if(dtr.checkloginexist(dcl, out dtr.Err))
 			{
 				DisplayMessage.ShowMessage(2,"Custodian with same name already exists.",dtr.Err);
@@ -32,7 +32,7 @@ namespace MySqlDb
 			else
 			{
 				uni="0782";
-				string dc = "insert into tbl_custodian(custodianname,custodiancode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website) values('"+dt.CustodianName+"','"+dt.CustodianCode+"',"+Users.CompanyId+",'"+dt.Address+"','"+dt.City+"','"+dt.Pincode+"','"+dt.State+"','"+dt.Country+"','"+dt.Fax+"','"+dt.ContactNo1+"','"+dt.ContactNo2+"','"+dt.MobileNo+"','"+dt.Email+"','"+dt.WebSite+"')";
+				string dc = "insert into tbl_custodian(custodianname,custodiancode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website) values('"+Esc(dt.CustodianName)+"','"+Esc(dt.CustodianCode)+"',"+Users.CompanyId+",'"+Esc(dt.Address)+"','"+Esc(dt.City)+"','"+Esc(dt.Pincode)+"','"+Esc(dt.State)+"','"+Esc(dt.Country)+"','"+Esc(dt.Fax)+"','"+Esc(dt.ContactNo1)+"','"+Esc(dt.ContactNo2)+"','"+Esc(dt.MobileNo)+"','"+Esc(dt.Email)+"','"+Esc(dt.WebSite)+"')";
 
 				int ibpid = this.dtr.UpdateDB(dc, out dtr.Err);
 				if(ibpid > 0)
@@ -78,7 +78,7 @@ namespace MySqlDb
 		{
 			FieldNames.Custodian dt = (FieldNames.Custodian)o;
 			uni="0785";
-			string dcl = "select * from tbl_custodian where custodianname = '" + dt.CustodianName+ "' and custodian_pid <> " +dt.Custodian_Pid+ " and company_fid="+Users.CompanyId;	
+			string dcl = "select * from tbl_custodian where custodianname = '" + Esc(dt.CustodianName)+ "' and custodian_pid <> " +dt.Custodian_Pid+ " and company_fid="+Users.CompanyId;	
 			if(dtr.checkloginexist(dcl, out dtr.Err))
 			{
 				DisplayMessage.ShowMessage(2,"Custodian with same name already exists.",dtr.Err);
@@ -87,7 +87,7 @@ namespace MySqlDb
 			else
 			{
 				uni="0786";
-				string dc="update tbl_custodian set custodianname = '"+dt.CustodianName+"',custodiancode = '"+dt.CustodianCode+"',address = '"+dt.Address+"',contactno1 = '"+dt.ContactNo1+"',contactno2 = '"+dt.ContactNo2+"',mobileno = '"+dt.MobileNo+"',email = '"+dt.Email+"',website = '"+dt.WebSite+"',city = '"+dt.City+"',pincode = '"+dt.Pincode+"',state = '"+dt.State+"',country = '"+dt.Country+"',fax = '"+dt.Fax+"' where custodian_pid = "+dt.Custodian_Pid;
+				string dc="update tbl_custodian set custodianname = '"+Esc(dt.CustodianName)+"',custodiancode = '"+Esc(dt.CustodianCode)+"',address = '"+Esc(dt.Address)+"',contactno1 = '"+Esc(dt.ContactNo1)+"',contactno2 = '"+Esc(dt.ContactNo2)+"',mobileno = '"+Esc(dt.MobileNo)+"',email = '"+Esc(dt.Email)+"',website = '"+Esc(dt.WebSite)+"',city = '"+Esc(dt.City)+"',pincode = '"+Esc(dt.Pincode)+"',state = '"+Esc(dt.State)+"',country = '"+Esc(dt.Country)+"',fax = '"+Esc(dt.Fax)+"' where custodian_pid = "+dt.Custodian_Pid;
 
 				int res = this.dtr.UpdateDB(dc, out dtr.Err);
 				if(res > 0)
@@ -117,6 +117,11 @@ namespace MySqlDb
 			}
 			DataTable dtbl = this.dtr.ExecuteDataTable(dely, out dtr.Err);
 			return dtbl;
+		}
+
+		private static string Esc(object value)
+		{
+			return value == null ? "" : value.ToString().Replace("\\", "\\\\");
 		}
 
 		private static string IdList(object value)
