@@ -40,7 +40,8 @@ namespace MySqlDb
             int Flag;
 
             uni = "0841";
-            string sql = "select * from tbl_headblock where headblockname = '"+headblock.HeadBlockName+"' and company_fid="+Users.CompanyId;
+            string name = (headblock.HeadBlockName ?? "").Replace("\\", "\\\\");
+            string sql = "select * from tbl_headblock where headblockname = '"+name+"' and company_fid="+Users.CompanyId;
             if (dtr.checkloginexist(sql, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Head block with same name already exists.", dtr.Err);
@@ -48,7 +49,7 @@ namespace MySqlDb
                 return Flag;
             }
             uni = "0842";
-            string insert = "insert into tbl_headblock(headblockname,company_fid) values('" + headblock.HeadBlockName + "'," + Users.CompanyId + ")";
+            string insert = "insert into tbl_headblock(headblockname,company_fid) values('" + name + "'," + Users.CompanyId + ")";
 
             Flag = dtr.UpdateDB(insert, out dtr.Err);
 
@@ -71,7 +72,8 @@ namespace MySqlDb
             int Flag;
 
             uni = "0843";
-            string sql = "select * from tbl_headblock where headblockname = '" + headblock.HeadBlockName + "' and headblock_pid <>" + headblock.HeadBlock_Pid + " and company_fid="+Users.CompanyId;
+            string name = (headblock.HeadBlockName ?? "").Replace("\\", "\\\\");
+            string sql = "select * from tbl_headblock where headblockname = '" + name + "' and headblock_pid <>" + headblock.HeadBlock_Pid + " and company_fid="+Users.CompanyId;
             if (dtr.checkloginexist(sql, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Head block with same name already exists.", dtr.Err);
@@ -79,7 +81,7 @@ namespace MySqlDb
                 return Flag;
             }
             uni = "0844";
-            string update = "update tbl_headblock set headblockname='" + headblock.HeadBlockName + "' where headblock_pid=" + headblock.HeadBlock_Pid +"";
+            string update = "update tbl_headblock set headblockname='" + name + "' where headblock_pid=" + headblock.HeadBlock_Pid + " and company_fid=" + Users.CompanyId;
 
             Flag = dtr.UpdateDB(update, out dtr.Err);
 
@@ -100,7 +102,7 @@ namespace MySqlDb
 
             uni = "0845";
             int Flag;
-            string delete = "delete from tbl_headBlock where HeadBlock_Pid=" + headblock.HeadBlock_Pid +"";
+            string delete = "delete from tbl_headBlock where HeadBlock_Pid=" + headblock.HeadBlock_Pid + " and company_fid=" + Users.CompanyId;
 
             Flag = dtr.UpdateDB(delete, out dtr.Err);
 
