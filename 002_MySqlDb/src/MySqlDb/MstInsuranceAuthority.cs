@@ -14,6 +14,18 @@ namespace MySqlDb
         {
         }
 
+        private static string IdList(string s)
+        {
+            string[] parts = (s ?? "").Split(',');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                long v;
+                if (!long.TryParse(parts[i].Trim(), out v)) return null;
+                parts[i] = v.ToString();
+            }
+            return string.Join(",", parts);
+        }
+
         public override int InsertData(object o)
         {
 
@@ -81,7 +93,13 @@ namespace MySqlDb
             Hashtable q = (Hashtable)o;
 
 
-            string qryCheck = "SELECT insuranceauthority_fid FROM tbl_assetinsurance where insuranceauthority_fid in (" + C.Str(q["InsuranceAuthority_Pid"]) + ")";
+            string ids = IdList(C.Str(q["InsuranceAuthority_Pid"]));
+            if (ids == null)
+            {
+                DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "D" + uni);
+                return 0;
+            }
+            string qryCheck = "SELECT insuranceauthority_fid FROM tbl_assetinsurance where insuranceauthority_fid in (" + ids + ")";
 
             if (dtr.checkloginexist(qryCheck, out dtr.Err))
             {
@@ -91,7 +109,7 @@ namespace MySqlDb
             }
 
             uni = "0866";
-            string sql = "delete from tbl_insuranceauthority where insuranceauthority_pid in (" + C.Str(q["InsuranceAuthority_Pid"]) + ")";
+            string sql = "delete from tbl_insuranceauthority where insuranceauthority_pid in (" + ids + ") and company_fid=" + Users.CompanyId + "";
             int n = dtr.UpdateDB(sql, out dtr.Err);
             if (n > 0)
             {
