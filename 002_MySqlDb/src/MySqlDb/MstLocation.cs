@@ -15,6 +15,11 @@ namespace MySqlDb
         public MstLocation()
         {
         }
+
+        private static string Esc(string s)
+        {
+            return s == null ? s : s.Replace("\\", "\\\\");
+        }
         
         public override int InsertData(object location)
         {
@@ -22,7 +27,7 @@ namespace MySqlDb
 
             //To check if a location with the same name already exists.
             uni = "0901";
-            string chkloc = "select * from tbl_location where locationname = '" + loc.LocationName +"' and company_fid=" + Users.CompanyId;
+            string chkloc = "select * from tbl_location where locationname = '" + Esc(loc.LocationName) +"' and company_fid=" + Users.CompanyId;
                 
           
             if (dtr.checkloginexist(chkloc,out dtr.Err))
@@ -32,11 +37,11 @@ namespace MySqlDb
             }
             uni = "0902";
             string qry = "insert into tbl_location(locationname,locationcode,location_ParentId,address,company_fid,emailid) values('" +
-                loc.LocationName + "','" +loc.LocationCode+"'," +
+                Esc(loc.LocationName) + "','" +Esc(loc.LocationCode)+"'," +
                 loc.Location_ParentId + ",'" +
-                loc.Address + "'," +
+                Esc(loc.Address) + "'," +
                 Users.CompanyId + ",'" +
-                loc.EmailID + "')";
+                Esc(loc.EmailID) + "')";
 
             int Qry = dtr.UpdateDB(qry, out dtr.Err);
             if (Qry > 0)
@@ -59,7 +64,7 @@ namespace MySqlDb
 
             //To check if another location has the same name
             uni = "0903";
-            string Check = "select * from tbl_location where locationname = '" + loc.LocationName
+            string Check = "select * from tbl_location where locationname = '" + Esc(loc.LocationName)
             + "' and location_pid <> " + loc.Location_Pid +" and company_fid=" + Users.CompanyId;
 
                         
@@ -82,11 +87,11 @@ namespace MySqlDb
 
             uni = "0904";
             string qry = "update tbl_location set locationname ='" +
-            loc.LocationName + "',locationcode = '" +loc.LocationCode+
+            Esc(loc.LocationName) + "',locationcode = '" +Esc(loc.LocationCode)+
             "',address='" +
-            loc.Address + "',location_ParentId=" +
+            Esc(loc.Address) + "',location_ParentId=" +
             loc.Location_ParentId + ",emailid='" +
-            loc.EmailID + "' where location_pid=" + loc.Location_Pid;
+            Esc(loc.EmailID) + "' where location_pid=" + loc.Location_Pid;
 
             int Qry = dtr.UpdateDB(qry, out dtr.Err);
             if (Qry > 0)
