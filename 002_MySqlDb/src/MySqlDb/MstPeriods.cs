@@ -206,7 +206,7 @@ namespace MySqlDb
 				if (Conversion.C.Str(ht["type"]) == "Periods")
 				{
 					uni = "10101";
-                    selectstr = @"select tbl_periods.*, CONCAT(periodfrom, ' To ', periodto) as periodtxt from tbl_periods,tbl_books where book_pid=book_fid and book_pid = '" + MySqlHelper.EscapeString(Conversion.C.Str(ht["BookID"])) + "' order by book_pid ,periodfrom desc";
+                    selectstr = @"select tbl_periods.*, CONCAT(periodfrom, ' To ', periodto) as periodtxt from tbl_periods,tbl_books where book_pid=book_fid and book_pid = '" + MySqlHelper.EscapeString(Conversion.C.Str(ht["BookID"])) + "' and tbl_periods.company_fid=" + Users.CompanyId + " order by book_pid ,periodfrom desc";
 				}
 				else if (Conversion.C.Str(ht["type"]) == "SubPeriods")
 				{
