@@ -217,7 +217,10 @@ namespace MySqlDb
                 string updatedb = "delete from tbl_pages;" + sb.ToString().TrimEnd(new char[] { ';' });
                 int a = dtr.UpdateDB(updatedb, out dtr.Err);
 
-                DisplayMessage.ShowMessage(1, "Database verification done.Please login again to apply changes.", dtr.Err);
+                if (a > 0)
+                    DisplayMessage.ShowMessage(1, "Database verification done.Please login again to apply changes.", dtr.Err);
+                else
+                    DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "U" + uni + dtr.Err);
 
 
 
@@ -249,7 +252,7 @@ namespace MySqlDb
         {
             FieldNames.ServiceProvider objsp = (FieldNames.ServiceProvider)servicepro;
             uni = "1021";
-            string sel = "select * from tbl_serviceprovider where serviceprovidername = '" + objsp.ServiceProviderName + "' and company_fid=" + Users.CompanyId;
+            string sel = "select * from tbl_serviceprovider where serviceprovidername = '" + objsp.ServiceProviderName.Replace("\\", "\\\\") + "' and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(sel, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Service provider with same name already exists.", dtr.Err);
@@ -259,9 +262,9 @@ namespace MySqlDb
             uni = "1022";
             string insertstring = "insert into tbl_serviceprovider(serviceprovidername,company_fid,address,city,pincode,state,country," +
             "fax,contactno1,contactno2,mobileno,email,website,servicetaxno,vat,pan)values('" +
-               objsp.ServiceProviderName + "'," + Users.CompanyId + ",'" + objsp.Address + "','" + objsp.City + "','" + objsp.Pincode + "','" +
-               objsp.State + "','" + objsp.Country + "','" + objsp.Fax + "','" + objsp.ContactNo1 + "','" + objsp.ContactNo2 + "','" + objsp.MobileNo +
-               "','" + objsp.Email + "','" + objsp.WebSite + "','" + objsp.ServiceTaxNo + "','" + objsp.VAT + "','" + objsp.PAN + "')";
+               objsp.ServiceProviderName.Replace("\\", "\\\\") + "'," + Users.CompanyId + ",'" + objsp.Address.Replace("\\", "\\\\") + "','" + objsp.City.Replace("\\", "\\\\") + "','" + objsp.Pincode.Replace("\\", "\\\\") + "','" +
+               objsp.State.Replace("\\", "\\\\") + "','" + objsp.Country.Replace("\\", "\\\\") + "','" + objsp.Fax.Replace("\\", "\\\\") + "','" + objsp.ContactNo1.Replace("\\", "\\\\") + "','" + objsp.ContactNo2.Replace("\\", "\\\\") + "','" + objsp.MobileNo.Replace("\\", "\\\\") +
+               "','" + objsp.Email.Replace("\\", "\\\\") + "','" + objsp.WebSite.Replace("\\", "\\\\") + "','" + objsp.ServiceTaxNo.Replace("\\", "\\\\") + "','" + objsp.VAT.Replace("\\", "\\\\") + "','" + objsp.PAN.Replace("\\", "\\\\") + "')";
             insertstring += ";select @@identity";
             int i = C.Int(dtr.GetExecuteScalar(insertstring, out dtr.Err));
 
@@ -283,7 +286,7 @@ namespace MySqlDb
             FieldNames.ServiceProvider servicepro = (FieldNames.ServiceProvider)servicepro1;
 
             uni = "1023";
-            string sel = "select * from tbl_serviceprovider where serviceprovidername = '" + servicepro.ServiceProviderName + "' and serviceprovider_pid <> " + servicepro.ServiceProvider_Pid + " and company_fid=" + Users.CompanyId;
+            string sel = "select * from tbl_serviceprovider where serviceprovidername = '" + servicepro.ServiceProviderName.Replace("\\", "\\\\") + "' and serviceprovider_pid <> " + servicepro.ServiceProvider_Pid + " and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(sel, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Service provider with same name already exists.", dtr.Err);
@@ -292,11 +295,11 @@ namespace MySqlDb
 
 
             uni = "1024";
-            string updatestring = "update tbl_serviceprovider set serviceprovidername='" + servicepro.ServiceProviderName + "',address = '" + servicepro.Address + "',contactno1 = '" +
-                servicepro.ContactNo1 + "',contactno2 = '" + servicepro.ContactNo2 + "',mobileno = '" + servicepro.MobileNo + "',email = '" + servicepro.Email + "'," +
-                "website = '" + servicepro.WebSite + "',city = '" + servicepro.City + "',pincode = '" + servicepro.Pincode + "',state = '" + servicepro.State + "'," +
-                "country = '" + servicepro.Country + "',fax = '" + servicepro.Fax + "',servicetaxno = '" + servicepro.ServiceTaxNo + "',vat = '" + servicepro.VAT +
-                "',pan = '" + servicepro.PAN + "'" +
+            string updatestring = "update tbl_serviceprovider set serviceprovidername='" + servicepro.ServiceProviderName.Replace("\\", "\\\\") + "',address = '" + servicepro.Address.Replace("\\", "\\\\") + "',contactno1 = '" +
+                servicepro.ContactNo1.Replace("\\", "\\\\") + "',contactno2 = '" + servicepro.ContactNo2.Replace("\\", "\\\\") + "',mobileno = '" + servicepro.MobileNo.Replace("\\", "\\\\") + "',email = '" + servicepro.Email.Replace("\\", "\\\\") + "'," +
+                "website = '" + servicepro.WebSite.Replace("\\", "\\\\") + "',city = '" + servicepro.City.Replace("\\", "\\\\") + "',pincode = '" + servicepro.Pincode.Replace("\\", "\\\\") + "',state = '" + servicepro.State.Replace("\\", "\\\\") + "'," +
+                "country = '" + servicepro.Country.Replace("\\", "\\\\") + "',fax = '" + servicepro.Fax.Replace("\\", "\\\\") + "',servicetaxno = '" + servicepro.ServiceTaxNo.Replace("\\", "\\\\") + "',vat = '" + servicepro.VAT.Replace("\\", "\\\\") +
+                "',pan = '" + servicepro.PAN.Replace("\\", "\\\\") + "'" +
             "  where serviceprovider_pid=" + servicepro.ServiceProvider_Pid;
 
             int count = dtr.UpdateDB(updatestring, out dtr.Err);
