@@ -84,7 +84,7 @@ namespace MySqlDb
                     {
                         sql = sql + " insert into tbl_assetattachments(attachmentdescription, isemebededinDB, assetdetail_fid, attachmentname, company_fid,oldid)\r\n                                select attachmentdescription, isemebededinDB, @AssetDtlID, attachmentname, company_fid,attachment_pid from tbl_assetattachments  where assetdetail_fid=" + Id + ";";
                         sql += "set @attachment_pid=last_insert_id();";
-                        sql = sql + "insert into tbl_attachmentstore(documentname, attachmentfilepath, attachmentstored, attachment_fid, company_fid)\r\n                                select documentname, attachmentfilepath, attachmentstored, @attachment_pid, tbl_assetattachments.company_fid from tbl_assetattachments join tbl_attachmentstore on attachment_fid=attachment_pid where assetdetail_fid=" + Id + ";";
+                        sql = sql + "insert into tbl_attachmentstore(documentname, attachmentfilepath, attachmentstored, attachment_fid, company_fid)\r\n                                select documentname, attachmentfilepath, attachmentstored, newatt.attachment_pid, newatt.company_fid from tbl_assetattachments as newatt join tbl_attachmentstore on tbl_attachmentstore.attachment_fid=newatt.oldid where newatt.assetdetail_fid=@AssetDtlID;";
                     }
                     if (Conversion.C.Bool(ht["CopyUDF"]))
                     {
@@ -350,7 +350,7 @@ namespace MySqlDb
                 sqldump += CreateSql("tbl_assetsaledetails", assetDtlId, "assetdetail_fid");
                 sqldump += CreateSql("tbl_assetdiscarddetails", assetDtlId, "assetdetail_fid");
                 sqldump += CreateSql("tbl_assetamcdetails", assetDtlId, "assetdetail_fid");
-                sqldump += CreateSql("tbl_assethistory", assetDtlId, "assetdetail_fid");
+                sqldump += CreateSql("tbl_assethistory", assetDtlId, "type_id");
                 sqldump += CreateSql("tbl_assetinsurancedetails", assetDtlId, "assetdetail_fid");
                 sqldump += CreateSql("tbl_assetmarketvaluationdetails", assetDtlId, "assetdetail_fid");
                 sqldump += CreateSql("tbl_assetverificationdetail", assetDtlId, "assetdetail_fid");
@@ -650,7 +650,7 @@ namespace MySqlDb
                                 {
                                     fieldvalues = fieldvalues + "last_insert_id(),";
                                 }
-                                else if (dt.Columns[cols].ColumnName.ToLower() == "assetdetail_fid")
+                                else if (dt.Columns[cols].ColumnName.ToLower() == "assetdetail_fid" || (tbl == "tbl_assethistory" && dt.Columns[cols].ColumnName.ToLower() == "type_id"))
                                 {
                                     fieldvalues = fieldvalues + "''###'',";
                                 }
@@ -820,6 +820,12 @@ namespace MySqlDb
                     }
 
                 }
+                int assetuser = 0;
+                if (Conversion.C.Str(ht["ProcessType"]) != "WIP")
+                {
+                    string sqlselectAssetUser = "select assetuser_fid from tbl_assetdetails where assetdetail_pid =" + assetdetails.AssetDetial_Pid + " and company_fid=" + Users.CompanyId;
+                    assetuser = Conversion.C.Int(dtr.GetExecuteScalar(sqlselectAssetUser, out dtr.Err));
+                }
                 int isdone = dtr.UpdateDB(sql, out dtr.Err);
                 if (isdone > 0)
                 {
@@ -831,8 +837,6 @@ namespace MySqlDb
                 }
                 if (Conversion.C.Str(ht["ProcessType"]) != "WIP")
                 {
-                    string sqlselectAssetUser = "select assetuser_fid from tbl_assetdetails where assetdetail_pid =" + assetdetails.AssetDetial_Pid + " and company_fid=" + Users.CompanyId;
-                    int assetuser = Conversion.C.Int(dtr.GetExecuteScalar(sqlselectAssetUser, out dtr.Err));
                     if (isdone > 0 && assetdetails.AssetUser_Fid > 0 && assetuser != assetdetails.AssetUser_Fid)
                     {
                         SendAssetUserMailMail(assetdetails.AssetDetial_Pid, assetdetails.AssetUser_Fid);
