@@ -37,11 +37,11 @@ namespace MySqlDb
                 string param = "";
                 if (Mode == "Sale")
                 {
-                    param = " and assetdetail_pid in (select assetdetail_fid from tbl_assetsaledetails where assetsale_fid=" + saleId + " and location_fid in (" + Users.Locations + "))";
+                    param = " and assetdetail_pid in (select assetdetail_fid from tbl_assetsaledetails where assetsale_fid=" + Conversion.C.Int(saleId) + " and location_fid in (" + Users.Locations + "))";
                 }
                 else
                 {
-                    param = " and assetdetail_pid in  (select assetdetail_fid from tbl_assetdiscarddetails where assetdiscard_fid=" + saleId + " and location_fid in (" + Users.Locations + "))";
+                    param = " and assetdetail_pid in  (select assetdetail_fid from tbl_assetdiscarddetails where assetdiscard_fid=" + Conversion.C.Int(saleId) + " and location_fid in (" + Users.Locations + "))";
                 }
 
                 query = "SELECT  leasedate,parentid,ownershiptype_fid,isnotprorata,residualtype,residualvalue,(select count(assetdetail_pid) from tbl_assetdetails as ad where ad.parentid=tbl_assetdetails.assetdetail_pid and purchasedate<'" + SubDtTo.ToString("yyyy-MM-dd") + "') as children," +
