@@ -293,7 +293,7 @@ drop table tbl_assethistorytemp;
 DROP TABLE IF EXISTS tbl_retrochangedetailstemp;
 create temporary table tbl_retrochangedetailstemp select tbl_retrochangedetails.* from tbl_retrochangedetails join 
 
-tbl_retrochangemaster where rcmtype='ASSET';
+tbl_retrochangemaster on rcm_pid=rcm_fid where rcmtype='ASSET';
 
 delete tbl_retrochangedetails from tbl_retrochangedetails join tbl_retrochangemaster on rcm_pid=rcm_fid where 
 
