@@ -100,7 +100,7 @@ namespace MySqlDb
                      " select Style_ReportTitle, Style_ReportHeader, Style_GroupHeader, Style_Item, Style_Alternating, Style_GroupFooter, Style_ReportFooter," +
                      " fromreportwriter, papersize, islandscape, marginleft, marginright, margintop, marginbottom, tbl_reportoptions.company_fid,inactive " +
                      "from tbl_reportoptions join tbl_reportmain on rptoption_fid=rptoption_pid where rptmain_pid=" + C.Int(ht["RptMainID"]) + " limit 1" + 
-                     ";"+ "update tbl_reportmain set rptoption_fid=LAST_INSERT_ID() where rptmain_pid=@RptMainID";
+                     ";set @OptRows=ROW_COUNT();"+ "update tbl_reportmain set rptoption_fid=LAST_INSERT_ID() where rptmain_pid=@RptMainID and @OptRows>0";
 
                 res = dtr.UpdateDB(Sql, out dtr.Err);
                 if (res > 0)
@@ -222,8 +222,8 @@ namespace MySqlDb
                     }
 
                     Sql = Sql.Trim(';');
-                    dtr.UpdateDB(Sql, out dtr.Err);
-                    res = 1;
+                    res = dtr.UpdateDB(Sql, out dtr.Err) > 0 ? 1 : 0;
+                    if (res == 0) Msg = "There was an error while processing the request.";
                 }
                 catch (Exception ex)
                 {
