@@ -336,7 +336,7 @@ namespace MySqlDb
         {
             string[,] chk = new string[95, 2];
             chk[0, 0] = " "; chk[0, 1] = " ";
-            chk[1, 0] = "\u00A0!"; chk[1, 1] = "/A";
+            chk[1, 0] = "!"; chk[1, 1] = "/A";
             chk[2, 0] = "\""; chk[2, 1] = "/B";
             chk[3, 0] = "#"; chk[3, 1] = "/C";
             chk[4, 0] = "$"; chk[4, 1] = "/D";
@@ -361,12 +361,12 @@ namespace MySqlDb
             chk[23, 0] = "7"; chk[23, 1] = "7";
             chk[24, 0] = "8"; chk[24, 1] = "8";
             chk[25, 0] = "9"; chk[25, 1] = "9";
-            chk[26, 0] = "\u00A0:"; chk[26, 1] = "/Z";
-            chk[27, 0] = "\u00A0;"; chk[27, 1] = "%F";
+            chk[26, 0] = ":"; chk[26, 1] = "/Z";
+            chk[27, 0] = ";"; chk[27, 1] = "%F";
             chk[28, 0] = "<"; chk[28, 1] = "%G";
             chk[29, 0] = "="; chk[29, 1] = "%H";
             chk[30, 0] = ">"; chk[30, 1] = "%I";
-            chk[31, 0] = "\u00A0?"; chk[31, 1] = "%J";
+            chk[31, 0] = "?"; chk[31, 1] = "%J";
             chk[32, 0] = "@"; chk[32, 1] = "%V";
             chk[33, 0] = "A"; chk[33, 1] = "A";
             chk[34, 0] = "B"; chk[34, 1] = "B";
@@ -431,14 +431,23 @@ namespace MySqlDb
             chk[93, 0] = "}"; chk[93, 1] = "%R";
             chk[94, 0] = "~"; chk[94, 1] = "%S";
 
-            // The replacements run in table order over the whole string, and later entries also
-            // see the output of earlier ones. The "/" entry comes after others that insert "/", so
-            // moving entries changes the result.
-            for (int i = 0; i < 95; i++)
+            // Each input character is looked up once in the table, so the output of one entry is
+            // never rewritten by another. Characters not in the table are kept as they are.
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (char ch in data)
             {
-                data = data.Replace(chk[i, 0], chk[i, 1]);
+                string s = ch.ToString();
+                for (int i = 0; i < 95; i++)
+                {
+                    if (chk[i, 0] == s)
+                    {
+                        s = chk[i, 1];
+                        break;
+                    }
+                }
+                sb.Append(s);
             }
-            return data;
+            return sb.ToString();
         }
 
         /// <summary>
