@@ -13,10 +13,12 @@ public class PageInstance
 	}
     public static void SetPage (Page p)
     {
-        pg = p;
+        HttpContext ctx = HttpContext.Current;
+        if (ctx != null) ctx.Items[typeof(PageInstance)] = p; else pg = p;
     }
     public static Page GetPage ()
     {
-        return pg;
+        HttpContext ctx = HttpContext.Current;
+        return ctx != null ? ctx.Items[typeof(PageInstance)] as Page : pg;
     }
 }
