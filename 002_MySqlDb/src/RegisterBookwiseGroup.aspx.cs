@@ -310,7 +310,8 @@ public class RegisterBookwiseGroup : ViewStateToFS.BasePageViewState, System.Web
         // Split always yields at least one element, so str[0] exists even when the hidden field is
         // empty.
         htReport["repname"] = str[0];
-        if (Request.QueryString["type"] == "RegisterGroup" || Request.QueryString["type"] == "acquisitiondategroup")
+        if (Request.QueryString["type"] == "RegisterGroup" || Request.QueryString["type"] == "acquisitiondategroup" ||
+            Request.QueryString["type"] == "DepCalculationNonIT")
         {
             htReport["groupdefinition"] = rdGroupDefintion.SelectedValue;
             htReport["groupby"] = ddlGroup.SelectedItem.Text;
