@@ -367,6 +367,7 @@ public partial class RelocationCommon : BasePageViewState
                 catch (Exception ex)
                 {
                     DisplayMessage.ShowMessage(MessageType.Error, "", ex.Message);
+                    return;
                 }
                 uarcnt++;
 
@@ -417,6 +418,10 @@ public partial class RelocationCommon : BasePageViewState
         if (iNewAsset > 0)
         {
             ViewState["assetid"] = iNewAsset;
+        }
+        else
+        {
+            return;
         }
         ViewState["locid"] = Request.QueryString["relocateid"];
         for (int con = 0; con < dgData.Items.Count; con++)
