@@ -1519,10 +1519,10 @@ public class ReportExportEngine
             pdfFont = null;
             pCell = null;
 
-            // The table is handed to the document whenever rowPos is a multiple of 5000, and this
-            // includes rowPos 0. This keeps the in-memory table small. The new table gets the same
+            // The table is handed to the document whenever rowPos is a positive multiple of 5000.
+            // This keeps the in-memory table small. The new table gets the same
             // widths, so page layout stays continuous.
-            if (rowPos % 5000 == 0) {
+            if (rowPos > 0 && rowPos % 5000 == 0) {
                 // Header rows repeat on each page only when the table holds more rows than the
                 // title and header rows counted in startIndex. Without this check, a table made
                 // only of header rows would be given HeaderRows equal to its whole length.
@@ -1531,6 +1531,9 @@ public class ReportExportEngine
                 }
                 pdfDoc.Add(pdfTable);
                 pdfTable.Rows.Clear();
+                // The title and header rows stay in the table just added, so later tables have no
+                // header rows of their own.
+                startIndex = 0;
 
                 pdfTable = new PdfPTable(colCount);
                 pdfTable.TotalWidth = fPageWidth;
