@@ -30,8 +30,8 @@ using Telerik.Web.UI;
         }
         protected void Page_Load(object sender, EventArgs e)
         {
-            // The "A/E" permission controls only whether the submit button shows; the toolbar
-            // commands below check nothing themselves.
+            // The "A/E" permission controls whether the submit button shows; the toolbar
+            // delete and calculation commands check it again themselves.
             bool perAdd = SetPermissions("A/E");
             btnSubmit.Visible = perAdd;
             // The client-side check names the date-of-change box by its rendered id, so renaming
@@ -92,6 +92,10 @@ using Telerik.Web.UI;
         {
             if (((RadToolBarButton)e.Item).CommandName == "D")
             {
+                if (!SetPermissions("A/E"))
+                {
+                    return;
+                }
                 FamsData cobj = (FamsData)GetInstance.GetClass("RetroChange");
                 Hashtable hsData = new Hashtable();
                 hsData["Type"] = "DeleteCategoryDetail";
@@ -156,6 +160,10 @@ using Telerik.Web.UI;
             // the delete or report branches run, though the command names exclude one another.
             if (((RadToolBarButton)e.Item).CommandName == "Calulation")
             {
+                if (!SetPermissions("A/E"))
+                {
+                    return;
+                }
                 FamsData cobj1 = (FamsData)GetInstance.GetClass("RetroChange");
                 Hashtable hsData = new Hashtable();
                 hsData["Type"] = "SaveCategoryGrid";
