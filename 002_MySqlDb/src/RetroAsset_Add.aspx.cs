@@ -183,9 +183,9 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
                 GridDataItem dr = dgData.Items[j];
 
                 DropDownList ddlCat = (DropDownList)dr.Cells[7].FindControl("ddlCat");
-                // An array slot is filled only for plain or selected data rows; slots for any
-                // other item type stay null in the array passed to the data layer.
-                if (dgData.Items[j].ItemType == GridItemType.SelectedItem || dgData.Items[j].ItemType == GridItemType.Item)
+                // An array slot is filled only for plain, alternating or selected data rows; slots
+                // for any other item type stay null in the array passed to the data layer.
+                if (dgData.Items[j].ItemType == GridItemType.SelectedItem || dgData.Items[j].ItemType == GridItemType.Item || dgData.Items[j].ItemType == GridItemType.AlternatingItem)
                 {
                     oDetails[j] = new FieldNames.RetroChangeDetails();
                     oDetails[j].Rcd_pid = Conversion.C.Int(dr.Cells[8].Text);
