@@ -52,7 +52,7 @@ public class SheetNames
                     var sheetname = schemaTable.Rows[i]["TABLE_NAME"].ToString();
                     // Like "'2$'" and "'A1 2$'" Access Database Engine supports the object $ syntax. 
                     // Examples of valid syntax include Table$, Table$A1:B10, Table$A:B, and MyRange. from https://msdn.microsoft.com/en-us/library/office/ff193819.aspx
-                    if (sheetname[0] == '\'' && Regex.IsMatch(sheetname, @"^'\d\w+\$'$"))
+                    if (sheetname[0] == '\'' && Regex.IsMatch(sheetname, @"^'.+\$'$"))
                     {
                         // For special cases such as '2007$', trim the ' mark at the begin and end
                         sheetname = sheetname.Substring(1, sheetname.Length - 2);
@@ -79,9 +79,10 @@ public class SheetNames
     {
         string connectionString = ConnString(excelFile);
         DataSet generalConnectionDBSet = new DataSet();
+        OleDbConnection conn = null;
         try
         {            
-            OleDbConnection conn = new OleDbConnection(connectionString);
+            conn = new OleDbConnection(connectionString);
             conn.Open();
 
             string sql = "select ";
@@ -116,6 +117,13 @@ public class SheetNames
         catch (Exception ex) {
             string a = ex.Message;
         }        
+        finally
+        {
+            if (conn != null)
+            {
+                conn.Dispose();
+            }
+        }
         return generalConnectionDBSet;
     }
     public DataTable columnNames(string excelFile, string sheetName)
