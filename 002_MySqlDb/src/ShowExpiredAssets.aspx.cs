@@ -168,14 +168,14 @@ public partial class ShowExpiredAssets : ViewStateToFS.BasePageViewState
         if (Request.QueryString["Pagecall"] == "writeoffvalue")
         {
             ht["Type"] = "ShowExpiredAssets";
-            // An empty user setting falls back to "W" in both modes here, while the toolbar save
-            // falls back to "V" for adjustvalue.
+            // An empty user setting falls back to "W" here and to "V" for adjustvalue, matching
+            // the toolbar save.
             ht["Transfertype"] = C.Str(Users.TransferToGeneralReserve) == "" ? "W" : Users.TransferToGeneralReserve;
         }
         else if (Request.QueryString["Pagecall"] == "adjustvalue")
         {
             ht["Type"] = "ShowAssetsWithOpeningBalLessThanResidualVal";
-            ht["Transfertype"] = C.Str(Users.TransferFromGeneralReserve) == "" ? "W" : Users.TransferFromGeneralReserve;
+            ht["Transfertype"] = C.Str(Users.TransferFromGeneralReserve) == "" ? "V" : Users.TransferFromGeneralReserve;
         }
         ht["BookId"] = ddlBook.SelectedValue;
         ht["PeriodFrom"] = periodFrom;
