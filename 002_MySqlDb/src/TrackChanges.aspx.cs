@@ -32,8 +32,11 @@ public partial class TrackChanges : ViewStateToFS.BasePageViewState
     {
         LoadDdl("main");
         EventArgs e = new EventArgs();
-        ddlMainMenu.SelectedIndex = 1;
-        ddlMainMenu_SelectedIndexChanged(ddlMainMenu, e);
+        if (ddlMainMenu.Items.Count > 1)
+        {
+            ddlMainMenu.SelectedIndex = 1;
+            ddlMainMenu_SelectedIndexChanged(ddlMainMenu, e);
+        }
     }
     public void LoadDdl(string type)
     {
