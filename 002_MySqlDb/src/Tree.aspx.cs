@@ -41,7 +41,7 @@ public partial class tree : ViewStateToFS.BasePageViewState
 
         string type = Request.QueryString["type"];
         hdnType.Value = type;
-        lblTitle.Text = "Please select " + type;
+        lblTitle.Text = "Please select " + Server.HtmlEncode(type);
 
         if (type == "Category")
         {
@@ -145,7 +145,7 @@ public partial class tree : ViewStateToFS.BasePageViewState
             selids = selids + TreeView1.CheckedNodes[i].Value.ToString() + ",";
             seltext = seltext + TreeView1.CheckedNodes[i].Text + ",";
         }
-        if (selids.Length > 2)
+        if (TreeView1.CheckedNodes.Count > 0)
         {
             selids = selids.Substring(0, selids.Length - 1);
             seltext = seltext.Substring(0, seltext.Length - 1);
