@@ -16,7 +16,8 @@ public partial class ViewPL : BasePageViewState
     protected void Page_Load(object sender, EventArgs e)
     {
         btnCancel.Attributes.Add("onclick", "MDI.Close();return false;");
-        LoadDdl();
+        if (!IsPostBack)
+            LoadDdl();
     }
     public void LoadDdl()
     {
