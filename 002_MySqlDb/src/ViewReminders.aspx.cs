@@ -216,7 +216,7 @@ public partial class ViewReminders : ViewStateToFS.BasePageViewState
         dgData.Columns.FindByUniqueName("reminder_date").HeaderText = "Attended Date";
         pnlType.Visible = true;
         Set();
-        int count = GetRecords("0","1");
+        int count = GetRecords(ddlType.SelectedIndex > 0 ? ddlType.SelectedItem.Value : "0","1");
         if (count > 0)
         {
             ((RadToolBarButton)RadToolBar1.Items.FindItemByValue("A")).Visible = false;
