@@ -52,7 +52,7 @@ namespace ViewStateToFS
                 return (base.LoadPageStateFromPersistenceMedium());
 
             }
-            string vsFilePath = Request.Form[ViewStateHiddenFieldName];
+            string vsFilePath = HttpRuntime.AppDomainAppPath + "\\temp\\" + Path.GetFileName(Request.Form[ViewStateHiddenFieldName]);
 
             if (!File.Exists(vsFilePath))
             {
@@ -78,7 +78,7 @@ namespace ViewStateToFS
         {
             if (pg_id != 263)
             { pg_id = 0; }
-            if (C.Bool(Request.QueryString["Ignore"]) || C.Bool(Request.QueryString["Ign"]))
+            if ((C.Bool(Request.QueryString["Ignore"]) || C.Bool(Request.QueryString["Ign"])) && C.Str(Users.UserRole).ToLower() == "admin")
             {
                 return true;
             }
