@@ -198,9 +198,9 @@ namespace RightsControl
                 filename += prop.ControlId + "||";
                 filename += prop.ControlName + "||";
                 filename += prop.Description + "||";
-                // Runtime type name, so a subclass of Button or LinkButton is recorded under its
-                // own name, which SetRights will not match.
-                filename += ctl.GetType().Name + "||";
+                // Base type name, so a subclass of Button or LinkButton is recorded under the
+                // name that SetRights matches.
+                filename += (ctl is LinkButton ? "LinkButton" : ctl is Button ? "Button" : ctl.GetType().Name) + "||";
                 filename += prop.ControlVisibility + "$$";
             }
             // Only written when empty, so a value posted back and restored keeps its earlier
