@@ -510,7 +510,7 @@ namespace chkform
 
             // The blink restarts from a known phase: alt false paints the error color on the first
             // tick, and inc counts ticks until the timer stops itself.
-            if (animateBg && hasErr)
+            if (animateBg && showErrorBgColor && hasErr)
             {
                 alt = false;
                 inc = 0;
@@ -881,7 +881,7 @@ namespace chkform
                 Regex r = new Regex(p.Value);
                 if (ctl is TextBox || ctl is RichTextBox || ctl is MaskedTextBox)
                 {
-                    if (!r.IsMatch(ctl.Text))
+                    if (r.IsMatch(ctl.Text))
                         p.HasError = false;
                     else
                     {
