@@ -52,14 +52,13 @@ namespace SuperGrid
 
         public void Add(GridProps gridProps)
         {
-            // Writing through InnerList skips OnValidate, so HostingControl is set only by the
-            // string indexer.
-            InnerList.Add(gridProps);
+            // Writing through List runs OnValidate, so HostingControl is set on add.
+            List.Add(gridProps);
         }
 
         public void AddAt(int index, GridProps gridProps)
         {
-            InnerList.Insert(index, gridProps);
+            List.Insert(index, gridProps);
         }
     }
 }
