@@ -84,7 +84,7 @@ public partial class AddGroup : ViewStateToFS.BasePageViewState
         int max = 0;
         htin["parenttype"] = "Master";
         htin["typem"] = "AssetGroup";
-        htin["typename"] = "'" + txtName.Text.Replace("'", "''") + "'";
+        htin["typename"] = "'" + txtName.Text.Replace("\\", "\\\\").Replace("'", "''") + "'";
         if (btnSubmit.Text == "Submit")
         {
             max = dataOperation.InsertData(htin);
