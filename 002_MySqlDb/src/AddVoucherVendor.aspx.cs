@@ -99,9 +99,9 @@ public partial class AddVoucherVendor : ViewStateToFS.BasePageViewState
         System.Collections.Hashtable ht = new System.Collections.Hashtable();
         ht["parenttype"] = "Master";
         ht["typem"] = "Vendor";
-        // The name is quoted, with single quotes doubled, so it can be placed inside SQL text, for
+        // The name is quoted, with single quotes doubled and backslashes escaped, so it can be placed inside SQL text, for
         // example O'Neil becomes 'O''Neil'.
-        ht["typename"] = "'" + txtVoucherVendorName.Text.Replace("'", "''") + "'"; //Name
+        ht["typename"] = "'" + txtVoucherVendorName.Text.Replace("\\", "\\\\").Replace("'", "''") + "'"; //Name
 
         if (btnSubmit.Text == "Submit")
         {
