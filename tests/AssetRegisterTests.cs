@@ -321,6 +321,17 @@ namespace AssetExpert.Tests
             Assert.NotNull(b.Row("VN" + Run));
         }
 
+        /// <summary>Issue 42: voucher particulars with an apostrophe that end in a backslash are saved as typed.</summary>
+        [Fact]
+        public void VoucherParticularsEndingInABackslashAreSavedAsTyped()
+        {
+            var b = new Browser();
+            int id = NewAsset(b, "H42V" + Run);
+            b.Get("AddVoucher.aspx?type=A&assetdetailid=" + id + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtVoucherNo", "H42VN" + Run }, { "txtVParticulars", "O'Brien repairs\\" }, { "txtVAmount", "500" }, { "btnSubmitVoucher", "Submit" } });
+            Assert.Equal("O'Brien repairs\\", Sql("select voucherparticulars from tbl_assetvouchers where assetdetail_fid=@p0 and voucherno=@p1", id, "H42VN" + Run));
+        }
+
         [Fact]
         public void CostBreakupLineAddedIsListedAndEditedOnItsDetailsPage()
         {

@@ -224,6 +224,21 @@ namespace AssetExpert.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from tbl_trackchanges where typem=@p0 and typename=@p1 and modtype like '%deleted%'", typem, name + " E")));
         }
 
+        /// <summary>Issue 42: a name with an apostrophe that ends in a backslash is saved and logged as typed.</summary>
+        [Theory]
+        [InlineData("MasterAssetCategory.aspx?Mode=Main", "AddAssetCetegory.aspx?type=A&Mode=Main", "Asset Category", "select count(*) from tbl_assetcategory where assetcategoryname=@p0")]
+        [InlineData("MasterAssetGroup.aspx", "AddGroup.aspx?type=A", "AssetGroup", "select count(*) from tbl_assetgroup where groupname=@p0")]
+        public void ANameEndingInABackslashIsSavedAndLoggedAsTyped(string list, string add, string typem, string count)
+        {
+            var b = new Browser();
+            string name = "H42 O'Brien " + Run + "\\";
+            b.Menu(list);
+            b.Open(add);
+            b.Submit(new Dictionary<string, string> { { "txtName", name } });
+            Assert.Equal(1, Convert.ToInt32(Scalar(count, name)));
+            Assert.True(Tracked(typem, name, "created"));
+        }
+
         [Theory]
         [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx", "txtHeadBlock", "Head category with same name already exists.")]
         [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx", "txtHeadBlock", "Head block with same name already exists.")]

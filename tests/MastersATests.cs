@@ -212,6 +212,20 @@ namespace AssetExpert.Tests
             Assert.True(Tracked(typem, name, "created"));
         }
 
+        /// <summary>Issue 42: a custodian whose name and city end in a backslash is saved as typed.</summary>
+        [Fact]
+        public void ACustodianNameEndingInABackslashIsSavedAsTyped()
+        {
+            var b = new Browser();
+            string name = "H42 O'Brien " + Run + "\\";
+            b.OpenAdd("MasterCustodian.aspx", "AddCustodian.aspx", "type=A");
+            var values = Named(name);
+            values["txtCity"] = "Pune\\";
+            b.Submit(values);
+            Assert.Equal("Custodian was successfully created.", b.Message, true);
+            Assert.Equal("Pune\\", Scalar("select city from tbl_custodian where custodianname=@p0", name));
+        }
+
         [Theory]
         [InlineData("MasterLocation.aspx", "FAMS/AddLocation.aspx", "Location")]
         [InlineData("MasterCostCenter.aspx", "AddCostCenter.aspx", "Cost Center")]

@@ -191,6 +191,19 @@ public class MastersBTests
             Message(site.Submit("AddCurrency.aspx?pgID=35&lvl=1", new Dictionary<string, string> { { "txtName", "B other " + code }, { "txtCode", code } })));
     }
 
+    /// <summary>Issue 42: a vendor or currency name with an apostrophe that ends in a backslash is saved as typed.</summary>
+    [Theory]
+    [InlineData("AddVoucherVendor.aspx?type=A&pid=&pgID=27", "txtVoucherVendorName", "Vendor", "select count(*) from tbl_assetvouchervendor where assetvouchervendorname = @p0")]
+    [InlineData("AddCurrency.aspx?pgID=35&lvl=1", "txtName", "Currency", "select count(*) from tbl_currency where currencyname = @p0")]
+    public void NameEndingInABackslash_SavedAsTyped(string add, string nameField, string word, string count)
+    {
+        Site site = new Site();
+        string code = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(), name = "H42 O'Brien " + code + "\\";
+        Assert.Equal("success: " + word + " was successfully created.",
+            Message(site.Submit(add, new Dictionary<string, string> { { nameField, name }, { "txtCode", code } })));
+        Assert.Equal(1L, Convert.ToInt64(Scalar(count, name)));
+    }
+
     /// <summary>Ownership types are listed and viewed only: the view shows the type with Update disabled.</summary>
     [Fact]
     public void OwnershipType_ListAndView()
