@@ -258,6 +258,21 @@ namespace AssetExpert.Tests
             Assert.Single(Regex.Matches(b.Html, ">" + name + "<"));
         }
 
+        /// <summary>Issue 42: a name with a backslash is listed as typed.</summary>
+        [Theory]
+        [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx")]
+        [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx")]
+        public void ANameWithABackslashIsListedAsTyped(string list, string add)
+        {
+            var b = new Browser();
+            string name = "H42C Plant\\Yard " + Run;
+            b.Menu(list);
+            b.Open(add + "?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtHeadBlock", name } });
+            b.Menu(list);
+            Assert.NotNull(b.Row(name));
+        }
+
         // ---- IT blocks and their rates
 
         [Fact]
@@ -378,6 +393,18 @@ namespace AssetExpert.Tests
         }
 
         // ---- user-defined fields
+
+        /// <summary>Issue 42: a field name with a backslash is saved as typed.</summary>
+        [Fact]
+        public void UserDefinedFieldNameWithABackslashIsSavedAsTyped()
+        {
+            var b = new Browser();
+            string name = "H42U Size\\Grade " + Run;
+            b.Menu("AddUdfmaster.aspx?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtName", name } });
+            Assert.Equal("Udf master was successfully created.", b.Message);
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from tbl_udfmaster where fieldname=@p0", name)));
+        }
 
         [Fact]
         public void UserDefinedFieldAddedFromTheMenuTakesAValueForAnAsset()

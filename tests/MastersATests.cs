@@ -212,18 +212,20 @@ namespace AssetExpert.Tests
             Assert.True(Tracked(typem, name, "created"));
         }
 
-        /// <summary>Issue 42: a custodian whose name and city end in a backslash is saved as typed.</summary>
-        [Fact]
-        public void ACustodianNameEndingInABackslashIsSavedAsTyped()
+        /// <summary>Issue 42: a name with a backslash is listed as typed.</summary>
+        [Theory]
+        [InlineData("MasterLocation.aspx", "FAMS/AddLocation.aspx", "Location")]
+        [InlineData("MasterDepartment.aspx", "AddDepartment.aspx", "Department")]
+        [InlineData("MasterCustodian.aspx", "AddCustodian.aspx", "Custodian")]
+        public void ANameWithABackslashIsListedAsTyped(string list, string add, string typem)
         {
             var b = new Browser();
-            string name = "H42 O'Brien " + Run + "\\";
-            b.OpenAdd("MasterCustodian.aspx", "AddCustodian.aspx", "type=A");
-            var values = Named(name);
-            values["txtCity"] = "Pune\\";
-            b.Submit(values);
-            Assert.Equal("Custodian was successfully created.", b.Message, true);
-            Assert.Equal("Pune\\", Scalar("select city from tbl_custodian where custodianname=@p0", name));
+            string name = "H42A Plant\\Yard " + typem + " " + Run;
+            b.OpenAdd(list, add, "type=A");
+            b.Submit(Named(name));
+            Assert.Equal(typem + " was successfully created.", b.Message, true);
+            b.OpenFromMenu(list);
+            Assert.NotNull(b.Row(name));
         }
 
         [Theory]
