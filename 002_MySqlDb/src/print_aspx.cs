@@ -259,22 +259,22 @@ public partial class Print : ViewStateToFS.BasePageViewState
                         cell.FixedHeight = pBarImgHt + rowSpacing;
                     }
                     cell.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
-                    // A row with an empty barcode value leaves this array empty, and the image is
-                    // then built from zero bytes.
+                    // A row with an empty barcode value leaves this array empty, and no image is
+                    // then added to the cell.
                     byte[] bytes = new byte[0];
                     if (!Conversion.C.IsEmpty(dtAssetBarcode.Rows[i]["barcode"]))
                     {
                         bytes = (byte[])dtAssetBarcode.Rows[i]["barcode"];
                     }
 
-                    iTextSharp.text.Image iTextImage = iTextSharp.text.Image.GetInstance(bytes);
+                    iTextSharp.text.Image iTextImage = bytes.Length > 0 ? iTextSharp.text.Image.GetInstance(bytes) : null;
                     // The image is scaled only when the profile gives a scale size. When both are
                     // 0, the image keeps its own size.
-                    if (scaleWidth != 0 || scaleHeight != 0)
+                    if (iTextImage != null && (scaleWidth != 0 || scaleHeight != 0))
                     {
                         iTextImage.ScaleToFit(scaleWidth, scaleHeight);
                     }
-                    iTextImage.Alignment = Element.ALIGN_MIDDLE;
+                    if (iTextImage != null) iTextImage.Alignment = Element.ALIGN_MIDDLE;
 
                     Paragraph para = new Paragraph();
                     para.Alignment = Element.ALIGN_CENTER;
@@ -282,7 +282,7 @@ public partial class Print : ViewStateToFS.BasePageViewState
                     // The image is added as an inline chunk between the header and the footer
                     // text. The final true lets the chunk change the line's leading so the image
                     // fits.
-                    para.Add(new iTextSharp.text.Chunk(iTextImage, 0, 0, true));
+                    if (iTextImage != null) para.Add(new iTextSharp.text.Chunk(iTextImage, 0, 0, true));
                     para.Add(new Chunk(string.Format("\n{0}\n", Conversion.C.Str(dtAssetBarcode.Rows[i]["footer"])), new iTextSharp.text.Font(bfLargeFontBaseFont, 9f, (iTextSharp.text.Font.BOLD))));
                     cell.AddElement(para);
 
