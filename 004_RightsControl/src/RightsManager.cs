@@ -254,11 +254,10 @@ namespace RightsControl
             }
             // *** Initialize from the ASP.Net Control
             string ctlName = "";
-            // Exact type comparison, so a subclass gets an empty name even though GetRightsManager
-            // accepts it.
-            if (ctl.GetType() == typeof(Button))
+            // A subclass of Button or LinkButton, which GetRightsManager accepts, gets its text too.
+            if (ctl is Button)
                 ctlName = ((Button)ctl).Text;
-            else if (ctl.GetType() == typeof(LinkButton))
+            else if (ctl is LinkButton)
                 ctlName = ((LinkButton)ctl).Text;
 
             RightsProps newProp = new RightsProps();
