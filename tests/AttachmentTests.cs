@@ -334,6 +334,24 @@ public class AttachmentTests : IDisposable
         Assert.Matches(" cm /img[0-9]+ Do", PageText(pdf, 2));
     }
 
+    /// <summary>An asset with no barcode among those printed: its cell keeps its header and footer with no image, and the PDF is made.</summary>
+    [Fact]
+    public void Barcodes_AssetWithoutBarcodePrintsItsText()
+    {
+        var site = new Site();
+        string a = Unique("H42B"), b = Unique("H42C");
+        int first = NewAsset(a, "printer"), second = NewAsset(b, "scanner"), profile = NewProfile("barcode", "Code128", 1);
+        Scalar("update tbl_assetdetails set barcode='' where assetdetail_pid=@p0", second);
+        site.Get("AssetBarcodes.aspx?pgID=101");
+        site.PostBack(new Dictionary<string, string> { { P + "hdnFilterIds", first + "," + second + "|Asset: two" },
+            { P + "ddlBarcodeProfiles", profile.ToString() }, { P + "btnSetSession", "Set" } });
+
+        var pdf = PrintedPdf(site);
+        Assert.Equal(2, pdf.NumberOfPages);
+        Assert.Contains("(scanner/" + b + ")", PageText(pdf, 2));
+        Assert.DoesNotMatch(" cm /img[0-9]+ Do", PageText(pdf, 2));
+    }
+
     /// <summary>
     /// Print Barcodes through the common filter: the filter lists the barcode reports, but hands AssetBarcodes (which has its
     /// own report list) the ids first; the PDF holds every asset the filter picked by description.

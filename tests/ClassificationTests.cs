@@ -143,6 +143,16 @@ namespace AssetExpert.Tests
             Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_assetcategory where assetcategory_pid=@p0", main)));
         }
 
+        /// <summary>The tree's Delete clicked with no category ticked deletes nothing and leaves the page standing.</summary>
+        [Fact]
+        public void TreeDeleteWithNothingTickedLeavesThePage()
+        {
+            var b = new Browser();
+            b.Get("Tree.aspx?type=Category&todo=del&pgID=14");
+            b.PostBack(new Dictionary<string, string> { { "btnDelete", "Delete" } });
+            Assert.Contains("value=\"99\"", b.Html);
+        }
+
         /// <summary>The list's "Sub Categories" link keeps the pgID it was opened with, so its Add window opens and saves.</summary>
         [Fact]
         public void SubCategoryAddedFromTheSubCategoriesLink()
