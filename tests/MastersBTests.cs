@@ -250,6 +250,22 @@ public class MastersBTests
         Assert.Contains(text, site.Get("ViewReminders.aspx?type=R&id=4&pgID=62"));
     }
 
+    /// <summary>The reminder centre's Attended tab, a type chosen in its Type list, lists the attended reminders of that type only.</summary>
+    [Fact]
+    public void ReminderCentre_AttendedListsTheTypeChosen()
+    {
+        Site site = new Site();
+        string misc = Unique("B42 attended"), insured = Unique("B42 insured");
+        Scalar("insert into tbl_reminders(company_fid, description, isanswered, set_date, reminder_date, remindermaster_fid) select company_pid, @p0, 1, curdate(), curdate(), 4 from tbl_company where companycode = 'DEMO'; "
+            + "insert into tbl_reminders(company_fid, description, isanswered, set_date, reminder_date, remindermaster_fid) select company_pid, @p1, 1, curdate(), curdate(), 2 from tbl_company where companycode = 'DEMO'", misc, insured);
+        string page = site.Get("ViewReminders.aspx?type=R&id=4&pgID=62");
+        page = site.Post("ViewReminders.aspx?type=R&id=4&pgID=62", page, new Dictionary<string, string> { { "__EVENTTARGET", P + "tabCourse" }, { "__EVENTARGUMENT", "7" } });
+        Assert.Contains(insured, page);
+        page = site.Post("ViewReminders.aspx?type=R&id=4&pgID=62", page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlType" }, { "__EVENTARGUMENT", "" }, { P + "ddlType", "4" } });
+        Assert.Contains(misc, page);
+        Assert.DoesNotContain(insured, page);
+    }
+
     /// <summary>The home page's menu opens each of these pages in an MDI window under its page id.</summary>
     [Fact]
     public void Menu_OpensMastersBPages()
