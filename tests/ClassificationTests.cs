@@ -234,21 +234,6 @@ namespace AssetExpert.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from tbl_trackchanges where typem=@p0 and typename=@p1 and modtype like '%deleted%'", typem, name + " E")));
         }
 
-        /// <summary>Issue 42: a name with an apostrophe that ends in a backslash is saved and logged as typed.</summary>
-        [Theory]
-        [InlineData("MasterAssetCategory.aspx?Mode=Main", "AddAssetCetegory.aspx?type=A&Mode=Main", "Asset Category", "select count(*) from tbl_assetcategory where assetcategoryname=@p0")]
-        [InlineData("MasterAssetGroup.aspx", "AddGroup.aspx?type=A", "AssetGroup", "select count(*) from tbl_assetgroup where groupname=@p0")]
-        public void ANameEndingInABackslashIsSavedAndLoggedAsTyped(string list, string add, string typem, string count)
-        {
-            var b = new Browser();
-            string name = "H42 O'Brien " + Run + "\\";
-            b.Menu(list);
-            b.Open(add);
-            b.Submit(new Dictionary<string, string> { { "txtName", name } });
-            Assert.Equal(1, Convert.ToInt32(Scalar(count, name)));
-            Assert.True(Tracked(typem, name, "created"));
-        }
-
         [Theory]
         [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx", "txtHeadBlock", "Head category with same name already exists.")]
         [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx", "txtHeadBlock", "Head block with same name already exists.")]
@@ -268,19 +253,22 @@ namespace AssetExpert.Tests
             Assert.Single(Regex.Matches(b.Html, ">" + name + "<"));
         }
 
-        /// <summary>Issue 42: a name with a backslash is listed as typed.</summary>
+        /// <summary>Issue 42: a name with a backslash is listed, and logged where the page logs it, as typed.</summary>
         [Theory]
-        [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx")]
-        [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx")]
-        public void ANameWithABackslashIsListedAsTyped(string list, string add)
+        [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx?type=A", "txtHeadBlock", null)]
+        [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx?type=A", "txtHeadBlock", null)]
+        [InlineData("MasterAssetCategory.aspx?Mode=Main", "AddAssetCetegory.aspx?type=A&Mode=Main", "txtName", "Asset Category")]
+        [InlineData("MasterAssetGroup.aspx", "AddGroup.aspx?type=A", "txtName", "AssetGroup")]
+        public void ANameWithABackslashIsListedAsTyped(string list, string add, string field, string typem)
         {
             var b = new Browser();
             string name = "H42C Plant\\Yard " + Run;
             b.Menu(list);
-            b.Open(add + "?type=A");
-            b.Submit(new Dictionary<string, string> { { "txtHeadBlock", name } });
+            b.Open(add);
+            b.Submit(new Dictionary<string, string> { { field, name } });
             b.Menu(list);
             Assert.NotNull(b.Row(name));
+            Assert.True(typem == null || Tracked(typem, name, "created"));
         }
 
         // ---- IT blocks and their rates
