@@ -1485,7 +1485,7 @@ namespace MySqlDb
                         prevGroupBy
                     });
                 }
-                if (!repName.Contains("without"))
+                if (!repName.Contains("without") && C.Str(hashtable["type"]) != "schedulebookwisenothing")
                 {
                     this.sqlData += " group by assetdetail_fid";
                 }
@@ -1943,7 +1943,7 @@ namespace MySqlDb
                     divisor,
                     ",2)) as addldepreciationhalfrate,(round(IFNULL(blockdepreciation,0)/ ",
                     divisor,
-                    ",2)) as blockdepreciation,(round(IFNULL(blockopeningbal,0)/ ",
+                    ",2)) as blockdepreciation,(round(IFNULL(blockclosingbal,0)/ ",
                     divisor,
                     ",2)) as blockclosingbal, asset_fid, assetcode, barcode, assetdetaildescription, purchasedate,(round(IFNULL(cenvat,0)/ ",
                     divisor,
