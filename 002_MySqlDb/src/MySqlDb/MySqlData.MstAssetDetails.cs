@@ -497,7 +497,7 @@ namespace MySqlDb
                 sql = sql + " insert into tbl_assetimage(assetdetail_fid,image1,image2,image3,image4,image5,company_fid) select @maxid,image1,image2,image3,image4,image5,company_fid from tbl_assetimage where assetdetail_fid=" + id + " and company_fid=" + Users.CompanyId + ";";
                 sql = sql + " insert into tbl_assetattachments(attachmentdescription, isemebededinDB, assetdetail_fid, attachmentname, company_fid,oldid)\r\n                                select attachmentdescription, isemebededinDB, @maxid, attachmentname, company_fid,attachment_pid from tbl_assetattachments  where assetdetail_fid=" + id + ";";
                 sql += " set @attachment_pid=last_insert_id();";
-                sql = sql + " insert into tbl_attachmentstore(documentname, attachmentfilepath, attachmentstored, attachment_fid, company_fid)\r\n                        select documentname, attachmentfilepath, attachmentstored, @attachment_pid, tbl_assetattachments.company_fid from tbl_assetattachments join tbl_attachmentstore on attachment_fid=attachment_pid where assetdetail_fid=" + id + ";";
+                sql = sql + " insert into tbl_attachmentstore(documentname, attachmentfilepath, attachmentstored, attachment_fid, company_fid)\r\n                        select documentname, attachmentfilepath, attachmentstored, newatt.attachment_pid, newatt.company_fid from tbl_assetattachments as newatt join tbl_attachmentstore on tbl_attachmentstore.attachment_fid=newatt.oldid where newatt.assetdetail_fid=@maxid;";
                 sql += "select @maxid";
                 int tempid = Conversion.C.Int(dtr.GetExecuteScalar(sql, out dtr.Err));
                 return tempid;
