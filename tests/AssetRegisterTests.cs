@@ -205,6 +205,29 @@ namespace AssetExpert.Tests
             Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetdetails where assetcode like @p0 and assetdetaildescription=@p1", code + "C%", "H12 asset " + code)));
         }
 
+        /// <summary>Duplicate with Attachments: each of the asset's two attachments gets its own stored document in the copy.</summary>
+        [Fact]
+        public void DuplicateWithAttachmentsLinksEachStoredDocumentToItsOwnAttachment()
+        {
+            var b = new Browser();
+            string code = "H42D" + Run;
+            int id = NewAsset(b, code);
+            foreach (string doc in new[] { "H42 invoice", "H42 warranty" })
+                Sql("insert into tbl_attachmentstore(documentname,attachmentfilepath,attachment_fid,company_fid) values(@p0,'a.pdf',@p1,@co)",
+                    doc, Insert("insert into tbl_assetattachments(attachmentdescription,isemebededindb,assetdetail_fid,attachmentname,company_fid) values(@p0,1,@p1,@p0,@co)", doc, id));
+            b.Register(code);
+            b.PostBack(new Dictionary<string, string> { { b.Box(code), "on" }, { "txtCount", "1" }, { "txtCode", code + "C" }, { "chkCopyAttachments", "on" }, { "btnCopy", "Duplicate" } });
+            string mine = " from tbl_assetattachments a join tbl_assetdetails d on d.assetdetail_pid=a.assetdetail_fid join tbl_attachmentstore s on s.attachment_fid=a.attachment_pid where d.assetcode=@p0";
+            try
+            {
+                Assert.Equal("H42 invoice=H42 invoice,H42 warranty=H42 warranty", Sql("select group_concat(concat(a.attachmentname,'=',s.documentname) order by s.documentname)" + mine, code + "C"));
+            }
+            finally
+            {
+                Sql("delete s" + mine.Replace("=@p0", " like @p0") + "; delete from tbl_assetattachments where company_fid=@co", code + "%");
+            }
+        }
+
         [Fact]
         public void ExportCsvWritesTheListedAssetsForDownload()
         {
@@ -587,6 +610,18 @@ namespace AssetExpert.Tests
             Assert.Contains("value=\"red\"", b.Html);
             b.PostBack(new Dictionary<string, string> { { "txtName", "green" }, { "btnSubmit", Regex.Match(b.Html, "name=\"[^\"]*btnSubmit\" value=\"(\\w+)\"").Groups[1].Value } });
             Assert.Equal("green", Sql("select group_concat(udfdata) from tbl_udfdetails where udf_fid=@p0 and assetdetail_fid=@p1", udf, id));
+            Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
+        }
+
+        [Fact]
+        public void UdfValueWithAnApostropheAndABackslashIsSavedAsTyped()
+        {
+            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "H42Field" + Run);
+            var b = new Browser();
+            int id = NewAsset(b, "H42U" + Run);
+            b.Get("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=" + id + "&udfText=H42Field" + Run + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtName", "O'Brien shelf 4\\B" }, { "btnSubmit", "Submit" } });
+            Assert.Equal("O'Brien shelf 4\\B", Sql("select group_concat(udfdata) from tbl_udfdetails where udf_fid=@p0 and assetdetail_fid=@p1", udf, id));
             Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
         }
 
