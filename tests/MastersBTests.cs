@@ -159,6 +159,21 @@ public class MastersBTests
         finally { Scalar("delete from " + table + " where " + column + " = @p0", pid); }
     }
 
+    /// <summary>A service provider's name and address with an apostrophe and a backslash are kept as typed, on add and on edit.</summary>
+    [Fact]
+    public void ServiceProvider_ApostropheAndBackslashKeptAsTyped()
+    {
+        Site site = new Site();
+        string name = Unique("H42 O'Brien \\B"), address = "Unit 4\\B, D'Souza Road";
+        Assert.Equal("success: Service provider was successfully created.",
+            Message(site.Submit("AddServiceProvider.aspx?type=A&pid=&pgID=28", new Dictionary<string, string> { { "txtName", name }, { "txtAddress", address } })));
+        object pid = Scalar("select serviceprovider_pid from tbl_serviceprovider where serviceprovidername = @p0 and address = @p1", name, address);
+        Assert.NotNull(pid);
+        Assert.Equal("success: Service provider was successfully updated.",
+            Message(site.Submit("AddServiceProvider.aspx?type=E&pid=" + pid + "&pgID=28", new Dictionary<string, string> { { "txtName", name + "x" }, { "txtAddress", address } }, "Update")));
+        Assert.Equal(address, Scalar("select address from tbl_serviceprovider where serviceprovider_pid = @p0 and serviceprovidername = @p1", pid, name + "x"));
+    }
+
     /// <summary>Parties have no list page: the menu opens the Add page, which adds; the same name again is refused.</summary>
     [Fact]
     public void Party_AddFromMenu_EditKeepsName_DuplicateRefused()
