@@ -352,6 +352,21 @@ public class AttachmentTests : IDisposable
         Assert.DoesNotMatch(" cm /img[0-9]+ Do", PageText(pdf, 2));
     }
 
+    /// <summary>A Code 39 barcode of a code with an exclamation mark, a colon and a question mark is drawn (as /A, /Z and %J).</summary>
+    [Fact]
+    public void Barcodes_Code39OfACodeWithPunctuationIsPrinted()
+    {
+        var site = new Site();
+        string a = Unique("H42!:?");
+        int asset = NewAsset(a, "punctuated"), profile = NewProfile("barcode", "Code39NC", 1);
+        site.Get("AssetBarcodes.aspx?pgID=101");
+        site.PostBack(new Dictionary<string, string> { { P + "hdnFilterIds", asset + "|Asset: one" },
+            { P + "ddlBarcodeProfiles", profile.ToString() }, { P + "btnSetSession", "Set" } });
+        var pdf = PrintedPdf(site);
+        Assert.Contains("(" + a + ")", PageText(pdf, 1));
+        Assert.Matches(" cm /img[0-9]+ Do", PageText(pdf, 1));
+    }
+
     /// <summary>
     /// Print Barcodes through the common filter: the filter lists the barcode reports, but hands AssetBarcodes (which has its
     /// own report list) the ids first; the PDF holds every asset the filter picked by description.
