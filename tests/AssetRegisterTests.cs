@@ -538,6 +538,33 @@ namespace AssetExpert.Tests
         }
 
         [Fact]
+        public void AnAssetGivenToAnAssetUserOnEditMailsTheInformToAssetUserLetter()
+        {
+            var sink = new SmtpSink();
+            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('H42','fams@h42.test','127.0.0.1',@p0,'SMTP',0,@co)", sink.Port);
+            int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,@co,'H42','Asset H42 for you','An asset is yours now.')");
+            int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@h42.test',@p1,@co)", "H42User" + Run, Location);
+            try
+            {
+                var b = new Browser();
+                int id = NewAsset(b, "H42M" + Run);
+                b.AllFields = true;
+                b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
+                b.PostBack(new Dictionary<string, string> { { "hdnAssetUser", user.ToString() }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" } });
+                Assert.Equal(user, Convert.ToInt32(Sql("select assetuser_fid from tbl_assetdetails where assetdetail_pid=@p0", id)));
+                string mail = sink.Wait("Subject: Asset H42 for you", 10);
+                Assert.True(mail != null, "no mail came");
+                Assert.Contains("To: user@h42.test", mail);
+            }
+            finally
+            {
+                sink.Dispose();
+                Sql("delete from tbl_emailconfig where emailconfig_pid=@p0", config);
+                Sql("delete from tbl_letter where letter_pid=@p0", letter);
+            }
+        }
+
+        [Fact]
         public void AssetOfAMakerWaitsInTheCheckersQueueUntilAccepted()
         {
             // a company with workflow, whose admin is maker and checker (the EnableWorkflow setting is on)
