@@ -117,6 +117,22 @@ public class ReportWriterTests
         Assert.Contains("value=\"" + name + "\"", site.Get("ReportWriter.aspx?type=E&RptMainID=" + id + "&MasterID=" + master + "&pgID=99&lvl=1"));
     }
 
+    /// <summary>Copy on the list of a report saved without options gives a copy without options, not one pointing at another's.</summary>
+    [Fact]
+    public void Report_CopyOfAReportWithoutOptionsHasNone()
+    {
+        var site = new Site();
+        string name = "Report H42" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        int report = SaveReport(site, name, "", "assetcode");
+        string master = Convert.ToString(WebSession.Scalar("select rpt_fid from tbl_reportmain where rptmain_pid = @p0", report));
+        string list = site.Get("ReportWriter_View.aspx?pgID=99&lvl=1");
+        list = site.Post("ReportWriter_View.aspx?pgID=99&lvl=1", list, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlRpt" }, { P + "ddlRpt", master } });
+        string row = Regex.Match(list, "<tr[^>]*>((?:(?!</tr>).)*" + name + "(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        site.Post("ReportWriter_View.aspx?pgID=99&lvl=1", list, new Dictionary<string, string> { { Regex.Match(row, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value, "on" },
+            { P + "hdnName", name + " copy" }, { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "5" } });
+        Assert.Equal("0", Convert.ToString(WebSession.Scalar("select ifnull(rptoption_fid, 0) from tbl_reportmain where rptname = @p0", name + " copy")));
+    }
+
     /// <summary>A report whose condition names one asset code prints that asset and not the company's other assets.</summary>
     [Fact]
     public void Report_ConditionSelectsItsRows()
