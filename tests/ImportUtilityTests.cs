@@ -104,16 +104,18 @@ public class ImportUtilityTests
         Assert.Contains("Asset code NONE-" + tag + " was not found.", page);
     }
 
-    [Fact]
-    public void UdfValues_LandOnTheirAsset()
+    [Theory]
+    [InlineData("green")]
+    [InlineData("O'Brien green\\")]
+    public void UdfValues_LandOnTheirAsset(string value)
     {
         var site = new Site();
         string tag = Db.Tag();
         Masters m = Masters.Make(tag);
         long asset = m.Asset("WU-" + tag);
-        string book = Xlsx.Write("Sheet1", new[] { "Asset Code", "Udf Name", "Udf Data" }, new[] { "WU-" + tag, m.Udf, "green" });
+        string book = Xlsx.Write("Sheet1", new[] { "Asset Code", "Udf Name", "Udf Data" }, new[] { "WU-" + tag, m.Udf, value });
         Import(site, new Dictionary<string, string> { { P + "type", "rdoUdf" } }, book);
-        Assert.Equal("green", WebSession.Scalar("select udfdata from tbl_udfdetails where assetdetail_fid = @p0 and udf_fid = @p1", asset, m.UdfId));
+        Assert.Equal(value, WebSession.Scalar("select udfdata from tbl_udfdetails where assetdetail_fid = @p0 and udf_fid = @p1", asset, m.UdfId));
     }
 
     [Fact]
