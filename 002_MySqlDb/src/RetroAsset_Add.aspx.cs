@@ -96,6 +96,10 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
     {
         if (((RadToolBarButton)(e.Item)).CommandName == "D")
         {
+            if (!SetPermissions("A/E"))
+            {
+                return;
+            }
             FamsData objFamsData = (FamsData)GetInstance.GetClass("RetroChange");
             Hashtable htInTypes = new Hashtable();
             htInTypes["Type"] = "DeleteAsset";
@@ -165,6 +169,10 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
         }
         if (((RadToolBarButton)(e.Item)).CommandName == "Calulation")
         {
+            if (!SetPermissions("A/E"))
+            {
+                return;
+            }
             FamsData acc = (FamsData)GetInstance.GetClass("RetroChange");
             Hashtable htInTypes = new Hashtable();
             htInTypes["Type"] = "SaveAssetGrid";
