@@ -103,6 +103,10 @@ public partial class RetroAssetComponent_Add : ViewStateToFS.BasePageViewState
     {
         if (((Telerik.Web.UI.RadToolBarButton)(e.Item)).CommandName == "D")
         {
+            if (!SetPermissions("A/E"))
+            {
+                return;
+            }
             FamsData FD = (FamsData)GetInstance.GetClass("RetroChange");
             Hashtable parameters = new Hashtable();
             parameters["Type"] = "DeleteComponent";
@@ -164,6 +168,10 @@ public partial class RetroAssetComponent_Add : ViewStateToFS.BasePageViewState
         }
         else if (((Telerik.Web.UI.RadToolBarButton)(e.Item)).CommandName == "Calulation")
         {
+            if (!SetPermissions("A/E"))
+            {
+                return;
+            }
             FamsData FD = (FamsData)GetInstance.GetClass("RetroChange");
             Hashtable parameters = new Hashtable();
             parameters["Type"] = "SaveComponentGrid";
