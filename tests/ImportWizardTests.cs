@@ -55,6 +55,27 @@ namespace AssetExpert.Tests
             }
         }
 
+        /// <summary>
+        /// A sheet whose name holds a space, which the provider lists quoted ('New Locations$'), is
+        /// listed by its own name, so its rows are read and imported.
+        /// </summary>
+        [Fact]
+        public void Masters_import_reads_a_sheet_whose_name_holds_a_space()
+        {
+            string tag = Db.Tag();
+            string book = Xlsx.Write("New Locations", new[] { "Location Name" }, new[] { "Loc S " + tag });
+            Assert.Equal(new[] { "New Locations" }, new WizardSheetNames().ExcelSheetNames(book).Select(i => i.Value).ToArray());
+            using (Wizard w = new Wizard())
+            {
+                w.Connect();
+                w.ChooseType("rdoMasters", "Add", "Location Name");
+                w.Map(book);
+                w.Validate();
+                w.Finish();
+                Assert.Equal(1L, Db.Scalar("select count(*) from tbl_location where company_fid=@c and locationname=@a", "@c", Db.CompanyId, "@a", "Loc S " + tag));
+            }
+        }
+
         [Fact]
         public void Vendor_master_import_keeps_its_address_details()
         {

@@ -697,6 +697,24 @@ public class TransactionsATests : IDisposable
         Assert.Equal(users[0] + "|" + users[1], Scalar("select concat(oldassetuser_fid, '|', newassetuser_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
     }
 
+    /// <summary>
+    /// A move as a new asset whose asset is not made (its description ends in a backslash, and the asset's insert fails)
+    /// shows the error: the page went on with no new asset's id and failed with a server error; no move is recorded
+    /// against any other asset.
+    /// </summary>
+    [Fact]
+    public void Relocation_AsANewAssetNotMadeMovesNothing()
+    {
+        long[] own = Own("H42 location", "H42H4TA", "h42h4ta", "h42h4ta-pw");
+        Site site = new Site(own[0], "h42h4ta", "h42h4ta-pw");
+        string code = Unique("H42R"), common, described = Unique("H42 store ") + "\\";
+        long detail = OwnAsset(own, code);
+        string page = SearchToRelocate(site, Unique("H42-R-"), code, out common);
+        site.Post(common, page, new Dictionary<string, string> { { BoxIn(page, code, "chkAsset"), "on" }, { P + "mode", "rdoNewAsset" },
+            { P + "ddlDataLocation", own[1].ToString() }, { P + "txtDescription", described }, { P + "btnSubmitAsset", "Submit" } });
+        Assert.Equal(0L, Id("select count(*) from tbl_assetrelocationdetails r where assetdetail_fid=@p0 and not exists (select 1 from tbl_assets where asset_pid=r.newasset_fid and assetdescription=@p1)", detail, described));
+    }
+
     // ---------------------------------------------------------------- company H34R of its own (issue 34)
 
     const string H34User = "h34r", H34Pwd = "h34r-pw";

@@ -465,6 +465,31 @@ public class TransactionsBTests : IDisposable
     }
 
     /// <summary>
+    /// Retrospective change of assets: Calculate stores the new category chosen in every row of the grid; the
+    /// second row (the grid's alternating item) was left out, so its category was never saved.
+    /// </summary>
+    [Fact]
+    public void Retrospective_AssetChangeSavesEachRowsCategory()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, 1); select last_insert_id()", "H42 cat " + Code()));
+        string[] codes = { Code(), Code() };
+        long[] assets = { Id(Scalar("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", Asset(codes[0]))), Id(Scalar("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", Asset(codes[1]))) };
+        const string add = "RetroAsset_Add.aspx?type=A&pgID=61";
+        string page = site.Submit(add, new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "btnSubmit", "Submit" } });
+        long id = Id(Hidden(page, "hdnId"));
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnAssets", assets[0] + "," + assets[1] + "," }, { P + "btnSubmitAsset", "Add" } });
+        var calc = new Dictionary<string, string> { { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } };
+        foreach (Match m in Regex.Matches(page, "name=\"([^\"]*\\$ddlCat)\""))
+            calc[HttpUtility.HtmlDecode(m.Groups[1].Value)] = cat.ToString();
+        Assert.Equal(2, calc.Count - 2);
+        site.Post(add, page, calc);
+        Assert.Equal(2L, Id(Scalar("select count(*) from tbl_retrochangedetails where rcm_fid=@p0 and newcategory_fid=@p1", id, cat)));
+    }
+
+    /// <summary>
     /// Retrospective change of a category: the category picked from the tree joins the change with
     /// its rate and method for the period; a new method and rate set in the grid are stored by
     /// Calculate, and with "update the masters" ticked they become the category's for the period.
