@@ -519,6 +519,30 @@ public class TransactionsBTests : IDisposable
     }
 
     /// <summary>
+    /// A user whose role may view a retrospective change but neither add nor edit one opens it (type=V): the grid
+    /// toolbar's Delete leaves the category in the change; it deleted the row, as only the Submit button was hidden.
+    /// </summary>
+    [Fact]
+    public void Retrospective_ViewOnlyRoleCannotDeleteACategory()
+    {
+        int co = OwnCompany("H42H4RV", "h42h4rv", "h42h4rv-pw", "Clerk");
+        string role = Scalar("select usertype_id_fk from tbl_usermaster where username='h42h4rv' and company_fid=@p0", co).ToString();
+        Scalar("update tbl_pages set addright=replace(addright, concat('|', @p0, '|'), '|'), editright=replace(editright, concat('|', @p0, '|'), '|') where page_id=61", role);
+        string name = "H42 cat " + Code();
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, @p1); select last_insert_id()", name, co));
+        if (Id(Scalar("select count(*) from tbl_periods where company_fid=@p0", co)) == 0)
+            Scalar("insert into tbl_periods(book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2026-04-01', '2027-03-31');"
+                + " insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (@p0, last_insert_id(), '2026-04-01', '2027-03-31')", co);
+        long sub = Id(Scalar("select subperiod_pid from tbl_subperiods where company_fid=@p0", co));
+        long id = Id(Scalar("insert into tbl_retrochangemaster(book_fid, company_fid, dateofchange, rcmtype, subperiod_fid) values ('Book2', @p0, '2026-05-15', 'CAT', @p1); select last_insert_id()", co, sub));
+        Scalar("insert into tbl_retrochangedetails(company_fid, entityid, rcm_fid, olddepmethod, oldrate) values (@p0, @p1, @p2, 'SLM', 10)", co, cat, id);
+        Site site = new Site(co, "h42h4rv", "h42h4rv-pw");
+        string view = "RetroAssetCategory_Add.aspx?type=V&pid=" + id + "&pgID=61", page = site.Get(view);
+        site.Post(view, page, new Dictionary<string, string> { { RowBox(page, name), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
+        Assert.Equal(1L, Id(Scalar("select count(*) from tbl_retrochangedetails where rcm_fid=@p0", id)));
+    }
+
+    /// <summary>
     /// Retrospective change of a component: the picked asset joins the change with its own rate and
     /// method for the period; Calculate stores the new ones, and with "update the masters" ticked they
     /// become the asset's rate for the period.
