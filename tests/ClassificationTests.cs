@@ -143,6 +143,16 @@ namespace AssetExpert.Tests
             Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from tbl_assetcategory where assetcategory_pid=@p0", main)));
         }
 
+        /// <summary>The tree's Delete clicked with no category ticked deletes nothing and leaves the page standing.</summary>
+        [Fact]
+        public void TreeDeleteWithNothingTickedLeavesThePage()
+        {
+            var b = new Browser();
+            b.Get("Tree.aspx?type=Category&todo=del&pgID=14");
+            b.PostBack(new Dictionary<string, string> { { "btnDelete", "Delete" } });
+            Assert.Contains("value=\"99\"", b.Html);
+        }
+
         /// <summary>The list's "Sub Categories" link keeps the pgID it was opened with, so its Add window opens and saves.</summary>
         [Fact]
         public void SubCategoryAddedFromTheSubCategoriesLink()
@@ -241,6 +251,24 @@ namespace AssetExpert.Tests
             Assert.Equal(message, b.Message);
             b.Menu(list);
             Assert.Single(Regex.Matches(b.Html, ">" + name + "<"));
+        }
+
+        /// <summary>Issue 42: a name with a backslash is listed, and logged where the page logs it, as typed.</summary>
+        [Theory]
+        [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx?type=A", "txtHeadBlock", null)]
+        [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx?type=A", "txtHeadBlock", null)]
+        [InlineData("MasterAssetCategory.aspx?Mode=Main", "AddAssetCetegory.aspx?type=A&Mode=Main", "txtName", "Asset Category")]
+        [InlineData("MasterAssetGroup.aspx", "AddGroup.aspx?type=A", "txtName", "AssetGroup")]
+        public void ANameWithABackslashIsListedAsTyped(string list, string add, string field, string typem)
+        {
+            var b = new Browser();
+            string name = "H42C Plant\\Yard " + Run;
+            b.Menu(list);
+            b.Open(add);
+            b.Submit(new Dictionary<string, string> { { field, name } });
+            b.Menu(list);
+            Assert.NotNull(b.Row(name));
+            Assert.True(typem == null || Tracked(typem, name, "created"));
         }
 
         // ---- IT blocks and their rates
@@ -363,6 +391,18 @@ namespace AssetExpert.Tests
         }
 
         // ---- user-defined fields
+
+        /// <summary>Issue 42: a field name with a backslash is saved as typed.</summary>
+        [Fact]
+        public void UserDefinedFieldNameWithABackslashIsSavedAsTyped()
+        {
+            var b = new Browser();
+            string name = "H42U Size\\Grade " + Run;
+            b.Menu("AddUdfmaster.aspx?type=A");
+            b.Submit(new Dictionary<string, string> { { "txtName", name } });
+            Assert.Equal("Udf master was successfully created.", b.Message);
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from tbl_udfmaster where fieldname=@p0", name)));
+        }
 
         [Fact]
         public void UserDefinedFieldAddedFromTheMenuTakesAValueForAnAsset()

@@ -212,6 +212,22 @@ namespace AssetExpert.Tests
             Assert.True(Tracked(typem, name, "created"));
         }
 
+        /// <summary>Issue 42: a name with a backslash is listed as typed.</summary>
+        [Theory]
+        [InlineData("MasterLocation.aspx", "FAMS/AddLocation.aspx", "Location")]
+        [InlineData("MasterDepartment.aspx", "AddDepartment.aspx", "Department")]
+        [InlineData("MasterCustodian.aspx", "AddCustodian.aspx", "Custodian")]
+        public void ANameWithABackslashIsListedAsTyped(string list, string add, string typem)
+        {
+            var b = new Browser();
+            string name = "H42A Plant\\Yard " + typem + " " + Run;
+            b.OpenAdd(list, add, "type=A");
+            b.Submit(Named(name));
+            Assert.Equal(typem + " was successfully created.", b.Message, true);
+            b.OpenFromMenu(list);
+            Assert.NotNull(b.Row(name));
+        }
+
         [Theory]
         [InlineData("MasterLocation.aspx", "FAMS/AddLocation.aspx", "Location")]
         [InlineData("MasterCostCenter.aspx", "AddCostCenter.aspx", "Cost Center")]

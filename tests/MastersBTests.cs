@@ -159,6 +159,21 @@ public class MastersBTests
         finally { Scalar("delete from " + table + " where " + column + " = @p0", pid); }
     }
 
+    /// <summary>A service provider's name and address with an apostrophe and a backslash are kept as typed, on add and on edit.</summary>
+    [Fact]
+    public void ServiceProvider_ApostropheAndBackslashKeptAsTyped()
+    {
+        Site site = new Site();
+        string name = Unique("H42 O'Brien \\B"), address = "Unit 4\\B, D'Souza Road";
+        Assert.Equal("success: Service provider was successfully created.",
+            Message(site.Submit("AddServiceProvider.aspx?type=A&pid=&pgID=28", new Dictionary<string, string> { { "txtName", name }, { "txtAddress", address } })));
+        object pid = Scalar("select serviceprovider_pid from tbl_serviceprovider where serviceprovidername = @p0 and address = @p1", name, address);
+        Assert.NotNull(pid);
+        Assert.Equal("success: Service provider was successfully updated.",
+            Message(site.Submit("AddServiceProvider.aspx?type=E&pid=" + pid + "&pgID=28", new Dictionary<string, string> { { "txtName", name + "x" }, { "txtAddress", address } }, "Update")));
+        Assert.Equal(address, Scalar("select address from tbl_serviceprovider where serviceprovider_pid = @p0 and serviceprovidername = @p1", pid, name + "x"));
+    }
+
     /// <summary>Parties have no list page: the menu opens the Add page, which adds; the same name again is refused.</summary>
     [Fact]
     public void Party_AddFromMenu_EditKeepsName_DuplicateRefused()
@@ -189,6 +204,19 @@ public class MastersBTests
             Message(site.Submit("AddCurrency.aspx?pgID=35&lvl=1", new Dictionary<string, string> { { "txtName", "B currency " + code }, { "txtCode", code } })));
         Assert.Equal("alert: Currency with same code already exists.",
             Message(site.Submit("AddCurrency.aspx?pgID=35&lvl=1", new Dictionary<string, string> { { "txtName", "B other " + code }, { "txtCode", code } })));
+    }
+
+    /// <summary>Issue 42: a vendor or currency name with an apostrophe that ends in a backslash is saved as typed.</summary>
+    [Theory]
+    [InlineData("AddVoucherVendor.aspx?type=A&pid=&pgID=27", "txtVoucherVendorName", "Vendor", "select count(*) from tbl_assetvouchervendor where assetvouchervendorname = @p0")]
+    [InlineData("AddCurrency.aspx?pgID=35&lvl=1", "txtName", "Currency", "select count(*) from tbl_currency where currencyname = @p0")]
+    public void NameEndingInABackslash_SavedAsTyped(string add, string nameField, string word, string count)
+    {
+        Site site = new Site();
+        string code = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(), name = "H42 O'Brien " + code + "\\";
+        Assert.Equal("success: " + word + " was successfully created.",
+            Message(site.Submit(add, new Dictionary<string, string> { { nameField, name }, { "txtCode", code } })));
+        Assert.Equal(1L, Convert.ToInt64(Scalar(count, name)));
     }
 
     /// <summary>Ownership types are listed and viewed only: the view shows the type with Update disabled.</summary>
@@ -235,6 +263,22 @@ public class MastersBTests
         string text = Unique("B due");
         site.Submit("Reminder.aspx?type=A", new Dictionary<string, string> { { "txtDate", DateTime.Now.ToString("dd-MM-yyyy") }, { "txtDescription", text } });
         Assert.Contains(text, site.Get("ViewReminders.aspx?type=R&id=4&pgID=62"));
+    }
+
+    /// <summary>The reminder centre's Attended tab, a type chosen in its Type list, lists the attended reminders of that type only.</summary>
+    [Fact]
+    public void ReminderCentre_AttendedListsTheTypeChosen()
+    {
+        Site site = new Site();
+        string misc = Unique("B42 attended"), insured = Unique("B42 insured");
+        Scalar("insert into tbl_reminders(company_fid, description, isanswered, set_date, reminder_date, remindermaster_fid) select company_pid, @p0, 1, curdate(), curdate(), 4 from tbl_company where companycode = 'DEMO'; "
+            + "insert into tbl_reminders(company_fid, description, isanswered, set_date, reminder_date, remindermaster_fid) select company_pid, @p1, 1, curdate(), curdate(), 2 from tbl_company where companycode = 'DEMO'", misc, insured);
+        string page = site.Get("ViewReminders.aspx?type=R&id=4&pgID=62");
+        page = site.Post("ViewReminders.aspx?type=R&id=4&pgID=62", page, new Dictionary<string, string> { { "__EVENTTARGET", P + "tabCourse" }, { "__EVENTARGUMENT", "7" } });
+        Assert.Contains(insured, page);
+        page = site.Post("ViewReminders.aspx?type=R&id=4&pgID=62", page, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlType" }, { "__EVENTARGUMENT", "" }, { P + "ddlType", "4" } });
+        Assert.Contains(misc, page);
+        Assert.DoesNotContain(insured, page);
     }
 
     /// <summary>The home page's menu opens each of these pages in an MDI window under its page id.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -100,6 +101,31 @@ public class ReportWriterTests
         finally { RemoveAsset(asset); }
     }
 
+    /// <summary>
+    /// A PDF export of a report with no title, whose first row is the column header: the header repeats at the top of
+    /// each page; it went alone into a table of its own, and the first asset's row repeated on every page instead.
+    /// </summary>
+    [Fact]
+    public void Report_PdfWithoutTitleRepeatsTheHeaderOnEachPage()
+    {
+        DataTable report = new DataTable(), options = new DataTable(), fields = new DataTable();
+        foreach (string c in new[] { "Code", "_RowType", "_Hidden", "_RowPos", "_GroupCol" }) report.Columns.Add(c);
+        report.Rows.Add("Asset code", "RH", "0", "0", "");
+        for (int i = 0; i < 150; i++) report.Rows.Add("H42 row " + i.ToString("000"), i % 2 == 0 ? "I" : "AI", "0", "0", "");
+        foreach (string c in new[] { "Style_ReportTitle", "Style_ReportHeader", "Style_GroupHeader", "Style_Item", "Style_Alternating", "Style_GroupFooter", "Style_ReportFooter",
+            "MarginLeft", "MarginRight", "MarginTop", "MarginBottom", "papersize", "islandscape" }) options.Columns.Add(c);
+        foreach (string c in new[] { "ColName", "FieldWidth", "RowPos", "IsGroupingField", "EnableHeaderStyle", "HeaderStyle", "EnableItemStyle", "ItemStyle",
+            "EnableFooterStyle", "FooterStyle", "EnableSpecialCondition", "SpecialStyle" }) fields.Columns.Add(c);
+        fields.Rows.Add("Code", "200", "0", "0", "0", "", "0", "", "0", "", "0", "");
+        string file = Path.Combine(Path.GetTempPath(), "h42-" + Guid.NewGuid().ToString("N") + ".pdf"), message;
+        Assert.True(ReportExportEngine.ExportToPDF(report, options, fields, file, out message), message);
+        var pdf = new iTextSharp.text.pdf.PdfReader(file);
+        Assert.True(pdf.NumberOfPages > 1);
+        string second = System.Text.Encoding.ASCII.GetString(pdf.GetPageContent(2));
+        Assert.Contains("Asset code", second);
+        Assert.DoesNotContain("H42 row 000", second);
+    }
+
     /// <summary>Edit on the list takes the checked row's id from the cell that shows it and opens the report.</summary>
     [Fact]
     public void Report_EditFromTheListOpensIt()
@@ -115,6 +141,22 @@ public class ReportWriterTests
         string id = Regex.Replace(Regex.Matches(row, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)[int.Parse(cell)].Groups[1].Value, "<[^>]*>", "").Trim();
         Assert.Equal(report.ToString(), id);
         Assert.Contains("value=\"" + name + "\"", site.Get("ReportWriter.aspx?type=E&RptMainID=" + id + "&MasterID=" + master + "&pgID=99&lvl=1"));
+    }
+
+    /// <summary>Copy on the list of a report saved without options gives a copy without options, not one pointing at another's.</summary>
+    [Fact]
+    public void Report_CopyOfAReportWithoutOptionsHasNone()
+    {
+        var site = new Site();
+        string name = "Report H42" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        int report = SaveReport(site, name, "", "assetcode");
+        string master = Convert.ToString(WebSession.Scalar("select rpt_fid from tbl_reportmain where rptmain_pid = @p0", report));
+        string list = site.Get("ReportWriter_View.aspx?pgID=99&lvl=1");
+        list = site.Post("ReportWriter_View.aspx?pgID=99&lvl=1", list, new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlRpt" }, { P + "ddlRpt", master } });
+        string row = Regex.Match(list, "<tr[^>]*>((?:(?!</tr>).)*" + name + "(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        site.Post("ReportWriter_View.aspx?pgID=99&lvl=1", list, new Dictionary<string, string> { { Regex.Match(row, "name=\"([^\"]*SelectCheckBox)\"").Groups[1].Value, "on" },
+            { P + "hdnName", name + " copy" }, { "__EVENTTARGET", P + "RadToolBar1" }, { "__EVENTARGUMENT", "5" } });
+        Assert.Equal("0", Convert.ToString(WebSession.Scalar("select ifnull(rptoption_fid, 0) from tbl_reportmain where rptname = @p0", name + " copy")));
     }
 
     /// <summary>A report whose condition names one asset code prints that asset and not the company's other assets.</summary>

@@ -465,6 +465,31 @@ public class TransactionsBTests : IDisposable
     }
 
     /// <summary>
+    /// Retrospective change of assets: Calculate stores the new category chosen in every row of the grid; the
+    /// second row (the grid's alternating item) was left out, so its category was never saved.
+    /// </summary>
+    [Fact]
+    public void Retrospective_AssetChangeSavesEachRowsCategory()
+    {
+        Site site = new Site();
+        int year = 2100 + new Random().Next(5000);
+        long sub = HalfYears(year);
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, 1); select last_insert_id()", "H42 cat " + Code()));
+        string[] codes = { Code(), Code() };
+        long[] assets = { Id(Scalar("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", Asset(codes[0]))), Id(Scalar("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", Asset(codes[1]))) };
+        const string add = "RetroAsset_Add.aspx?type=A&pgID=61";
+        string page = site.Submit(add, new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlSubPeriods", sub.ToString() }, { "txtDC", "15-05-" + year }, { "btnSubmit", "Submit" } });
+        long id = Id(Hidden(page, "hdnId"));
+        page = site.Post(add, page, new Dictionary<string, string> { { P + "hdnAssets", assets[0] + "," + assets[1] + "," }, { P + "btnSubmitAsset", "Add" } });
+        var calc = new Dictionary<string, string> { { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } };
+        foreach (Match m in Regex.Matches(page, "name=\"([^\"]*\\$ddlCat)\""))
+            calc[HttpUtility.HtmlDecode(m.Groups[1].Value)] = cat.ToString();
+        Assert.Equal(2, calc.Count - 2);
+        site.Post(add, page, calc);
+        Assert.Equal(2L, Id(Scalar("select count(*) from tbl_retrochangedetails where rcm_fid=@p0 and newcategory_fid=@p1", id, cat)));
+    }
+
+    /// <summary>
     /// Retrospective change of a category: the category picked from the tree joins the change with
     /// its rate and method for the period; a new method and rate set in the grid are stored by
     /// Calculate, and with "update the masters" ticked they become the category's for the period.
@@ -491,6 +516,30 @@ public class TransactionsBTests : IDisposable
             { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "2" } });
         Assert.Equal("WDV|15", Scalar("select concat(newdepmethod, '|', newrate) from tbl_retrochangedetails where rcm_fid=@p0", id));
         Assert.Equal("WDV|15", Scalar("select concat(depmethod_fid, '|', deprate) from tbl_assetcategorydetails where assetcategory_fid=@p0 and period_fid=@p1", cat, period));
+    }
+
+    /// <summary>
+    /// A user whose role may view a retrospective change but neither add nor edit one opens it (type=V): the grid
+    /// toolbar's Delete leaves the category in the change; it deleted the row, as only the Submit button was hidden.
+    /// </summary>
+    [Fact]
+    public void Retrospective_ViewOnlyRoleCannotDeleteACategory()
+    {
+        int co = OwnCompany("H42H4RV", "h42h4rv", "h42h4rv-pw", "Clerk");
+        string role = Scalar("select usertype_id_fk from tbl_usermaster where username='h42h4rv' and company_fid=@p0", co).ToString();
+        Scalar("update tbl_pages set addright=replace(addright, concat('|', @p0, '|'), '|'), editright=replace(editright, concat('|', @p0, '|'), '|') where page_id=61", role);
+        string name = "H42 cat " + Code();
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, @p1); select last_insert_id()", name, co));
+        if (Id(Scalar("select count(*) from tbl_periods where company_fid=@p0", co)) == 0)
+            Scalar("insert into tbl_periods(book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2026-04-01', '2027-03-31');"
+                + " insert into tbl_subperiods(company_fid, period_fid, subperiodfrom, subperiodto) values (@p0, last_insert_id(), '2026-04-01', '2027-03-31')", co);
+        long sub = Id(Scalar("select subperiod_pid from tbl_subperiods where company_fid=@p0", co));
+        long id = Id(Scalar("insert into tbl_retrochangemaster(book_fid, company_fid, dateofchange, rcmtype, subperiod_fid) values ('Book2', @p0, '2026-05-15', 'CAT', @p1); select last_insert_id()", co, sub));
+        Scalar("insert into tbl_retrochangedetails(company_fid, entityid, rcm_fid, olddepmethod, oldrate) values (@p0, @p1, @p2, 'SLM', 10)", co, cat, id);
+        Site site = new Site(co, "h42h4rv", "h42h4rv-pw");
+        string view = "RetroAssetCategory_Add.aspx?type=V&pid=" + id + "&pgID=61", page = site.Get(view);
+        site.Post(view, page, new Dictionary<string, string> { { RowBox(page, name), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
+        Assert.Equal(1L, Id(Scalar("select count(*) from tbl_retrochangedetails where rcm_fid=@p0", id)));
     }
 
     /// <summary>

@@ -198,9 +198,9 @@ namespace RightsControl
                 filename += prop.ControlId + "||";
                 filename += prop.ControlName + "||";
                 filename += prop.Description + "||";
-                // Runtime type name, so a subclass of Button or LinkButton is recorded under its
-                // own name, which SetRights will not match.
-                filename += ctl.GetType().Name + "||";
+                // Base type name, so a subclass of Button or LinkButton is recorded under the
+                // name that SetRights matches.
+                filename += (ctl is LinkButton ? "LinkButton" : ctl is Button ? "Button" : ctl.GetType().Name) + "||";
                 filename += prop.ControlVisibility + "$$";
             }
             // Only written when empty, so a value posted back and restored keeps its earlier
@@ -254,11 +254,10 @@ namespace RightsControl
             }
             // *** Initialize from the ASP.Net Control
             string ctlName = "";
-            // Exact type comparison, so a subclass gets an empty name even though GetRightsManager
-            // accepts it.
-            if (ctl.GetType() == typeof(Button))
+            // A subclass of Button or LinkButton, which GetRightsManager accepts, gets its text too.
+            if (ctl is Button)
                 ctlName = ((Button)ctl).Text;
-            else if (ctl.GetType() == typeof(LinkButton))
+            else if (ctl is LinkButton)
                 ctlName = ((LinkButton)ctl).Text;
 
             RightsProps newProp = new RightsProps();
