@@ -698,12 +698,11 @@ public class TransactionsATests : IDisposable
     }
 
     /// <summary>
-    /// A move as a new asset whose asset is not made (its description ends in a backslash, and the asset's insert fails)
-    /// shows the error: the page went on with no new asset's id and failed with a server error; no move is recorded
-    /// against any other asset.
+    /// A move as a new asset whose description ends in a backslash makes that asset with the description as typed and
+    /// records the move against it (the asset's insert failed, and the page went on with no new asset's id).
     /// </summary>
     [Fact]
-    public void Relocation_AsANewAssetNotMadeMovesNothing()
+    public void Relocation_AsANewAssetWhoseDescriptionEndsInABackslash()
     {
         long[] own = Own("H42 location", "H42H4TA", "h42h4ta", "h42h4ta-pw");
         Site site = new Site(own[0], "h42h4ta", "h42h4ta-pw");
@@ -712,7 +711,7 @@ public class TransactionsATests : IDisposable
         string page = SearchToRelocate(site, Unique("H42-R-"), code, out common);
         site.Post(common, page, new Dictionary<string, string> { { BoxIn(page, code, "chkAsset"), "on" }, { P + "mode", "rdoNewAsset" },
             { P + "ddlDataLocation", own[1].ToString() }, { P + "txtDescription", described }, { P + "btnSubmitAsset", "Submit" } });
-        Assert.Equal(0L, Id("select count(*) from tbl_assetrelocationdetails r where assetdetail_fid=@p0 and not exists (select 1 from tbl_assets where asset_pid=r.newasset_fid and assetdescription=@p1)", detail, described));
+        Assert.Equal(1L, Id("select count(*) from tbl_assetrelocationdetails r join tbl_assets a on a.asset_pid=r.newasset_fid where r.assetdetail_fid=@p0 and a.assetdescription=@p1", detail, described));
     }
 
     // ---------------------------------------------------------------- company H34R of its own (issue 34)
