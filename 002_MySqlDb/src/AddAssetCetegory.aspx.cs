@@ -140,7 +140,7 @@ public partial class AddAssetCetegory : ViewStateToFS.BasePageViewState, System.
         htab["typem"] = "Category";
         // The name is wrapped in single quotes for the change log, e.g. Vehicles becomes
         // 'Vehicles'.
-        htab["typename"] = "'" + txtName.Text.Replace("\\", "\\\\").Replace("'", "''") + "'";
+        htab["typename"] = "'" + C.StrDBSafe(txtName.Text) + "'";
         htab["typecode"] = txtCode.Text ;
         if (Request.QueryString["Mode"] == "Main")
         {

@@ -72,7 +72,7 @@ public partial class AddCurrency : BasePageViewState
         Hashtable ht = new Hashtable();
         ht["parenttype"] = "Master";
         ht["typem"] = "Currency";
-        ht["typename"] = "'" + txtName.Text.Replace("\\", "\\\\").Replace("'", "''") + "'";
+        ht["typename"] = "'" + C.StrDBSafe(txtName.Text) + "'";
         ht["typecode"] = "'" + txtCode.Text.Replace("'", "''") + "'";
         
 

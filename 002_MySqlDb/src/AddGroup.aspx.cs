@@ -84,7 +84,7 @@ public partial class AddGroup : ViewStateToFS.BasePageViewState
         int max = 0;
         htin["parenttype"] = "Master";
         htin["typem"] = "AssetGroup";
-        htin["typename"] = "'" + txtName.Text.Replace("\\", "\\\\").Replace("'", "''") + "'";
+        htin["typename"] = "'" + C.StrDBSafe(txtName.Text) + "'";
         if (btnSubmit.Text == "Submit")
         {
             max = dataOperation.InsertData(htin);

@@ -101,7 +101,7 @@ public partial class AddVoucherVendor : ViewStateToFS.BasePageViewState
         ht["typem"] = "Vendor";
         // The name is quoted, with single quotes doubled and backslashes escaped, so it can be placed inside SQL text, for
         // example O'Neil becomes 'O''Neil'.
-        ht["typename"] = "'" + txtVoucherVendorName.Text.Replace("\\", "\\\\").Replace("'", "''") + "'"; //Name
+        ht["typename"] = "'" + Conversion.C.StrDBSafe(txtVoucherVendorName.Text) + "'"; //Name
 
         if (btnSubmit.Text == "Submit")
         {

@@ -259,7 +259,7 @@ public partial class Asset : ViewStateToFS.BasePageViewState, System.Web.Session
         string search = "";
         if (this.txtSearch.Text != "")
         {
-            search = this.txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''").Replace("\u200E", "");
+            search = C.StrDBSafe(this.txtSearch.Text).Replace("\u200E", "");
             string search1 = this.ddlSearch.SelectedValue;
             string[] serach = search.Split(';');
             search = "";
@@ -411,7 +411,7 @@ public partial class Asset : ViewStateToFS.BasePageViewState, System.Web.Session
         #region search
         if (this.txtSearch.Text != "")
         {
-             search = this.txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''").Replace("\u200E", "");
+             search = C.StrDBSafe(this.txtSearch.Text).Replace("\u200E", "");
             string search1 = this.ddlSearch.SelectedValue;
             string[] serach = search.Split(';');
             search = "";

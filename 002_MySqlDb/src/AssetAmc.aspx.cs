@@ -63,7 +63,7 @@ public partial class AssetAmc : ViewStateToFS.BasePageViewState
             {
                 // Backslashes and single quotes are doubled before the text is split, so each term
                 // stays inside the quotes added below.
-                strFilter1 = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
+                strFilter1 = Conversion.C.StrDBSafe(txtSearch.Text);
                 string ddlfilter = ddlSearch.SelectedValue;
                 string[] myarr = strFilter1.Split(Convert.ToChar(";"));
                 strFilter1 = "";

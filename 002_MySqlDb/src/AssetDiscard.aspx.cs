@@ -69,7 +69,7 @@ public partial class AssetDiscard : ViewStateToFS.BasePageViewState
         string[] arrFilterData;
         if (txtSearch.Text != "")
         {
-            result = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
+            result = Conversion.C.StrDBSafe(txtSearch.Text);
             String selectedfilter = ddlSearch.SelectedValue;
             arrFilterData = result.Split(new char[] { ';' });
             result = "";

@@ -106,7 +106,7 @@ public class AssetInsurance : ViewStateToFS.BasePageViewState
         string strvalue = "";
         if (txtSearch.Text != "")
         {
-            strvalue = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
+            strvalue = Conversion.C.StrDBSafe(txtSearch.Text);
             string selectedValue = ddlSearch.SelectedValue;
             string[] strnew = strvalue.Split(';');
             strvalue = "";

@@ -33,7 +33,7 @@ public class AssetMarketValuation : ViewStateToFS.BasePageViewState
         string searchText = "";
         if (txtSearch.Text != "")
         {
-            searchText = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
+            searchText = C.StrDBSafe(txtSearch.Text);
             string searchBy = ddlSearch.SelectedValue;
             string[] s = searchText.Split(';');
             searchText = "";

@@ -45,7 +45,7 @@ public partial class AssetRelocation : BasePageViewState
         string strCode = "";
         if (txtSearch.Text != "")
         {
-            strCode = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
+            strCode = C.StrDBSafe(txtSearch.Text);
 
             string ddlSrchItem = ddlSearch.SelectedValue;
             string[] arr = strCode.Split(';');

@@ -94,7 +94,7 @@ public partial class AssetSplit : ViewStateToFS.BasePageViewState
             if (txtSearch.Text != "")
             {
                 iSearch = true;
-                strSearch = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
+                strSearch = Conversion.C.StrDBSafe(txtSearch.Text);
                 string sSearch = ddlSearch.SelectedValue;
                 string[] sTemp = strSearch.Split(';');
                 strSearch = "";

@@ -59,7 +59,7 @@ public partial class AssetVerification : BasePageViewState
         string code = "";
         if (txtSearch.Text != "")
         {
-            code = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
+            code = Conversion.C.StrDBSafe(txtSearch.Text);
             string crit1 = ddlSearch.SelectedValue;
             string[] crit = code.Split(';');
 

@@ -62,7 +62,7 @@ public partial class AssetWriteOff : ViewStateToFS.BasePageViewState
         {
             // Backslashes and single quotes are doubled before the text is wrapped in quotes below,
             // so a quote typed in the search box stays inside its literal.
-            code = txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''");
+            code = Conversion.C.StrDBSafe(txtSearch.Text);
             searchtype = ddlSearch.SelectedValue;
             // Several codes may be given separated by ';'. Empty pieces such as those from "A;;B"
             // or a trailing ';' are skipped.

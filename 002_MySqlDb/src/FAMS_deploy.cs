@@ -286,7 +286,7 @@ public class AssetCommon : ViewStateToFS.BasePageViewState
             if (txtSearch.Text != "")
             {
                 blnSearch = true;
-                strSearch = Convert.ToString(txtSearch.Text.Replace("\\", "\\\\").Replace("'", "''"));
+                strSearch = Convert.ToString(Conversion.C.StrDBSafe(txtSearch.Text));
                 string search = ddlSearch.SelectedValue;
                 string[] arrSearch = strSearch.Split(';');
                 strSearch = "";

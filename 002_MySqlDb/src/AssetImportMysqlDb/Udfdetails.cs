@@ -23,7 +23,7 @@ namespace AssetImportMysqlDb
         {
             FieldNames.UdfDetails udd = (FieldNames.UdfDetails) o;
             string strsql = "delete from tbl_udfdetails where udf_fid='" + udd.Udf_Fid + "' and assetdetail_fid='" + udd.AssetDetail_Fid + "';";
-            strsql = strsql + "insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values('" + udd.Udf_Fid + "','" + udd.AssetDetail_Fid + "','" + udd.Data.Replace("\\", "\\\\") + "')";
+            strsql = strsql + "insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values('" + udd.Udf_Fid + "','" + udd.AssetDetail_Fid + "','" + Conversion.C.EscapeBackslash(udd.Data) + "')";
             int i = dtr.UpdateDB(strsql, out dtr.Err);
             if (i > 0)
             {
@@ -92,11 +92,11 @@ namespace AssetImportMysqlDb
                 }
 
                 udd.AssetDetail_Fid = Conversion.C.Int(dgv.Rows[i]["Assetid"]);
-                strsql = " update tbl_udfdetails set udfdata = '" + udd.Data.Replace("\\", "\\\\") + "' where udf_fid = " + udfname + " and assetdetail_fid = " + udd.AssetDetail_Fid + " ";
+                strsql = " update tbl_udfdetails set udfdata = '" + Conversion.C.EscapeBackslash(udd.Data) + "' where udf_fid = " + udfname + " and assetdetail_fid = " + udd.AssetDetail_Fid + " ";
                 int uprows = dtr.UpdateDB(strsql, out dtr.Err);
                 if (uprows <= 0)
                 {
-                    strsql = " insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values(" + udfname + "," + udd.AssetDetail_Fid + ",'" + udd.Data.Replace("\\", "\\\\") + "'); ";
+                    strsql = " insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values(" + udfname + "," + udd.AssetDetail_Fid + ",'" + Conversion.C.EscapeBackslash(udd.Data) + "'); ";
                     if (dtr.UpdateDB(strsql, out dtr.Err) > 0)
                         sucess++;
                 }

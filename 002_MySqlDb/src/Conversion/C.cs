@@ -146,6 +146,14 @@ namespace Conversion
             return "";
         }
 
+        /// <summary>
+        /// Escapes only the backslashes, for MySQL text whose quotes a FieldNames getter has already doubled.
+        /// </summary>
+        public static string EscapeBackslash(object str)
+        {
+            return Str(str).Replace("\\", "\\\\");
+        }
+
         #endregion
 
         public static string Replace(object originalString, object oldValue, object newValue, StringComparison comparisonType)

@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections;
 using FieldNames;
 using DAL;
+using Conversion;
 
 namespace MySqlDb
 {
@@ -150,16 +151,6 @@ namespace MySqlDb
         }
 
         /// <summary>
-        /// Escapes the backslashes of text for use inside a quoted string literal (the field's getter doubles its quotes).
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            if (value == null)
-                return "";
-            return value.Replace("\\", "\\\\");
-        }
-
-        /// <summary>
         /// Method Insert Data
         /// </summary>
         public override int InsertData(object o)
@@ -174,7 +165,7 @@ namespace MySqlDb
 
             uni = "0081";
             string mSqlcomm = "insert into tbl_assetdiscard(assetdiscarddate, assetdiscardremarks, company_fid) values (" +
-                              assetdiscarddate + ", '" + SqlText(assetdiscard.AssetDiscardRemarks) + "', " + Users.CompanyId + ")";
+                              assetdiscarddate + ", '" + C.EscapeBackslash(assetdiscard.AssetDiscardRemarks) + "', " + Users.CompanyId + ")";
             Hashtable hlDb = new Hashtable();
             hlDb["s_query"] = mSqlcomm;
             Hashtable hlOut = new Hashtable();
@@ -209,7 +200,7 @@ namespace MySqlDb
                 assetdiscarddate = "'" + DataTier.yymmdd(assetdiscarddate) + "'";
 
             uni = "0085";
-            sqlcommupdate = "update tbl_assetdiscard set assetdiscardremarks='" + SqlText(assetdiscard.AssetDiscardRemarks) +
+            sqlcommupdate = "update tbl_assetdiscard set assetdiscardremarks='" + C.EscapeBackslash(assetdiscard.AssetDiscardRemarks) +
                 "',assetdiscarddate=" + assetdiscarddate + ",company_fid='" + Users.CompanyId + "' where assetdiscard_pid='" + assetdiscard.AssetDiscard_Pid + "'";
             int intDbResult = dtr.UpdateDB(sqlcommupdate, out dtr.Err);
             if (intDbResult > 0)

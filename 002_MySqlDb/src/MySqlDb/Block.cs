@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections;
 using FieldNames;
 using System.Data.OleDb;
+using Conversion;
 
 namespace MySqlDb
 {
@@ -13,16 +14,12 @@ namespace MySqlDb
         public Block()
         {
         }
-        private static string EscapeBackslash(string value)
-        {
-            return (value ?? "").Replace("\\", "\\\\");
-        }
         public override int InsertData(object o)
         {
             FieldNames.Block fn = (FieldNames.Block)o;
             string query = "";
             uni = "0421";
-            query = "insert into tbl_block(blockname,blockcode, headblock_fid, company_fid) values('" + EscapeBackslash(fn.BlockName) + "','" + EscapeBackslash(fn.BlockCode) + "'," + fn.HeadBlock_Fid + "," + Users.CompanyId + ");";
+            query = "insert into tbl_block(blockname,blockcode, headblock_fid, company_fid) values('" + C.EscapeBackslash(fn.BlockName) + "','" + C.EscapeBackslash(fn.BlockCode) + "'," + fn.HeadBlock_Fid + "," + Users.CompanyId + ");";
 
             Hashtable ih = new Hashtable();
             ih["s_query"] = query;
@@ -67,7 +64,7 @@ namespace MySqlDb
             FieldNames.Block fn = (FieldNames.Block)o;
             string query = "";
             uni = "0424";
-            query = "update tbl_block set blockname='" + EscapeBackslash(fn.BlockName) + "',blockcode='" + EscapeBackslash(fn.BlockCode) + "',headblock_fid=" + fn.HeadBlock_Fid + " where block_pid=" + fn.Block_Pid + ";";
+            query = "update tbl_block set blockname='" + C.EscapeBackslash(fn.BlockName) + "',blockcode='" + C.EscapeBackslash(fn.BlockCode) + "',headblock_fid=" + fn.HeadBlock_Fid + " where block_pid=" + fn.Block_Pid + ";";
             int i = dtr.UpdateDB(query, out dtr.Err);
             if (i > 0)
             {

@@ -23,7 +23,7 @@ namespace MySqlDb
             FieldNames.Assets fld = (FieldNames.Assets)o;
             string query = "insert into tbl_assets(block_fid,assetcategory_fid,location_fid,costcenter_fid,custodian_fid,department_fid,assetdescription,company_fid,newAsset) values ('" + fld.Block_Fid
                 + "'," + fld.AssetCategory_Fid + "," + fld.Location_Fid + "," + fld.CostCenter_Fid + ",'"
-                + fld.Custodian_Fid + "','" + fld.Department_Fid + "','" + fld.AssetDescription.Replace("\\", "\\\\") + "','" + Users.CompanyId + "','" + fld.NewAsset + "')";
+                + fld.Custodian_Fid + "','" + fld.Department_Fid + "','" + Conversion.C.EscapeBackslash(fld.AssetDescription) + "','" + Users.CompanyId + "','" + fld.NewAsset + "')";
 
             Hashtable inputs = new Hashtable();
             inputs["s_query"] = query;
@@ -113,7 +113,7 @@ namespace MySqlDb
                 uni = "0542";
                 FieldNames.Assets fld = (FieldNames.Assets)o;
                 query = "update tbl_assets set block_fid='" + fld.Block_Fid + "',assetcategory_fid='" + fld.AssetCategory_Fid + "',location_fid='" + fld.Location_Fid + "',costcenter_fid='" + fld.CostCenter_Fid
-                    + "',custodian_fid='" + fld.Custodian_Fid + "',department_fid='" + fld.Department_Fid + "',assetdescription='" + fld.AssetDescription.Replace("\\", "\\\\")
+                    + "',custodian_fid='" + fld.Custodian_Fid + "',department_fid='" + fld.Department_Fid + "',assetdescription='" + Conversion.C.EscapeBackslash(fld.AssetDescription)
                     + "',company_fid='" + Users.CompanyId + "' where asset_pid='" + fld.Asset_Pid + "'";
                 val = dtr.UpdateDB(query, out dtr.Err);
 

@@ -4,6 +4,7 @@ using FieldNames;
 using DAL;
 using System.Data;
 using System.Collections;
+using Conversion;
 
 namespace MySqlDb
 {
@@ -15,11 +16,6 @@ namespace MySqlDb
         DataTier dtr = new DataTier();
         string uni = "";
 
-        private static string Esc(object v)
-        {
-            return Convert.ToString(v).Replace("\\", "\\\\");
-        }
-
         public override int InsertData(object o)
         {
             FieldNames.AssetCategory assetcategory = (FieldNames.AssetCategory)o;
@@ -27,17 +23,17 @@ namespace MySqlDb
             string checkquery = "";
             if (assetcategory.AssetCategory_ParentId != 0)
             {
-                checkquery = "select * from tbl_assetcategory where assetcategoryname = '" + Esc(assetcategory.AssetCategoryName) + "' and assetcategory_ParentId<>0 and company_fid =" + Users.CompanyId;
+                checkquery = "select * from tbl_assetcategory where assetcategoryname = '" + C.EscapeBackslash(assetcategory.AssetCategoryName) + "' and assetcategory_ParentId<>0 and company_fid =" + Users.CompanyId;
             }
             else
             {
-                checkquery = "select * from tbl_assetcategory where assetcategoryname = '" + Esc(assetcategory.AssetCategoryName) + "' and assetcategory_ParentId=0 and company_fid =" + Users.CompanyId;
+                checkquery = "select * from tbl_assetcategory where assetcategoryname = '" + C.EscapeBackslash(assetcategory.AssetCategoryName) + "' and assetcategory_ParentId=0 and company_fid =" + Users.CompanyId;
             }
             if (dtr.checkloginexist(checkquery, out dtr.Err))
             { DisplayMessage.ShowMessage(2, "Category with same name already exists.", dtr.Err); return 0; }
             uni = "0582";
 
-            string query = "insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_ParentId,company_fid,prefix,suffix,psoverride,headcategory_fid,categorynumber,categorynature_fid,creditcode,debitcode) values('" + Esc(assetcategory.AssetCategoryName) + "','" + Esc(assetcategory.AssetCategoryCode) + "', " + assetcategory.AssetCategory_ParentId + "," + Users.CompanyId + ", '" + Esc(assetcategory.Prefix) + "', '" + Esc(assetcategory.Suffix) + "', " + assetcategory.PsOverride + "," + assetcategory.HeadCategoryId + "," + assetcategory.CategoryNumber + "," + assetcategory.CategoryNatureID + ",'" + Esc(assetcategory.AssetCategoryCreditCode) + "','" + Esc(assetcategory.AssetCategoryDebitCode) + "');";
+            string query = "insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_ParentId,company_fid,prefix,suffix,psoverride,headcategory_fid,categorynumber,categorynature_fid,creditcode,debitcode) values('" + C.EscapeBackslash(assetcategory.AssetCategoryName) + "','" + C.EscapeBackslash(assetcategory.AssetCategoryCode) + "', " + assetcategory.AssetCategory_ParentId + "," + Users.CompanyId + ", '" + C.EscapeBackslash(assetcategory.Prefix) + "', '" + C.EscapeBackslash(assetcategory.Suffix) + "', " + assetcategory.PsOverride + "," + assetcategory.HeadCategoryId + "," + assetcategory.CategoryNumber + "," + assetcategory.CategoryNatureID + ",'" + C.EscapeBackslash(assetcategory.AssetCategoryCreditCode) + "','" + C.EscapeBackslash(assetcategory.AssetCategoryDebitCode) + "');";
             Hashtable htt = new Hashtable();
             htt["s_query"] = query;
             Hashtable htt_out = new Hashtable();
@@ -63,11 +59,11 @@ namespace MySqlDb
             string checkquery = "";
             if (assetcategory.AssetCategory_ParentId != 0)
             {
-                checkquery = "select * from tbl_assetcategory where assetcategoryname = '" + Esc(assetcategory.AssetCategoryName) + "' and ifnull(assetcategory_ParentId,0)<>0 and company_fid =" + Users.CompanyId + " and assetcategory_pid <> " + assetcategory.AssetCategory_Pid;
+                checkquery = "select * from tbl_assetcategory where assetcategoryname = '" + C.EscapeBackslash(assetcategory.AssetCategoryName) + "' and ifnull(assetcategory_ParentId,0)<>0 and company_fid =" + Users.CompanyId + " and assetcategory_pid <> " + assetcategory.AssetCategory_Pid;
             }
             else
             {
-                checkquery = "select * from tbl_assetcategory where assetcategoryname = '" + Esc(assetcategory.AssetCategoryName) + "' and ifnull(assetcategory_ParentId,0)=0 and company_fid =" + Users.CompanyId + " and assetcategory_pid <> " + assetcategory.AssetCategory_Pid;
+                checkquery = "select * from tbl_assetcategory where assetcategoryname = '" + C.EscapeBackslash(assetcategory.AssetCategoryName) + "' and ifnull(assetcategory_ParentId,0)=0 and company_fid =" + Users.CompanyId + " and assetcategory_pid <> " + assetcategory.AssetCategory_Pid;
             }
             if (dtr.checkloginexist(checkquery, out dtr.Err))
             { DisplayMessage.ShowMessage(2, "Category with same name already exists.", dtr.Err); return 0; }
@@ -78,7 +74,7 @@ namespace MySqlDb
             { DisplayMessage.ShowMessage(2, "selected parent category is not valid", dtr.Err); return 0; }
 
             uni = "0584";
-            string query = "update tbl_assetcategory set assetcategoryname = '" + Esc(assetcategory.AssetCategoryName) + "',assetcategorycode='" + Esc(assetcategory.AssetCategoryCode) + "',assetcategory_ParentId = " + assetcategory.AssetCategory_ParentId + ", prefix='" + Esc(assetcategory.Prefix) + "', suffix='" + Esc(assetcategory.Suffix) + "', psoverride=" + assetcategory.PsOverride + ",headcategory_fid=" + assetcategory.HeadCategoryId + ",categorynumber=" + assetcategory.CategoryNumber + ", categorynature_fid=" + assetcategory.CategoryNatureID + ", creditcode='" + Esc(assetcategory.AssetCategoryCreditCode) + "', debitcode='" + Esc(assetcategory.AssetCategoryDebitCode) + "' where assetcategory_pid = " + assetcategory.AssetCategory_Pid;
+            string query = "update tbl_assetcategory set assetcategoryname = '" + C.EscapeBackslash(assetcategory.AssetCategoryName) + "',assetcategorycode='" + C.EscapeBackslash(assetcategory.AssetCategoryCode) + "',assetcategory_ParentId = " + assetcategory.AssetCategory_ParentId + ", prefix='" + C.EscapeBackslash(assetcategory.Prefix) + "', suffix='" + C.EscapeBackslash(assetcategory.Suffix) + "', psoverride=" + assetcategory.PsOverride + ",headcategory_fid=" + assetcategory.HeadCategoryId + ",categorynumber=" + assetcategory.CategoryNumber + ", categorynature_fid=" + assetcategory.CategoryNatureID + ", creditcode='" + C.EscapeBackslash(assetcategory.AssetCategoryCreditCode) + "', debitcode='" + C.EscapeBackslash(assetcategory.AssetCategoryDebitCode) + "' where assetcategory_pid = " + assetcategory.AssetCategory_Pid;
             int result = dtr.UpdateDB(query, out dtr.Err);
             if (result > 0)
             {

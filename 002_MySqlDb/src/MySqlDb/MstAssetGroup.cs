@@ -19,7 +19,7 @@ namespace MySqlDb
 			Hashtable ht = (Hashtable)o;
 
 			uni = "0781";
-			string pcrit =  "select * from tbl_assetgroup where groupname = '"+SqlText(ht["GroupName"])+"' and company_fid="+Users.CompanyId;
+			string pcrit =  "select * from tbl_assetgroup where groupname = '"+C.StrDBSafe(ht["GroupName"])+"' and company_fid="+Users.CompanyId;
 			if (dtr.checkloginexist(pcrit,out dtr.Err))
 			{
 				DisplayMessage.ShowMessage(2,"Group with same name already exists.",dtr.Err); 
@@ -27,7 +27,7 @@ namespace MySqlDb
 			}
 
 			uni = "0782";
-			string sql = "insert into tbl_assetgroup(groupcode, groupname, company_fid) values('"+SqlText(ht["GroupCode"])+"','"+SqlText(ht["GroupName"])+"',"+Users.CompanyId+")";
+			string sql = "insert into tbl_assetgroup(groupcode, groupname, company_fid) values('"+C.StrDBSafe(ht["GroupCode"])+"','"+C.StrDBSafe(ht["GroupName"])+"',"+Users.CompanyId+")";
 			int result = dtr.UpdateDB(sql,out dtr.Err);
 			if (result > 0)
 			{
@@ -81,14 +81,14 @@ namespace MySqlDb
 			uni = "0785";
 			
 			
-			string pcrit =  "select * from tbl_assetgroup where groupname = '"+SqlText(ht["GroupName"])+"' and assetgroup_pid <> "+C.Int(ht["Id"])+" and company_fid="+Users.CompanyId;
+			string pcrit =  "select * from tbl_assetgroup where groupname = '"+C.StrDBSafe(ht["GroupName"])+"' and assetgroup_pid <> "+C.Int(ht["Id"])+" and company_fid="+Users.CompanyId;
 			if (dtr.checkloginexist(pcrit,out dtr.Err))
 			{
 				DisplayMessage.ShowMessage(2,"Group with same name already exists.",dtr.Err); 
 				return 0;
 			}
 			uni = "0786";
-			string sql = "update tbl_assetgroup set groupname = '"+SqlText(ht["GroupName"])+"',"+"groupcode = '"+SqlText(ht["GroupCode"])+ "' where assetgroup_pid = "+C.Int(ht["Id"]);
+			string sql = "update tbl_assetgroup set groupname = '"+C.StrDBSafe(ht["GroupName"])+"',"+"groupcode = '"+C.StrDBSafe(ht["GroupCode"])+ "' where assetgroup_pid = "+C.Int(ht["Id"]);
 			int result = dtr.UpdateDB(sql,out dtr.Err);
 			if (result > 0)
 			{
@@ -133,11 +133,6 @@ namespace MySqlDb
 				parts[i] = id.ToString();
 			}
 			return string.Join(",", parts);
-		}
-
-		private static string SqlText(object value)
-		{
-			return C.Str(value).Replace("\\", "\\\\").Replace("'", "''");
 		}
 
 	}

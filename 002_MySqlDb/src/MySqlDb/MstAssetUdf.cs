@@ -50,7 +50,7 @@ namespace MySqlDb
                               + ","
                               + fu[i].AssetDetail_Fid
                               + ",'"
-                              + fu[i].Data.Replace("\\", "\\\\")
+                              + C.EscapeBackslash(fu[i].Data)
                               + "');";
 
                         q = q + "update tbl_udfmaster set fieldname='" + MySqlHelper.EscapeString(fu[i].Field) + "' where udf_pid=" + fu[i].Udf_Fid + ";";
@@ -81,7 +81,7 @@ namespace MySqlDb
                             + ","
                             + fu[i].AssetDetail_Fid
                             + ",'"
-                            + fu[i].Data.Replace("\\", "\\\\")
+                            + C.EscapeBackslash(fu[i].Data)
                             + "');";
                         }
                     }

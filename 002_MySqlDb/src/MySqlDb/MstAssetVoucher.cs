@@ -9,16 +9,13 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using MySql.Data.MySqlClient;
 using DAL;
+using Conversion;
 namespace MySqlDb
 {
     public class MstAssetVoucher : FamsData
     {
         private DataTier dtr = new DataTier();
         private string uni = "";
-        private static string Esc(object v)
-        {
-            return Convert.ToString(v).Replace("\\", "\\\\");
-        }
         public override int InsertData(object o)
         {
             FieldNames.AssetVouchers AssetVou = (FieldNames.AssetVouchers)o;
@@ -53,7 +50,7 @@ namespace MySqlDb
             uni = "0702";
             string st = "";
             st = " SET FOREIGN_KEY_CHECKS=0;";
-            st = st + " insert into tbl_assetvouchers(voucherdate, PONo, PODate, vouchervendor_fid, voucherbillno, voucherbilldate, voucheramount, voucherparticulars, voucherremarks, assetdetail_fid,cin, company_fid,voucherno) values(" + sampleDate + ", '" + Esc(AssetVou.PoNo) + "', " + SampleDateDt + ", " + AssetVou.VoucherVendor_Fid + ",'" + Esc(AssetVou.VoucherBillNo) + "', " + sampleBillDate + ", " + AssetVou.VoucherAmount + ", '" + Esc(AssetVou.VoucherParticulars) + "', '" + Esc(AssetVou.VoucherRemarks) + "', " + AssetVou.AssetDetail_fid + ", '" + Esc(AssetVou.CIN) + "'," + Users.CompanyId + ",'"+Esc(AssetVou.VoucherNo)+"');";
+            st = st + " insert into tbl_assetvouchers(voucherdate, PONo, PODate, vouchervendor_fid, voucherbillno, voucherbilldate, voucheramount, voucherparticulars, voucherremarks, assetdetail_fid,cin, company_fid,voucherno) values(" + sampleDate + ", '" + C.EscapeBackslash(AssetVou.PoNo) + "', " + SampleDateDt + ", " + AssetVou.VoucherVendor_Fid + ",'" + C.EscapeBackslash(AssetVou.VoucherBillNo) + "', " + sampleBillDate + ", " + AssetVou.VoucherAmount + ", '" + C.EscapeBackslash(AssetVou.VoucherParticulars) + "', '" + C.EscapeBackslash(AssetVou.VoucherRemarks) + "', " + AssetVou.AssetDetail_fid + ", '" + C.EscapeBackslash(AssetVou.CIN) + "'," + Users.CompanyId + ",'"+C.EscapeBackslash(AssetVou.VoucherNo)+"');";
             st = st + " SET FOREIGN_KEY_CHECKS=1;";
             int i = dtr.UpdateDB(st, out dtr.Err);
 
@@ -99,7 +96,7 @@ namespace MySqlDb
             }
             uni = "0703";
             uni = "0704";
-            string st = "update tbl_assetvouchers set voucherdate = " + sampleDate + ",  PONo = '" + Esc(AssetVou.PoNo) + "', PODate = " + SampleDateDt + ", voucherbilldate = " + sampleBillDate + ", vouchervendor_fid = " + AssetVou.VoucherVendor_Fid + ", voucherbillno = '" + Esc(AssetVou.VoucherBillNo) + "', voucheramount = " + AssetVou.VoucherAmount + ", voucherparticulars = '" + Esc(AssetVou.VoucherParticulars) + "', voucherremarks = '" + Esc(AssetVou.VoucherRemarks) + "', assetdetail_fid = " + AssetVou.AssetDetail_fid + ", cin = '" + Esc(AssetVou.CIN) + "',voucherno='"+Esc(AssetVou.VoucherNo)+"' where assetvoucher_pid = " + AssetVou.AssetVoucher_Pid + " and company_fid = " + Users.CompanyId;
+            string st = "update tbl_assetvouchers set voucherdate = " + sampleDate + ",  PONo = '" + C.EscapeBackslash(AssetVou.PoNo) + "', PODate = " + SampleDateDt + ", voucherbilldate = " + sampleBillDate + ", vouchervendor_fid = " + AssetVou.VoucherVendor_Fid + ", voucherbillno = '" + C.EscapeBackslash(AssetVou.VoucherBillNo) + "', voucheramount = " + AssetVou.VoucherAmount + ", voucherparticulars = '" + C.EscapeBackslash(AssetVou.VoucherParticulars) + "', voucherremarks = '" + C.EscapeBackslash(AssetVou.VoucherRemarks) + "', assetdetail_fid = " + AssetVou.AssetDetail_fid + ", cin = '" + C.EscapeBackslash(AssetVou.CIN) + "',voucherno='"+C.EscapeBackslash(AssetVou.VoucherNo)+"' where assetvoucher_pid = " + AssetVou.AssetVoucher_Pid + " and company_fid = " + Users.CompanyId;
             int i = dtr.UpdateDB(st, out dtr.Err);
 
             if (i > 0)

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Data;
 using MySql.Data;
 using MySql.Data.MySqlClient;
+using Conversion;
 
 namespace MySqlDb
 {
@@ -12,24 +13,19 @@ namespace MySqlDb
         DAL.DataTier dtr = new DAL.DataTier();
         string uni = "";
 
-        private static string Esc(object v)
-        {
-            return v == null ? "" : v.ToString().Replace("\\", "\\\\");
-        }
-
         #region INSERT
         public override int InsertData(object o)
         {
             FieldNames.AssetVoucherVendor  obj = (FieldNames.AssetVoucherVendor)o;
             uni = "0721";
-            string sql1 = "select * from tbl_assetvouchervendor where assetvouchervendorname = '" + Esc(obj.AssetVoucherVendorName) + "' and assetvouchervendor_pid<>" + obj.AssetVoucherVendor_Pid + " and company_fid=" + Users.CompanyId;
+            string sql1 = "select * from tbl_assetvouchervendor where assetvouchervendorname = '" + C.EscapeBackslash(obj.AssetVoucherVendorName) + "' and assetvouchervendor_pid<>" + obj.AssetVoucherVendor_Pid + " and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(sql1, out dtr.Err) == true)
             {
                 DisplayMessage.ShowMessage(2, "Vendor with same name already exists.", dtr.Err);  return 0;
             }
              
             uni = "0722";
-           string sql = "insert into tbl_assetvouchervendor(assetvouchervendorname,assetvouchervendorcode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website,panno,servicetaxno,vattinno,exciseno,gstno) values('" + Esc(obj.AssetVoucherVendorName) + "','" + Esc(obj.AssetVoucherVendorCode) + "'," + Users.CompanyId + ",'" + Esc(obj.Address) + "','" + Esc(obj.City) + "','" + Esc(obj.Pincode) + "','" + Esc(obj.State) + "','" + Esc(obj.Country) + "','" + Esc(obj.Fax) + "','" + Esc(obj.ContactNo1) + "','" + Esc(obj.ContactNo2) + "','" + Esc(obj.MobileNo) + "','" + Esc(obj.Email) + "','" + Esc(obj.WebSite) + "','" + Esc(obj.AssetVoucherVendorPanNo) + "','" + Esc(obj.AssetVoucherVendorServiceTaxNo) + "','" + Esc(obj.AssetVoucherVendorVatTinNo) + "','" + Esc(obj.AssetVoucherVendorExsiseNo) + "','" + Esc(obj.AssetVoucherVendorGSTNo) + "')";
+           string sql = "insert into tbl_assetvouchervendor(assetvouchervendorname,assetvouchervendorcode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website,panno,servicetaxno,vattinno,exciseno,gstno) values('" + C.EscapeBackslash(obj.AssetVoucherVendorName) + "','" + C.EscapeBackslash(obj.AssetVoucherVendorCode) + "'," + Users.CompanyId + ",'" + C.EscapeBackslash(obj.Address) + "','" + C.EscapeBackslash(obj.City) + "','" + C.EscapeBackslash(obj.Pincode) + "','" + C.EscapeBackslash(obj.State) + "','" + C.EscapeBackslash(obj.Country) + "','" + C.EscapeBackslash(obj.Fax) + "','" + C.EscapeBackslash(obj.ContactNo1) + "','" + C.EscapeBackslash(obj.ContactNo2) + "','" + C.EscapeBackslash(obj.MobileNo) + "','" + C.EscapeBackslash(obj.Email) + "','" + C.EscapeBackslash(obj.WebSite) + "','" + C.EscapeBackslash(obj.AssetVoucherVendorPanNo) + "','" + C.EscapeBackslash(obj.AssetVoucherVendorServiceTaxNo) + "','" + C.EscapeBackslash(obj.AssetVoucherVendorVatTinNo) + "','" + C.EscapeBackslash(obj.AssetVoucherVendorExsiseNo) + "','" + C.EscapeBackslash(obj.AssetVoucherVendorGSTNo) + "')";
             int temp = dtr.UpdateDB(sql,out dtr.Err);
             if (temp > 0)
             {
@@ -49,14 +45,14 @@ namespace MySqlDb
         {
             FieldNames.AssetVoucherVendor obj = (FieldNames.AssetVoucherVendor)o;
             uni = "0723";
-            string sql1 = "select * from tbl_assetvouchervendor where assetvouchervendorname = '" + Esc(obj.AssetVoucherVendorName) + "' and assetvouchervendor_pid <>" + obj.AssetVoucherVendor_Pid + " and company_fid=" + Users.CompanyId;
+            string sql1 = "select * from tbl_assetvouchervendor where assetvouchervendorname = '" + C.EscapeBackslash(obj.AssetVoucherVendorName) + "' and assetvouchervendor_pid <>" + obj.AssetVoucherVendor_Pid + " and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(sql1, out dtr.Err) == true)
             {
                 DisplayMessage.ShowMessage(2, "Vendor with same name already exists.", dtr.Err); return 0;
             }
            
             uni = "0724";
-            string sql = "update tbl_assetvouchervendor set assetvouchervendorname = '" + Esc(obj.AssetVoucherVendorName) + "',assetvouchervendorcode = '" + Esc(obj.AssetVoucherVendorCode) + "',address = '" + Esc(obj.Address) + "',contactno1 = '" + Esc(obj.ContactNo1) + "',contactno2 = '" + Esc(obj.ContactNo2) + "',mobileno = '" + Esc(obj.MobileNo) + "',email = '" + Esc(obj.Email) + "',website = '" + Esc(obj.WebSite) + "',city = '" + Esc(obj.City) + "',pincode = '" + Esc(obj.Pincode) + "',state = '" + Esc(obj.State) + "',country = '" + Esc(obj.Country) + "',fax = '" + Esc(obj.Fax) + "',panno='" + Esc(obj.AssetVoucherVendorPanNo) + "',servicetaxno='" + Esc(obj.AssetVoucherVendorServiceTaxNo) + "', vattinno='" + Esc(obj.AssetVoucherVendorVatTinNo) + "',exciseno='" + Esc(obj.AssetVoucherVendorExsiseNo) + "',gstno='" + Esc(obj.AssetVoucherVendorGSTNo) + "' where assetvouchervendor_pid = '" + Esc(obj.AssetVoucherVendor_Pid) + "'";
+            string sql = "update tbl_assetvouchervendor set assetvouchervendorname = '" + C.EscapeBackslash(obj.AssetVoucherVendorName) + "',assetvouchervendorcode = '" + C.EscapeBackslash(obj.AssetVoucherVendorCode) + "',address = '" + C.EscapeBackslash(obj.Address) + "',contactno1 = '" + C.EscapeBackslash(obj.ContactNo1) + "',contactno2 = '" + C.EscapeBackslash(obj.ContactNo2) + "',mobileno = '" + C.EscapeBackslash(obj.MobileNo) + "',email = '" + C.EscapeBackslash(obj.Email) + "',website = '" + C.EscapeBackslash(obj.WebSite) + "',city = '" + C.EscapeBackslash(obj.City) + "',pincode = '" + C.EscapeBackslash(obj.Pincode) + "',state = '" + C.EscapeBackslash(obj.State) + "',country = '" + C.EscapeBackslash(obj.Country) + "',fax = '" + C.EscapeBackslash(obj.Fax) + "',panno='" + C.EscapeBackslash(obj.AssetVoucherVendorPanNo) + "',servicetaxno='" + C.EscapeBackslash(obj.AssetVoucherVendorServiceTaxNo) + "', vattinno='" + C.EscapeBackslash(obj.AssetVoucherVendorVatTinNo) + "',exciseno='" + C.EscapeBackslash(obj.AssetVoucherVendorExsiseNo) + "',gstno='" + C.EscapeBackslash(obj.AssetVoucherVendorGSTNo) + "' where assetvouchervendor_pid = '" + C.EscapeBackslash(obj.AssetVoucherVendor_Pid) + "'";
 
             int temp = dtr.UpdateDB(sql, out dtr.Err);
             if (temp > 0)

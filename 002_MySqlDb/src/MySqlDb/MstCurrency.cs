@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Collections;
+using Conversion;
 
 namespace MySqlDb
 {
@@ -23,14 +24,14 @@ namespace MySqlDb
         {
             FieldNames.Currency s = (FieldNames.Currency)o;
             uni = "0781";
-            string ins = "select * from tbl_currency where currencycode = '" + Esc(s.CurrencyCode) + "'";
+            string ins = "select * from tbl_currency where currencycode = '" + C.EscapeBackslash(s.CurrencyCode) + "'";
             if (dtr.checkloginexist(ins, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Warning, "Currency with same code already exists.",dtr.Err);
                 return 0;
             }
             uni = "0782";
-            ins = "insert into tbl_currency(currencyname,currencycode) values('" + Esc(s.CurrencyName) + "','" + Esc(s.CurrencyCode) + "')";
+            ins = "insert into tbl_currency(currencyname,currencycode) values('" + C.EscapeBackslash(s.CurrencyName) + "','" + C.EscapeBackslash(s.CurrencyCode) + "')";
             int i = dtr.UpdateDB(ins, out dtr.Err);
             if (i > 0)
             {
@@ -75,23 +76,18 @@ namespace MySqlDb
             return String.Join(",", (string[])ids.ToArray(typeof(string)));
         }
 
-        private static string Esc(object value)
-        {
-            return Conversion.C.Str(value).Replace("\\", "\\\\");
-        }
-
         public override int UpdateData(Object o)
         {
             FieldNames.Currency s = (FieldNames.Currency)o;
             uni = "0785";
-            string upd = "select * from tbl_currency where currencycode = '" + Esc(s.CurrencyCode) + "' and currency_pid <> " + s.Currency_Pid + " ";
+            string upd = "select * from tbl_currency where currencycode = '" + C.EscapeBackslash(s.CurrencyCode) + "' and currency_pid <> " + s.Currency_Pid + " ";
             if (dtr.checkloginexist(upd, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Warning, "Currency with same name already exists.",dtr.Err);
                 return 0;
             }
             uni = "0786";
-            upd = "update tbl_currency set currencycode = '" + Esc(s.CurrencyCode) + "', currencyname = '" + Esc(s.CurrencyName) + "' where currency_pid = " + s.Currency_Pid;
+            upd = "update tbl_currency set currencycode = '" + C.EscapeBackslash(s.CurrencyCode) + "', currencyname = '" + C.EscapeBackslash(s.CurrencyName) + "' where currency_pid = " + s.Currency_Pid;
             int i = dtr.UpdateDB(upd, out dtr.Err);
             if (i > 0)
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Success, "Currency was successfully updated.", dtr.Err);

@@ -6,6 +6,7 @@ using System.Web.Services.Protocols;
 using MySql.Data.MySqlClient;
 using System.Data.SqlClient;
 using MsSqlDb;
+using Conversion;
 
 namespace MySqlDb
 {
@@ -23,7 +24,7 @@ namespace MySqlDb
 		{
 			FieldNames.Custodian dt = (FieldNames.Custodian)o;
 			uni="0781";
-			string dcl = "select * from tbl_custodian where custodianname = '"+Esc(dt.CustodianName)+"' and company_fid="+Users.CompanyId;	
+			string dcl = "select * from tbl_custodian where custodianname = '"+C.EscapeBackslash(dt.CustodianName)+"' and company_fid="+Users.CompanyId;	
 			if(dtr.checkloginexist(dcl, out dtr.Err))
 			{
 				DisplayMessage.ShowMessage(2,"Custodian with same name already exists.",dtr.Err);
@@ -32,7 +33,7 @@ namespace MySqlDb
 			else
 			{
 				uni="0782";
-				string dc = "insert into tbl_custodian(custodianname,custodiancode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website) values('"+Esc(dt.CustodianName)+"','"+Esc(dt.CustodianCode)+"',"+Users.CompanyId+",'"+Esc(dt.Address)+"','"+Esc(dt.City)+"','"+Esc(dt.Pincode)+"','"+Esc(dt.State)+"','"+Esc(dt.Country)+"','"+Esc(dt.Fax)+"','"+Esc(dt.ContactNo1)+"','"+Esc(dt.ContactNo2)+"','"+Esc(dt.MobileNo)+"','"+Esc(dt.Email)+"','"+Esc(dt.WebSite)+"')";
+				string dc = "insert into tbl_custodian(custodianname,custodiancode,company_fid,address,city,pincode,state,country,fax,contactno1,contactno2,mobileno,email,website) values('"+C.EscapeBackslash(dt.CustodianName)+"','"+C.EscapeBackslash(dt.CustodianCode)+"',"+Users.CompanyId+",'"+C.EscapeBackslash(dt.Address)+"','"+C.EscapeBackslash(dt.City)+"','"+C.EscapeBackslash(dt.Pincode)+"','"+C.EscapeBackslash(dt.State)+"','"+C.EscapeBackslash(dt.Country)+"','"+C.EscapeBackslash(dt.Fax)+"','"+C.EscapeBackslash(dt.ContactNo1)+"','"+C.EscapeBackslash(dt.ContactNo2)+"','"+C.EscapeBackslash(dt.MobileNo)+"','"+C.EscapeBackslash(dt.Email)+"','"+C.EscapeBackslash(dt.WebSite)+"')";
 
 				int ibpid = this.dtr.UpdateDB(dc, out dtr.Err);
 				if(ibpid > 0)
@@ -78,7 +79,7 @@ namespace MySqlDb
 		{
 			FieldNames.Custodian dt = (FieldNames.Custodian)o;
 			uni="0785";
-			string dcl = "select * from tbl_custodian where custodianname = '" + Esc(dt.CustodianName)+ "' and custodian_pid <> " +dt.Custodian_Pid+ " and company_fid="+Users.CompanyId;	
+			string dcl = "select * from tbl_custodian where custodianname = '" + C.EscapeBackslash(dt.CustodianName)+ "' and custodian_pid <> " +dt.Custodian_Pid+ " and company_fid="+Users.CompanyId;	
 			if(dtr.checkloginexist(dcl, out dtr.Err))
 			{
 				DisplayMessage.ShowMessage(2,"Custodian with same name already exists.",dtr.Err);
@@ -87,7 +88,7 @@ namespace MySqlDb
 			else
 			{
 				uni="0786";
-				string dc="update tbl_custodian set custodianname = '"+Esc(dt.CustodianName)+"',custodiancode = '"+Esc(dt.CustodianCode)+"',address = '"+Esc(dt.Address)+"',contactno1 = '"+Esc(dt.ContactNo1)+"',contactno2 = '"+Esc(dt.ContactNo2)+"',mobileno = '"+Esc(dt.MobileNo)+"',email = '"+Esc(dt.Email)+"',website = '"+Esc(dt.WebSite)+"',city = '"+Esc(dt.City)+"',pincode = '"+Esc(dt.Pincode)+"',state = '"+Esc(dt.State)+"',country = '"+Esc(dt.Country)+"',fax = '"+Esc(dt.Fax)+"' where custodian_pid = "+dt.Custodian_Pid;
+				string dc="update tbl_custodian set custodianname = '"+C.EscapeBackslash(dt.CustodianName)+"',custodiancode = '"+C.EscapeBackslash(dt.CustodianCode)+"',address = '"+C.EscapeBackslash(dt.Address)+"',contactno1 = '"+C.EscapeBackslash(dt.ContactNo1)+"',contactno2 = '"+C.EscapeBackslash(dt.ContactNo2)+"',mobileno = '"+C.EscapeBackslash(dt.MobileNo)+"',email = '"+C.EscapeBackslash(dt.Email)+"',website = '"+C.EscapeBackslash(dt.WebSite)+"',city = '"+C.EscapeBackslash(dt.City)+"',pincode = '"+C.EscapeBackslash(dt.Pincode)+"',state = '"+C.EscapeBackslash(dt.State)+"',country = '"+C.EscapeBackslash(dt.Country)+"',fax = '"+C.EscapeBackslash(dt.Fax)+"' where custodian_pid = "+dt.Custodian_Pid;
 
 				int res = this.dtr.UpdateDB(dc, out dtr.Err);
 				if(res > 0)
@@ -117,11 +118,6 @@ namespace MySqlDb
 			}
 			DataTable dtbl = this.dtr.ExecuteDataTable(dely, out dtr.Err);
 			return dtbl;
-		}
-
-		private static string Esc(object value)
-		{
-			return value == null ? "" : value.ToString().Replace("\\", "\\\\");
 		}
 
 		private static string IdList(object value)

@@ -13,17 +13,12 @@ namespace MySqlDb
        string uni = "";
         public MstDepartment() { }
 
-        private static string Esc(string s)
-        {
-            return s == null ? null : s.Replace("\\", "\\\\");
-        }
-
         public override int InsertData(object o)
         {
             FieldNames.Department dep = (FieldNames.Department)o;
 
             uni ="0801";
-            string query ="select * from tbl_department where departmentname = '" + Esc(dep.DepartmentName) + "' and company_fid=" + Users.CompanyId;
+            string query ="select * from tbl_department where departmentname = '" + C.EscapeBackslash(dep.DepartmentName) + "' and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(query,out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Department with same name already exists.",dtr.Err );   
@@ -32,7 +27,7 @@ namespace MySqlDb
              }
             
             uni ="0802";
-            query = "insert into tbl_department(departmentname,departmentcode,company_fid) values('" + Esc(dep.DepartmentName) + "','" + Esc(dep.DepartmentCode) + "'," + Users.CompanyId + ")";
+            query = "insert into tbl_department(departmentname,departmentcode,company_fid) values('" + C.EscapeBackslash(dep.DepartmentName) + "','" + C.EscapeBackslash(dep.DepartmentCode) + "'," + Users.CompanyId + ")";
             int rs = dtr.UpdateDB(query,out dtr.Err );
             if (rs > 0)
                 DisplayMessage.ShowMessage(1, "Department was successfully created.", dtr.Err );
@@ -77,7 +72,7 @@ namespace MySqlDb
         {
             FieldNames.Department dep = (FieldNames.Department)o;
             uni ="0805";
-            string query = "select * from tbl_department where departmentname = '" + Esc(dep.DepartmentName) + "' and department_pid <>'" + dep.Department_Pid + "' and company_fid=" + Users.CompanyId;
+            string query = "select * from tbl_department where departmentname = '" + C.EscapeBackslash(dep.DepartmentName) + "' and department_pid <>'" + dep.Department_Pid + "' and company_fid=" + Users.CompanyId;
 
             if (dtr.checkloginexist(query, out dtr.Err))
             {
@@ -87,7 +82,7 @@ namespace MySqlDb
 
 
             uni ="0806";
-            query = "update tbl_department set departmentname = '" + Esc(dep.DepartmentName) + "',departmentcode = '" + Esc(dep.DepartmentCode) + "' " +
+            query = "update tbl_department set departmentname = '" + C.EscapeBackslash(dep.DepartmentName) + "',departmentcode = '" + C.EscapeBackslash(dep.DepartmentCode) + "' " +
                             "where department_pid = " + dep.Department_Pid ;
 
 

@@ -40,7 +40,7 @@ namespace MySqlDb
             int Flag;
 
             uni = "0841";
-            string name = (headblock.HeadBlockName ?? "").Replace("\\", "\\\\");
+            string name = Conversion.C.EscapeBackslash(headblock.HeadBlockName);
             string sql = "select * from tbl_headblock where headblockname = '"+name+"' and company_fid="+Users.CompanyId;
             if (dtr.checkloginexist(sql, out dtr.Err))
             {
@@ -72,7 +72,7 @@ namespace MySqlDb
             int Flag;
 
             uni = "0843";
-            string name = (headblock.HeadBlockName ?? "").Replace("\\", "\\\\");
+            string name = Conversion.C.EscapeBackslash(headblock.HeadBlockName);
             string sql = "select * from tbl_headblock where headblockname = '" + name + "' and headblock_pid <>" + headblock.HeadBlock_Pid + " and company_fid="+Users.CompanyId;
             if (dtr.checkloginexist(sql, out dtr.Err))
             {

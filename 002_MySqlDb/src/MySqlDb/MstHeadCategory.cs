@@ -11,10 +11,6 @@ namespace MySqlDb
         {
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? value : value.Replace("\\", "\\\\");
-        }
 
 
         public override int InsertData(object HeadBlock)
@@ -22,7 +18,7 @@ namespace MySqlDb
             FieldNames.HeadBlock ht = (FieldNames.HeadBlock)HeadBlock;
 
             uni = "0841";
-            string pcrit = "select * from tbl_headcategory where headcategoryname = '" + EscapeSqlText(ht.HeadBlockName) + "' and company_fid="+Users.CompanyId;
+            string pcrit = "select * from tbl_headcategory where headcategoryname = '" + C.EscapeBackslash(ht.HeadBlockName) + "' and company_fid="+Users.CompanyId;
             if (dtr.checkloginexist(pcrit, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Head category with same name already exists.", dtr.Err);
@@ -30,7 +26,7 @@ namespace MySqlDb
             }
 
             uni = "0842";
-            string sql = "insert into tbl_headcategory(headcategoryname,company_fid) values('" + EscapeSqlText(ht.HeadBlockName) + "'," + Users.CompanyId + ")";
+            string sql = "insert into tbl_headcategory(headcategoryname,company_fid) values('" + C.EscapeBackslash(ht.HeadBlockName) + "'," + Users.CompanyId + ")";
             int result = dtr.UpdateDB(sql, out dtr.Err);
             if (result > 0)
             {
@@ -48,7 +44,7 @@ namespace MySqlDb
             FieldNames.HeadBlock ht = (FieldNames.HeadBlock)HeadBlock1;
 
             uni = "0843";
-            string pcrit = "select * from tbl_headcategory where headcategoryname = '" + EscapeSqlText(ht.HeadBlockName) + "' and headcategory_pid <>" + ht.HeadBlock_Pid + " and company_fid="+Users.CompanyId;
+            string pcrit = "select * from tbl_headcategory where headcategoryname = '" + C.EscapeBackslash(ht.HeadBlockName) + "' and headcategory_pid <>" + ht.HeadBlock_Pid + " and company_fid="+Users.CompanyId;
             if (dtr.checkloginexist(pcrit, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Head category with same name already exists.", dtr.Err);
@@ -56,7 +52,7 @@ namespace MySqlDb
             }
 
             uni = "0844";
-            string sql = "update tbl_headcategory set headcategoryname='" + EscapeSqlText(ht.HeadBlockName) + "' where headcategory_pid=" + ht.HeadBlock_Pid;
+            string sql = "update tbl_headcategory set headcategoryname='" + C.EscapeBackslash(ht.HeadBlockName) + "' where headcategory_pid=" + ht.HeadBlock_Pid;
             int result = dtr.UpdateDB(sql, out dtr.Err);
             if (result > 0)
             {

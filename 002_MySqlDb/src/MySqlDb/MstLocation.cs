@@ -16,10 +16,6 @@ namespace MySqlDb
         {
         }
 
-        private static string Esc(string s)
-        {
-            return s == null ? s : s.Replace("\\", "\\\\");
-        }
         
         public override int InsertData(object location)
         {
@@ -27,7 +23,7 @@ namespace MySqlDb
 
             //To check if a location with the same name already exists.
             uni = "0901";
-            string chkloc = "select * from tbl_location where locationname = '" + Esc(loc.LocationName) +"' and company_fid=" + Users.CompanyId;
+            string chkloc = "select * from tbl_location where locationname = '" + C.EscapeBackslash(loc.LocationName) +"' and company_fid=" + Users.CompanyId;
                 
           
             if (dtr.checkloginexist(chkloc,out dtr.Err))
@@ -37,11 +33,11 @@ namespace MySqlDb
             }
             uni = "0902";
             string qry = "insert into tbl_location(locationname,locationcode,location_ParentId,address,company_fid,emailid) values('" +
-                Esc(loc.LocationName) + "','" +Esc(loc.LocationCode)+"'," +
+                C.EscapeBackslash(loc.LocationName) + "','" +C.EscapeBackslash(loc.LocationCode)+"'," +
                 loc.Location_ParentId + ",'" +
-                Esc(loc.Address) + "'," +
+                C.EscapeBackslash(loc.Address) + "'," +
                 Users.CompanyId + ",'" +
-                Esc(loc.EmailID) + "')";
+                C.EscapeBackslash(loc.EmailID) + "')";
 
             int Qry = dtr.UpdateDB(qry, out dtr.Err);
             if (Qry > 0)
@@ -64,7 +60,7 @@ namespace MySqlDb
 
             //To check if another location has the same name
             uni = "0903";
-            string Check = "select * from tbl_location where locationname = '" + Esc(loc.LocationName)
+            string Check = "select * from tbl_location where locationname = '" + C.EscapeBackslash(loc.LocationName)
             + "' and location_pid <> " + loc.Location_Pid +" and company_fid=" + Users.CompanyId;
 
                         
@@ -87,11 +83,11 @@ namespace MySqlDb
 
             uni = "0904";
             string qry = "update tbl_location set locationname ='" +
-            Esc(loc.LocationName) + "',locationcode = '" +Esc(loc.LocationCode)+
+            C.EscapeBackslash(loc.LocationName) + "',locationcode = '" +C.EscapeBackslash(loc.LocationCode)+
             "',address='" +
-            Esc(loc.Address) + "',location_ParentId=" +
+            C.EscapeBackslash(loc.Address) + "',location_ParentId=" +
             loc.Location_ParentId + ",emailid='" +
-            Esc(loc.EmailID) + "' where location_pid=" + loc.Location_Pid;
+            C.EscapeBackslash(loc.EmailID) + "' where location_pid=" + loc.Location_Pid;
 
             int Qry = dtr.UpdateDB(qry, out dtr.Err);
             if (Qry > 0)

@@ -12,22 +12,17 @@ namespace MySqlDb
     {
         private DataTier dtr = new DataTier();
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? value : value.Replace("\\", "\\\\");
-        }
-
         public override int InsertData(Object o)
         {
             UdfMaster fn = (UdfMaster)o;
-            string query = "select * from tbl_udfmaster where fieldname = '" + EscapeSql(fn.FieldName) + "' and company_fid=" + Users.CompanyId;
+            string query = "select * from tbl_udfmaster where fieldname = '" + C.EscapeBackslash(fn.FieldName) + "' and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(query, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Warning, "Udf with same name already exists.", dtr.Err);
                 return 0;
             }
 
-            query = "insert into tbl_udfmaster(fieldname,company_fid) values('" + EscapeSql(fn.FieldName) + "'," + Users.CompanyId + ")";
+            query = "insert into tbl_udfmaster(fieldname,company_fid) values('" + C.EscapeBackslash(fn.FieldName) + "'," + Users.CompanyId + ")";
             int r = dtr.UpdateDB(query, out dtr.Err);
             if (r > 0)
             {
@@ -66,13 +61,13 @@ namespace MySqlDb
         public override int UpdateData(Object o)
         {
             UdfMaster fn = (UdfMaster)o;
-            string query = "select * from tbl_udfmaster where fieldname = '" + EscapeSql(fn.FieldName) + "' and udf_PID <>'" + fn.Udf_Pid + "' and company_fid=" + Users.CompanyId + "";
+            string query = "select * from tbl_udfmaster where fieldname = '" + C.EscapeBackslash(fn.FieldName) + "' and udf_PID <>'" + fn.Udf_Pid + "' and company_fid=" + Users.CompanyId + "";
             if (dtr.checkloginexist(query, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(DisplayMessage.msgType.Warning, "Udf master with same name already exists.", dtr.Err);
                 return 0;
             }
-            query = "update tbl_udfmaster set fieldname = '" + EscapeSql(fn.FieldName) + "' where udf_PID = " + fn.Udf_Pid;
+            query = "update tbl_udfmaster set fieldname = '" + C.EscapeBackslash(fn.FieldName) + "' where udf_PID = " + fn.Udf_Pid;
             int r = dtr.UpdateDB(query, out dtr.Err);
             if (r > 0)
             {

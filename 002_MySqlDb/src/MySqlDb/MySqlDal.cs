@@ -252,7 +252,7 @@ namespace MySqlDb
         {
             FieldNames.ServiceProvider objsp = (FieldNames.ServiceProvider)servicepro;
             uni = "1021";
-            string sel = "select * from tbl_serviceprovider where serviceprovidername = '" + objsp.ServiceProviderName.Replace("\\", "\\\\") + "' and company_fid=" + Users.CompanyId;
+            string sel = "select * from tbl_serviceprovider where serviceprovidername = '" + C.EscapeBackslash(objsp.ServiceProviderName) + "' and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(sel, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Service provider with same name already exists.", dtr.Err);
@@ -262,9 +262,9 @@ namespace MySqlDb
             uni = "1022";
             string insertstring = "insert into tbl_serviceprovider(serviceprovidername,company_fid,address,city,pincode,state,country," +
             "fax,contactno1,contactno2,mobileno,email,website,servicetaxno,vat,pan)values('" +
-               objsp.ServiceProviderName.Replace("\\", "\\\\") + "'," + Users.CompanyId + ",'" + objsp.Address.Replace("\\", "\\\\") + "','" + objsp.City.Replace("\\", "\\\\") + "','" + objsp.Pincode.Replace("\\", "\\\\") + "','" +
-               objsp.State.Replace("\\", "\\\\") + "','" + objsp.Country.Replace("\\", "\\\\") + "','" + objsp.Fax.Replace("\\", "\\\\") + "','" + objsp.ContactNo1.Replace("\\", "\\\\") + "','" + objsp.ContactNo2.Replace("\\", "\\\\") + "','" + objsp.MobileNo.Replace("\\", "\\\\") +
-               "','" + objsp.Email.Replace("\\", "\\\\") + "','" + objsp.WebSite.Replace("\\", "\\\\") + "','" + objsp.ServiceTaxNo.Replace("\\", "\\\\") + "','" + objsp.VAT.Replace("\\", "\\\\") + "','" + objsp.PAN.Replace("\\", "\\\\") + "')";
+               C.EscapeBackslash(objsp.ServiceProviderName) + "'," + Users.CompanyId + ",'" + C.EscapeBackslash(objsp.Address) + "','" + C.EscapeBackslash(objsp.City) + "','" + C.EscapeBackslash(objsp.Pincode) + "','" +
+               C.EscapeBackslash(objsp.State) + "','" + C.EscapeBackslash(objsp.Country) + "','" + C.EscapeBackslash(objsp.Fax) + "','" + C.EscapeBackslash(objsp.ContactNo1) + "','" + C.EscapeBackslash(objsp.ContactNo2) + "','" + C.EscapeBackslash(objsp.MobileNo) +
+               "','" + C.EscapeBackslash(objsp.Email) + "','" + C.EscapeBackslash(objsp.WebSite) + "','" + C.EscapeBackslash(objsp.ServiceTaxNo) + "','" + C.EscapeBackslash(objsp.VAT) + "','" + C.EscapeBackslash(objsp.PAN) + "')";
             insertstring += ";select @@identity";
             int i = C.Int(dtr.GetExecuteScalar(insertstring, out dtr.Err));
 
@@ -286,7 +286,7 @@ namespace MySqlDb
             FieldNames.ServiceProvider servicepro = (FieldNames.ServiceProvider)servicepro1;
 
             uni = "1023";
-            string sel = "select * from tbl_serviceprovider where serviceprovidername = '" + servicepro.ServiceProviderName.Replace("\\", "\\\\") + "' and serviceprovider_pid <> " + servicepro.ServiceProvider_Pid + " and company_fid=" + Users.CompanyId;
+            string sel = "select * from tbl_serviceprovider where serviceprovidername = '" + C.EscapeBackslash(servicepro.ServiceProviderName) + "' and serviceprovider_pid <> " + servicepro.ServiceProvider_Pid + " and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(sel, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Service provider with same name already exists.", dtr.Err);
@@ -295,11 +295,11 @@ namespace MySqlDb
 
 
             uni = "1024";
-            string updatestring = "update tbl_serviceprovider set serviceprovidername='" + servicepro.ServiceProviderName.Replace("\\", "\\\\") + "',address = '" + servicepro.Address.Replace("\\", "\\\\") + "',contactno1 = '" +
-                servicepro.ContactNo1.Replace("\\", "\\\\") + "',contactno2 = '" + servicepro.ContactNo2.Replace("\\", "\\\\") + "',mobileno = '" + servicepro.MobileNo.Replace("\\", "\\\\") + "',email = '" + servicepro.Email.Replace("\\", "\\\\") + "'," +
-                "website = '" + servicepro.WebSite.Replace("\\", "\\\\") + "',city = '" + servicepro.City.Replace("\\", "\\\\") + "',pincode = '" + servicepro.Pincode.Replace("\\", "\\\\") + "',state = '" + servicepro.State.Replace("\\", "\\\\") + "'," +
-                "country = '" + servicepro.Country.Replace("\\", "\\\\") + "',fax = '" + servicepro.Fax.Replace("\\", "\\\\") + "',servicetaxno = '" + servicepro.ServiceTaxNo.Replace("\\", "\\\\") + "',vat = '" + servicepro.VAT.Replace("\\", "\\\\") +
-                "',pan = '" + servicepro.PAN.Replace("\\", "\\\\") + "'" +
+            string updatestring = "update tbl_serviceprovider set serviceprovidername='" + C.EscapeBackslash(servicepro.ServiceProviderName) + "',address = '" + C.EscapeBackslash(servicepro.Address) + "',contactno1 = '" +
+                C.EscapeBackslash(servicepro.ContactNo1) + "',contactno2 = '" + C.EscapeBackslash(servicepro.ContactNo2) + "',mobileno = '" + C.EscapeBackslash(servicepro.MobileNo) + "',email = '" + C.EscapeBackslash(servicepro.Email) + "'," +
+                "website = '" + C.EscapeBackslash(servicepro.WebSite) + "',city = '" + C.EscapeBackslash(servicepro.City) + "',pincode = '" + C.EscapeBackslash(servicepro.Pincode) + "',state = '" + C.EscapeBackslash(servicepro.State) + "'," +
+                "country = '" + C.EscapeBackslash(servicepro.Country) + "',fax = '" + C.EscapeBackslash(servicepro.Fax) + "',servicetaxno = '" + C.EscapeBackslash(servicepro.ServiceTaxNo) + "',vat = '" + C.EscapeBackslash(servicepro.VAT) +
+                "',pan = '" + C.EscapeBackslash(servicepro.PAN) + "'" +
             "  where serviceprovider_pid=" + servicepro.ServiceProvider_Pid;
 
             int count = dtr.UpdateDB(updatestring, out dtr.Err);

@@ -14,7 +14,7 @@ namespace MySqlDb
         {
             UdfDetails fn = (UdfDetails)o;
             object query = "delete from tbl_udfdetails where udf_fid='" + fn.Udf_Fid + "' and assetdetail_fid='" + fn.AssetDetail_Fid + "';";
-            query += "insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values('" + fn.Udf_Fid + "','" + fn.AssetDetail_Fid + "','" + fn.Data.Replace("\\", "\\\\") + "')";
+            query += "insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values('" + fn.Udf_Fid + "','" + fn.AssetDetail_Fid + "','" + C.EscapeBackslash(fn.Data) + "')";
             int r = dtr.UpdateDB(query as string, out dtr.Err);
             if (r > 0)
             {

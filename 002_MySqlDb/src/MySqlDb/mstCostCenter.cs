@@ -3,6 +3,7 @@ using System.Text;
 using System.Data;
 using System.Collections;
 using System.Data.OleDb;
+using Conversion;
 
 namespace MySqlDb
 {
@@ -28,17 +29,12 @@ namespace MySqlDb
             return sb.ToString();
         }
 
-        private static string EscapeBackslash(string value)
-        {
-            return (value ?? "").Replace("\\", "\\\\");
-        }
-
         public override int InsertData(object o)
         {
             FieldNames.CostCenter fn = (FieldNames.CostCenter)o;
             string query = "";
             uni = "0761";
-            query = "select * from tbl_costcenter where costcentername = '" + EscapeBackslash(fn.CostCenterName) + "' and company_fid=" + Users.CompanyId;
+            query = "select * from tbl_costcenter where costcentername = '" + C.EscapeBackslash(fn.CostCenterName) + "' and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(query, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Cost center with same name already exists.", dtr.Err);
@@ -49,7 +45,7 @@ namespace MySqlDb
                 uni = "0762";
 
                 query = "insert into tbl_costcenter(costcentername,costcentercode,costcenter_ParentId,company_fid) " +
-                    "values('" + EscapeBackslash(fn.CostCenterName) + "','" + EscapeBackslash(fn.CostCenterCode) + "', " + fn.CostCenter_ParentId + "," + Users.CompanyId + ")";
+                    "values('" + C.EscapeBackslash(fn.CostCenterName) + "','" + C.EscapeBackslash(fn.CostCenterCode) + "', " + fn.CostCenter_ParentId + "," + Users.CompanyId + ")";
                 int i = dtr.UpdateDB(query, out dtr.Err);
 
                 if (i > 0)
@@ -70,7 +66,7 @@ namespace MySqlDb
             FieldNames.CostCenter fn = (FieldNames.CostCenter)o;
             string query = "";
             uni = "0763";
-            query = "select * from tbl_costcenter where costcentername = '" + EscapeBackslash(fn.CostCenterName) + "' and costcenter_pid <>" + fn.CostCenter_Pid+ " and company_fid=" + Users.CompanyId + "";
+            query = "select * from tbl_costcenter where costcentername = '" + C.EscapeBackslash(fn.CostCenterName) + "' and costcenter_pid <>" + fn.CostCenter_Pid+ " and company_fid=" + Users.CompanyId + "";
             if (dtr.checkloginexist(query, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Cost center with same name already exists.", dtr.Err);
@@ -84,7 +80,7 @@ namespace MySqlDb
                 return 0;
             }
             uni = "0764";
-            query = "update tbl_costcenter set costcentername = '" + EscapeBackslash(fn.CostCenterName) + "',costcentercode = '" + EscapeBackslash(fn.CostCenterCode) + "',costcenter_ParentId = " + fn.CostCenter_ParentId +" where costcenter_pid = " + fn.CostCenter_Pid;
+            query = "update tbl_costcenter set costcentername = '" + C.EscapeBackslash(fn.CostCenterName) + "',costcentercode = '" + C.EscapeBackslash(fn.CostCenterCode) + "',costcenter_ParentId = " + fn.CostCenter_ParentId +" where costcenter_pid = " + fn.CostCenter_Pid;
             int i = dtr.UpdateDB(query, out dtr.Err);
 
             if (i > 0)
