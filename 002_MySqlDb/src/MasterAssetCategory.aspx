@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="MasterAssetCategory.aspx.cs" Inherits="TelrilinMasterAssetCategory" Title="Asset Categories" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterContent.Master" AutoEventWireup="true" CodeBehind="MasterAssetCategory.aspx.cs" Inherits="TelerikMasterAssetCategory" Title="Asset Categories" %>
 <%@ Register Src="~/Global.ascx" TagName="Global" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <uc:Global ID="Global1" runat="server" />

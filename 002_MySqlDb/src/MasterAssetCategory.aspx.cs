@@ -10,7 +10,7 @@ using msg;
 using ViewStateToFS;
 using Telerik.Web.UI;
 
-public partial class TelrilinMasterAssetCategory : BasePageViewState
+public partial class TelerikMasterAssetCategory : BasePageViewState
 {
 
 

@@ -1,5 +1,5 @@
 // Controls of MasterAssetCategory.aspx that the code uses.
-public partial class TelrilinMasterAssetCategory
+public partial class TelerikMasterAssetCategory
 {
     protected global::Telerik.Web.UI.RadToolBar RadToolBar1;
     protected global::Telerik.Web.UI.RadGrid dgData;
