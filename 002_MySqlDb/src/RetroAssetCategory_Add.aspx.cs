@@ -131,27 +131,27 @@ using Telerik.Web.UI;
                 // through the first command item rather than as a page field.
                 RadToolBar RadToolBar1 = (RadToolBar)((GridCommandItem)table.GetItems(GridItemType.CommandItem)[0]).FindControl("RadToolBar1");
                 DropDownList ddlRep = (DropDownList)((RadToolBarButton)RadToolBar1.FindItemByValue("dropdown")).FindControl("ddlRep");
-                Hashtable HSailas = new Hashtable();
+                Hashtable htReport = new Hashtable();
                 // Existing report settings in session are reused and only these keys are
                 // overwritten, so other keys set by earlier reports are carried along.
                 if (Session["Reports"] != null)
                 {
-                    HSailas = (Hashtable)Session["Reports"];
+                    htReport = (Hashtable)Session["Reports"];
                 }
-                HSailas["type"] = "ProfitLoss";
-                HSailas["repname"] = "PLMain.rpt";
-                HSailas["BookName"] = ddlBook.SelectedItem.Text;
-                HSailas["BookID"] = ddlBook.SelectedValue;
+                htReport["type"] = "ProfitLoss";
+                htReport["repname"] = "PLMain.rpt";
+                htReport["BookName"] = ddlBook.SelectedItem.Text;
+                htReport["BookID"] = ddlBook.SelectedValue;
                 // From and to dates are both the date of change, so the report covers a single
                 // day.
-                HSailas["DateFrom"] = this.txtDC.Text;
-                HSailas["DateTo"] = this.txtDC.Text;
-                HSailas["PLTypes"] = "CAT";
-                HSailas["ShowDetails"] = Conversion.C.Bool(ddlRep.SelectedValue);                
-                HSailas["DepreciationInDetail"] = Conversion.C.Bool(ddlRep.SelectedValue);
-                HSailas["amountinwords"] = "Actual";
-                HSailas["amount"] = "1";
-                Session["Reports"] = HSailas;
+                htReport["DateFrom"] = this.txtDC.Text;
+                htReport["DateTo"] = this.txtDC.Text;
+                htReport["PLTypes"] = "CAT";
+                htReport["ShowDetails"] = Conversion.C.Bool(ddlRep.SelectedValue);                
+                htReport["DepreciationInDetail"] = Conversion.C.Bool(ddlRep.SelectedValue);
+                htReport["amountinwords"] = "Actual";
+                htReport["amount"] = "1";
+                Session["Reports"] = htReport;
                 // A value of "2" tells the client page to open the report; "1" is used after a
                 // save.
                 hdnIsClose.Value = "2";
@@ -317,17 +317,17 @@ using Telerik.Web.UI;
                 Hashtable hsData = new Hashtable();
                 hsData["Type"] = "RetroMasterDetails";  
                 hsData["ID"] = id;
-                DataTable dtetj = cobj.SelectData(hsData);
+                DataTable dtMaster = cobj.SelectData(hsData);
                 // Row 0 is read without a count check; an unknown id throws, and the error is
                 // shown by the catch below.
-                txtRemarks.Text = Conversion.C.Str(dtetj.Rows[0]["description"]);
-                txtDC.Text = Conversion.C.IsEmpty(dtetj.Rows[0]["dateofchange"])? "" :Conversion.C.Date(dtetj.Rows[0]["dateofchange"]).ToString("dd-MM-yyyy");
-                chkUpdate.Checked = Conversion.C.Bool(dtetj.Rows[0]["updatechanges"]);
-                ddlBook.SelectedValue = Conversion.C.Str(dtetj.Rows[0]["book_fid"]);
+                txtRemarks.Text = Conversion.C.Str(dtMaster.Rows[0]["description"]);
+                txtDC.Text = Conversion.C.IsEmpty(dtMaster.Rows[0]["dateofchange"])? "" :Conversion.C.Date(dtMaster.Rows[0]["dateofchange"]).ToString("dd-MM-yyyy");
+                chkUpdate.Checked = Conversion.C.Bool(dtMaster.Rows[0]["updatechanges"]);
+                ddlBook.SelectedValue = Conversion.C.Str(dtMaster.Rows[0]["book_fid"]);
                 // Sub-periods are reloaded for the stored book before selecting the stored
                 // sub-period, otherwise that value would not be in the list.
                 LoadSubPeriod();
-                ddlSubPeriods.SelectedValue = Conversion.C.Int(dtetj.Rows[0]["subperiod_fid"]).ToString();
+                ddlSubPeriods.SelectedValue = Conversion.C.Int(dtMaster.Rows[0]["subperiod_fid"]).ToString();
             }
             catch (Exception ex)
             {

@@ -132,11 +132,11 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
         if (((RadToolBarButton)(e.Item)).CommandName == "PL")
         {
 
-            GridTableView commandItem = dgData.MasterTableView;
+            GridTableView table = dgData.MasterTableView;
             // The report dropdown sits inside the grid's command item toolbar, so it has to be
             // found through the master table's first command item.
-            GridCommandItem aaa = (GridCommandItem)commandItem.GetItems(Telerik.Web.UI.GridItemType.CommandItem)[0];
-            RadToolBar objToolbar1 = (RadToolBar)aaa.FindControl("RadToolBar1");
+            GridCommandItem commandItem = (GridCommandItem)table.GetItems(Telerik.Web.UI.GridItemType.CommandItem)[0];
+            RadToolBar objToolbar1 = (RadToolBar)commandItem.FindControl("RadToolBar1");
             RadToolBarButton comboButton = (RadToolBarButton)(objToolbar1.FindItemByValue("dropdown"));
             DropDownList ddlStatus = (DropDownList)comboButton.FindControl("ddlRep");
 
