@@ -117,7 +117,7 @@ using Telerik.Web.UI;
                 // reset to "0" afterwards whether or not the delete succeeded.
                 hsData["UpdateChanges"] = Conversion.C.Int(hdnUpdateOld.Value);
                 int output;
-                output = cobj.DeleteData((Hashtable)hsData);
+                output = cobj.DeleteData(hsData);
                 if (output > 0)
                 {
                     dgData.Rebind();

@@ -219,7 +219,7 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
     public DataTable LoadCategory()
     {
         FamsData objDAL = (FamsData)GetInstance.GetClass("LoadDdl");       
-        DataTable objDatatable = (DataTable)objDAL.SelectData("Category");       
+        DataTable objDatatable = objDAL.SelectData("Category");       
         return objDatatable;
     }
     #endregion
@@ -228,7 +228,7 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
     public void LoadBook()
     {
         FamsData objDAL = (FamsData)GetInstance.GetClass("LoadDdl");
-        DataTable objDatatable = (DataTable)objDAL.SelectData("NonITBook");
+        DataTable objDatatable = objDAL.SelectData("NonITBook");
         ddlBook.DataSource = objDatatable;
         ddlBook.DataTextField = "book_name";
         ddlBook.DataValueField = "book_fid";
@@ -249,7 +249,7 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
         Hashtable htInTypes = new Hashtable();
         htInTypes["Type"] = "SubPeriodList";
         htInTypes["BookID"] = ddlBook.SelectedValue;
-        DataTable objDatatable = (DataTable)objDAL.SelectData(htInTypes);
+        DataTable objDatatable = objDAL.SelectData(htInTypes);
         ddlSubPeriods.DataSource = objDatatable;
         ddlSubPeriods.DataTextField = "subperiod";
         ddlSubPeriods.DataValueField = "subperiod_pid";
@@ -268,7 +268,7 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
         Hashtable htInTypes = new Hashtable();
         htInTypes["Type"] = "CheckSubperiodExist";
         htInTypes["DOC"] = txtDC.Text;
-        DataTable dt = (DataTable)acc.SelectData(htInTypes);
+        DataTable dt = acc.SelectData(htInTypes);
         // The change date must fall in a defined sub-period; otherwise a message is shown and
         // nothing is stored.
         if(dt.Rows.Count<=0)
@@ -327,7 +327,7 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
             Hashtable htInTypes = new Hashtable();
             htInTypes["Type"] = "RetroMasterDetails";
             htInTypes["ID"] = id;
-            DataTable dt = (DataTable)acc.SelectData(htInTypes);
+            DataTable dt = acc.SelectData(htInTypes);
             // Row 0 is read without a row count check; an empty result is caught below and shown
             // as a message.
             txtRemarks.Text = Conversion.C.Str(dt.Rows[0]["description"]);
@@ -378,7 +378,7 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
         Hashtable htInTypes = new Hashtable();
         htInTypes["Type"] = "RetroAssetDetailsGrid";
         htInTypes["ID"] = Conversion.C.Int(ViewState["upid"]);
-        DataTable objDatatable = (DataTable)objDAL.SelectData(htInTypes);
+        DataTable objDatatable = objDAL.SelectData(htInTypes);
         dgData.DataSource = objDatatable;
         // Binding in add or edit mode sets the close flag so the caller can refresh after this
         // window closes.
@@ -398,11 +398,11 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
         htInTypes["SubPeriodID"] = ddlSubPeriods.SelectedValue;
         htInTypes["DateOfEffect"] = ddlSubPeriods.SelectedItem.Text;
         htInTypes["RetroType"] = "ASSET";
-        DataSet dsRetro = (DataSet)objDAL.SelectDataSet(htInTypes);
+        DataSet dsRetro = objDAL.SelectDataSet(htInTypes);
         // The same parameters, with only Type changed, fetch the asset filter string used for
         // every period's calculation.
         htInTypes["Type"] = "AssetFilter";
-        string strAssetFilter = (string)objDAL.GetStringData(htInTypes);
+        string strAssetFilter = objDAL.GetStringData(htInTypes);
         if (dsRetro != null)
         {
             DataTable dtPeriods = dsRetro.Tables[0];

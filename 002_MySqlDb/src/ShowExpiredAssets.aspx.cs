@@ -222,7 +222,7 @@ public partial class ShowExpiredAssets : ViewStateToFS.BasePageViewState
                         {
                             if (Users.ResidualValueRoundOff)
                             {
-                                dr["assetresidualValue"] = System.Math.Round((double)(transferAmount));
+                                dr["assetresidualValue"] = System.Math.Round(transferAmount);
                             }
                             else
                             {
