@@ -337,8 +337,7 @@ public class ReportExportEngine
 
     public static string RenderRow(string style, string css)
     {
-        string ret = "<tr>";
-        return ret;
+        return "<tr>";
     }
 
     public static string RenderCell(string value, int span, string style, string css)

@@ -219,8 +219,7 @@ public partial class RetroAsset_Add : ViewStateToFS.BasePageViewState
     public DataTable LoadCategory()
     {
         FamsData objDAL = (FamsData)GetInstance.GetClass("LoadDdl");       
-        DataTable objDatatable = objDAL.SelectData("Category");       
-        return objDatatable;
+        return objDAL.SelectData("Category");
     }
     #endregion
 

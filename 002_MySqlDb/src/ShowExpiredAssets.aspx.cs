@@ -28,8 +28,7 @@ public partial class ShowExpiredAssets : ViewStateToFS.BasePageViewState
         get
         {
 
-            string str = Request.QueryString[("type")];
-            return str;
+            return Request.QueryString[("type")];
         }
     }
         
