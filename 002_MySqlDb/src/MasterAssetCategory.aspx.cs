@@ -76,20 +76,20 @@ public partial class TelerikMasterAssetCategory : BasePageViewState
         }
         FamsData ac = (FamsData)GetInstance.GetClass("MstAssetCategory");
 
-        String _dd = "";
+        String queryType = "";
         if (Conversion.C.Str(Request.QueryString["Mode"]) == "Main")
         {
-            _dd = "MainCategory";
+            queryType = "MainCategory";
         }
         else if (Conversion.C.Str(Request.QueryString["Mode"]) == "Retro")
         {
-            _dd = "RetroCategory|" + Request.QueryString["RID"];
+            queryType = "RetroCategory|" + Request.QueryString["RID"];
         }
         else
         {
-            _dd = "SubCategory";
+            queryType = "SubCategory";
         }
-        DataTable dt = ac.SelectData(_dd);
+        DataTable dt = ac.SelectData(queryType);
 
         dgData.DataSource = dt;
     }
