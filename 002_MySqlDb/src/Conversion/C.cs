@@ -30,11 +30,11 @@ namespace Conversion
         public static bool Bool(this object bl)
         {
             if (bl == null) return false;
-            bool bbb = false;
-            bool.TryParse(bl.ToString(), out bbb);
+            bool result = false;
+            bool.TryParse(bl.ToString(), out result);
             if (Int(bl) == 1)
                 return true;
-            return bbb;
+            return result;
         }
 
         /// <summary>
@@ -47,9 +47,9 @@ namespace Conversion
             if (innerBool(dec))
                 return 1.00m;
             string ss = dec == null ? "0" : dec.ToString();
-            decimal bb = 0.0m;
-            decimal.TryParse(ss, out bb);
-            return bb;
+            decimal result = 0.0m;
+            decimal.TryParse(ss, out result);
+            return result;
         }
 
         /// <summary>
@@ -62,11 +62,11 @@ namespace Conversion
             if (innerBool(dbl))
                 return 1.00;
             string ss = dbl == null ? "0" : dbl.ToString();
-            double bb = 0.0;
-            double.TryParse(ss, out bb);            
-            if (Double.IsNaN(bb))
+            double result = 0.0;
+            double.TryParse(ss, out result);            
+            if (Double.IsNaN(result))
                 return 0.0;
-            return bb;
+            return result;
         }
 
         /// <summary>
@@ -79,9 +79,9 @@ namespace Conversion
             if (innerBool(flt))
                 return 1.00f;
             string ss = flt == null ? "0" : flt.ToString();
-            float bb = 0.0f;
-            float.TryParse(ss, out bb);
-            return bb;
+            float result = 0.0f;
+            float.TryParse(ss, out result);
+            return result;
         }
 
         /// <summary>
@@ -92,11 +92,11 @@ namespace Conversion
         public static int Int(this object dbl)
         {
             string ss = dbl == null ? "0" : dbl.ToString();
-            int bb = 0;
-            int.TryParse(ss, out bb);
+            int result = 0;
+            int.TryParse(ss, out result);
             if (innerBool(dbl))
                 return 1;
-            return bb;
+            return result;
         }
 
         /// <summary>
@@ -107,11 +107,11 @@ namespace Conversion
         public static short Short(object sh)
         {
             string ss = sh == null ? "0" : sh.ToString();
-            short bb = 0;
-            short.TryParse(ss, out bb);
+            short result = 0;
+            short.TryParse(ss, out result);
             if (innerBool(sh))
                 return 1;
-            return bb;
+            return result;
         }
         
         /// <summary>
@@ -122,9 +122,9 @@ namespace Conversion
         private static bool innerBool(object obj)
         {
             if (obj == null) return false;
-            bool bbb = false;
-            bool.TryParse(obj.ToString(), out bbb);
-            return bbb;
+            bool result = false;
+            bool.TryParse(obj.ToString(), out result);
+            return result;
         }
 
         /// <summary>
