@@ -331,11 +331,11 @@ namespace DAL
                 {
                     if (de.Value != null)
                     {
-                        cd.Parameters.Add(de.Key.ToString(),(object)de.Value.ToString());
+                        cd.Parameters.Add(de.Key.ToString(),de.Value.ToString());
                     }
                     else
                     {
-                        cd.Parameters.Add(de.Key.ToString(), (object)DBNull.Value);
+                        cd.Parameters.Add(de.Key.ToString(), DBNull.Value);
                     }
                 }
                 int cnt = cd.ExecuteNonQuery();
@@ -394,11 +394,11 @@ namespace DAL
                 {
                     if (de.Value != null)
                     {
-                        cd.Parameters.Add(de.Key.ToString(),(object)de.Value.ToString());
+                        cd.Parameters.Add(de.Key.ToString(),de.Value.ToString());
                     }
                     else
                     {
-                        cd.Parameters.Add(de.Key.ToString(),(object)DBNull.Value);
+                        cd.Parameters.Add(de.Key.ToString(),DBNull.Value);
                     }
                 }
 

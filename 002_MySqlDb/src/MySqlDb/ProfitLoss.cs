@@ -75,7 +75,7 @@ namespace MySqlDb
             else if (Type == "ItBook")
             {
 
-                string BookId = (string)ht["BookId"].ToString();
+                string BookId = ht["BookId"].ToString();
                 string PeriodId = ht["PeriodId"].ToString();
                 query = "SELECT assetdetail_pid,assetdetaildescription,assetcode,block_fid" +
                         ",barcode,cost,accdep,usedate,purchasedate,(SELECT assetsalevalue FROM tbl_assetsale,tbl_assetsaledetails where assetsale_pid=assetsale_fid and assetdetail_fid=assetdetail_pid limit 1) as assetsalevalue,(SELECT assetsaledate FROM tbl_assetsale,tbl_assetsaledetails where assetsale_pid=assetsale_fid and assetdetail_fid=assetdetail_pid limit 1) as assetsaledate,(SELECT assetdiscarddate FROM tbl_assetdiscard,tbl_assetdiscarddetails where assetdiscard_pid=assetdiscard_fid and assetdetail_fid=assetdetail_pid limit 1) as assetdiscarddate,(SELECT assetsplitdate FROM tbl_assetsplit where assetdetail_fid=assetdetail_pid limit 1) as assetsplitdate FROM tbl_assets,tbl_assetdetails,tbl_assetcost " +
@@ -130,14 +130,14 @@ namespace MySqlDb
             }
             else if (Type == "OldPeriodId")
             {
-                string bookId = (string)ht["BookId"].ToString();
+                string bookId = ht["BookId"].ToString();
                 DateTime dtFrom = (DateTime)ht["DtFrom"];
                 DateTime dtTo = (DateTime)ht["DtTo"];
                 query = "select period_pid from tbl_periods where periodTo <'" + dtFrom.ToString("yyyy-MM-dd") + "' and book_fid='" + bookId + "' and company_fid=" + Users.CompanyId + " order by periodto desc";
             }
             else if (Type == "OldSubPeriodId")
             {
-                string bookId = (string)ht["BookId"].ToString();
+                string bookId = ht["BookId"].ToString();
                 string date = DataTier.yy_mm_dd(Conversion.C.Str(ht["SaleDate"]));
 
                 query = "select subperiod_pid from tbl_subperiods join tbl_periods on period_pid=period_fid " +
@@ -157,7 +157,7 @@ namespace MySqlDb
 
             else if (Type == "AssetCost")
             {
-                string bookId = (string)ht["BookId"].ToString();
+                string bookId = ht["BookId"].ToString();
                 string assetdetail_pid = ht["assetdetail_pid"].ToString();
                 string prevsubPeriodId = ht["PrevSubPeriodId"].ToString();
 
@@ -165,7 +165,7 @@ namespace MySqlDb
             }
             else if (Type == "AssetCostPeriodWise")
             {
-                string bookId = (string)ht["BookId"].ToString();
+                string bookId = ht["BookId"].ToString();
                 string assetdetail_pid = ht["assetdetail_pid"].ToString();
                 string prevPeriodId = ht["PrevPeriodId"].ToString();
                 DateTime DtFrom = (DateTime)ht["DtFrom"];
@@ -174,7 +174,7 @@ namespace MySqlDb
             }
             else if (Type == "DependentAssetOpeningBal")
             {
-                string bookId = (string)ht["BookId"].ToString();
+                string bookId = ht["BookId"].ToString();
                 string assetdetail_pid = ht["assetdetail_pid"].ToString();
                 string prevsubPeriodId = ht["PrevSubPeriodId"].ToString();
                 string prevPeriodId = ht["PrevPeriodId"].ToString();
@@ -194,7 +194,7 @@ namespace MySqlDb
             }
             else if (Type == "DependentAssetCostAdd")
             {
-                string bookId = (string)ht["BookId"].ToString();
+                string bookId = ht["BookId"].ToString();
                 string assetdetail_pid = ht["assetdetail_pid"].ToString();
                 string prevsubPeriodId = ht["PrevSubPeriodId"].ToString();
                 string prevPeriodId = ht["PrevPeriodId"].ToString();
@@ -214,7 +214,7 @@ namespace MySqlDb
             }
             else if (Type == "BlockCost")
             {
-                string bookId = (string)ht["BookId"].ToString();
+                string bookId = ht["BookId"].ToString();
                 string blockId = ht["BlockId"].ToString();
                 string prevPeriodId = ht["PrevPeriodId"].ToString();
 
