@@ -605,14 +605,12 @@ namespace AssetImportMysqlDb
         public DataTable GetPeriods(string bookid)
         {
             string sqlQuery = "select period_pid from tbl_periods,tbl_books,tbl_bookcompanywise where  book_pid=tbl_bookcompanywise.book_fid and  book_pid=tbl_periods.book_fid and tbl_periods.book_fid = '" + bookid + "' and inuse=1  and tbl_periods.company_fid=" + Users.CompanyId + " and tbl_bookcompanywise.company_fid=" + Users.CompanyId + "  order by book_pid ,periodfrom desc";
-            DataTable dt = dtr.ExecuteDataTable(sqlQuery, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sqlQuery, out dtr.Err);
         }
         public DataTable GetBooks()
         {
             string sqlQuery = "select book_fid from tbl_bookcompanywise where company_fid =" + Users.CompanyId + " and inuse = 1";
-            DataTable dt = dtr.ExecuteDataTable(sqlQuery, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sqlQuery, out dtr.Err);
         }
         public int GenerateId(int j)
         {
@@ -795,8 +793,7 @@ namespace AssetImportMysqlDb
         private DataTable GetAssetId(string code)
         {
             string sqlQuery = "select * from tbl_assetdetails where company_fid =" + Users.CompanyId + " and  assetcode= '" + Conversion.C.StrDBSafe(code) + "'  Limit 1";
-            DataTable dt = dtr.ExecuteDataTable(sqlQuery, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sqlQuery, out dtr.Err);
         }
 
         public string GenerateDetailId(int assetfid, int j)
@@ -1527,8 +1524,7 @@ namespace AssetImportMysqlDb
         }
         private int GetCellIndex(string ColumnName)
         {
-            int columnIndex = dtExcel.Columns[ColumnName].Ordinal;
-            return columnIndex;
+            return dtExcel.Columns[ColumnName].Ordinal;
         }
         private string GetCellData(int j, string fieldname)
         {

@@ -220,8 +220,7 @@ namespace AssetImportMysqlDb
             }
             else
             {
-                int check = C.Int(obj);
-                return check;
+                return C.Int(obj);
             }
         }
 

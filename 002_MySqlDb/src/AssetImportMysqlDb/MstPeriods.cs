@@ -239,8 +239,7 @@ namespace AssetImportMysqlDb
                 query = "select * from tbl_periods,tbl_books where book_pid=book_fid and period_pid = '" + per.Period_Pid + "'";
             }
 
-        DataTable x =   dtr.ExecuteDataTable(query, out dtr.Err);
-            return x;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
         public override object SelectObject(object o)
         {
@@ -270,8 +269,7 @@ namespace AssetImportMysqlDb
             else if (param[0] == "Minperiod")
             {
                 query = "select periodfrom from tbl_periods where periodfrom < (select periodfrom from tbl_periods where book_fid='" + param[1] + "' and period_pid=" + param[2] + " ) and book_fid='" + param[1] + "' and company_fid='" + Users.CompanyId + "';";
-                object x = dtr.GetExecuteScalar(query, out dtr.Err);
-                return x;
+                return dtr.GetExecuteScalar(query, out dtr.Err);
 
             }
 

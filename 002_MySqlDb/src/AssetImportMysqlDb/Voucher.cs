@@ -18,8 +18,7 @@ namespace AssetImportMysqlDb
         }
         private int GetCellIndex(string ColumnName)
         {
-            int colIndex = dtExcel.Columns[ColumnName].Ordinal;
-            return colIndex;
+            return dtExcel.Columns[ColumnName].Ordinal;
         }
 
         private string GetCellData(int j, string fieldname)

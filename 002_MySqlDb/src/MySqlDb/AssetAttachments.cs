@@ -148,8 +148,7 @@ namespace MySqlDb
                     sql = "select * from tbl_assetattachments left join tbl_attachmentstore on attachment_pid =attachment_fid  where attachment_pid='" + assetAttachment.AttachmentID + "'";
                 }
             }
-            DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
         }
 
         public override int UpdateData(object o)

@@ -90,8 +90,7 @@ namespace MySqlDb
 
                 }
             }
-            DataTable table = dtr.ExecuteDataTable(strSql, out dtr.Err);
-            return table;
+            return dtr.ExecuteDataTable(strSql, out dtr.Err);
         }
 
         public override int UpdateData(object o)

@@ -214,16 +214,14 @@ namespace MySqlDb
                 s_sql = "SELECT barcodeprofile_pid,barcodeprofilename FROM tbl_barcodeprofile "
                       + "  where company_fid=" + Users.CompanyId + " and reptype='"
                       + Esc(Conversion.C.Str(ht["Reptype"])) + "'";
-                DataTable dt = dtr.ExecuteDataTable(s_sql, out dtr.Err);
-                return dt;
+                return dtr.ExecuteDataTable(s_sql, out dtr.Err);
 
             }
             else if (Conversion.C.Str(ht["Type"]) == "BarcodeProfileID")
             {
                 s_sql = "SELECT * FROM tbl_barcodeprofile where barcodeprofile_pid= " + Conversion.C.Int(ht["Id"])
                       + " and company_fid=" + Users.CompanyId + ";";
-                DataTable dt = dtr.ExecuteDataTable(s_sql, out dtr.Err);
-                return dt;
+                return dtr.ExecuteDataTable(s_sql, out dtr.Err);
             }
             return null;
         }

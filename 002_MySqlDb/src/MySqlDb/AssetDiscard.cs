@@ -133,8 +133,7 @@ namespace MySqlDb
                 mstrsql += "  group by assetdiscard_pid order by assetdiscarddate";
             }
 
-            DataTable dt = dtr.ExecuteDataTable(mstrsql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(mstrsql, out dtr.Err);
         }
 
         /// <summary>

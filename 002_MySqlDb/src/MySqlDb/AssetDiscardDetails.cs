@@ -184,8 +184,7 @@ namespace MySqlDb
                strQry = "select * from tbl_books join tbl_bookcompanywise on tbl_bookcompanywise.book_fid=book_pid join tbl_periods on tbl_periods.book_fid=book_pid and tbl_periods.company_fid=" + Users.CompanyId + " join tbl_subperiods on period_pid=period_fid where inuse=1 and tbl_bookcompanywise.company_fid=" + Users.CompanyId + " and ITBook <> 1 and subperiodfrom <=" + dod + " and subperiodto>=" + dod + " order by book_pid,subperiodfrom";
            }
 
-           DataSet ds = dtr.ExecuteDataSet(strQry, out dtr.Err);
-           return ds;
+           return dtr.ExecuteDataSet(strQry, out dtr.Err);
        }
 
        public override string GetStringData(object o)

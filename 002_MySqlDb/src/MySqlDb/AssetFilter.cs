@@ -388,8 +388,7 @@ namespace MySqlDb
         public override System.Object SelectObject(System.Object o)
         {
             string employeesql = (string)o;
-            object results = dtr.GetCsvResult(employeesql, false, false, ",", out dtr.Err);
-            return results;
+            return dtr.GetCsvResult(employeesql, false, false, ",", out dtr.Err);
         }
         public override DataTable SelectData(System.Object o)
         {

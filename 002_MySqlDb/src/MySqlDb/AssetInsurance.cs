@@ -165,8 +165,7 @@ namespace MySqlDb
                     sqlSelectAllString += " group by assetinsurance_pid order by assetinsurancedocdate";
                 }
             }
-            DataTable dt = dtr.ExecuteDataTable(sqlSelectAllString, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sqlSelectAllString, out dtr.Err);
         }
 
         public override int UpdateData(Object o)

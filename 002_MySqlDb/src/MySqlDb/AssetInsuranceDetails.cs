@@ -218,8 +218,7 @@ namespace MySqlDb
                 sql = " select asset_pid,assetinsurancedetail_pid,assetdetail_pid,assetinsurancevalue,assetcode1,assetinsurance_fid,assetremarks,assetcode,barcode,assetdetaildescription from tbl_assets,tbl_assetdetails,tbl_assetinsurancedetails where asset_pid=asset_fid  and assetdetail_fid=assetdetail_pid and tbl_assets.company_fid='" + Users.CompanyId + "' and assetinsurance_fid='" + spl[0] + "'";
 			}
 
-			DataTable dt=dtr.ExecuteDataTable(sql,out dtr.Err);
-			return dt;
+			return dtr.ExecuteDataTable(sql,out dtr.Err);
 		}
 		public override int UpdateData(object updatedata)
 		{

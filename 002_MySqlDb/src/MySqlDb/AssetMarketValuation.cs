@@ -163,8 +163,7 @@ namespace MySqlDb
                     qry += " group by assetmarketvaluation_pid order by assetmarketvaluationdate";
                 }
             }
-            DataTable dt = dtr.ExecuteDataTable(qry, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(qry, out dtr.Err);
         }
 
         public override int DeleteData(Object o)

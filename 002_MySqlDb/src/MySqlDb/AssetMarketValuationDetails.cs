@@ -100,8 +100,7 @@ namespace MySqlDb
                 strSQL = "select assetmarketvaluationdetails_pid,asset_pid,assetdetail_pid,assetdescription,marketvalue,assetremarks,assetcode,assetcode1,barcode,assetdetaildescription from tbl_assets,tbl_assetdetails,tbl_assetmarketvaluationdetails where asset_pid=asset_fid  and assetdetail_fid=assetdetail_pid and tbl_assets.company_fid='" + Users.CompanyId + "' and assetmarketvaluation_fid='" + sTemp[0].ToString() + "' and assettype_fid not in('dependent','other')";
             }
             strSQL = strSQL + " order by assetdetaildescription";
-            DataTable dt = dtr.ExecuteDataTable(strSQL, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(strSQL, out dtr.Err);
         }
         #endregion
 

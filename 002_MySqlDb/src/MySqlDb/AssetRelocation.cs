@@ -201,8 +201,7 @@ namespace MySqlDb
                     query += " order by assetrelocationdate";
                 }
             }
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
 
         private static string EscapeLiteral(string value)

@@ -203,8 +203,7 @@ namespace MySqlDb
                 strQry += " group by assetsale_pid order by assetsaledate";
                 
             }
-            DataTable resTable = dtr.ExecuteDataTable(strQry, out dtr.Err);
-            return resTable;
+            return dtr.ExecuteDataTable(strQry, out dtr.Err);
         }
 
         public override int DeleteData(Object o)

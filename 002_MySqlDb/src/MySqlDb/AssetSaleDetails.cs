@@ -153,8 +153,7 @@ namespace MySqlDb
             // Appended in every mode, so each branch must end on a WHERE clause.
             strQuery += " order by assetdetaildescription";
 
-            DataTable tmpDT = dtr.ExecuteDataTable(strQuery, out dtr.Err);
-            return tmpDT;
+            return dtr.ExecuteDataTable(strQuery, out dtr.Err);
 
         }
 
@@ -180,8 +179,7 @@ namespace MySqlDb
                             + "where inuse=1 and tbl_bookcompanywise.company_fid=" + Users.CompanyId + " and ITBook <> 1 and subperiodfrom <=" + strSaleDate + " and subperiodto>=" + strSaleDate + " "
                             + "order by book_pid,subperiodfrom";
             }
-            DataSet ds = dtr.ExecuteDataSet(strQuery, out dtr.Err);
-            return ds;
+            return dtr.ExecuteDataSet(strQuery, out dtr.Err);
         }
 
         /// <summary>

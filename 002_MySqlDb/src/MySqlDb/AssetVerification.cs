@@ -116,8 +116,7 @@ namespace MySqlDb
                 strQry += " group by assetverification_pid order by assetverificationdate desc";
             }
 
-            DataTable resTable = dtr.ExecuteDataTable(strQry, out dtr.Err);
-            return resTable;
+            return dtr.ExecuteDataTable(strQry, out dtr.Err);
         }
         public override int UpdateData(Object o)
         {

@@ -160,8 +160,7 @@ namespace MySqlDb {
                 ssql += " group by assetwriteoff_pid order by assetwriteoffdate";
             }
             
-            DataTable dt = dtr.ExecuteDataTable(ssql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(ssql, out dtr.Err);
         }
 
         public override int DeleteData(object o) {

@@ -96,8 +96,7 @@ namespace MySqlDb
                 
             }
             
-            DataTable dt = dtr.ExecuteDataTable(strSql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(strSql, out dtr.Err);
         }
 
         public override int UpdateData(object o)

@@ -128,8 +128,7 @@ namespace MySqlDb
                 str = "select * from tbl_company order by companyname";
             }
 
-            DataTable dt = dtr.ExecuteDataTable(str, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(str, out dtr.Err);
 
 
         }

@@ -145,8 +145,7 @@ namespace MySqlDb
                     break;
                 
             }
-            DataTable dt=dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
 
         }
 

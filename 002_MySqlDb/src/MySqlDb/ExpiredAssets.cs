@@ -138,8 +138,7 @@ namespace MySqlDb
                     union 
                     select assetdetail_fid from tbl_assetdiscarddetails join tbl_assetdiscard on assetdiscard_fid = assetdiscard_pid where assetdiscarddate <='" + DataTier.yymmdd(ht["PeriodFrom"].ToString()) + "' and tbl_assetdiscarddetails.company_fid=" + Users.CompanyId + " )";
             }
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
 
         public override DataSet SelectDataSet(Object o)
@@ -162,8 +161,7 @@ namespace MySqlDb
                 query += "; ";
             }
 
-            DataSet ds = dtr.ExecuteDataSet(query, out dtr.Err);
-            return ds;
+            return dtr.ExecuteDataSet(query, out dtr.Err);
         }
     }
 }

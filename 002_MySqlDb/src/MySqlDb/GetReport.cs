@@ -66,8 +66,7 @@ namespace MySqlDb
                 }
               
             }
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
 
         

@@ -220,8 +220,7 @@ namespace MySqlDb
                     }
                 }
             }
-            System.Data.DataTable dt = dtr.ExecuteDataTable(SelectString, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(SelectString, out dtr.Err);
         }
         public override System.Data.DataSet SelectDataSet(object o)
         {

@@ -37,8 +37,7 @@ namespace MySqlDb
             {
                 selectStr = "Select * from tbl_lettertype ";
             }
-            DataTable dt = dtr.ExecuteDataTable(selectStr, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(selectStr, out dtr.Err);
         }
         public override int InsertData(Object o)
         {

@@ -109,8 +109,7 @@ namespace MySqlDb
                    Users.CompanyId + ")";
 
 
-            Int32 records = dtr.UpdateDB(sqls, out dtr.Err);
-            return records;
+            return dtr.UpdateDB(sqls, out dtr.Err);
         }
         public override DataTable SelectData(object o)
         {
@@ -122,8 +121,7 @@ namespace MySqlDb
             }
             else
                 sqls = " select username, (concat(ifnull(fname,''),' ',ifnull(lname,''))) as name, typename, ifnull(date_format(moddate,'%d-%m-%Y'),date_format(moddatenew,'%d-%m-%Y %H:%i %p')) as dateofchange, modtype from tbl_trackchanges,tbl_usermaster where user_id_pk = user_fid and tbl_trackchanges.company_fid='" + Users.CompanyId + "' and typem = '' order by ifnull(moddatenew,moddate),moddatenew;";
-            DataTable dt = dtr.ExecuteDataTable(sqls, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sqls, out dtr.Err);
         }
         public override int DeleteData(object o)
         {
@@ -292,8 +290,7 @@ namespace MySqlDb
             }
             if (Sqls.Length > 1)
                 Sqls = Sqls.Substring(0, Sqls.Length - 1);
-            Int32 records = Dtr.UpdateDB(Sqls, out Dtr.Err);
-            return records;
+            return Dtr.UpdateDB(Sqls, out Dtr.Err);
         }
 
         public override int UpdateData(object o)
@@ -319,8 +316,7 @@ namespace MySqlDb
             }
             if (Sqls.Length > 1)
                 Sqls = Sqls.Substring(0, Sqls.Length - 1);
-            Int32 records = Dtr.UpdateDB(Sqls, out Dtr.Err);
-            return records;
+            return Dtr.UpdateDB(Sqls, out Dtr.Err);
         }
 
         public override object SelectObject(object o)

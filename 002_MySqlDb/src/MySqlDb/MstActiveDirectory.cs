@@ -108,8 +108,7 @@ namespace MySqlDb
             {
                 strSql = "Select * from tbl_activedirectory where activedirectory_pid=" + C.Int(h["ID"]) + " and company_fid = " + Users.CompanyId;
             }
-            DataTable dt = dtr.ExecuteDataTable(strSql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(strSql, out dtr.Err);
 
         }
 

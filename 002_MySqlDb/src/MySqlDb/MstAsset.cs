@@ -164,8 +164,7 @@ namespace MySqlDb
                         + "and asset_pid='" + fld.Asset_Pid + "' and tbl_assets.company_fid='" + Users.CompanyId + "'";
             }
 
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
     }
 }

@@ -227,8 +227,7 @@ namespace MySqlDb
                 ss1 += " group by assetamc_pid order by amcdocdate";
 
             }
-            DataTable dt = dtr.ExecuteDataTable(ss1, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(ss1, out dtr.Err);
         }
     }
 }

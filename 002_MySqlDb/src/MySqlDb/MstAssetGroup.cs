@@ -116,8 +116,7 @@ namespace MySqlDb
 				sql = "select * from tbl_assetgroup where assetgroup_pid = '"+C.Int(ht["Id"])+"'";
 			}	
 
-			DataTable dt = dtr.ExecuteDataTable(sql,out dtr.Err);
-			return dt;
+			return dtr.ExecuteDataTable(sql,out dtr.Err);
 		}
 
 		private static string IdList(object value)

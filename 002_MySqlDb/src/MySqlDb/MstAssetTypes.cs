@@ -78,8 +78,7 @@ namespace MySqlDb
 			string sql = "";
 			uni = "0646";
 			sql = "select * from tbl_assettypes order by sortorder";
-			DataTable dt = dtr.ExecuteDataTable(sql,out dtr.Err);
-			return dt;
+			return dtr.ExecuteDataTable(sql,out dtr.Err);
 		}
 	}
 }

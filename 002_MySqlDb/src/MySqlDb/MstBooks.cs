@@ -115,8 +115,7 @@ namespace MySqlDb
                 selectStr = "select * from tbl_books left join tbl_bookcompanywise on book_pid=book_fid " +
                             " and company_fid=" + Users.CompanyId + " where book_pid = '" + SqlText(Book.Book_Fid) + "'";
             }
-            DataTable dt = dtrr.ExecuteDataTable(selectStr, out dtrr.Err);
-            return dt;
+            return dtrr.ExecuteDataTable(selectStr, out dtrr.Err);
         }
     }
 }

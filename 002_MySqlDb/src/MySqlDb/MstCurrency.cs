@@ -110,8 +110,7 @@ namespace MySqlDb
                 uni = "0788";
                 sel = "select * from tbl_currency where currency_pid = " + s.Currency_Pid;
             }            
-            DataTable dt = dtr.ExecuteDataTable(sel, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sel, out dtr.Err);
         }
     }
 }

@@ -116,8 +116,7 @@ namespace MySqlDb
 				uni="0788";
 				dely="select * from tbl_custodian where custodian_pid = '"+dt.Custodian_Pid+"'";
 			}
-			DataTable dtbl = this.dtr.ExecuteDataTable(dely, out dtr.Err);
-			return dtbl;
+			return this.dtr.ExecuteDataTable(dely, out dtr.Err);
 		}
 
 		private static string IdList(object value)

@@ -111,8 +111,7 @@ namespace MySqlDb
                 query = "select * from tbl_department where department_pid = '" + dep.Department_Pid + "'";
             }
 
-  DataTable x =   dtr.ExecuteDataTable(query, out dtr.Err);
-  return x;
+  return dtr.ExecuteDataTable(query, out dtr.Err);
         }
 
     }

@@ -75,8 +75,7 @@ namespace MySqlDb
                 uni = "0828";
                 checkQ = "select * from tbl_depreciationmethods left join tbl_depmethodcompanywise on depmethod_fid=depmethod_pid  and tbl_depmethodcompanywise.company_fid=" + Users.CompanyId + " where depmethod_pid = '" + SqlText(DepMe_Comp.DepMethod_Fid)+ "'";
             }
-            DataTable dt = dtr.ExecuteDataTable(checkQ, out(dtr.Err));
-            return dt;
+            return dtr.ExecuteDataTable(checkQ, out(dtr.Err));
         }
 
         private static string SqlText(string value)

@@ -107,8 +107,7 @@ namespace MySqlDb
             {
                 sql = "Select * from tbl_emailconfig where emailconfig_pid=" + C.Int(q["ID"]) + " and company_fid = " + Users.CompanyId + "";
             }
-            DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
         }
     }
 }

@@ -98,8 +98,7 @@ namespace MySqlDb
                 sql = "select * from tbl_headcategory where headcategory_pid = '" + ht.HeadBlock_Pid + "'";
             }
 
-            DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
         }
     }
 }

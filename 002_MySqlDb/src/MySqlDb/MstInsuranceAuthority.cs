@@ -138,8 +138,7 @@ namespace MySqlDb
                 uni = "0868";
                 sql = "select * from tbl_insuranceauthority where insuranceauthority_pid = '" + objInsuranceAuthority.InsuranceAuthority_Pid + "'";
             }
-            DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
             #endregion
         }
     }

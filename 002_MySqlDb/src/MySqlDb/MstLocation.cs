@@ -145,8 +145,7 @@ namespace MySqlDb
                 uni = "0907";
                 qry = "select * from tbl_location where location_pid = " + loc.Location_Pid;
             }
-            DataTable Dt = dtr.ExecuteDataTable(qry, out dtr.Err);
-            return Dt;
+            return dtr.ExecuteDataTable(qry, out dtr.Err);
         }
     }
 }

@@ -102,8 +102,7 @@ namespace MySqlDb
                 uni = "0928";
                 sqlCmd = "select * from tbl_manufacturer where manufacturer_pid = '" + Manufacturer.Manufacturer_Pid + "'";
             }
-            DataTable dt = dtr.ExecuteDataTable(sqlCmd, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sqlCmd, out dtr.Err);
         }
     }
 }

@@ -110,8 +110,7 @@ namespace MySqlDb
             {
                 strQry = "select * from tbl_ownershiptype where ownershiptype_pid= '" + own3.OwnershipType_pid + "'";
             }
-            DataTable dtb = dtr.ExecuteDataTable(strQry, out dtr.Err);
-            return dtb;
+            return dtr.ExecuteDataTable(strQry, out dtr.Err);
         }
         #endregion
     }

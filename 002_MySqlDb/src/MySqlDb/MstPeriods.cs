@@ -235,8 +235,7 @@ namespace MySqlDb
 					selectstr = @"select * from tbl_periods,tbl_books where book_pid=book_fid and period_pid = '" + period.Period_Pid + "'";
 				}
 			}
-			DataTable dt = dtr.ExecuteDataTable(selectstr, out dtr.Err);
-			return dt;
+			return dtr.ExecuteDataTable(selectstr, out dtr.Err);
 		}
 		#endregion SelectData
 		#region Select Data
@@ -260,15 +259,13 @@ namespace MySqlDb
 			{
 
 				selectstr = @"SELECT max(periodto) FROM tbl_periods where company_fid='" + Users.CompanyId + "' and book_fid='" + MySqlHelper.EscapeString(str[1]) + "' group by book_fid ";
-				object k1 = dtr.GetExecuteScalar(selectstr, out dtr.Err);
-				return k1;
+				return dtr.GetExecuteScalar(selectstr, out dtr.Err);
 			}
 			else if (str[0] == "Minperiod")
 			{
                 string minBook = MySqlHelper.EscapeString(str[1]);
                 checkstr = "select periodfrom from tbl_periods where periodfrom < (select periodfrom from tbl_periods where book_fid='" + minBook + "' and period_pid=" + Conversion.C.Int(str[2]) + " ) and book_fid='" + minBook + "' and company_fid='" + Users.CompanyId + "';";
-                object k1 = dtr.GetExecuteScalar(checkstr, out dtr.Err);
-                return k1;
+                return dtr.GetExecuteScalar(checkstr, out dtr.Err);
 			}
 			object k = dtr.GetExecuteScalar(checkstr, out dtr.Err);
 			if (k == null)

@@ -92,8 +92,7 @@ namespace MySqlDb
             {
                 query = "select * from tbl_udfmaster where udf_PID = '" + fn.Udf_Pid + "'";
             }
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
     }
 }

@@ -110,8 +110,7 @@ namespace MySqlDb
                 uni = "0988";
                 checkQ = "select * from tbl_party where party_pid = " + Party.Party_Pid + "";
             }
-            DataTable dt = dtr.ExecuteDataTable(checkQ, out (dtr.Err));
-            return dt;
+            return dtr.ExecuteDataTable(checkQ, out (dtr.Err));
         }
 
         private static string SqlText(string value)

@@ -56,8 +56,7 @@ namespace MySqlDb
                 }
             }
 
-            DataTable dt = dtr.ExecuteDataTable(SelStr, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(SelStr, out dtr.Err);
         }
 
         #endregion
@@ -385,8 +384,7 @@ namespace MySqlDb
                 SelStr = "select * from tbl_serviceprovider where serviceprovider_pid = '" + servicepro.ServiceProvider_Pid + "'";
             }
 
-            DataTable dt = dtr.ExecuteDataTable(SelStr, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(SelStr, out dtr.Err);
         }
         #endregion
     }

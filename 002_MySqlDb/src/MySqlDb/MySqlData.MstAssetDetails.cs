@@ -499,8 +499,7 @@ namespace MySqlDb
                 sql += " set @attachment_pid=last_insert_id();";
                 sql = sql + " insert into tbl_attachmentstore(documentname, attachmentfilepath, attachmentstored, attachment_fid, company_fid)\r\n                        select documentname, attachmentfilepath, attachmentstored, newatt.attachment_pid, newatt.company_fid from tbl_assetattachments as newatt join tbl_attachmentstore on tbl_attachmentstore.attachment_fid=newatt.oldid where newatt.assetdetail_fid=@maxid;";
                 sql += "select @maxid";
-                int tempid = Conversion.C.Int(dtr.GetExecuteScalar(sql, out dtr.Err));
-                return tempid;
+                return Conversion.C.Int(dtr.GetExecuteScalar(sql, out dtr.Err));
             }
 
             if (isdone > 0)

@@ -338,8 +338,7 @@ namespace MySqlDb
             {
                 Sql = "select 'Please Select','0' union select periodfrom,period_pid from tbl_periods where book_fid='" + C.StrDBSafe(ht["BookID"]) + "' and company_fid="+Users.CompanyId;
             }
-            DataTable dt = dtr.ExecuteDataTable(Sql,out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(Sql,out dtr.Err);
         }
 
         public override DataSet SelectDataSet(object o)
@@ -402,8 +401,7 @@ namespace MySqlDb
                 }
             }
 
-            DataSet ds = dtr.ExecuteDataSet(Sql, out dtr.Err);
-            return ds;
+            return dtr.ExecuteDataSet(Sql, out dtr.Err);
         }
 
         private static void GetSelectedFields(DataTable dtFields, out string displayFields, out string groupFields, out string groupOrder, out bool hasGroups)

@@ -298,8 +298,7 @@ namespace MySqlDb
                     q = q + " order by assetdescription,assetdetaildescription";
                 }
             }
-            DataTable Dt = dtr.ExecuteDataTable(q, out dtr.Err);
-            return Dt;
+            return dtr.ExecuteDataTable(q, out dtr.Err);
         }
         public override DataSet SelectDataSet(object o)
         {

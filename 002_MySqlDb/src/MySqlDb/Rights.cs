@@ -26,8 +26,7 @@ namespace MySqlDb
             string role = Users.UserTypeId;
             if (o is Hashtable) { role = SqlText(((Hashtable)o)["roleId"].ToString()); o = ((Hashtable)o)["pageId"]; }
             String query = "select * from tbl_rights where usertype_id_fk='" + role+"' and page='"+SqlText(o.ToString())+"'";
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
         public override int UpdateData(object o)
         {

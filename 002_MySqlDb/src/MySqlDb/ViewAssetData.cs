@@ -109,8 +109,7 @@ namespace MySqlDb
                     sqlCmd = sqlCmd + " group by asset_pid order by assetdescription";
                 }
             }
-            DataTable ds = dtr.ExecuteDataTable(sqlCmd, out dtr.Err);
-            return ds;
+            return dtr.ExecuteDataTable(sqlCmd, out dtr.Err);
 
         }
         public override int DeleteData(Object o)

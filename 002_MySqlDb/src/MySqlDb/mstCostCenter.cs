@@ -129,8 +129,7 @@ FROM tbl_costcenter t where t.company_fid=" + Users.CompanyId + "";
                 uni = "0767";
                 query = "select * from tbl_costcenter where costcenter_pid = '" + fn.CostCenter_Pid + "'";
             }
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
     }
 }
