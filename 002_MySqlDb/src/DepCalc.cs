@@ -1575,7 +1575,7 @@ public class DepCalc
                 }
                 else
                 {
-                    // bug fix for  0008906 - Depreciation calculation for SLM mehtod issue
+                    // Depreciation calculation for SLM mehtod issue
                     DateTime perDaydep = new DateTime();
                     // SLM spreads the base evenly from the later of the company opening period and
                     // the use date up to expiry.
