@@ -1387,14 +1387,14 @@ public class DepCalc
         double trpDepr = 0;
 
         DateTime useDate = C.Date(dr["usedate"]);
-        DateTime leaseDate = C.Date(dr["estimatedlifeexpirydate"]);
+        DateTime expiryDate = C.Date(dr["estimatedlifeexpirydate"]);
 
         DateTime assetSaleDate = C.Date(dr["assetsaledate"]);
         DateTime assetDiscardDate = C.Date(dr["assetdiscarddate"]);
 
         // An expiry year of 1950 or earlier, including an empty date, counts as no expiry. The
         // earlier charges are then kept.
-        if (leaseDate.Year <= 1950) return;
+        if (expiryDate.Year <= 1950) return;
 
         AssetCostQuantityWise = OriginalAssetCost;
         if (C.Int(dr["quantitywisedepr"]) == 1 && C.Dbl(dr["quantity"]) > 1)
@@ -1460,13 +1460,13 @@ public class DepCalc
 
         if (calcType == "D")
         {
-            TimeSpan dd = leaseDate - useDate;
-            double leaseInUseDays = dd.Days + 1;
+            TimeSpan dd = expiryDate - useDate;
+            double daysToExpiry = dd.Days + 1;
 
             double DblShiftDays = C.Int(dtShift.Compute("count(assetdetail_fid)", "assetdetail_fid=" + C.Str(dr["assetdetail_pid"]) + " and shiftdate >='" + DtStart.ToString("yyyy-MM-dd") + "' and shiftdate <='" + DtEnd.ToString("yyyy-MM-dd") + "'  and shiftused=1"));
             double TplShiftDays = C.Int(dtShift.Compute("count(assetdetail_fid)", "assetdetail_fid=" + C.Str(dr["assetdetail_pid"]) + " and shiftdate >='" + DtStart.ToString("yyyy-MM-dd") + "' and shiftdate <='" + DtEnd.ToString("yyyy-MM-dd") + "'  and shiftused=2"));
 
-            if (leaseInUseDays > 0)
+            if (daysToExpiry > 0)
             {
                 if (C.Str(dr["depmethod_fid"]) == "WDV")
                 {
@@ -1476,7 +1476,7 @@ public class DepCalc
                     {
                         // Years is the remaining life in days divided by 365. The yearly charge is
                         // then spread per day over the period length.
-                        double Years = (leaseInUseDays / 365);
+                        double Years = (daysToExpiry / 365);
                         if (mainAmt > 0)
                             calWdvRt = 1 - Math.Pow(residualVal / mainAmt, 1 / Years); ;
 
@@ -1486,15 +1486,15 @@ public class DepCalc
                     else
                     {
 
-                        leaseInUseDays = ((leaseDate - (C.Date(dr["usedate"]) > DtFrom ? C.Date(dr["usedate"]) : DtFrom)).Days + 1);
-                        double Years = (leaseInUseDays / 365);
+                        daysToExpiry = ((expiryDate - (C.Date(dr["usedate"]) > DtFrom ? C.Date(dr["usedate"]) : DtFrom)).Days + 1);
+                        double Years = (daysToExpiry / 365);
 
                         Diff = 0;
 
                         // When less than a year of life remains and the asset expires in this
                         // period, the whole base-to-residual reduction is taken as one year's
                         // rate.
-                        if (leaseInUseDays < 365 && leaseDate <= DtTo)
+                        if (daysToExpiry < 365 && expiryDate <= DtTo)
                         {
                             Years = 1;
                             if (mainAmt > 0)
@@ -1510,20 +1510,20 @@ public class DepCalc
                             // or discard, whichever is earliest.
                             if (Users.DevideBydaysIfAssetExpire)
                             {
-                                Diff = (mainAmtPeriodWise - residualVal) / leaseInUseDays;
-                                DateTime LeaseDtTo = new DateTime();
+                                Diff = (mainAmtPeriodWise - residualVal) / daysToExpiry;
+                                DateTime useEndDate = new DateTime();
 
-                                LeaseDtTo = SubDtTo;
-                                if (LeaseDtTo > leaseDate && leaseDate != DateTime.MinValue)
-                                    LeaseDtTo = leaseDate;
+                                useEndDate = SubDtTo;
+                                if (useEndDate > expiryDate && expiryDate != DateTime.MinValue)
+                                    useEndDate = expiryDate;
 
-                                if (LeaseDtTo > assetSaleDate && assetSaleDate != DateTime.MinValue)
-                                    LeaseDtTo = assetSaleDate;
+                                if (useEndDate > assetSaleDate && assetSaleDate != DateTime.MinValue)
+                                    useEndDate = assetSaleDate;
 
-                                if (LeaseDtTo > assetDiscardDate && assetDiscardDate != DateTime.MinValue)
-                                    LeaseDtTo = assetDiscardDate;
+                                if (useEndDate > assetDiscardDate && assetDiscardDate != DateTime.MinValue)
+                                    useEndDate = assetDiscardDate;
 
-                                newDep = (LeaseDtTo - SubDtFrom).Days + 1;
+                                newDep = (useEndDate - SubDtFrom).Days + 1;
                                 plainDepr = Diff * newDep;
                             }
                         }
@@ -1562,12 +1562,12 @@ public class DepCalc
                     TimeSpan ts = DtEnd - DtStart;
                     int prdDays = ts.Days + 1;
 
-                    TimeSpan ts1 = leaseDate - C.Date(dr["usedate"]);
-                    leaseInUseDays = ts1.Days + 1;
+                    TimeSpan ts1 = expiryDate - C.Date(dr["usedate"]);
+                    daysToExpiry = ts1.Days + 1;
 
                     // The cost cancels out, so the rate is 2 divided by the life in days. Example:
                     // a 1000-day life gives 0.002 per day.
-                    double perday = AssetOriginalCost / leaseInUseDays;
+                    double perday = AssetOriginalCost / daysToExpiry;
                     double rt = perday / AssetOriginalCost * 2;
 
                     plainDepr = Math.Round(mainAmt * rt * prdDays, 2);
@@ -1587,12 +1587,12 @@ public class DepCalc
                     {
                         perDaydep = C.Date(dr["usedate"]);
                     }
-                    double perDayDepVal = mainAmt / ((leaseDate - perDaydep).Days + 1);
+                    double perDayDepVal = mainAmt / ((expiryDate - perDaydep).Days + 1);
 
                     // With SlmExpiryRateConstant set, the daily charge is measured from the period
                     // start instead, so it stays constant within the period.
                     if (Users.SlmExpiryRateConstant)
-                        perDayDepVal = mainAmt / ((leaseDate - DtStart_Period).Days + 1);
+                        perDayDepVal = mainAmt / ((expiryDate - DtStart_Period).Days + 1);
 
                     plainDepr = Math.Round(perDayDepVal * ((DtEnd - DtStart).Days + 1), 2);
 
@@ -1605,29 +1605,29 @@ public class DepCalc
         }
         else if (calcType == "M")
         {
-            int leaseInUseMonth = GetMonthDiff(useDate, leaseDate);
+            int monthsToExpiry = GetMonthDiff(useDate, expiryDate);
 
             double DblShiftMonth = C.Int(dtShift.Compute("count(assetdetail_fid)", "assetdetail_fid=" + C.Str(dr["assetdetail_pid"]) + " and shiftdate >='" + DtStart.ToString("yyyy-MM-dd") + "' and shiftdate <='" + DtEnd.ToString("yyyy-MM-dd") + "'  and shiftused=1"));
             double TplShiftMonth = C.Int(dtShift.Compute("count(assetdetail_fid)", "assetdetail_fid=" + C.Str(dr["assetdetail_pid"]) + " and shiftdate >='" + DtStart.ToString("yyyy-MM-dd") + "' and shiftdate <='" + DtEnd.ToString("yyyy-MM-dd") + "'  and shiftused=2"));
 
             // When expiry is before the start, the month count is 0. No charge is computed and the
             // amounts stay zero.
-            if (leaseInUseMonth > 0)
+            if (monthsToExpiry > 0)
             {
                 if (C.Str(dr["depmethod_fid"]) == "WDV")
                 {
                     if (Users.SubPeriodWiseDepr)
                     {
                         if (mainAmt > 0)
-                            calWdvRt = 1 - Math.Pow(residualVal / mainAmt, 1 / ((double)leaseInUseMonth / 12));
+                            calWdvRt = 1 - Math.Pow(residualVal / mainAmt, 1 / ((double)monthsToExpiry / 12));
 
                         plainDepr = Math.Round(mainAmt * calWdvRt / 12 * GetMonthDiff(DtStart, DtEnd), 2);
                     }
                     else
                     {
-                        leaseInUseMonth = GetMonthDiff(C.Date(dr["usedate"]) > DtFrom ? C.Date(dr["usedate"]) : DtFrom, leaseDate);
+                        monthsToExpiry = GetMonthDiff(C.Date(dr["usedate"]) > DtFrom ? C.Date(dr["usedate"]) : DtFrom, expiryDate);
 
-                        if (leaseInUseMonth < 12 && leaseDate <= DtTo)
+                        if (monthsToExpiry < 12 && expiryDate <= DtTo)
                         {
                             if (mainAmt > 0)
                                 calWdvRt = 1 - Math.Pow(residualVal / mainAmtPeriodWise, 1);
@@ -1637,7 +1637,7 @@ public class DepCalc
                         else
                         {
                             if (mainAmt > 0)
-                                calWdvRt = 1 - Math.Pow(residualVal / mainAmtPeriodWise, 1 / ((double)leaseInUseMonth / 12));
+                                calWdvRt = 1 - Math.Pow(residualVal / mainAmtPeriodWise, 1 / ((double)monthsToExpiry / 12));
 
                             plainDepr = Math.Round(mainAmtPeriodWise * calWdvRt / 12 * GetMonthDiff(DtStart, DtEnd), 2);
                         }
@@ -1651,9 +1651,9 @@ public class DepCalc
                 }
                 else if (C.Str(dr["depmethod_fid"]) == "DDBM")
                 {
-                    leaseInUseMonth = GetMonthDiff(C.Date(dr["usedate"]), leaseDate);
+                    monthsToExpiry = GetMonthDiff(C.Date(dr["usedate"]), expiryDate);
 
-                    double perday = AssetOriginalCost / leaseInUseMonth;
+                    double perday = AssetOriginalCost / monthsToExpiry;
                     double rt = perday / AssetOriginalCost * 2;
 
                     plainDepr = Math.Round(mainAmt * rt * GetMonthDiff(DtStart, DtEnd), 2);
@@ -1661,10 +1661,10 @@ public class DepCalc
                 }
                 else
                 {
-                    double perMonthDepVal = mainAmt / leaseInUseMonth;
+                    double perMonthDepVal = mainAmt / monthsToExpiry;
 
                     if (Users.SlmExpiryRateConstant)
-                        perMonthDepVal = mainAmt / GetMonthDiff(DtStart_Period, leaseDate);
+                        perMonthDepVal = mainAmt / GetMonthDiff(DtStart_Period, expiryDate);
 
                     plainDepr = Math.Round(perMonthDepVal * GetMonthDiff(DtStart, DtEnd), 2);
 
