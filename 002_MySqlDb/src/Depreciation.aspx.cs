@@ -914,9 +914,9 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
     private void CalcDeprBasedOnExpiry(DataRow dr, bool soldstatus, bool discardstatus) {
         DataTable tblShifts = DsDep.Tables[2];
         double totPeriodDepr = 0;
-        double half = 0;
-        double half2 = 0;
-        double half3 = 0;
+        double dblDepr = 0;
+        double plainDepr = 0;
+        double trpDepr = 0;
         DateTime usedate = Conversion.C.Date(dr["usedate"]);
         DateTime estimatedlifeexpirydate = Conversion.C.Date(dr["estimatedlifeexpirydate"]);
         DateTime dtAssetSale = Conversion.C.Date(dr["assetsaledate"]);
@@ -983,7 +983,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                         double periodDays = (double)(this.DtTo - this.DtFrom).Days + 1;
                         double dailyDepr = periodDepr / periodDays;
                         double usedDays2 = (DtEnd - DtStart).Days + 1;
-                        half2 = System.Math.Round((double)(dailyDepr * usedDays2), 2);
+                        plainDepr = System.Math.Round((double)(dailyDepr * usedDays2), 2);
                     } else {
                         workingDays = ((estimatedlifeexpirydate - (Conversion.C.Date(dr["usedate"]) > this.DtFrom ? Conversion.C.Date(dr["usedate"]) : this.DtFrom)).Days + 1);
                         double restDays = ((double)workingDays / 365);
@@ -998,7 +998,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                             double periodDays2 = (double)(this.DtTo - this.DtFrom).Days + 1;
                             double dailyDepr1 = periodDepr2 / periodDays2;
                             double usedDays1 = (DtEnd - DtStart).Days + 1;
-                            half2 = System.Math.Round((double)(dailyDepr1 * usedDays1), 2);
+                            plainDepr = System.Math.Round((double)(dailyDepr1 * usedDays1), 2);
                             if (Users.DevideBydaysIfAssetExpire) {
                                 dailyDepr2 = (double)(totPeriodFullDepr - residualvalue) / workingDays;
                                 DateTime useEndDate = this.SubDtTo;
@@ -1012,7 +1012,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                                     useEndDate = dtAssetDiscard;
                                 }
                                 usedDays = (useEndDate - this.SubDtFrom).Days + 1;
-                                half2 = (double)dailyDepr2 * usedDays;
+                                plainDepr = (double)dailyDepr2 * usedDays;
                             }
                         } else {
                             if (totPeriodDepr > 0) {
@@ -1022,7 +1022,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                             double periodDays3 = (double)(this.DtTo - this.DtFrom).Days + 1;
                             double dailyDepr3 = periodDepr3 / periodDays3;
                             double usedDays3 = (DtEnd - DtStart).Days + 1;
-                            half2 = System.Math.Round((double)(dailyDepr3 * usedDays3), 2);
+                            plainDepr = System.Math.Round((double)(dailyDepr3 * usedDays3), 2);
                         }
                     }
                     halfrate = rate * 0.5;
@@ -1032,8 +1032,8 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                     closingPeriodday = actDaysCalcBasedOnExpiry.Days + 1;
                     shiftUsedSingle = shiftUsedSingle > closingPeriodday ? closingPeriodday : shiftUsedSingle;
                     shiftUsedDouble = shiftUsedDouble > closingPeriodday ? closingPeriodday : shiftUsedDouble;
-                    half = (double)(totPeriodDepr * halfrate * shiftUsedSingle / closingPeriodday);
-                    half3 = (double)(totPeriodDepr * halfrate2 * shiftUsedDouble / closingPeriodday);
+                    dblDepr = (double)(totPeriodDepr * halfrate * shiftUsedSingle / closingPeriodday);
+                    trpDepr = (double)(totPeriodDepr * halfrate2 * shiftUsedDouble / closingPeriodday);
                 } else if (Conversion.C.Str(dr["depmethod_fid"]) == "DDBM") {
                     TimeSpan actDays = DtEnd - DtStart;
                     int usedDays = actDays.Days + 1;
@@ -1041,7 +1041,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                     workingDays = totDays.Days + 1;
                     double dDepRate = ((double)AssetOriginalCost / workingDays);
                     halfrate = (double)dDepRate / AssetOriginalCost * 2;
-                    half2 = System.Math.Round((double)(totPeriodDepr * halfrate * usedDays), 2);
+                    plainDepr = System.Math.Round((double)(totPeriodDepr * halfrate * usedDays), 2);
                     halfrate2 = System.Math.Round((double)(halfrate * 100 * usedDays), 2);
                 } else {
                     DateTime tmpUseDate = new DateTime();
@@ -1057,12 +1057,12 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                     if (Users.SlmExpiryRateConstant) {
                         dailyDepr = (double)(totPeriodDepr / ((estimatedlifeexpirydate - DtStart_Period).Days + 1));
                     }
-                    half2 = System.Math.Round((double)(dailyDepr * ((DtEnd - DtStart).Days + 1)), 2);
+                    plainDepr = System.Math.Round((double)(dailyDepr * ((DtEnd - DtStart).Days + 1)), 2);
                     if (shiftUsedSingle > 0) {
-                        half = System.Math.Round((double)(dailyDepr * shiftUsedSingle * 0.5), 2);
+                        dblDepr = System.Math.Round((double)(dailyDepr * shiftUsedSingle * 0.5), 2);
                     }
                     if (shiftUsedDouble > 0) {
-                        half3 = System.Math.Round((double)(dailyDepr * shiftUsedDouble), 2);
+                        trpDepr = System.Math.Round((double)(dailyDepr * shiftUsedDouble), 2);
                     }
                 }
             }
@@ -1078,68 +1078,68 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                         if (totPeriodDepr > 0) {
                             rate = (1 - System.Math.Pow(residualvalue / totPeriodDepr, 1 / ((double)workingDays / 12)));
                         }
-                        half2 = System.Math.Round((double)(totPeriodDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
+                        plainDepr = System.Math.Round((double)(totPeriodDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
                     } else {
                         workingDays = GetMonthDiff(Conversion.C.Date(dr["usedate"]) > this.DtFrom ? Conversion.C.Date(dr["usedate"]) : this.DtFrom, estimatedlifeexpirydate);
                         if (workingDays < 12 && estimatedlifeexpirydate <= this.DtTo) {
                             if (totPeriodDepr > 0) {
                                 rate = (1 - System.Math.Pow(residualvalue / totPeriodFullDepr, 1 / 1));
                             }
-                            half2 = System.Math.Round((double)(totPeriodFullDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
+                            plainDepr = System.Math.Round((double)(totPeriodFullDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
                         } else {
                             if (totPeriodDepr > 0) {
                                 rate = (1 - System.Math.Pow(residualvalue / totPeriodFullDepr, 1 / ((double)workingDays / 12)));
                             }
-                            half2 = System.Math.Round((double)(totPeriodFullDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
+                            plainDepr = System.Math.Round((double)(totPeriodFullDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
                         }
                     }
                     halfrate = rate * 0.5;
                     halfrate2 = rate;
-                    half = System.Math.Round((double)(totPeriodDepr * halfrate * shiftUsedSingle / TotalDays), 2);
-                    half3 = System.Math.Round((double)(totPeriodDepr * halfrate2 * shiftUsedDouble / TotalDays), 2);
+                    dblDepr = System.Math.Round((double)(totPeriodDepr * halfrate * shiftUsedSingle / TotalDays), 2);
+                    trpDepr = System.Math.Round((double)(totPeriodDepr * halfrate2 * shiftUsedDouble / TotalDays), 2);
                 } else if (Conversion.C.Str(dr["depmethod_fid"]) == "DDBM") {
                     workingDays = GetMonthDiff(Conversion.C.Date(dr["usedate"]), estimatedlifeexpirydate);
                     double dDepRate = ((double)AssetOriginalCost / (workingDays));
                     halfrate = (double)dDepRate / AssetOriginalCost * 2;
-                    half2 = System.Math.Round((double)(totPeriodDepr * halfrate * GetMonthDiff(DtStart, DtEnd)), 2);
+                    plainDepr = System.Math.Round((double)(totPeriodDepr * halfrate * GetMonthDiff(DtStart, DtEnd)), 2);
                     halfrate2 = System.Math.Round((double)(halfrate * 100 * GetMonthDiff(DtStart, DtEnd)), 2);
                 } else {
                     double dailyDepr = (double)(totPeriodDepr / (GetMonthDiff(DtStart_CompanyPeriod, estimatedlifeexpirydate)));
                     if (Users.SlmExpiryRateConstant) {
                         dailyDepr = (double)(totPeriodDepr / (GetMonthDiff(DtStart_Period, estimatedlifeexpirydate)));
                     }
-                    half2 = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd)), 2);
+                    plainDepr = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd)), 2);
                     if (shiftUsedSingle > 0) {
-                        half = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd) * 0.5), 2);
+                        dblDepr = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd) * 0.5), 2);
                     }
                     if (shiftUsedDouble > 0) {
-                        half3 = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd)), 2);
+                        trpDepr = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd)), 2);
                     }
                 }
             }
         }
-        half2 = half2 <= 0 ? 0 : half2;
+        plainDepr = plainDepr <= 0 ? 0 : plainDepr;
         if ((estimatedlifeexpirydate >= SubDtFrom && estimatedlifeexpirydate <= SubDtTo) &&
         (soldstatus == false && discardstatus == false)) {
             double netDep = System.Math.Max(0, (Conversion.C.Dbl(dr["openingbal"]) + Conversion.C.Dbl(dr["costadd"]) + Conversion.C.Dbl(dr["valueadj"]) + Conversion.C.Dbl(dr["writeoff"]) - Conversion.C.Dbl(dr["depAdj"]) - Conversion.C.Dbl(GetResidualValue(dr))));
             netDep = netDep <= 0 ? 0 : netDep;
-            double diff = netDep - (half2 + half + half3);
-            if (diff != 0 && (half2 + half + half3) > 0) {
-                half2 = half2 + (((double)half2 / (half2 + half + half3)) * diff);
-                if ((half2 + half + half3) > 0) {
-                    half = half + (((double)half / (half2 + half + half3)) * diff);
-                    half3 = half3 + (((double)half3 / (half2 + half + half3)) * diff);
+            double diff = netDep - (plainDepr + dblDepr + trpDepr);
+            if (diff != 0 && (plainDepr + dblDepr + trpDepr) > 0) {
+                plainDepr = plainDepr + (((double)plainDepr / (plainDepr + dblDepr + trpDepr)) * diff);
+                if ((plainDepr + dblDepr + trpDepr) > 0) {
+                    dblDepr = dblDepr + (((double)dblDepr / (plainDepr + dblDepr + trpDepr)) * diff);
+                    trpDepr = trpDepr + (((double)trpDepr / (plainDepr + dblDepr + trpDepr)) * diff);
                 }
             }
             dr["reasonforzero"] = "Asset-Expiry";
             dr["closingbal"] = 0;
         }
-        dr["depreciation"] = half2;
-        dr["depdouble"] = half;
-        dr["deptriple"] = half3;
+        dr["depreciation"] = plainDepr;
+        dr["depdouble"] = dblDepr;
+        dr["deptriple"] = trpDepr;
         dr["depaddl"] = 0;
         if (totPeriodDepr > 0) {
-            dr["depRate"] = Conversion.C.Str(dr["depmethod_fid"]) == "WDV" ? (double)(rate * 100) : (Conversion.C.Str(dr["depmethod_fid"]) == "DDBM" ? halfrate2 : (System.Math.Round((double)(half2 * 100) / totPeriodDepr, 2)));
+            dr["depRate"] = Conversion.C.Str(dr["depmethod_fid"]) == "WDV" ? (double)(rate * 100) : (Conversion.C.Str(dr["depmethod_fid"]) == "DDBM" ? halfrate2 : (System.Math.Round((double)(plainDepr * 100) / totPeriodDepr, 2)));
         }
     }
     private double GetResidualValue(DataRow dr) {
