@@ -70,11 +70,11 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
     protected global::System.Web.UI.WebControls.Button btnDelOthSel;
     protected global::System.Web.UI.WebControls.Button btnDelCancel;
     protected void Page_Load(object sender, System.EventArgs e) {
-        bool demoDesafeer = SetPermissions("A");
-        ((RadToolBarButton)RadToolBar1.Items.FindItemByValue("Cal")).Visible = demoDesafeer;
-        ((RadToolBarButton)RadToolBar1.Items.FindItemByValue("D")).Visible = demoDesafeer;
-        ((RadToolBarButton)RadToolBar2.Items.FindItemByValue("Cal")).Visible = demoDesafeer;
-        ((RadToolBarButton)RadToolBar2.Items.FindItemByValue("D")).Visible = demoDesafeer;
+        bool canAdd = SetPermissions("A");
+        ((RadToolBarButton)RadToolBar1.Items.FindItemByValue("Cal")).Visible = canAdd;
+        ((RadToolBarButton)RadToolBar1.Items.FindItemByValue("D")).Visible = canAdd;
+        ((RadToolBarButton)RadToolBar2.Items.FindItemByValue("Cal")).Visible = canAdd;
+        ((RadToolBarButton)RadToolBar2.Items.FindItemByValue("D")).Visible = canAdd;
         if (AppManager.SoftwareBlocked) {
             pnlMain.Visible = false;
             DisplayMessage.ShowMessage(0, "", "Exception occurred");

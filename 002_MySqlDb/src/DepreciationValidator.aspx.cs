@@ -136,8 +136,8 @@ public partial class DepreciationValidator : ViewStateToFS.BasePageViewState
         if (ds != null)
         {
             #region Initail
-            DataTable dtAssetsW3nRUW = ds.Tables[0];
-            DataTable dtAssetsW3nRUWM = ds.Tables[1];
+            DataTable dtCategoriesWithoutRate = ds.Tables[0];
+            DataTable dtZeroRates = ds.Tables[1];
             DataTable dtDepreciationRate1 = ds.Tables[2];
             DataTable dtAssetDetails = ds.Tables[3];
             DataTable dtAssetDetailsDD = ds.Tables[4];
@@ -156,7 +156,7 @@ public partial class DepreciationValidator : ViewStateToFS.BasePageViewState
             #endregion
             // Only the first non-empty table in this chain is reported. Later checks stay hidden
             // until the earlier ones are resolved.
-            if (dtAssetsW3nRUW.Rows.Count > 0)
+            if (dtCategoriesWithoutRate.Rows.Count > 0)
             {
                 // Category-level checks show the period columns. Asset-level checks further down
                 // show code and description instead.
@@ -165,32 +165,32 @@ public partial class DepreciationValidator : ViewStateToFS.BasePageViewState
                 dgData.MasterTableView.Columns.Add(returnDC("Period From", "Period From", "Period From", "", 100));
                 dgData.MasterTableView.Columns.Add(returnDC("Period To", "Period To", "Period To", "", 100));
                 dgData.MasterTableView.Columns.Add(returnDC("Validation", "Validation", "Validation", "", 300));
-                for (int i = 0; i < dtAssetsW3nRUW.Rows.Count; i++)
+                for (int i = 0; i < dtCategoriesWithoutRate.Rows.Count; i++)
                 {
                     DataRow drValidator = dtValidator.NewRow();
-                    drValidator["Category"] = C.Str(dtAssetsW3nRUW.Rows[i]["assetcategoryname"]);
-                    drValidator["Book"] = C.Str(dtAssetsW3nRUW.Rows[i]["book_name"]);
+                    drValidator["Category"] = C.Str(dtCategoriesWithoutRate.Rows[i]["assetcategoryname"]);
+                    drValidator["Book"] = C.Str(dtCategoriesWithoutRate.Rows[i]["book_name"]);
                     // Dates are shown as day-month-year, for example 31-03-2024.
-                    drValidator["Period From"] = C.Date(dtAssetsW3nRUW.Rows[i]["periodfrom"]).ToString("dd-MM-yyyy");
-                    drValidator["Period To"] = C.Date(dtAssetsW3nRUW.Rows[i]["periodto"]).ToString("dd-MM-yyyy");
+                    drValidator["Period From"] = C.Date(dtCategoriesWithoutRate.Rows[i]["periodfrom"]).ToString("dd-MM-yyyy");
+                    drValidator["Period To"] = C.Date(dtCategoriesWithoutRate.Rows[i]["periodto"]).ToString("dd-MM-yyyy");
                     drValidator["Validation"] = "No corresponding record for selected book, for selected period in asset category depreciation rate master";
                     dtValidator.Rows.Add(drValidator);
                 }
             }
-            else if (dtAssetsW3nRUWM.Rows.Count > 0)
+            else if (dtZeroRates.Rows.Count > 0)
             {
                 dgData.MasterTableView.Columns.Add(returnDC("Category", "Category", "Category", "", 100));
                 dgData.MasterTableView.Columns.Add(returnDC("Book", "Book", "Book", "", 100));
                 dgData.MasterTableView.Columns.Add(returnDC("Period From", "Period From", "Period From", "", 100));
                 dgData.MasterTableView.Columns.Add(returnDC("Period To", "Period To", "Period To", "", 100));
                 dgData.MasterTableView.Columns.Add(returnDC("Validation", "Validation", "Validation", "", 300));
-                for (int i = 0; i < dtAssetsW3nRUWM.Rows.Count; i++)
+                for (int i = 0; i < dtZeroRates.Rows.Count; i++)
                 {
                     DataRow drValidator = dtValidator.NewRow();
-                    drValidator["Category"] = C.Str(dtAssetsW3nRUWM.Rows[i]["assetcategoryname"]);
-                    drValidator["Book"] = C.Str(dtAssetsW3nRUWM.Rows[i]["book_name"]);
-                    drValidator["Period From"] = C.Date(dtAssetsW3nRUWM.Rows[i]["periodfrom"]).ToString("dd-MM-yyyy");
-                    drValidator["Period To"] = C.Date(dtAssetsW3nRUWM.Rows[i]["periodto"]).ToString("dd-MM-yyyy");
+                    drValidator["Category"] = C.Str(dtZeroRates.Rows[i]["assetcategoryname"]);
+                    drValidator["Book"] = C.Str(dtZeroRates.Rows[i]["book_name"]);
+                    drValidator["Period From"] = C.Date(dtZeroRates.Rows[i]["periodfrom"]).ToString("dd-MM-yyyy");
+                    drValidator["Period To"] = C.Date(dtZeroRates.Rows[i]["periodto"]).ToString("dd-MM-yyyy");
                     drValidator["Validation"] = "No corresponding record for selected book, for selected period in asset category depreciation rate master";
                     dtValidator.Rows.Add(drValidator);
                 }

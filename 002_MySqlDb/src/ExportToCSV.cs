@@ -16,22 +16,22 @@ public class ExportToCSV
             Fileandpath = Filename + "_" + AppManager.GetUniqueString() + ".csv";
             string webdocPath = System.Web.HttpContext.Current.Server.MapPath("temp\\" + Fileandpath);
             string tempdocPath =  System.IO.Path.GetTempPath() +  Filename + ".csv";
-            StreamWriter Joe = new StreamWriter(webdocPath);
+            StreamWriter writer = new StreamWriter(webdocPath);
             for (int i = 0; i < dgData.Columns.Count; i++)
             {
                 if (dgData.Columns[i].GetType().Name == "GridBoundColumn" || dgData.Columns[i].GetType().Name == "GridTemplateColumn")
                 {
                     if (dgData.Columns[i].HeaderText != "" && dgData.Columns[i].UniqueName != "")
                     {
-                        Joe.Write(dgData.Columns[i].HeaderText);                            
+                        writer.Write(dgData.Columns[i].HeaderText);                            
                         if (i != dgData.Columns.Count)
                         {
-                            Joe.Write(",");
+                            writer.Write(",");
                         }
                     }
                 }
             }
-            Joe.Write(Joe.NewLine);
+            writer.Write(writer.NewLine);
             foreach (DataRowView dr in dt.DefaultView)
             {
                 for (int i = 0; i < dgData.Columns.Count; i++)
@@ -41,19 +41,19 @@ public class ExportToCSV
                         if (dgData.Columns[i].HeaderText != "" && dgData.Columns[i].UniqueName != "")
                         {
                             Telerik.Web.UI.GridColumn dgBColumn = (Telerik.Web.UI.GridColumn)dgData.Columns[i];
-                            Joe.Write(dr[dgBColumn.UniqueName].ToString().Replace(",", ";").Replace("\r\n", "").Replace("\r", "\\r").Replace("\n", "\\n"));                            
+                            writer.Write(dr[dgBColumn.UniqueName].ToString().Replace(",", ";").Replace("\r\n", "").Replace("\r", "\\r").Replace("\n", "\\n"));                            
                             if (i != dgData.Columns.Count)
                             {
-                                Joe.Write(",");
+                                writer.Write(",");
                             }
                         }
                     }
                 }
-                Joe.Write(Joe.NewLine);
-                Joe.Flush();
+                writer.Write(writer.NewLine);
+                writer.Flush();
             }
-            Joe.Flush();
-            Joe.Close();
+            writer.Flush();
+            writer.Close();
             return webdocPath;
         }
         catch (OutOfMemoryException E)
@@ -70,7 +70,7 @@ public class ExportToCSV
         {
             string webspath = Filename;
 
-            StreamWriter Joe = new StreamWriter(webspath);
+            StreamWriter writer = new StreamWriter(webspath);
 
             DataTable dt1 = dt.Copy();
             dt1.Rows.RemoveAt(0);
@@ -82,17 +82,17 @@ public class ExportToCSV
                     if (dt1.Columns[j].ColumnName.StartsWith("Field") || dt1.Columns[j].ColumnName.StartsWith("Group"))
                     {
 
-                        Joe.Write(dr[dt1.Columns[j].ColumnName].ToString().Replace(",", ";").Replace("\r\n", "").Replace("\r", "\\r").Replace("\n", "\\n"));
+                        writer.Write(dr[dt1.Columns[j].ColumnName].ToString().Replace(",", ";").Replace("\r\n", "").Replace("\r", "\\r").Replace("\n", "\\n"));
                         if (j != dt1.Columns.Count)
                         {
-                            Joe.Write(",");
+                            writer.Write(",");
                         }
                     }
                 }
-                Joe.Write(Joe.NewLine);
+                writer.Write(writer.NewLine);
             }
-            Joe.Flush();
-            Joe.Close();
+            writer.Flush();
+            writer.Close();
         }
         catch (Exception)
         {
@@ -106,31 +106,31 @@ public class ExportToCSV
             Fileandpath = Filename + "_" + AppManager.GetUniqueString() + ".csv";
             string webdocPath = System.Web.HttpContext.Current.Server.MapPath("temp\\" + Fileandpath);
             string tempdocPath = System.IO.Path.GetTempPath() + Filename + ".csv";
-            StreamWriter Joe = new StreamWriter(webdocPath);
+            StreamWriter writer = new StreamWriter(webdocPath);
             for (int i = 0; i < dt.Columns.Count; i++)
             {               
-                        Joe.Write(Conversion.C.Str(dt.Columns[i].ColumnName));
+                        writer.Write(Conversion.C.Str(dt.Columns[i].ColumnName));
                         if (i != dt.Columns.Count)
                         {
-                            Joe.Write(",");
+                            writer.Write(",");
                         }                
             }
-            Joe.Write(Joe.NewLine);
+            writer.Write(writer.NewLine);
             foreach (DataRowView dr in dt.DefaultView)
             {
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
 
-                    Joe.Write(dr[dt.Columns[i].ColumnName].ToString().Replace(",", ";"));                              
+                    writer.Write(dr[dt.Columns[i].ColumnName].ToString().Replace(",", ";"));                              
                         if (i != dt.Columns.Count)
                         {
-                            Joe.Write(",");
+                            writer.Write(",");
                         }
                 }
-                Joe.Write(Joe.NewLine);
+                writer.Write(writer.NewLine);
             }
-            Joe.Flush();
-            Joe.Close();            
+            writer.Flush();
+            writer.Close();            
             return webdocPath;            
         }
         catch (Exception)

@@ -123,17 +123,17 @@ public class AssetCommon : ViewStateToFS.BasePageViewState
                 for (int num = 0; num < Retrokeys.Length; num++)
                 {
                     strIds = strIds + Retrokeys[num] + "|";
-                    GridItem aa = dgData.SelectedItems[num];
-                    if (aa == null)
+                    GridItem item = dgData.SelectedItems[num];
+                    if (item == null)
                         return;
                     if (a == 0)
                     {
-                        strAssetCode += aa.Cells[5].Text;
+                        strAssetCode += item.Cells[5].Text;
                         a += 1;
                     }
                     else
                     {
-                        strAssetCode += "," + aa.Cells[5].Text;
+                        strAssetCode += "," + item.Cells[5].Text;
                     }
                 }
             }
@@ -427,12 +427,12 @@ public class SubFilterSales : ViewStateToFS.BasePageViewState
     {
         FamsData fdata = (FamsData)GetInstance.GetClass("MstParty");
         FieldNames.Party party = new FieldNames.Party();
-        DataTable oledbDataReader = fdata.SelectData(party);
-        if (oledbDataReader.Rows.Count > 0)
+        DataTable dtParty = fdata.SelectData(party);
+        if (dtParty.Rows.Count > 0)
         {
-            ddlParty.DataSource = oledbDataReader;
-            ddlParty.DataTextField = oledbDataReader.Columns["partyname"].ToString() ;
-            ddlParty.DataValueField = oledbDataReader.Columns["party_pid"].ToString() ;
+            ddlParty.DataSource = dtParty;
+            ddlParty.DataTextField = dtParty.Columns["partyname"].ToString() ;
+            ddlParty.DataValueField = dtParty.Columns["party_pid"].ToString() ;
             ddlParty.DataBind();
             ListItem li = new ListItem("Select Party", "0");
             ddlParty.Items.Insert(0, li);

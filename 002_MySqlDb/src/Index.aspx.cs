@@ -92,8 +92,8 @@ public partial class Home : BasePageViewState
     public void VersionCheck()
     {
         FamsData dl = ((FamsData)GetInstance.GetClass("Version"));
-        int xt = C.Int(C.Str(dl.SelectObject("")).Replace(".", ""));
-        if (xt < AppManager.VersionNo)
+        int dbVersion = C.Int(C.Str(dl.SelectObject("")).Replace(".", ""));
+        if (dbVersion < AppManager.VersionNo)
         {
             hdnVersion.Value = "1";
         }
