@@ -983,7 +983,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                         double periodDays = (double)(this.DtTo - this.DtFrom).Days + 1;
                         double dailyDepr = periodDepr / periodDays;
                         double usedDays2 = (DtEnd - DtStart).Days + 1;
-                        plainDepr = System.Math.Round((double)(dailyDepr * usedDays2), 2);
+                        plainDepr = System.Math.Round(dailyDepr * usedDays2, 2);
                     } else {
                         workingDays = ((estimatedlifeexpirydate - (Conversion.C.Date(dr["usedate"]) > this.DtFrom ? Conversion.C.Date(dr["usedate"]) : this.DtFrom)).Days + 1);
                         double restDays = ((double)workingDays / 365);
@@ -998,9 +998,9 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                             double periodDays2 = (double)(this.DtTo - this.DtFrom).Days + 1;
                             double dailyDepr1 = periodDepr2 / periodDays2;
                             double usedDays1 = (DtEnd - DtStart).Days + 1;
-                            plainDepr = System.Math.Round((double)(dailyDepr1 * usedDays1), 2);
+                            plainDepr = System.Math.Round(dailyDepr1 * usedDays1, 2);
                             if (Users.DevideBydaysIfAssetExpire) {
-                                dailyDepr2 = (double)(totPeriodFullDepr - residualvalue) / workingDays;
+                                dailyDepr2 = (totPeriodFullDepr - residualvalue) / workingDays;
                                 DateTime useEndDate = this.SubDtTo;
                                 if (useEndDate > estimatedlifeexpirydate && estimatedlifeexpirydate != DateTime.MinValue) {
                                     useEndDate = estimatedlifeexpirydate;
@@ -1012,7 +1012,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                                     useEndDate = dtAssetDiscard;
                                 }
                                 usedDays = (useEndDate - this.SubDtFrom).Days + 1;
-                                plainDepr = (double)dailyDepr2 * usedDays;
+                                plainDepr = dailyDepr2 * usedDays;
                             }
                         } else {
                             if (totPeriodDepr > 0) {
@@ -1022,7 +1022,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                             double periodDays3 = (double)(this.DtTo - this.DtFrom).Days + 1;
                             double dailyDepr3 = periodDepr3 / periodDays3;
                             double usedDays3 = (DtEnd - DtStart).Days + 1;
-                            plainDepr = System.Math.Round((double)(dailyDepr3 * usedDays3), 2);
+                            plainDepr = System.Math.Round(dailyDepr3 * usedDays3, 2);
                         }
                     }
                     halfrate = rate * 0.5;
@@ -1032,17 +1032,17 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                     closingPeriodday = actDaysCalcBasedOnExpiry.Days + 1;
                     shiftUsedSingle = shiftUsedSingle > closingPeriodday ? closingPeriodday : shiftUsedSingle;
                     shiftUsedDouble = shiftUsedDouble > closingPeriodday ? closingPeriodday : shiftUsedDouble;
-                    dblDepr = (double)(totPeriodDepr * halfrate * shiftUsedSingle / closingPeriodday);
-                    trpDepr = (double)(totPeriodDepr * halfrate2 * shiftUsedDouble / closingPeriodday);
+                    dblDepr = totPeriodDepr * halfrate * shiftUsedSingle / closingPeriodday;
+                    trpDepr = totPeriodDepr * halfrate2 * shiftUsedDouble / closingPeriodday;
                 } else if (Conversion.C.Str(dr["depmethod_fid"]) == "DDBM") {
                     TimeSpan actDays = DtEnd - DtStart;
                     int usedDays = actDays.Days + 1;
                     TimeSpan totDays = estimatedlifeexpirydate - Conversion.C.Date(dr["usedate"]);
                     workingDays = totDays.Days + 1;
-                    double dDepRate = ((double)AssetOriginalCost / workingDays);
-                    halfrate = (double)dDepRate / AssetOriginalCost * 2;
-                    plainDepr = System.Math.Round((double)(totPeriodDepr * halfrate * usedDays), 2);
-                    halfrate2 = System.Math.Round((double)(halfrate * 100 * usedDays), 2);
+                    double dDepRate = (AssetOriginalCost / workingDays);
+                    halfrate = dDepRate / AssetOriginalCost * 2;
+                    plainDepr = System.Math.Round(totPeriodDepr * halfrate * usedDays, 2);
+                    halfrate2 = System.Math.Round(halfrate * 100 * usedDays, 2);
                 } else {
                     DateTime tmpUseDate = new DateTime();
                     if (DtStart_CompanyPeriod > Conversion.C.Date(dr["usedate"])) {
@@ -1053,16 +1053,16 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                     double tmpAmount = totPeriodDepr;
                     TimeSpan tsWrkDay = estimatedlifeexpirydate - tmpUseDate;
                     workingDays = tsWrkDay.Days + 1;
-                    double dailyDepr = (double)(tmpAmount / workingDays);
+                    double dailyDepr = tmpAmount / workingDays;
                     if (Users.SlmExpiryRateConstant) {
-                        dailyDepr = (double)(totPeriodDepr / ((estimatedlifeexpirydate - DtStart_Period).Days + 1));
+                        dailyDepr = totPeriodDepr / ((estimatedlifeexpirydate - DtStart_Period).Days + 1);
                     }
-                    plainDepr = System.Math.Round((double)(dailyDepr * ((DtEnd - DtStart).Days + 1)), 2);
+                    plainDepr = System.Math.Round(dailyDepr * ((DtEnd - DtStart).Days + 1), 2);
                     if (shiftUsedSingle > 0) {
-                        dblDepr = System.Math.Round((double)(dailyDepr * shiftUsedSingle * 0.5), 2);
+                        dblDepr = System.Math.Round(dailyDepr * shiftUsedSingle * 0.5, 2);
                     }
                     if (shiftUsedDouble > 0) {
-                        trpDepr = System.Math.Round((double)(dailyDepr * shiftUsedDouble), 2);
+                        trpDepr = System.Math.Round(dailyDepr * shiftUsedDouble, 2);
                     }
                 }
             }
@@ -1078,42 +1078,42 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                         if (totPeriodDepr > 0) {
                             rate = (1 - System.Math.Pow(residualvalue / totPeriodDepr, 1 / ((double)workingDays / 12)));
                         }
-                        plainDepr = System.Math.Round((double)(totPeriodDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
+                        plainDepr = System.Math.Round(totPeriodDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd), 2);
                     } else {
                         workingDays = GetMonthDiff(Conversion.C.Date(dr["usedate"]) > this.DtFrom ? Conversion.C.Date(dr["usedate"]) : this.DtFrom, estimatedlifeexpirydate);
                         if (workingDays < 12 && estimatedlifeexpirydate <= this.DtTo) {
                             if (totPeriodDepr > 0) {
                                 rate = (1 - System.Math.Pow(residualvalue / totPeriodFullDepr, 1 / 1));
                             }
-                            plainDepr = System.Math.Round((double)(totPeriodFullDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
+                            plainDepr = System.Math.Round(totPeriodFullDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd), 2);
                         } else {
                             if (totPeriodDepr > 0) {
                                 rate = (1 - System.Math.Pow(residualvalue / totPeriodFullDepr, 1 / ((double)workingDays / 12)));
                             }
-                            plainDepr = System.Math.Round((double)(totPeriodFullDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd)), 2);
+                            plainDepr = System.Math.Round(totPeriodFullDepr * rate / 12 * GetMonthDiff(DtStart, DtEnd), 2);
                         }
                     }
                     halfrate = rate * 0.5;
                     halfrate2 = rate;
-                    dblDepr = System.Math.Round((double)(totPeriodDepr * halfrate * shiftUsedSingle / TotalDays), 2);
-                    trpDepr = System.Math.Round((double)(totPeriodDepr * halfrate2 * shiftUsedDouble / TotalDays), 2);
+                    dblDepr = System.Math.Round(totPeriodDepr * halfrate * shiftUsedSingle / TotalDays, 2);
+                    trpDepr = System.Math.Round(totPeriodDepr * halfrate2 * shiftUsedDouble / TotalDays, 2);
                 } else if (Conversion.C.Str(dr["depmethod_fid"]) == "DDBM") {
                     workingDays = GetMonthDiff(Conversion.C.Date(dr["usedate"]), estimatedlifeexpirydate);
-                    double dDepRate = ((double)AssetOriginalCost / (workingDays));
-                    halfrate = (double)dDepRate / AssetOriginalCost * 2;
-                    plainDepr = System.Math.Round((double)(totPeriodDepr * halfrate * GetMonthDiff(DtStart, DtEnd)), 2);
-                    halfrate2 = System.Math.Round((double)(halfrate * 100 * GetMonthDiff(DtStart, DtEnd)), 2);
+                    double dDepRate = (AssetOriginalCost / (workingDays));
+                    halfrate = dDepRate / AssetOriginalCost * 2;
+                    plainDepr = System.Math.Round(totPeriodDepr * halfrate * GetMonthDiff(DtStart, DtEnd), 2);
+                    halfrate2 = System.Math.Round(halfrate * 100 * GetMonthDiff(DtStart, DtEnd), 2);
                 } else {
-                    double dailyDepr = (double)(totPeriodDepr / (GetMonthDiff(DtStart_CompanyPeriod, estimatedlifeexpirydate)));
+                    double dailyDepr = totPeriodDepr / (GetMonthDiff(DtStart_CompanyPeriod, estimatedlifeexpirydate));
                     if (Users.SlmExpiryRateConstant) {
-                        dailyDepr = (double)(totPeriodDepr / (GetMonthDiff(DtStart_Period, estimatedlifeexpirydate)));
+                        dailyDepr = totPeriodDepr / (GetMonthDiff(DtStart_Period, estimatedlifeexpirydate));
                     }
-                    plainDepr = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd)), 2);
+                    plainDepr = System.Math.Round(dailyDepr * GetMonthDiff(DtStart, DtEnd), 2);
                     if (shiftUsedSingle > 0) {
-                        dblDepr = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd) * 0.5), 2);
+                        dblDepr = System.Math.Round(dailyDepr * GetMonthDiff(DtStart, DtEnd) * 0.5, 2);
                     }
                     if (shiftUsedDouble > 0) {
-                        trpDepr = System.Math.Round((double)(dailyDepr * GetMonthDiff(DtStart, DtEnd)), 2);
+                        trpDepr = System.Math.Round(dailyDepr * GetMonthDiff(DtStart, DtEnd), 2);
                     }
                 }
             }
@@ -1125,10 +1125,10 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
             netDep = netDep <= 0 ? 0 : netDep;
             double diff = netDep - (plainDepr + dblDepr + trpDepr);
             if (diff != 0 && (plainDepr + dblDepr + trpDepr) > 0) {
-                plainDepr = plainDepr + (((double)plainDepr / (plainDepr + dblDepr + trpDepr)) * diff);
+                plainDepr = plainDepr + ((plainDepr / (plainDepr + dblDepr + trpDepr)) * diff);
                 if ((plainDepr + dblDepr + trpDepr) > 0) {
-                    dblDepr = dblDepr + (((double)dblDepr / (plainDepr + dblDepr + trpDepr)) * diff);
-                    trpDepr = trpDepr + (((double)trpDepr / (plainDepr + dblDepr + trpDepr)) * diff);
+                    dblDepr = dblDepr + ((dblDepr / (plainDepr + dblDepr + trpDepr)) * diff);
+                    trpDepr = trpDepr + ((trpDepr / (plainDepr + dblDepr + trpDepr)) * diff);
                 }
             }
             dr["reasonforzero"] = "Asset-Expiry";
@@ -1139,7 +1139,7 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
         dr["deptriple"] = trpDepr;
         dr["depaddl"] = 0;
         if (totPeriodDepr > 0) {
-            dr["depRate"] = Conversion.C.Str(dr["depmethod_fid"]) == "WDV" ? (double)(rate * 100) : (Conversion.C.Str(dr["depmethod_fid"]) == "DDBM" ? halfrate2 : (System.Math.Round((double)(plainDepr * 100) / totPeriodDepr, 2)));
+            dr["depRate"] = Conversion.C.Str(dr["depmethod_fid"]) == "WDV" ? (rate * 100) : (Conversion.C.Str(dr["depmethod_fid"]) == "DDBM" ? halfrate2 : (System.Math.Round((plainDepr * 100) / totPeriodDepr, 2)));
         }
     }
     private double GetResidualValue(DataRow dr) {
@@ -1161,9 +1161,9 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                 } else if (strResidualType == "%") {
                     dblResidualValue = (dblResidualValue > 100) ? 100 : dblResidualValue;
                     if (Users.ResidualValueRoundOff) {
-                        residualvalue = System.Math.Round((double)(Conversion.C.Dbl(dr["cost"]) * dblResidualValue / 100));
+                        residualvalue = System.Math.Round(Conversion.C.Dbl(dr["cost"]) * dblResidualValue / 100);
                     } else {
-                        residualvalue = (double)(Conversion.C.Dbl(dr["cost"]) * dblResidualValue / 100);
+                        residualvalue = Conversion.C.Dbl(dr["cost"]) * dblResidualValue / 100;
                     }
                 }
             }
@@ -1177,9 +1177,9 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
             } else if (strResidualType == "%") {
                 dblResidualValue = (dblResidualValue > 100) ? 100 : dblResidualValue;
                 if (Users.ResidualValueRoundOff) {
-                    residualvalue = System.Math.Round((double)(Conversion.C.Dbl(dr["cost"]) * dblResidualValue / 100));
+                    residualvalue = System.Math.Round(Conversion.C.Dbl(dr["cost"]) * dblResidualValue / 100);
                 } else {
-                    residualvalue = (double)(Conversion.C.Dbl(dr["cost"]) * dblResidualValue / 100);
+                    residualvalue = Conversion.C.Dbl(dr["cost"]) * dblResidualValue / 100;
                 }
             }
         }
@@ -1376,12 +1376,12 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                 TimeSpan tsWDays = (leasedate - dStart);
                 int workingDays = tsWDays.Days + 1;
                 if (workingDays > 0) {
-                    total = System.Math.Round((double)(periodDepr / workingDays * ((DtEnd - DtStart).Days + 1)), 2);
+                    total = System.Math.Round(periodDepr / workingDays * ((DtEnd - DtStart).Days + 1), 2);
                 }
             } else if (calcType == "M") {
                 int workingDays = GetMonthDiff(dStart, leasedate);
                 if (workingDays > 0) {
-                    total = System.Math.Round((double)(periodDepr / workingDays * GetMonthDiff(DtStart, DtEnd)), 2);
+                    total = System.Math.Round(periodDepr / workingDays * GetMonthDiff(DtStart, DtEnd), 2);
                 }
             }
             dr["depreciation"] = total;
@@ -1421,22 +1421,22 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
         }
         DblShift = (DblShift > workingDays) ? workingDays : DblShift;
         TplShift = (TplShift > workingDays) ? workingDays : TplShift;
-        dr["depdouble"] = System.Math.Round((double)(total * doublerate / 100 * DblShift / workingDays), 2);
-        dr["deptriple"] = System.Math.Round((double)(total * triplerate / 100 * TplShift / workingDays), 2);
+        dr["depdouble"] = System.Math.Round(total * doublerate / 100 * DblShift / workingDays, 2);
+        dr["deptriple"] = System.Math.Round(total * triplerate / 100 * TplShift / workingDays, 2);
         if (calcType == "D") {
             if (Conversion.C.Bool(dr["days180dep"])) {
-                dr["depreciation"] = System.Math.Round((double)(total * rate / 100), 2);
+                dr["depreciation"] = System.Math.Round(total * rate / 100, 2);
             } else {
-                dr["depreciation"] = System.Math.Round((double)(total * rate / 100 * (ActualDays - NotUsed) / TotalDays), 2);
+                dr["depreciation"] = System.Math.Round(total * rate / 100 * (ActualDays - NotUsed) / TotalDays, 2);
             }
-            dr["depaddl"] = System.Math.Round((double)(total * addlrate / 100 * (ActualDays - NotUsed) / TotalDays), 2);
+            dr["depaddl"] = System.Math.Round(total * addlrate / 100 * (ActualDays - NotUsed) / TotalDays, 2);
         } else {
             if (Conversion.C.Bool(dr["days180dep"])) {
-                dr["depreciation"] = System.Math.Round((double)(total * rate / 100), 2);
+                dr["depreciation"] = System.Math.Round(total * rate / 100, 2);
             } else {
-                dr["depreciation"] = System.Math.Round((double)(total * rate / 100) * GetMonthDiff(DtStart, DtEnd) / 12 - (total * rate / 100) * NotUsed / TotalDays, 2);
+                dr["depreciation"] = System.Math.Round((total * rate / 100) * GetMonthDiff(DtStart, DtEnd) / 12 - (total * rate / 100) * NotUsed / TotalDays, 2);
             }
-            dr["depaddl"] = System.Math.Round((double)(total * addlrate / 100) * GetMonthDiff(DtStart, DtEnd) / 12 - (total * addlrate / 100) * NotUsed / TotalDays, 2);
+            dr["depaddl"] = System.Math.Round((total * addlrate / 100) * GetMonthDiff(DtStart, DtEnd) / 12 - (total * addlrate / 100) * NotUsed / TotalDays, 2);
         }
     }
     public void WDVDepMethod(DataRow dr, string calcType) {
@@ -1536,17 +1536,17 @@ public class Depreciation : ViewStateToFS.BasePageViewState, System.Web.SessionS
                 "count(assetdetail_fid)", "assetdetail_fid=" + Conversion.C.Str(dr["assetdetail_pid"]) + " and shiftdate >='" + strStart + "' and shiftdate <='" + strEnd + "' and shiftused=1"));
                 intUsedShift = Conversion.C.Int(tblShifts.Compute(
                 "count(assetdetail_fid)", "assetdetail_fid=" + Conversion.C.Str(dr["assetdetail_pid"]) + " and shiftdate >='" + strStart + "' and shiftdate <='" + strEnd + "' and shiftused=2"));
-                dblFullDepr += System.Math.Round((double)(dblFullAmount * dblDoubleRate / 100 * intUsedShiftsSingle / TotalDays), 2);
-                dblTripleDepr += System.Math.Round((double)(dblFullAmount * dblTripleRate / 100 * intUsedShift / TotalDays), 2);
-                dblSingleDepr += System.Math.Round((double)(dblFullAmount * dblRate / 100 * 1 / 12 - (dblFullAmount * dblRate / 100) * intUsedNotUsed / TotalDays), 2);
-                dblHalfDepr += System.Math.Round((double)(dblFullAmount * dblAddlRate / 100 * 1 / 12 - (dblFullAmount * dblAddlRate / 100) * intUsedNotUsed / TotalDays), 2);
+                dblFullDepr += System.Math.Round(dblFullAmount * dblDoubleRate / 100 * intUsedShiftsSingle / TotalDays, 2);
+                dblTripleDepr += System.Math.Round(dblFullAmount * dblTripleRate / 100 * intUsedShift / TotalDays, 2);
+                dblSingleDepr += System.Math.Round(dblFullAmount * dblRate / 100 * 1 / 12 - (dblFullAmount * dblRate / 100) * intUsedNotUsed / TotalDays, 2);
+                dblHalfDepr += System.Math.Round(dblFullAmount * dblAddlRate / 100 * 1 / 12 - (dblFullAmount * dblAddlRate / 100) * intUsedNotUsed / TotalDays, 2);
                 dblFullAmount = dblFullAmount + dblAdjAmt + (-1) * dblValAdj;
             }
         }
         dr["depdouble"] = System.Math.Round(dblFullDepr, 2);
         dr["deptriple"] = System.Math.Round(dblTripleDepr, 2);
         if (Conversion.C.Bool(dr["days180dep"])) {
-            dr["depreciation"] = System.Math.Round((double)(dblFullAmount * dblRate / 100), 2);
+            dr["depreciation"] = System.Math.Round(dblFullAmount * dblRate / 100, 2);
         } else {
             dr["depreciation"] = System.Math.Round(dblSingleDepr, 2);
         }
