@@ -74,7 +74,7 @@ public partial class DepreciationValidator : ViewStateToFS.BasePageViewState
     }
     protected void ddlbook_SelectedIndexChanged(object sender, EventArgs e)
     {
-        FamsData fObj = (FamsData)GetInstance.GetClass("LoadDdl") as FamsData;
+        FamsData fObj = (FamsData)GetInstance.GetClass("LoadDdl");
         // The request key is the word "Period" and the book id joined by "|", for example
         // "Period|5".
         DataTable dt = fObj.SelectData("Period" + "|" + ddlbook.SelectedValue);
@@ -88,7 +88,7 @@ public partial class DepreciationValidator : ViewStateToFS.BasePageViewState
     }
     private void loadbook()
     {
-        FamsData fObj = (FamsData)GetInstance.GetClass("LoadDdl") as FamsData;
+        FamsData fObj = (FamsData)GetInstance.GetClass("LoadDdl");
         DataTable dt = fObj.SelectData("Book");
         ddlbook.DataSource = dt;
         ddlbook.DataTextField = "book_name";
@@ -114,7 +114,7 @@ public partial class DepreciationValidator : ViewStateToFS.BasePageViewState
     DataTable dtValidator = new DataTable();
     private void Loadvalidation()
     {
-        FamsData fObj = (FamsData)GetInstance.GetClass("Depreciation") as FamsData;
+        FamsData fObj = (FamsData)GetInstance.GetClass("Depreciation");
         Hashtable htTabType = new Hashtable();
         htTabType.Add("Type", "GetValidation");
         if (Request.QueryString["PageCall"] == "process")

@@ -427,7 +427,7 @@ public partial class ExportData : ViewStateToFS.BasePageViewState
                     string s = "window.open('" + HttpUtility.JavaScriptStringEncode(fileUrl) + "', " + "'', " + "'height=1,width=1,resizable=no,status=no,toolbar=no,menubar=no,location=no,scroll=no');";
                     // A unique key from AppManager keeps this block from being skipped as a
                     // duplicate registration on a later export.
-                    System.Web.UI.ScriptManager.RegisterClientScriptBlock((Page)this, GetType(), AppManager.UniqueString, "function _download(){" + s + ";}  _download();", true);
+                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, GetType(), AppManager.UniqueString, "function _download(){" + s + ";}  _download();", true);
             }
             catch (OutOfMemoryException ex)
             {

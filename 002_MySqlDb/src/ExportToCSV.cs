@@ -40,7 +40,7 @@ public class ExportToCSV
                     {
                         if (dgData.Columns[i].HeaderText != "" && dgData.Columns[i].UniqueName != "")
                         {
-                            Telerik.Web.UI.GridColumn dgBColumn = (Telerik.Web.UI.GridColumn)dgData.Columns[i];
+                            Telerik.Web.UI.GridColumn dgBColumn = dgData.Columns[i];
                             writer.Write(dr[dgBColumn.UniqueName].ToString().Replace(",", ";").Replace("\r\n", "").Replace("\r", "\\r").Replace("\n", "\\n"));                            
                             if (i != dgData.Columns.Count)
                             {

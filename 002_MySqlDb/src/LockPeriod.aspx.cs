@@ -51,7 +51,7 @@ public partial class LockPeriod : ViewStateToFS.BasePageViewState
         Hashtable hstVal = new Hashtable();
         hstVal["type"]="ShowSubPeriods";
         hstVal["Book"] = ddlBook.SelectedValue.ToString();
-        DataTable dt = (DataTable)obj.SelectData(hstVal);
+        DataTable dt = obj.SelectData(hstVal);
         dgData.DataSource = dt;
     }
 
@@ -72,7 +72,7 @@ public partial class LockPeriod : ViewStateToFS.BasePageViewState
             GridItem gi = dgData.SelectedItems[0];
             // The action is the inverse of the row's current checkbox: a locked row sends 0
             // (unlock), an unlocked row sends 1 (lock).
-            if (((CheckBox)((TableRow)gi).Cells[5].FindControl("chkLocked")).Checked == true)
+            if (((CheckBox)gi.Cells[5].FindControl("chkLocked")).Checked == true)
             {
                 i = 0;
             }
