@@ -293,10 +293,7 @@ public class DispatchEmail
                 }
                 catch (Exception exCatch)
                 {
-                    String p1 = exCatch.Message;
-                    String p2 = "\r\n";
-                    String p3 = (exCatch.InnerException != null) ? exCatch.InnerException.Message : "";
-                    responseMsg = p1 + p2 + p3;
+                    responseMsg = exCatch.Message + "\r\n" + ((exCatch.InnerException != null) ? exCatch.InnerException.Message : "");
                     return false;
                 }           
             }

@@ -21,8 +21,7 @@ public class DisplayMessage
     public static void ShowMessage(int success, string msg, string error = "")
     {
         System.Web.UI.Page objPage = PageInstance.GetPage();
-        global::msg.ActionMessage objMessage = new global::msg.ActionMessage();
-        objMessage = (global::msg.ActionMessage)FindControlRecursive(objPage, "ActionMessage1");
+        global::msg.ActionMessage objMessage = (global::msg.ActionMessage)FindControlRecursive(objPage, "ActionMessage1");
         objMessage.OffsetTop = 24;
         objMessage.FadeOut = 15000;
         string strError = error.Replace("\"", "").Replace("'", "").Replace("\r\n", "<br>");

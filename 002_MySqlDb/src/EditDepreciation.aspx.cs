@@ -19,16 +19,14 @@ public partial class EditDepreciation : ViewStateToFS.BasePageViewState
                     break;
 
                 case "E":
-                    String strAssetId = Request.QueryString["pid"];
-                    ViewState["id"] = strAssetId;
+                    ViewState["id"] = Request.QueryString["pid"];
                     btnSubmit.Text = "Update";
                     btnCancel.Text = "Close";
                     LoadDdl();
                     break;
 
                 case "V":
-                    String strAssetId1 = Request.QueryString["pid"];
-                    ViewState["id"] = strAssetId1;
+                    ViewState["id"] = Request.QueryString["pid"];
                     LoadDdl();
                     btnSubmit.Enabled = false;
                     btnCancel.Text = "Close";

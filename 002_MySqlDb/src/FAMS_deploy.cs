@@ -202,8 +202,7 @@ public class AssetCommon : ViewStateToFS.BasePageViewState
                 hsh["typename"] = "MarketValuationDesc";
                 fdata = (FamsData)GetInstance.GetClass("AssetMarketValuationDetails");
             }
-            object values = strIds;
-            int rows = fdata.InsertData(values);
+            int rows = fdata.InsertData(strIds);
             if (rows > 0)
             {
                 Session["DtAssetCommon"] = null;

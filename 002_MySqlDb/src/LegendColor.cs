@@ -59,8 +59,7 @@ public class MyTemplate : System.Web.UI.ITemplate
         DataRow dr = datas.Tables[Conversion.C.Str(colname)].NewRow();
         dr[0] = 0; dr[1] = "Please Select";
 
-        DataTable dataTable = new DataTable();
-        dataTable = datas.Tables[Conversion.C.Str(colname)];
+        DataTable dataTable = datas.Tables[Conversion.C.Str(colname)];
 
         if (dataTable.Rows.Count > 0)
         {

@@ -128,8 +128,7 @@ public class LetterConstants
             for (int i = 0; i < mc.Count; i++)
             {
                 string s = Conversion.C.Str(mc[i].Value);
-                string t_value = s;
-                s = t_value.TrimStart(new char[] { '<' }).TrimEnd(new char[] { '>' }).TrimStart(new char[] { ' ' }).TrimEnd(new char[] { ' ' });
+                s = s.TrimStart(new char[] { '<' }).TrimEnd(new char[] { '>' }).TrimStart(new char[] { ' ' }).TrimEnd(new char[] { ' ' });
                 if (!Conversion.C.IsEmpty(AssetDetails[s]))
                 {
 
