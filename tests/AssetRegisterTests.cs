@@ -257,7 +257,7 @@ namespace AssetExpert.Tests
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\"[^>]*disabled", b.Html);
         }
 
-        /// <summary>Issue 40: the shift, WDV-for-SLM-only and 180-days boxes ticked on the Rates tab (where the add leads) are saved as 1.</summary>
+        /// <summary>The shift, WDV-for-SLM-only and 180-days boxes ticked on the Rates tab (where the add leads) are saved as 1.</summary>
         [Fact]
         public void BoxesTickedOnTheRatesTabAreSaved()
         {
@@ -271,7 +271,7 @@ namespace AssetExpert.Tests
             Assert.Equal("1,1,1", Sql("select group_concat(concat(shiftapplicable,',',writeoffwdvpercentForSLMOnly,',',days180)) from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2'", id));
         }
 
-        /// <summary>Issue 37: Update pressed in the page the asset was just added in (its form posted back, the panel's partial
+        /// <summary>Update pressed in the page the asset was just added in (its form posted back, the panel's partial
         /// postback) moves the asset to the location chosen; in company H37ACO of its own.</summary>
         [Fact]
         public void UpdateRightAfterAddSavesTheNewLocation()
@@ -344,7 +344,7 @@ namespace AssetExpert.Tests
             Assert.NotNull(b.Row("VN" + Run));
         }
 
-        /// <summary>Issue 42: voucher particulars with an apostrophe that end in a backslash are saved as typed.</summary>
+        /// <summary>Voucher particulars with an apostrophe that end in a backslash are saved as typed.</summary>
         [Fact]
         public void VoucherParticularsEndingInABackslashAreSavedAsTyped()
         {
@@ -372,7 +372,7 @@ namespace AssetExpert.Tests
             Assert.Equal(1L, Count("select count(*) from tbl_assetcostbreakup where costbreakup_pid=@p0 and details=@p1 and amount=450", pid, "Pump" + Run));
         }
 
-        /// <summary>Issue 40: the cost breakup's footer adds lines with their decimal part.</summary>
+        /// <summary>The cost breakup's footer adds lines with their decimal part.</summary>
         [Fact]
         public void CostBreakupTotalKeepsTheDecimals()
         {

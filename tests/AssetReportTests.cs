@@ -6,7 +6,7 @@ using AssetExpert.Tests;
 using Xunit;
 using static AssetExpert.Tests.WebSession;
 
-// The asset reports (issue 22) through the running site, in a company of the tests' own: each is opened from its
+// The asset reports through the running site, in a company of the tests' own: each is opened from its
 // Reports.aspx row, keeps its choice in Session["Reports"], and Print.aspx prints the rows MySqlDb.Reports.ReturnDsReports
 // gives for it through the Crystal stand-in. The assets, periods and figures are put in MariaDB first.
 [Collection("web")]

@@ -253,7 +253,7 @@ namespace AssetExpert.Tests
             Assert.Single(Regex.Matches(b.Html, ">" + name + "<"));
         }
 
-        /// <summary>Issue 42: a name with a backslash is listed, and logged where the page logs it, as typed.</summary>
+        /// <summary>A name with a backslash is listed, and logged where the page logs it, as typed.</summary>
         [Theory]
         [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx?type=A", "txtHeadBlock", null)]
         [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx?type=A", "txtHeadBlock", null)]
@@ -392,7 +392,7 @@ namespace AssetExpert.Tests
 
         // ---- user-defined fields
 
-        /// <summary>Issue 42: a field name with a backslash is saved as typed.</summary>
+        /// <summary>A field name with a backslash is saved as typed.</summary>
         [Fact]
         public void UserDefinedFieldNameWithABackslashIsSavedAsTyped()
         {

@@ -198,7 +198,7 @@ namespace AssetExpert.Tests
             Assert.True(Tracked(typem, name + " E", "deleted"));
         }
 
-        /// <summary>Issue 40: a name with an apostrophe is saved and logged in the change log under that name.</summary>
+        /// <summary>A name with an apostrophe is saved and logged in the change log under that name.</summary>
         [Theory]
         [InlineData("MasterCostCenter.aspx", "AddCostCenter.aspx", "Cost Center")]
         [InlineData("MasterDepartment.aspx", "AddDepartment.aspx", "Department")]
@@ -212,7 +212,7 @@ namespace AssetExpert.Tests
             Assert.True(Tracked(typem, name, "created"));
         }
 
-        /// <summary>Issue 42: a name with a backslash is listed as typed.</summary>
+        /// <summary>A name with a backslash is listed as typed.</summary>
         [Theory]
         [InlineData("MasterLocation.aspx", "FAMS/AddLocation.aspx", "Location")]
         [InlineData("MasterDepartment.aspx", "AddDepartment.aspx", "Department")]

@@ -206,7 +206,7 @@ public class MastersBTests
             Message(site.Submit("AddCurrency.aspx?pgID=35&lvl=1", new Dictionary<string, string> { { "txtName", "B other " + code }, { "txtCode", code } })));
     }
 
-    /// <summary>Issue 42: a vendor or currency name with an apostrophe that ends in a backslash is saved as typed.</summary>
+    /// <summary>A vendor or currency name with an apostrophe that ends in a backslash is saved as typed.</summary>
     [Theory]
     [InlineData("AddVoucherVendor.aspx?type=A&pid=&pgID=27", "txtVoucherVendorName", "Vendor", "select count(*) from tbl_assetvouchervendor where assetvouchervendorname = @p0")]
     [InlineData("AddCurrency.aspx?pgID=35&lvl=1", "txtName", "Currency", "select count(*) from tbl_currency where currencyname = @p0")]

@@ -7,7 +7,7 @@ using AssetExpert.Tests;
 using Xunit;
 using static AssetExpert.Tests.WebSession;
 
-// Reports (issue 13) through the running site: a report page keeps its choice in Session["Reports"],
+// Reports through the running site: a report page keeps its choice in Session["Reports"],
 // Print.aspx fills the report from it (Reports.ReturnDsReports) and exports it through the Crystal
 // stand-in to temp/; Download.aspx and tmp.aspx stream files. Logged in as the first company's admin.
 [Collection("web")]

@@ -7,7 +7,7 @@ using AssetExpert.Tests;
 using Xunit;
 using static AssetExpert.Tests.WebSession;
 
-// Schedules and registers (issue 22) in a company of their own: two Book2 periods (the first in two half-year
+// Schedules and registers in a company of their own: two Book2 periods (the first in two half-year
 // sub-periods), two assets at two locations with their depreciation, one asset of another company beside them. Each report
 // is opened from its menu row, kept in the session by its page and printed by Print.aspx or shown by ExportData.
 [Collection("web")]

@@ -8,7 +8,7 @@ using static AssetExpert.Tests.WebSession;
 namespace AssetExpert.Tests
 {
     /// <summary>
-    /// Reports, part 2 (issue 23): profit/loss, relocation, split, impairment, access control, assets not verified and the
+    /// Reports, part 2: profit/loss, relocation, split, impairment, access control, assets not verified and the
     /// common filter's asset reports, printed through the page that keeps each in Session["Reports"] and Print.aspx, in a
     /// company of this file's own (made by sp_company, admin H23Admin). Its year 2030-31 of Book2 has a category at SLM 10%;
     /// the assets and transactions are written as the Add pages and the asset picker write them.
@@ -344,7 +344,7 @@ namespace AssetExpert.Tests
         }
 
         /// <summary>
-        /// Each P/L print takes what its own page set (issue 29), in a company of its own (H29PCO, admin h29pAdmin). After a PLReport
+        /// Each P/L print takes what its own page set, in a company of its own (H29PCO, admin h29pAdmin). After a PLReport
         /// print over the year narrowed through the common filter to another asset, the Sale page's P/L prints its sale for its day:
         /// 36500 at SLM 10% sold on 9 July 2030 for 36000 against a written-down value of 35500, 500. After the Discard page's P/L
         /// of one discard, PLReport's print of the year lists the other discard too.
@@ -406,7 +406,7 @@ namespace AssetExpert.Tests
             }
         }
 
-        /// <summary>Issue 33, in a company of its own (H33PCO, admin h33pAdmin) with a year of Book2.</summary>
+        /// <summary>In a company of its own (H33PCO, admin h33pAdmin) with a year of Book2.</summary>
         [Collection("web")]
         public class OwnPrintAndFormCheck
         {

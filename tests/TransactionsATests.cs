@@ -483,7 +483,7 @@ public class TransactionsATests : IDisposable
         Assert.DoesNotContain(">" + code + "<", page);
     }
 
-    /// <summary>Issue 40: a write-off to reserve opens with its Update button disabled (its date in no locked period).</summary>
+    /// <summary>A write-off to reserve opens with its Update button disabled (its date in no locked period).</summary>
     [Fact]
     public void ReservedWriteOffOpensWithUpdateDisabled()
     {
@@ -646,7 +646,7 @@ public class TransactionsATests : IDisposable
         Assert.Contains(">" + name + "<", site.Get("AttachmentsComman_View.aspx?PageCall=AMC&Assetcompid=" + amc + "&pgID=48&lvl=1"));
     }
 
-    // ---------------------------------------------------------------- company H30TA of its own (issue 30)
+    // ---------------------------------------------------------------- company H30TA of its own
 
     const string H30User = "h30ta", H30Pwd = "h30ta-pw";
 
@@ -714,7 +714,7 @@ public class TransactionsATests : IDisposable
         Assert.Equal(1L, Id("select count(*) from tbl_assetrelocationdetails r join tbl_assets a on a.asset_pid=r.newasset_fid where r.assetdetail_fid=@p0 and a.assetdescription=@p1", detail, described));
     }
 
-    // ---------------------------------------------------------------- company H34R of its own (issue 34)
+    // ---------------------------------------------------------------- company H34R of its own
 
     const string H34User = "h34r", H34Pwd = "h34r-pw";
 

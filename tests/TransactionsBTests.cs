@@ -625,7 +625,7 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("1|0", Scalar("select concat(sum(assetcode=@p0), '|', sum(assetcode like concat(@p0, '-%'))) from tbl_assetdetails", code));
     }
 
-    /// <summary>Issue 40: a child asset ticked "Split" is split with its parent, and each piece's balance rows carry its share of the child's accumulated depreciation.</summary>
+    /// <summary>A child asset ticked "Split" is split with its parent, and each piece's balance rows carry its share of the child's accumulated depreciation.</summary>
     [Fact]
     public void Split_ChildPiecesKeepTheirShareOfDepreciation()
     {
