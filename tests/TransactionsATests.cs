@@ -648,7 +648,7 @@ public class TransactionsATests : IDisposable
 
     // ---------------------------------------------------------------- company H30TA of its own
 
-    const string H30User = "h30ta", H30Pwd = "h30ta-pw";
+    const string ListUser = "h30ta", ListPwd = "h30ta-pw";
 
     /// <summary>
     /// Add on the transaction lists opens its page with no pid, as a new record: the pages read any pid, even an empty
@@ -657,7 +657,7 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void ListAdd_OpensTheAddPageWithoutARecord()
     {
-        Site site = new Site(Own("H30 location", "H30TA", H30User, H30Pwd)[0], H30User, H30Pwd);
+        Site site = new Site(Own("H30 location", "H30TA", ListUser, ListPwd)[0], ListUser, ListPwd);
         foreach (string[] l in new[] { new[] { "AssetSale", "AddAssetSale", "53" }, new[] { "AssetDiscard", "AddAssetDiscard", "54" }, new[] { "AssetWriteOff", "AddAssetwriteOff", "55" },
             new[] { "AssetInsurance", "AddInsurance", "51" }, new[] { "AssetMarketValuation", "AddAssetMarketValuation", "59" }, new[] { "RetrospectiveEffect_View", "RetroAsset_Add", "61" } })
         {
@@ -672,8 +672,8 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void RelocationGrid_OneCheckboxARow()
     {
-        long[] own = Own("H30 location", "H30TA", H30User, H30Pwd);
-        Site site = new Site(own[0], H30User, H30Pwd);
+        long[] own = Own("H30 location", "H30TA", ListUser, ListPwd);
+        Site site = new Site(own[0], ListUser, ListPwd);
         string code = Unique("H30R"), common;
         OwnAsset(own, code);
         string page = SearchToRelocate(site, Unique("H30-R-"), code, out common);
@@ -687,13 +687,13 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void Relocation_RecordsTheOldAssetUser()
     {
-        long[] own = Own("H30 location", "H30TA", H30User, H30Pwd), there = Own("H30 location 2", "H30TA", H30User, H30Pwd);
+        long[] own = Own("H30 location", "H30TA", ListUser, ListPwd), there = Own("H30 location 2", "H30TA", ListUser, ListPwd);
         string code = Unique("H30R");
         long[] users = { Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("H30 old "), own[0]),
             Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("H30 new "), own[0]) };
         long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H30T")));
         Scalar("update tbl_assetdetails set assetuser_fid=@p0 where assetdetail_pid=@p1", users[0], detail);
-        long reloc = RelocateIntoExisting(new Site(own[0], H30User, H30Pwd), Unique("H30-R-"), code, there[1], target, users[1]);
+        long reloc = RelocateIntoExisting(new Site(own[0], ListUser, ListPwd), Unique("H30-R-"), code, there[1], target, users[1]);
         Assert.Equal(users[0] + "|" + users[1], Scalar("select concat(oldassetuser_fid, '|', newassetuser_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
     }
 
@@ -716,14 +716,14 @@ public class TransactionsATests : IDisposable
 
     // ---------------------------------------------------------------- company H34R of its own
 
-    const string H34User = "h34r", H34Pwd = "h34r-pw";
+    const string MovedUser = "h34r", MovedPwd = "h34r-pw";
 
     /// <summary>An asset of H34R moved under the challan code + "C" into an existing asset at a second location: the site and the relocation.</summary>
     static long Moved(string code, out Site site)
     {
-        long[] own = Own("H34 location", "H34R", H34User, H34Pwd), there = Own("H34 location 2", "H34R", H34User, H34Pwd);
+        long[] own = Own("H34 location", "H34R", MovedUser, MovedPwd), there = Own("H34 location 2", "H34R", MovedUser, MovedPwd);
         OwnAsset(own, code);
-        site = new Site(own[0], H34User, H34Pwd);
+        site = new Site(own[0], MovedUser, MovedPwd);
         return RelocateIntoExisting(site, code + "C", code, there[1], Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H34T"))));
     }
 
