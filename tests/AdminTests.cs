@@ -13,11 +13,11 @@ using static AssetExpert.Tests.WebSession;
 
 // Company, users and rights, audit trail, directory and mail settings, letters, registration and database
 // maintenance, through the running site (test.sh) as the first company's admin (DEMO / Admin / 123).
-// Test data carries the prefix "h14" and a run id.
+// Test data carries the prefix "adm" and a run id.
 public class AdminTests
 {
     const string P = "ctl00$ContentPlaceHolder1$";
-    static readonly string Run = "h14" + DateTime.Now.ToString("HHmmssfff");
+    static readonly string Run = "adm" + DateTime.Now.ToString("HHmmssfff");
 
     class Site : Browser
     {
@@ -271,8 +271,8 @@ public class AdminTests
     public void MailSettingsSubmittedAsTheBrowsersPartialPostbackSendBackTheSavedMessage()
     {
         var site = new Site(false);
-        site.LogInAs("h34madmin", "h34m-pw", OwnCompany("H34MCO", "h34madmin", "h34m-pw"));
-        site.Post("MasterEmailConfig_Add.aspx?type=A&pgID=115", new Dictionary<string, string> { { "txtEmailConfigName", "h34m" + Run }, { "txtEmailID", Run + "@example.test" },
+        site.LogInAs("mailadmin", "mail-pw", OwnCompany("MAILCO", "mailadmin", "mail-pw"));
+        site.Post("MasterEmailConfig_Add.aspx?type=A&pgID=115", new Dictionary<string, string> { { "txtEmailConfigName", "mail" + Run }, { "txtEmailID", Run + "@example.test" },
             { "btnSubmit", "Submit" }, { "ctl00$ScriptManager1", P + "UpdatePanel1|" + P + "btnSubmit" }, { "__ASYNCPOST", "true" } });
         Assert.Contains("showActionMessage(&#39;Email Config was successfully created.", site.Html);
     }
@@ -319,8 +319,8 @@ public class AdminTests
         using (var sink = new SmtpSink())
         {
             // two locations whose addresses differ by a prefix (bob@, jimbob@), each with an asset whose warranty ends today
-            Scalar("insert into tbl_company(companyname, companycode, reminderdays) values (@p0, @p0, 0)", "I40DR" + Run);
-            string cid = Convert.ToString(Scalar("select company_pid from tbl_company where companycode=@p0", "I40DR" + Run));
+            Scalar("insert into tbl_company(companyname, companycode, reminderdays) values (@p0, @p0, 0)", "REMLOC" + Run);
+            string cid = Convert.ToString(Scalar("select company_pid from tbl_company where companycode=@p0", "REMLOC" + Run));
             try
             {
                 Scalar("insert into tbl_emailconfig(company_fid, server_type, emailconfigname, emailid, smtpserver, portno) values (@p0, 'smtp', 'r', 'fams@example.test', '127.0.0.1', @p1)", cid, sink.Port);

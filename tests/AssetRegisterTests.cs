@@ -44,10 +44,10 @@ namespace AssetExpert.Tests
 
         static AssetRegisterTests()
         {
-            Co = OwnCompany("H12CO", "Admin", "123");
-            Location = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H12L" + Run);
+            Co = OwnCompany("REGCO", "Admin", "123");
+            Location = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "REGL" + Run);
             Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username=@p1 and company_fid=@co", Location, User);
-            Category = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@co,1)", "H12C" + Run);
+            Category = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@co,1)", "REGC" + Run);
             foreach (string book in new[] { "Book1", "Book2" })
                 if (Convert.ToInt32(Sql("select count(*) from tbl_periods where book_fid=@p0 and company_fid=@co and periodfrom<='2026-04-15' and periodto>='2026-04-15'", book)) == 0)
                     Sql("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values(@p0,@co,'2026-04-01','2027-03-31',1,365,0)", book);
@@ -127,7 +127,7 @@ namespace AssetExpert.Tests
                 PostBack(new Dictionary<string, string> { { "ddlAssetCat", (cat == 0 ? Category : cat).ToString() }, { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "ddlAssetCat" } });
                 var v = new Dictionary<string, string> {
                     { "ddlDInwardType", "purchase" }, { "ddlDAssetType", "ind" }, { "ddlDOwnershipType", "owned" }, { "ddlLocation", (loc == 0 ? Location : loc).ToString() },
-                    { "txtDDescription", "H12 asset " + code }, { "txtDAssetCode", code }, { "txtDPurchaseDate", Purchase }, { "txtUse", Purchase },
+                    { "txtDDescription", "REG asset " + code }, { "txtDAssetCode", code }, { "txtDPurchaseDate", Purchase }, { "txtUse", Purchase },
                     { "txtAstCost", cost }, { "txtDQuantity", "1" }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Submit" }, { "__EVENTTARGET", "" } };
                 if (more != null) foreach (var kv in more) v[kv.Key] = kv.Value;
                 PostBack(v);
@@ -153,7 +153,7 @@ namespace AssetExpert.Tests
         public void AssetAddedOnAddAssetIsListedOnTheRegisterWithItsCostInEachBook()
         {
             var b = new Browser();
-            string code = "H12A" + Run;
+            string code = "REGA" + Run;
             b.AddAsset(code);
             Assert.Equal("Asset details  was successfully created.", b.Message);
             int id = AssetId(code);
@@ -164,8 +164,8 @@ namespace AssetExpert.Tests
             b.Register(code);
             string[] row = b.Row(code);
             Assert.NotNull(row);
-            Assert.Equal(new[] { "H12 asset " + code, Purchase, Purchase }, new[] { row[5], row[6], row[7] });
-            Assert.Equal("H12C" + Run, row[14]);
+            Assert.Equal(new[] { "REG asset " + code, Purchase, Purchase }, new[] { row[5], row[6], row[7] });
+            Assert.Equal("REGC" + Run, row[14]);
             Assert.Equal(id.ToString(), row[26]);
         }
 
@@ -173,7 +173,7 @@ namespace AssetExpert.Tests
         public void AnAssetCodeInUseIsRefused()
         {
             var b = new Browser();
-            string code = "H12D" + Run;
+            string code = "REGD" + Run;
             b.AddAsset(code);
             // the second as the browser posts it, a partial postback of the panel: the message comes back in it
             b.AddAsset(code, more: new Dictionary<string, string> { { "ctl00$ScriptManager1", P + "UpdatePanel1|" + P + "btnAssetDetailsSubmit" }, { "__ASYNCPOST", "true" } });
@@ -185,24 +185,24 @@ namespace AssetExpert.Tests
         public void DeleteOnTheRegisterRemovesTheCheckedAsset()
         {
             var b = new Browser();
-            string code = "H12X" + Run;
+            string code = "REGX" + Run;
             b.AddAsset(code);
             b.Register(code);
             b.Toolbar(3, null, code);
             Assert.Null(b.Row(code));
             Assert.Equal(0, AssetId(code));
-            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%deleted.'", "H12 asset " + code)));
+            Assert.Equal(1L, Convert.ToInt64(Sql("select count(*) from tbl_trackchanges where typem='Asset Details' and typename=@p0 and modtype like '%deleted.'", "REG asset " + code)));
         }
 
         [Fact]
         public void DuplicateMakesTheGivenNumberOfCopiesUnderTheGivenCode()
         {
             var b = new Browser();
-            string code = "H12P" + Run;
+            string code = "REGP" + Run;
             b.AddAsset(code);
             b.Register(code);
             b.PostBack(new Dictionary<string, string> { { b.Box(code), "on" }, { "txtCount", "2" }, { "txtCode", code + "C" }, { "btnCopy", "Duplicate" } });
-            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetdetails where assetcode like @p0 and assetdetaildescription=@p1", code + "C%", "H12 asset " + code)));
+            Assert.Equal(2L, Convert.ToInt64(Sql("select count(*) from tbl_assetdetails where assetcode like @p0 and assetdetaildescription=@p1", code + "C%", "REG asset " + code)));
         }
 
         /// <summary>Duplicate with Attachments: each of the asset's two attachments gets its own stored document in the copy.</summary>
@@ -210,9 +210,9 @@ namespace AssetExpert.Tests
         public void DuplicateWithAttachmentsLinksEachStoredDocumentToItsOwnAttachment()
         {
             var b = new Browser();
-            string code = "H42D" + Run;
+            string code = "DUP" + Run;
             int id = NewAsset(b, code);
-            foreach (string doc in new[] { "H42 invoice", "H42 warranty" })
+            foreach (string doc in new[] { "DUP invoice", "DUP warranty" })
                 Sql("insert into tbl_attachmentstore(documentname,attachmentfilepath,attachment_fid,company_fid) values(@p0,'a.pdf',@p1,@co)",
                     doc, Insert("insert into tbl_assetattachments(attachmentdescription,isemebededindb,assetdetail_fid,attachmentname,company_fid) values(@p0,1,@p1,@p0,@co)", doc, id));
             b.Register(code);
@@ -220,7 +220,7 @@ namespace AssetExpert.Tests
             string mine = " from tbl_assetattachments a join tbl_assetdetails d on d.assetdetail_pid=a.assetdetail_fid join tbl_attachmentstore s on s.attachment_fid=a.attachment_pid where d.assetcode=@p0";
             try
             {
-                Assert.Equal("H42 invoice=H42 invoice,H42 warranty=H42 warranty", Sql("select group_concat(concat(a.attachmentname,'=',s.documentname) order by s.documentname)" + mine, code + "C"));
+                Assert.Equal("DUP invoice=DUP invoice,DUP warranty=DUP warranty", Sql("select group_concat(concat(a.attachmentname,'=',s.documentname) order by s.documentname)" + mine, code + "C"));
             }
             finally
             {
@@ -232,7 +232,7 @@ namespace AssetExpert.Tests
         public void ExportCsvWritesTheListedAssetsForDownload()
         {
             var b = new Browser();
-            string code = "H12E" + Run;
+            string code = "REGE" + Run;
             b.AddAsset(code);
             b.OpenFromMenu("Asset.aspx?type=A");
             b.Toolbar(11, new Dictionary<string, string> { { "txtSearch", code } });
@@ -245,15 +245,15 @@ namespace AssetExpert.Tests
         public void AssetEditedOnAddAssetIsSavedAndShownReadOnlyInView()
         {
             var b = new Browser();
-            string code = "H12U" + Run;
+            string code = "REGU" + Run;
             int id = NewAsset(b, code);
             b.AllFields = true;
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\" value=\"Update\"", b.Html);
-            b.PostBack(new Dictionary<string, string> { { "txtDDescription", "H12 changed " + code }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" } });
-            Assert.Equal("H12 changed " + code, Sql("select assetdetaildescription from tbl_assetdetails where assetdetail_pid=@p0", id));
+            b.PostBack(new Dictionary<string, string> { { "txtDDescription", "REG changed " + code }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" } });
+            Assert.Equal("REG changed " + code, Sql("select assetdetaildescription from tbl_assetdetails where assetdetail_pid=@p0", id));
             b.Get("AddAsset.aspx?type=V&assetDetailId=" + id + "&pgID=40&lvl=1");
-            Assert.Contains("value=\"H12 changed " + code + "\"", b.Html);
+            Assert.Contains("value=\"REG changed " + code + "\"", b.Html);
             Assert.Matches("name=\"" + Regex.Escape(P) + "btnAssetDetailsSubmit\"[^>]*disabled", b.Html);
         }
 
@@ -262,7 +262,7 @@ namespace AssetExpert.Tests
         public void BoxesTickedOnTheRatesTabAreSaved()
         {
             var b = new Browser();
-            int id = NewAsset(b, "I40BR" + Run);
+            int id = NewAsset(b, "RATES" + Run);
             b.AllFields = true;
             var v = new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "btnSubmitRates", "Submit" } };
             foreach (string box in new[] { "chkShift", "chkWdv", "chkDays" })
@@ -272,27 +272,27 @@ namespace AssetExpert.Tests
         }
 
         /// <summary>Update pressed in the page the asset was just added in (its form posted back, the panel's partial
-        /// postback) moves the asset to the location chosen; in company H37ACO of its own.</summary>
+        /// postback) moves the asset to the location chosen; in company MOVECO of its own.</summary>
         [Fact]
         public void UpdateRightAfterAddSavesTheNewLocation()
         {
-            int co = OwnCompany("H37ACO", "h37aadmin", "h37a-pw");
+            int co = OwnCompany("MOVECO", "moveadmin", "move-pw");
             string loc = "insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@p1)";
-            int loc1 = Insert(loc, "H37AL1" + Run, co), loc2 = Insert(loc, "H37AL2" + Run, co);
+            int loc1 = Insert(loc, "MOVEL1" + Run, co), loc2 = Insert(loc, "MOVEL2" + Run, co);
             Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0,',',@p1) where company_fid=@p2", loc1, loc2, co);
-            int cat = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@p1,1)", "H37AC" + Run, co);
+            int cat = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@p1,1)", "MOVEC" + Run, co);
             Sql("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) select b,@p0,'2026-04-01','2027-03-31',1,365,0 from (select 'Book1' b union select 'Book2') x where not exists (select 1 from tbl_periods where company_fid=@p0)", co);
-            string code = "H37A" + Run;
+            string code = "MOVE" + Run;
             try
             {
-                var b = new Browser(co, "h37aadmin", "h37a-pw");
+                var b = new Browser(co, "moveadmin", "move-pw");
                 b.AddAsset(code, cat: cat, loc: loc1);
                 Assert.Equal("Asset details  was successfully created.", b.Message);
                 // the add moves the page to the Book Rates tab: back to Asset Details, then Update with the second location
                 b.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "imgAssetDetails" } });
                 b.PostBack(new Dictionary<string, string> {
                     { "ddlDInwardType", "purchase" }, { "ddlDAssetType", "ind" }, { "ddlDOwnershipType", "owned" }, { "ddlAssetCat", cat.ToString() }, { "ddlLocation", loc2.ToString() },
-                    { "txtDDescription", "H37A asset" }, { "txtDAssetCode", code }, { "txtDPurchaseDate", Purchase }, { "txtUse", Purchase }, { "txtAstCost", "1000" }, { "txtDQuantity", "1" },
+                    { "txtDDescription", "MOVE asset" }, { "txtDAssetCode", code }, { "txtDPurchaseDate", Purchase }, { "txtUse", Purchase }, { "txtAstCost", "1000" }, { "txtDQuantity", "1" },
                     { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" }, { "__EVENTTARGET", "" },
                     { "ctl00$ScriptManager1", P + "UpdatePanel1|" + P + "btnAssetDetailsSubmit" }, { "__ASYNCPOST", "true" } });
                 Assert.Equal("Asset details were successfully updated.", b.Message);
@@ -314,9 +314,9 @@ namespace AssetExpert.Tests
             try
             {
                 for (long i = have; i <= 25; i++)
-                    Sql("insert into tbl_assetdetails(assetdetail_pid,asset_fid,assetcode,company_fid) values((select ifnull(max(d.assetdetail_pid),0)+1 from tbl_assetdetails d),@p0,@p1,@co)", asset, "H12F" + Run + i);
+                    Sql("insert into tbl_assetdetails(assetdetail_pid,asset_fid,assetcode,company_fid) values((select ifnull(max(d.assetdetail_pid),0)+1 from tbl_assetdetails d),@p0,@p1,@co)", asset, "REGF" + Run + i);
                 var b = new Browser();
-                string code = "H12Z" + Run;
+                string code = "REGZ" + Run;
                 b.AddAsset(code);
                 Assert.Equal("Evaluation copy does not permit adding more than 25 assets.", b.Message);
                 Assert.Equal(0, AssetId(code));
@@ -332,7 +332,7 @@ namespace AssetExpert.Tests
         public void VoucherAddedOnAddVoucherIsListedOnTheAssetsVoucherTab()
         {
             var b = new Browser();
-            string code = "H12V" + Run;
+            string code = "REGV" + Run;
             int id = NewAsset(b, code);
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
             Assert.Contains("'AddVoucher.aspx?type=' + t + '&assetdetailid=' + AssetId()", b.Html);
@@ -349,17 +349,17 @@ namespace AssetExpert.Tests
         public void VoucherParticularsEndingInABackslashAreSavedAsTyped()
         {
             var b = new Browser();
-            int id = NewAsset(b, "H42V" + Run);
+            int id = NewAsset(b, "VCH" + Run);
             b.Get("AddVoucher.aspx?type=A&assetdetailid=" + id + "&pgID=40&lvl=1");
-            b.PostBack(new Dictionary<string, string> { { "txtVoucherNo", "H42VN" + Run }, { "txtVParticulars", "O'Brien repairs\\" }, { "txtVAmount", "500" }, { "btnSubmitVoucher", "Submit" } });
-            Assert.Equal("O'Brien repairs\\", Sql("select voucherparticulars from tbl_assetvouchers where assetdetail_fid=@p0 and voucherno=@p1", id, "H42VN" + Run));
+            b.PostBack(new Dictionary<string, string> { { "txtVoucherNo", "VCHN" + Run }, { "txtVParticulars", "O'Brien repairs\\" }, { "txtVAmount", "500" }, { "btnSubmitVoucher", "Submit" } });
+            Assert.Equal("O'Brien repairs\\", Sql("select voucherparticulars from tbl_assetvouchers where assetdetail_fid=@p0 and voucherno=@p1", id, "VCHN" + Run));
         }
 
         [Fact]
         public void CostBreakupLineAddedIsListedAndEditedOnItsDetailsPage()
         {
             var b = new Browser();
-            int id = NewAsset(b, "H12B" + Run);
+            int id = NewAsset(b, "REGB" + Run);
             string q = "AssetDetailId=" + id + "&Assetcost=1000&IsWip=0&pgID=40&lvl=1";
             b.Get("AddAsset_CostBreakup.aspx?" + q);
             b.PostBack(new Dictionary<string, string> { { "txtDetails", "Motor" + Run }, { "txtamount", "400" }, { "btnAddBreakCost", "Add" } });
@@ -377,19 +377,19 @@ namespace AssetExpert.Tests
         public void CostBreakupTotalKeepsTheDecimals()
         {
             var b = new Browser();
-            int id = NewAsset(b, "I40BB" + Run);
+            int id = NewAsset(b, "DEC" + Run);
             b.Get("AddAsset_CostBreakup.aspx?AssetDetailId=" + id + "&Assetcost=1000&IsWip=0&pgID=40&lvl=1");
-            b.PostBack(new Dictionary<string, string> { { "txtDetails", "I40B motor" }, { "txtamount", "10.5" }, { "btnAddBreakCost", "Add" } });
-            b.PostBack(new Dictionary<string, string> { { "txtDetails", "I40B pump" }, { "txtamount", "20.25" }, { "btnAddBreakCost", "Add" } });
+            b.PostBack(new Dictionary<string, string> { { "txtDetails", "DEC motor" }, { "txtamount", "10.5" }, { "btnAddBreakCost", "Add" } });
+            b.PostBack(new Dictionary<string, string> { { "txtDetails", "DEC pump" }, { "txtamount", "20.25" }, { "btnAddBreakCost", "Add" } });
             Assert.Contains("Total: 30.75", b.Html);
         }
 
         [Fact]
         public void MassChangeMovesTheAssetsTheHistoryListsItAndUndoRestoresIt()
         {
-            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12M" + Run);
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "REGM" + Run);
             var b = new Browser();
-            string code = "H12M" + Run;
+            string code = "REGM" + Run;
             int id = NewAsset(b, code);
             b.OpenFromMenu("Asset.aspx?type=M");
             Assert.Contains("'AssetChangeMstr.aspx?ids=' + ids.join(',')", b.Html);
@@ -398,18 +398,18 @@ namespace AssetExpert.Tests
             Assert.Equal(dept, Convert.ToInt32(Sql("select department_fid from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
 
             b.Get("AssetHistory.aspx?assetid=" + id + "&asset=" + code + "&pgID=40&lvl=1");
-            Assert.NotNull(b.Row("H12M" + Run));
-            b.Toolbar(0, null, "H12M" + Run);
-            Assert.Null(b.Row("H12M" + Run));
+            Assert.NotNull(b.Row("REGM" + Run));
+            b.Toolbar(0, null, "REGM" + Run);
+            Assert.Null(b.Row("REGM" + Run));
             Assert.Equal(0, Convert.ToInt32(Sql("select ifnull(department_fid,0) from tbl_assets join tbl_assetdetails on asset_pid=asset_fid where assetdetail_pid=@p0", id)));
         }
 
         [Fact]
         public void MassChangeRefusesSoldAssets()
         {
-            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12S" + Run);
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "REGS" + Run);
             var b = new Browser();
-            int id = NewAsset(b, "H12S" + Run);
+            int id = NewAsset(b, "REGS" + Run);
             Sql("insert into tbl_assetsaledetails(assetdetail_fid,company_fid) values(@p0,@co)", id);
             b.Get("AssetChangeMstr.aspx?ids=" + id + "&pgID=43&lvl=1");
             b.PostBack(new Dictionary<string, string> { { "hdnSelectedIds", id.ToString() }, { "ddlDepartment", dept.ToString() }, { "txtDate", "20/04/2026" }, { "btnSubmit", "Submit" } });
@@ -421,7 +421,7 @@ namespace AssetExpert.Tests
         public void ComponentAttributeChangeIsShownInTheComponentHistory()
         {
             var b = new Browser();
-            string code = "H12K" + Run;
+            string code = "REGK" + Run;
             int id = NewAsset(b, code);
             b.OpenFromMenu("ViewComponent.aspx");
             Assert.Contains(">" + code + "<", b.Html);
@@ -436,7 +436,7 @@ namespace AssetExpert.Tests
         public void WorkInProgressIsCapitalisedFromTheWipList()
         {
             var b = new Browser();
-            string code = "H12W" + Run;
+            string code = "REGW" + Run;
             int id = NewAsset(b, code, "1000", new Dictionary<string, string> { { "ddlDAssetType", "wip" } });
             b.Register(code, "WIP");
             Assert.NotNull(b.Row(code));
@@ -451,7 +451,7 @@ namespace AssetExpert.Tests
         public void CopyAssetCodeFillsTheEmptyBarcodeOfTheFilteredAssets()
         {
             var b = new Browser();
-            string code = "H12Q" + Run;
+            string code = "REGQ" + Run;
             int id = NewAsset(b, code);
             b.OpenFromMenu("CloneCode.aspx");
             b.PostBack(new Dictionary<string, string> { { "hdnFilterIds", id.ToString() }, { "chkBarcode", "on" }, { "btnHiddenButton", "Copy" } });
@@ -462,7 +462,7 @@ namespace AssetExpert.Tests
         public void ShiftsSetOnAssetUseAreKeptForTheAsset()
         {
             var b = new Browser();
-            string code = "H12N" + Run;
+            string code = "REGN" + Run;
             int id = NewAsset(b, code);
             b.OpenFromMenu("ViewAssetUse.aspx");
             b.PostBack(new Dictionary<string, string> { { "txtPager", "1000" }, { "btnPaging", "Go" } });
@@ -478,7 +478,7 @@ namespace AssetExpert.Tests
         public void RateEditedOnEditShowRatesIsListedOnShowRates()
         {
             var b = new Browser();
-            int id = NewAsset(b, "H12R" + Run);
+            int id = NewAsset(b, "REGR" + Run);
             b.Get("ShowRates.aspx?type=E&pid=" + id + "&pgID=46&lvl=1");
             object rate = Sql("select assetrate_pid from tbl_assetrates where assetdetail_fid=@p0 and book_fid='Book2'", id);
             object period = Sql("select period_fid from tbl_assetrates where assetrate_pid=@p0", rate);
@@ -495,7 +495,7 @@ namespace AssetExpert.Tests
         public void EpcgExportAddedAgainstAnEpcgAssetLowersWhatIsPending()
         {
             var b = new Browser();
-            string code = "H12G" + Run;
+            string code = "REGG" + Run;
             int id = NewAsset(b, code);
             b.AllFields = true;
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
@@ -516,17 +516,17 @@ namespace AssetExpert.Tests
         public void TheAssetUserGetsTheInformToAssetUserLetterByMail()
         {
             var sink = new SmtpSink();
-            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('H12','fams@h12.test','127.0.0.1',@p0,'SMTP',0,@co)", sink.Port);
-            int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,@co,'H12','Asset H12 for you','An asset is yours.')");
-            int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@h12.test',@p1,@co)", "H12User" + Run, Location);
+            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('REG','fams@reg.test','127.0.0.1',@p0,'SMTP',0,@co)", sink.Port);
+            int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,@co,'REG','Asset REG for you','An asset is yours.')");
+            int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@reg.test',@p1,@co)", "REGUser" + Run, Location);
             try
             {
                 var b = new Browser();
-                NewAsset(b, "H12L" + Run, "1000", new Dictionary<string, string> { { "hdnAssetUser", user.ToString() } });
-                string mail = sink.Wait("Subject: Asset H12 for you", 10);
+                NewAsset(b, "REGL" + Run, "1000", new Dictionary<string, string> { { "hdnAssetUser", user.ToString() } });
+                string mail = sink.Wait("Subject: Asset REG for you", 10);
                 Assert.True(mail != null, "no mail came");
-                Assert.Contains("To: user@h12.test", mail);
-                Assert.Contains("Subject: Asset H12 for you", mail);
+                Assert.Contains("To: user@reg.test", mail);
+                Assert.Contains("Subject: Asset REG for you", mail);
                 Assert.Contains("An asset is yours.", mail);
             }
             finally
@@ -541,20 +541,20 @@ namespace AssetExpert.Tests
         public void AnAssetGivenToAnAssetUserOnEditMailsTheInformToAssetUserLetter()
         {
             var sink = new SmtpSink();
-            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('H42','fams@h42.test','127.0.0.1',@p0,'SMTP',0,@co)", sink.Port);
-            int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,@co,'H42','Asset H42 for you','An asset is yours now.')");
-            int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@h42.test',@p1,@co)", "H42User" + Run, Location);
+            int config = Insert("insert into tbl_emailconfig(emailconfigname,emailid,smtpserver,portno,server_type,isssl,company_fid) values('MAIL','fams@mail.test','127.0.0.1',@p0,'SMTP',0,@co)", sink.Port);
+            int letter = Insert("insert into tbl_letter(lettertype_fid,isactive,company_fid,lettername,lettersubject,letterdesigntext) values('informtoassetuser',1,@co,'MAIL','Asset MAIL for you','An asset is yours now.')");
+            int user = Insert("insert into tbl_assetusers(assetusername,email,assetuserlocation_fid,company_fid) values(@p0,'user@mail.test',@p1,@co)", "MAILUser" + Run, Location);
             try
             {
                 var b = new Browser();
-                int id = NewAsset(b, "H42M" + Run);
+                int id = NewAsset(b, "MAILM" + Run);
                 b.AllFields = true;
                 b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
                 b.PostBack(new Dictionary<string, string> { { "hdnAssetUser", user.ToString() }, { P + "excise", "rdoExciseNo" }, { "btnAssetDetailsSubmit", "Update" } });
                 Assert.Equal(user, Convert.ToInt32(Sql("select assetuser_fid from tbl_assetdetails where assetdetail_pid=@p0", id)));
-                string mail = sink.Wait("Subject: Asset H42 for you", 10);
+                string mail = sink.Wait("Subject: Asset MAIL for you", 10);
                 Assert.True(mail != null, "no mail came");
-                Assert.Contains("To: user@h42.test", mail);
+                Assert.Contains("To: user@mail.test", mail);
             }
             finally
             {
@@ -568,13 +568,13 @@ namespace AssetExpert.Tests
         public void AssetOfAMakerWaitsInTheCheckersQueueUntilAccepted()
         {
             // a company with workflow, whose admin is maker and checker (the EnableWorkflow setting is on)
-            int wf = OwnCompany("H12WF", "Admin", "123", "admin", "1");
+            int wf = OwnCompany("REGWF", "Admin", "123", "admin", "1");
             Sql("update tbl_usermaster set ismaker=1, ischecker=1 where company_fid=@p0", wf);
-            int loc = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@p1)", "H12WL" + Run, wf);
+            int loc = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@p1)", "REGWL" + Run, wf);
             Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where company_fid=@p1", loc, wf);
-            int cat = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@p1,1)", "H12WC" + Run, wf);
+            int cat = Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values(@p0,@p0,0,@p1,1)", "REGWC" + Run, wf);
             Sql("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays,periodlocked) values('Book1',@p0,'2026-04-01','2027-03-31',1,365,0),('Book2',@p0,'2026-04-01','2027-03-31',1,365,0)", wf);
-            string code = "H12WF" + Run;
+            string code = "REGWF" + Run;
             try
             {
                 var b = new Browser(wf);
@@ -586,7 +586,7 @@ namespace AssetExpert.Tests
                 Assert.NotNull(b.Row(code));
 
                 b.Get("AddAsset.aspx?type=V&assetDetailId=" + id + "&Mode=CK_NEW&pgID=40&lvl=1");
-                b.PostBack(new Dictionary<string, string> { { "ddlWF_Action", "ACCEPT" }, { "txtWF_Remark", "H12 fine" }, { P + "excise", "rdoExciseNo" }, { "btnWF_Submit", "Submit" } });
+                b.PostBack(new Dictionary<string, string> { { "ddlWF_Action", "ACCEPT" }, { "txtWF_Remark", "REG fine" }, { P + "excise", "rdoExciseNo" }, { "btnWF_Submit", "Submit" } });
                 Assert.Equal("Status succefully set", b.Message);
                 Assert.Equal(0L, Count("select count(*) from tbl_assetdetailstemp where assetdetail_pid=@p0", id));
                 Assert.Equal(code, Sql("select assetcode from tbl_assetdetails where assetdetail_pid=@p0", id));
@@ -608,32 +608,32 @@ namespace AssetExpert.Tests
         [Fact]
         public void UdfValueAddedOnAddUdfDetailDataIsListedOnTheAssetsUdfTab()
         {
-            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "H12Field" + Run);
+            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "REGField" + Run);
             var b = new Browser();
-            int id = NewAsset(b, "H12T" + Run);
+            int id = NewAsset(b, "REGT" + Run);
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
             b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgMiscellaneous" } });
-            Assert.NotNull(b.Row("H12Field" + Run));
+            Assert.NotNull(b.Row("REGField" + Run));
             Assert.Contains("'AddUdfDetailData.aspx?type=' + t + '&udf=' + r.cells[4]", b.Html);
-            b.Get("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=" + id + "&udfText=H12Field" + Run + "&pgID=40&lvl=1");
+            b.Get("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=" + id + "&udfText=REGField" + Run + "&pgID=40&lvl=1");
             b.PostBack(new Dictionary<string, string> { { "txtName", "blue " + Run }, { "btnSubmit", "Submit" } });
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
             b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgMiscellaneous" } });
-            Assert.Equal("blue " + Run, b.Row("H12Field" + Run)[3]);
+            Assert.Equal("blue " + Run, b.Row("REGField" + Run)[3]);
             Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
         }
 
         [Fact]
         public void UdfValueEditedFromTheUdfTabsEditRowIsSaved()
         {
-            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "H25Field" + Run);
+            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "EDITField" + Run);
             var b = new Browser();
-            int id = NewAsset(b, "H25U" + Run);
+            int id = NewAsset(b, "EDITU" + Run);
             Sql("insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values(@p0,@p1,'red')", udf, id);
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
             b.PostBack(new Dictionary<string, string> { { P + "excise", "rdoExciseNo" }, { "__EVENTTARGET", P + "imgMiscellaneous" } });
             string type = Regex.Match(b.Html, "OpenUdf\\('(\\w)'\\);\">Edit<").Groups[1].Value;
-            b.Get("AddUdfDetailData.aspx?type=" + type + "&udf=" + udf + "&assid=" + id + "&udfText=H25Field" + Run + "&pgID=40&lvl=1");
+            b.Get("AddUdfDetailData.aspx?type=" + type + "&udf=" + udf + "&assid=" + id + "&udfText=EDITField" + Run + "&pgID=40&lvl=1");
             Assert.Contains("value=\"red\"", b.Html);
             b.PostBack(new Dictionary<string, string> { { "txtName", "green" }, { "btnSubmit", Regex.Match(b.Html, "name=\"[^\"]*btnSubmit\" value=\"(\\w+)\"").Groups[1].Value } });
             Assert.Equal("green", Sql("select group_concat(udfdata) from tbl_udfdetails where udf_fid=@p0 and assetdetail_fid=@p1", udf, id));
@@ -643,26 +643,26 @@ namespace AssetExpert.Tests
         [Fact]
         public void UdfValueWithAnApostropheAndABackslashIsSavedAsTyped()
         {
-            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "H42Field" + Run);
+            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "SLASHField" + Run);
             var b = new Browser();
-            int id = NewAsset(b, "H42U" + Run);
-            b.Get("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=" + id + "&udfText=H42Field" + Run + "&pgID=40&lvl=1");
+            int id = NewAsset(b, "SLASHU" + Run);
+            b.Get("AddUdfDetailData.aspx?type=A&udf=" + udf + "&assid=" + id + "&udfText=SLASHField" + Run + "&pgID=40&lvl=1");
             b.PostBack(new Dictionary<string, string> { { "txtName", "O'Brien shelf 4\\B" }, { "btnSubmit", "Submit" } });
             Assert.Equal("O'Brien shelf 4\\B", Sql("select group_concat(udfdata) from tbl_udfdetails where udf_fid=@p0 and assetdetail_fid=@p1", udf, id));
             Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
         }
 
         /// <summary>A work-in-progress asset's page opens its cost breakup and its WIP breakup (CostBreakup(0) and (1), AddAsset_CostBreakup
-        /// with IsWip 0 or 1) from the two buttons beside its cost; in company H30TR of its own.</summary>
+        /// with IsWip 0 or 1) from the two buttons beside its cost; in company WIPCO of its own.</summary>
         [Fact]
         public void CostAndWipBreakupButtonsOpenTheBreakup()
         {
-            int co = OwnCompany("H30TR", "h30tr", "h30tr-pw");
-            long loc = Convert.ToInt64(Scalar("insert into tbl_location(locationname,location_parentid,company_fid) values('H30 location',0,@p0); select last_insert_id()", co));
-            Scalar("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username='h30tr' and company_fid=@p1", loc, co);
-            long asset = Convert.ToInt64(Scalar("insert into tbl_assets(assetdescription,location_fid,company_fid) values('H30 wip',@p0,@p1); select last_insert_id()", loc, co));
-            long id = Convert.ToInt64(Scalar("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,purchasedate,company_fid) values(@p0,'H30W" + Run + "','H30 wip','wip','2026-04-15',@p1); select last_insert_id()", asset, co));
-            var b = new Browser(co, "h30tr", "h30tr-pw");
+            int co = OwnCompany("WIPCO", "wipadmin", "wip-pw");
+            long loc = Convert.ToInt64(Scalar("insert into tbl_location(locationname,location_parentid,company_fid) values('WIP location',0,@p0); select last_insert_id()", co));
+            Scalar("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where username='wipadmin' and company_fid=@p1", loc, co);
+            long asset = Convert.ToInt64(Scalar("insert into tbl_assets(assetdescription,location_fid,company_fid) values('WIP asset',@p0,@p1); select last_insert_id()", loc, co));
+            long id = Convert.ToInt64(Scalar("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,purchasedate,company_fid) values(@p0,'WIP" + Run + "','WIP asset','wip','2026-04-15',@p1); select last_insert_id()", asset, co));
+            var b = new Browser(co, "wipadmin", "wip-pw");
             b.Get("AddAsset.aspx?type=E&assetDetailId=" + id + "&pgID=40&lvl=1");
             Scalar("delete from tbl_assetdetails where asset_fid=@p0; delete from tbl_assets where asset_pid=@p0", asset);
             Assert.Matches("<input[^>]*id=\"btnCostBreakup\"[^>]*onclick=\"return CostBreakup\\(0\\);\"", b.Html.Replace(P.Replace('$', '_'), ""));
@@ -674,12 +674,12 @@ namespace AssetExpert.Tests
         [Fact]
         public void AssetFilterGivesTheRegisterTheClauseOfTheCheckedDepartment()
         {
-            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "H12Dep" + Run);
+            int dept = Insert("insert into tbl_department(departmentname,departmentcode,company_fid) values(@p0,@p0,@co)", "REGDep" + Run);
             var b = new Browser();
             b.Get("AssetFilter.aspx?type=query");
             var radios = new Dictionary<string, string> { { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } };
             b.PostBack(new Dictionary<string, string>(radios) { { "hdnId", "Department" }, { "btnLoad", "Load" } });
-            string before = b.Html.Substring(0, b.Html.IndexOf(">H12Dep" + Run + "<"));
+            string before = b.Html.Substring(0, b.Html.IndexOf(">REGDep" + Run + "<"));
             MatchCollection boxes = Regex.Matches(before, "name=\"([^\"]*tvwDepartment_cs_\\d+)\"");
             Match box = boxes[boxes.Count - 1];
             Assert.True(box.Success);

@@ -12,7 +12,7 @@ using static AssetExpert.Tests.WebSession;
 [Collection("web")]
 public class AssetReportTests : IDisposable
 {
-    const string P = "ctl00$ContentPlaceHolder1$", User = "h22badmin", Pwd = "h22b#77";
+    const string P = "ctl00$ContentPlaceHolder1$", User = "arptadmin", Pwd = "arpt#77";
     static readonly int Co, Loc, Loc2, Cat, Year, Sub, ItYear;
 
     static object Sql(string sql, params object[] args) { return Scalar(sql.Replace("@co", Co.ToString()), args); }
@@ -20,13 +20,13 @@ public class AssetReportTests : IDisposable
 
     static AssetReportTests()
     {
-        Co = OwnCompany("H22BCO", User, Pwd);
+        Co = OwnCompany("ARPTCO", User, Pwd);
         Loc = Convert.ToInt32(Sql("select ifnull(min(location_pid),0) from tbl_location where company_fid=@co"));
         if (Loc == 0)
         {
-            Loc = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('H22B Pune','H22BP',0,@co)");
-            Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('H22B Goa','H22BG',0,@co)");
-            Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values('H22B machines','H22BM',0,@co,1)");
+            Loc = Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('ARPT Pune','ARPTP',0,@co)");
+            Insert("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('ARPT Goa','ARPTG',0,@co)");
+            Insert("insert into tbl_assetcategory(assetcategoryname,assetcategorycode,assetcategory_parentid,company_fid,categorynature_fid) values('ARPT machines','ARPTM',0,@co,1)");
             Sql("update tbl_usermaster set locations='0,@p0,@p1' where company_fid=@co", Loc, Loc + 1);
             Insert("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays) values('Book1',@co,'2095-04-01','2096-03-31',1,366)");
             Year = Insert("insert into tbl_periods(book_fid,company_fid,periodfrom,periodto,opening,numberofdays) values('Book2',@co,'2095-04-01','2096-03-31',1,366)");
@@ -43,8 +43,8 @@ public class AssetReportTests : IDisposable
     public void Dispose()
     {
         foreach (string t in new[] { "tbl_assetcost", "tbl_assetrates", "tbl_assetshiftdetails", "tbl_assetdetailbalances", "tbl_blockcalc", "tbl_assetrelocationdetails" })
-            Sql("delete from " + t + " where assetdetail_fid in (select assetdetail_pid from tbl_assetdetails where company_fid=@co or assetcode like 'H22B%')");
-        Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@co or d.assetcode like 'H22B%'");
+            Sql("delete from " + t + " where assetdetail_fid in (select assetdetail_pid from tbl_assetdetails where company_fid=@co or assetcode like 'ARPT%')");
+        Sql("delete a, d from tbl_assets a join tbl_assetdetails d on a.asset_pid=d.asset_fid where d.company_fid=@co or d.assetcode like 'ARPT%'");
         Sql("delete from tbl_assetrelocation where company_fid=@co");
     }
 
@@ -53,7 +53,7 @@ public class AssetReportTests : IDisposable
     static int Asset(out string code, string usedate = "2095-04-01", decimal cost = 1000, decimal dep = 366, decimal dbl = 0, int company = 0, int loc = 0)
     {
         company = company == 0 ? Co : company;
-        code = "H22B" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
+        code = "ARPT" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
         int a = Insert("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,@p1,@p2,@p3)", Cat, code, company, loc == 0 ? Loc : loc);
         int d = Insert("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,company_fid,purchasedate,quantity) values(@p0,@p1,@p2,@p3,@p4,1)", a, code, code + " lathe", company, usedate);
         Sql("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,usedate) values(@p0,'Book2',@p1,@p2,@p3)", d, company, cost, usedate);
@@ -181,11 +181,11 @@ public class AssetReportTests : IDisposable
     [Fact]
     public void ShiftReportsGeneralShiftIsTheSpansDaysFromTheUseDateWithoutARow()
     {
-        int co = OwnCompany("H29GSCO", "h29gshift", "h29gs1pw");
+        int co = OwnCompany("SHIFTCO", "shiftadmin", "shift1pw");
         string code;
         int id = Asset(out code, "2095-05-10", company: co);
         Sql("insert into tbl_assetshiftdetails(assetdetail_fid,shiftdate,shiftused,company_fid) values(@p0,'2095-05-12',1,@p1),(@p0,'2095-06-01',2,@p1)", id, co);
-        var s = new Site(co, "h29gshift", "h29gs1pw");
+        var s = new Site(co, "shiftadmin", "shift1pw");
         s.Keep("Shift", new Dictionary<string, string> { { "txtFromDt", "01/05/2095" }, { "txtToDt", "30/06/2095" }, { "ddlReportType", "0" }, { "hdnFilterIds", "0|" } });
         // 52 days from the use date (10 May) to 30 June, two of them with a row
         Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td><td>\\d+</td><td>" + code + "</td><td>0</td><td>1</td><td>1</td><td>50</td></tr>", s.Print());
@@ -194,23 +194,23 @@ public class AssetReportTests : IDisposable
     [Fact]
     public void AcquisitionsGroupwisePrintsEachAssetsGroupKeyAndName()
     {
-        int co = OwnCompany("H29GACO", "h29gacq", "h29ga1pw");
+        int co = OwnCompany("ACQCO", "acqadmin", "acq1pw");
         int loc = Convert.ToInt32(Scalar("select ifnull(min(location_pid),0) from tbl_location where company_fid=@p0", co));
         if (loc == 0)
         {
-            loc = Convert.ToInt32(Scalar("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('H29G Nasik','H29GN',0,@p0); select last_insert_id()", co));
+            loc = Convert.ToInt32(Scalar("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('ACQ Nasik','ACQN',0,@p0); select last_insert_id()", co));
             Scalar("update tbl_usermaster set locations=concat('0,',@p1) where company_fid=@p0", co, loc);
         }
         string code;
         Asset(out code, "2095-06-15", 800, company: co, loc: loc);
-        var s = new Site(co, "h29gacq", "h29ga1pw");
+        var s = new Site(co, "acqadmin", "acq1pw");
         s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondategroup1");     // the page's Submit opens the common filter
         s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "ddlReports", "crAcquisitionDateGroup1_General.rpt" }, { P + "btnSubmit", "Print" },
             { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } });
         s.Get("AcquisitionReportGroupwise.aspx?type=acquisitiondate&pgID=87");
         s.PostBack(new Dictionary<string, string> { { P + "rdGroupDefintion", "Group1" }, { P + "ddlGroup", "location" }, { P + "ddlGroupBy2", "nothing" },
             { P + "hdnFilterIds", "crAcquisitionDateGroup1_General.rpt||" }, { P + "btnSetSession", "" } });
-        Assert.Matches("<td>" + code + "</td>.*<td>" + loc + "</td><td></td><td>H29G Nasik</td><td></td>", s.Print());
+        Assert.Matches("<td>" + code + "</td>.*<td>" + loc + "</td><td></td><td>ACQ Nasik</td><td></td>", s.Print());
     }
 
     [Fact]
@@ -218,8 +218,8 @@ public class AssetReportTests : IDisposable
     {
         string code;
         int id = Asset(out code);
-        int head = Insert("insert into tbl_headblock(headblockname,company_fid) values('H22B plant',@co)");
-        int block = Insert("insert into tbl_block(blockname,headblock_fid,company_fid) values('H22B 15%',@p0,@co)", head);
+        int head = Insert("insert into tbl_headblock(headblockname,company_fid) values('ARPT plant',@co)");
+        int block = Insert("insert into tbl_block(blockname,headblock_fid,company_fid) values('ARPT 15%',@p0,@co)", head);
         Sql("insert into tbl_blockcalc(assetdetail_fid,period_fid,block_fid,company_fid,openingbal,depreciation,addldep,closingbal) values(@p0,@p1,@p2,@co,1000,150,200,650)", id, ItYear, block);
         var s = new Site();
         s.Get("Reports.aspx?type=ITRegister");
@@ -227,7 +227,7 @@ public class AssetReportTests : IDisposable
         string report = s.Print();
         Sql("delete from tbl_block where company_fid=@co; delete from tbl_headblock where company_fid=@co");
         Assert.Contains("<h2>crITRegister_General</h2>", report);
-        Assert.Matches("<td>" + code + "</td>.*<td>H22B 15%</td><td>\\d+</td><td>H22B plant</td><td>1000</td><td>0</td><td>150</td><td>200</td><td>650</td>", report);
+        Assert.Matches("<td>" + code + "</td>.*<td>ARPT 15%</td><td>\\d+</td><td>ARPT plant</td><td>1000</td><td>0</td><td>150</td><td>200</td><td>650</td>", report);
     }
 
     [Fact]
@@ -240,7 +240,7 @@ public class AssetReportTests : IDisposable
             { "hdnFilterIds", "crDepCalculationShift_General.rpt|0|" } });
         string report = s.Print();
         Assert.Contains("<h2>crDepCalculationShift_General</h2>", report);
-        Assert.Matches("<td>" + code + "</td>.*<td>300</td><td>120</td><td>0</td><td>0</td>.*<td>" + Loc2 + "</td><td>H22B Goa</td></tr>", report);
+        Assert.Matches("<td>" + code + "</td>.*<td>300</td><td>120</td><td>0</td><td>0</td>.*<td>" + Loc2 + "</td><td>ARPT Goa</td></tr>", report);
     }
 
     [Fact]

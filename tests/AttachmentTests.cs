@@ -112,15 +112,15 @@ public class AttachmentTests : IDisposable
     public void AssetAttachment_AddDocumentShowDelete()
     {
         var site = new Site();
-        int asset = NewAsset(Unique("H15A"), "attached");
-        string name = Unique("h15 manual ");
+        int asset = NewAsset(Unique("ATTA"), "attached");
+        string name = Unique("att manual ");
         site.Get("Add.aspx?type=A&pid=&ADID=" + asset);
         string page = site.PostBack(new Dictionary<string, string> { { P + "txtAttachement", name }, { P + "txtDescription", "the manual" }, { P + "btnSubmit", "Submit" } });
         Assert.Equal("success: Attachment successfuly created", Message(page));
         int id = Convert.ToInt32(Field(page, "hdnId"));
         Assert.Equal(asset, Convert.ToInt32(Scalar("select assetdetail_fid from tbl_assetattachments where attachment_pid=@p0 and attachmentname=@p1", id, name)));
 
-        byte[] file = Encoding.UTF8.GetBytes("%PDF-1.4 h15 " + name + "\n\u00e9\u0001");
+        byte[] file = Encoding.UTF8.GetBytes("%PDF-1.4 att " + name + "\n\u00e9\u0001");
         page = site.Upload("Attachments_Documents_Add.aspx?type=A&attachemntid=" + id,
             new Dictionary<string, string> { { P + "txtDocumentName", "warranty card" }, { P + "btnSubmit", "Submit" } }, P + "iupload", "C:\\docs\\card.pdf", file);
         Assert.Equal("1", Field(page, "hdnSuccess"));
@@ -149,11 +149,11 @@ public class AttachmentTests : IDisposable
     public void AssetAttachment_DocumentWithoutAnExtensionIsShown()
     {
         var site = new Site();
-        int asset = NewAsset(Unique("I40C"), "attached");
+        int asset = NewAsset(Unique("NOEXT"), "attached");
         site.Get("Add.aspx?type=A&pid=&ADID=" + asset);
-        string page = site.PostBack(new Dictionary<string, string> { { P + "txtAttachement", Unique("i40c notes ") }, { P + "btnSubmit", "Submit" } });
+        string page = site.PostBack(new Dictionary<string, string> { { P + "txtAttachement", Unique("noext notes ") }, { P + "btnSubmit", "Submit" } });
         int id = Convert.ToInt32(Field(page, "hdnId"));
-        byte[] file = Encoding.UTF8.GetBytes("i40c read me");
+        byte[] file = Encoding.UTF8.GetBytes("noext read me");
         site.Upload("Attachments_Documents_Add.aspx?type=A&attachemntid=" + id,
             new Dictionary<string, string> { { P + "txtDocumentName", "read me" }, { P + "btnSubmit", "Submit" } }, P + "iupload", "README", file);
         int store = Convert.ToInt32(Scalar("select attachmentstore_pid from tbl_attachmentstore where attachment_fid=@p0 and attachmentfilepath='README'", id));
@@ -173,7 +173,7 @@ public class AttachmentTests : IDisposable
     {
         var site = new Site();
         int amc = 900000 + new Random().Next(99999);
-        string name = Unique("h15 contract ");
+        string name = Unique("att contract ");
         site.Get("AttachmentsComman_Add.aspx?type=A&pid=&PageCall=AMC&Assetcompid=" + amc);
         string page = site.PostBack(new Dictionary<string, string> { { P + "txtAttachement", name }, { P + "txtDescription", "signed" }, { P + "btnSubmit", "Submit" } });
         int id = Convert.ToInt32(Field(page, "hdnId"));
@@ -202,7 +202,7 @@ public class AttachmentTests : IDisposable
     public void Document_WithoutFile_Refused(string path)
     {
         var site = new Site();
-        string doc = Unique("h15 nofile ");
+        string doc = Unique("att nofile ");
         site.Get(path + "1");
         string page = site.PostBack(new Dictionary<string, string> { { P + "txtDocumentName", doc }, { P + "btnSubmit", "Submit" } });
         Assert.Equal("error: ", Message(page));
@@ -217,7 +217,7 @@ public class AttachmentTests : IDisposable
     public void AssetImage_UploadShowDelete()
     {
         var site = new Site();
-        int asset = NewAsset(Unique("H15I"), "pictured");
+        int asset = NewAsset(Unique("ATTI"), "pictured");
         byte[] image = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
         string path = "ShowImages.aspx?type=E&adid=" + asset;
         string page = site.Upload(path, new Dictionary<string, string> { { P + "hdnId", "Image2" }, { P + "btnSubmit", "Upload" } }, P + "fiUpload", "p.png", image);
@@ -236,7 +236,7 @@ public class AttachmentTests : IDisposable
     public void AssetImage_NoFileOrOtherField_Refused()
     {
         var site = new Site();
-        int asset = NewAsset(Unique("H15J"), "no picture");
+        int asset = NewAsset(Unique("ATTJ"), "no picture");
         site.Get("ShowImages.aspx?type=E&adid=" + asset);
         site.PostBack(new Dictionary<string, string> { { P + "hdnId", "Image1" }, { P + "btnSubmit", "Upload" } });
         site.Upload("ShowImages.aspx?type=E&adid=" + asset, new Dictionary<string, string> { { P + "hdnId", "companylogo" }, { P + "btnSubmit", "Upload" } }, P + "fiUpload", "p.png", new byte[] { 1, 2 });
@@ -266,7 +266,7 @@ public class AttachmentTests : IDisposable
     public void Profile_AddEditViewDelete(string reptype, string stored)
     {
         var site = new Site();
-        string name = Unique("h15 profile "), renamed = name + " wide";
+        string name = Unique("att profile "), renamed = name + " wide";
         site.Get("AssetBarcodesProfile_Add.aspx?type=A&pid=&reptype=" + reptype);
         Assert.Equal("success: Barcode Profile was successfully created.", Message(site.PostBack(Profile(name, reptype == "" ? "Code128" : null))));
         object pid = Scalar("select barcodeprofile_pid from tbl_barcodeprofile where barcodeprofilename=@p0 and reptype=@p1 and pagerow=2 and header_col1='assetcode'", name, stored);
@@ -293,7 +293,7 @@ public class AttachmentTests : IDisposable
         return Convert.ToInt32(Scalar("insert into tbl_barcodeprofile(barcodeprofilename, barcodeprofilesymbology, header_col1, barcode_col1, footer_col1, "
             + "footer_col1_sep, footer_col2, company_fid, pagecol, pagerow, pagewidth, pageheight, barheight, reptype) values (@p0, @p1, 'assetcode', "
             + "'barcode', 'assetdetaildescription', '/', 'assetcode', @p2, 1, @p3, 100, 200, 8, @p4); select last_insert_id()",
-            Unique("h15 print "), symbology, CompanyId(), rows, reptype));
+            Unique("att print "), symbology, CompanyId(), rows, reptype));
     }
 
     /// <summary>The PDF Print.aspx makes from the choice kept in the session: the page, then its download link.</summary>
@@ -319,7 +319,7 @@ public class AttachmentTests : IDisposable
     public void Barcodes_PrintedAsPdf(string symbology)
     {
         var site = new Site();
-        string a = Unique("H15B"), b = Unique("H15C");
+        string a = Unique("ATTB"), b = Unique("ATTC");
         int first = NewAsset(a, "printer"), second = NewAsset(b, "scanner"), profile = NewProfile("barcode", symbology, 1);
         site.Get("AssetBarcodes.aspx?pgID=101");
         string page = site.PostBack(new Dictionary<string, string> { { P + "hdnFilterIds", first + "," + second + "|Asset: two" },
@@ -339,7 +339,7 @@ public class AttachmentTests : IDisposable
     public void Barcodes_AssetWithoutBarcodePrintsItsText()
     {
         var site = new Site();
-        string a = Unique("H42B"), b = Unique("H42C");
+        string a = Unique("NOBB"), b = Unique("NOBC");
         int first = NewAsset(a, "printer"), second = NewAsset(b, "scanner"), profile = NewProfile("barcode", "Code128", 1);
         Scalar("update tbl_assetdetails set barcode='' where assetdetail_pid=@p0", second);
         site.Get("AssetBarcodes.aspx?pgID=101");
@@ -357,7 +357,7 @@ public class AttachmentTests : IDisposable
     public void Barcodes_Code39OfACodeWithPunctuationIsPrinted()
     {
         var site = new Site();
-        string a = Unique("H42!:?");
+        string a = Unique("PUN!:?");
         int asset = NewAsset(a, "punctuated"), profile = NewProfile("barcode", "Code39NC", 1);
         site.Get("AssetBarcodes.aspx?pgID=101");
         site.PostBack(new Dictionary<string, string> { { P + "hdnFilterIds", asset + "|Asset: one" },
@@ -375,7 +375,7 @@ public class AttachmentTests : IDisposable
     public void Barcodes_PrintedFromTheFiltersHandOff()
     {
         var site = new Site();
-        string a = Unique("H26B"), b = Unique("H26C"), what = Unique("h26bc");
+        string a = Unique("FLTB"), b = Unique("FLTC"), what = Unique("fltbc");
         NewAsset(a, what); NewAsset(b, what);
         int profile = NewProfile("barcode", "Code128", 1);
         string filter = site.Get("AssetFilter.aspx?type=report&reptype=AssetBarCode");
@@ -399,7 +399,7 @@ public class AttachmentTests : IDisposable
     public void Labels_PrintedAsPdf()
     {
         var site = new Site();
-        string code = Unique("H15L");
+        string code = Unique("ATTL");
         int asset = NewAsset(code, "desk lamp"), profile = NewProfile("label", "Code128", 2);
         site.Get("AssetLabel.aspx?pgID=102");
         string page = site.PostBack(new Dictionary<string, string> { { P + "hdnFilterIds", "AssetLabel|" + asset + "|Book1|1|Rupees|Asset: one" },
@@ -422,7 +422,7 @@ public class AttachmentTests : IDisposable
     public void Document_DeletedOnAttachmentPage(string page, string attachment, string store, string message)
     {
         var site = new Site();
-        string doc = Unique("h15 doc "), kept = Unique("h15 kept ");
+        string doc = Unique("att doc "), kept = Unique("att kept ");
         int id = Convert.ToInt32(Scalar("insert into " + attachment + " values (@p0, @p1); select last_insert_id()", doc, CompanyId()));
         foreach (string d in new[] { doc, kept })
             Scalar("insert into " + store + ", company_fid, documentname, attachmentfilepath, attachmentstored) values (@p0, @p1, @p2, 'd.txt', 'x')", id, CompanyId(), d);

@@ -262,7 +262,7 @@ namespace AssetExpert.Tests
         public void ANameWithABackslashIsListedAsTyped(string list, string add, string field, string typem)
         {
             var b = new Browser();
-            string name = "H42C Plant\\Yard " + Run;
+            string name = "Slash Plant\\Yard " + Run;
             b.Menu(list);
             b.Open(add);
             b.Submit(new Dictionary<string, string> { { field, name } });
@@ -397,7 +397,7 @@ namespace AssetExpert.Tests
         public void UserDefinedFieldNameWithABackslashIsSavedAsTyped()
         {
             var b = new Browser();
-            string name = "H42U Size\\Grade " + Run;
+            string name = "Slash Size\\Grade " + Run;
             b.Menu("AddUdfmaster.aspx?type=A");
             b.Submit(new Dictionary<string, string> { { "txtName", name } });
             Assert.Equal("Udf master was successfully created.", b.Message);

@@ -12,12 +12,12 @@ using static AssetExpert.Tests.WebSession;
 /// </summary>
 public class ControlRightsTests
 {
-    const string P = "ctl00$ContentPlaceHolder1$", UserName = "h26rights", Pwd = "h26-Rpw";
+    const string P = "ctl00$ContentPlaceHolder1$", UserName = "rightsclerk", Pwd = "rights-Rpw";
 
     /// <summary>A company of this test's own, made by sp_company with its one user (role "Clerk"); gives its id and the role's.</summary>
     static int[] Company()
     {
-        int co = OwnCompany("H26RCO", UserName, Pwd, "Clerk");
+        int co = OwnCompany("RIGHTSCO", UserName, Pwd, "Clerk");
         return new[] { co, Convert.ToInt32(Scalar("select usertype_id_fk from tbl_usermaster where username=@p0 and company_fid=@p1", UserName, co)) };
     }
 

@@ -38,7 +38,7 @@ namespace AssetExpert.Tests
         static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
 
         /// <summary>A company of these tests beside DEMO (its admin Admin/123), made by sp_company as AssetRegisterTests makes its own.</summary>
-        static int Company() { return OwnCompany("H24CO", "Admin", "123"); }
+        static int Company() { return OwnCompany("DEPCO", "Admin", "123"); }
 
         /// <summary>A year of a book after the last one there, one sub-period over it, a category with its rate for the year.</summary>
         class Year
@@ -378,10 +378,10 @@ namespace AssetExpert.Tests
         [Fact]
         public void SubPeriodsMenuRowOpensTheSubPeriodListWhereOneIsDeleted()
         {
-            int co = OwnCompany("H30MCO", "h30madmin", "h30m-pw");
+            int co = OwnCompany("SUBPERIODCO", "subperiodadmin", "subperiod-pw");
             var y = new Year("Book2", 0, co);
             var b = new WebSession.Browser { Prefix = P };
-            b.LogInAs("h30madmin", "h30m-pw", co);
+            b.LogInAs("subperiodadmin", "subperiod-pw", co);
             // the new company's admin has the Masters row (page 153) beside Periods
             Assert.Contains("MDI.Open(&#39;153&#39;,&#39;MasteBooks.aspx?PageCall=subperiod&#39;)", b.Html);
             b.Get("MasteBooks.aspx?PageCall=subperiod&pgID=153&lvl=1");

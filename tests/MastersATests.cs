@@ -154,7 +154,7 @@ namespace AssetExpert.Tests
         public void AListsDeleteWithNoRowTickedLeavesThePageStanding(string list, int button)
         {
             var b = new WebSession.Browser { Prefix = P };
-            string home = b.LogInAs("i40dadmin", "i40d-pw", OwnCompany("I40DCO", "i40dadmin", "i40d-pw"));
+            string home = b.LogInAs("deladmin", "del-pw", OwnCompany("DELCO", "deladmin", "del-pw"));
             Match m = Regex.Match(home, "MDI\\.Open\\(&#39;(\\d+)&#39;,&#39;" + Regex.Escape(list) + "[^&]*&#39;\\)");
             Assert.True(m.Success, list + " is not in the menu");
             b.Get(list + "?pgID=" + m.Groups[1].Value + "&lvl=1");
@@ -205,9 +205,9 @@ namespace AssetExpert.Tests
         public void ANameWithAnApostropheIsLogged(string list, string add, string typem)
         {
             var b = new Browser();
-            string name = "I40B O'Brien " + typem + " " + Run;
+            string name = "Quote O'Brien " + typem + " " + Run;
             b.OpenAdd(list, add, "type=A");
-            b.Submit(new Dictionary<string, string> { { "txtName", name }, { "txtCode", "I40B" + Run } });
+            b.Submit(new Dictionary<string, string> { { "txtName", name }, { "txtCode", "QUOTE" + Run } });
             Assert.Equal(typem + " was successfully created.", b.Message, true);
             Assert.True(Tracked(typem, name, "created"));
         }
@@ -220,7 +220,7 @@ namespace AssetExpert.Tests
         public void ANameWithABackslashIsListedAsTyped(string list, string add, string typem)
         {
             var b = new Browser();
-            string name = "H42A Plant\\Yard " + typem + " " + Run;
+            string name = "Slash Plant\\Yard " + typem + " " + Run;
             b.OpenAdd(list, add, "type=A");
             b.Submit(Named(name));
             Assert.Equal(typem + " was successfully created.", b.Message, true);
@@ -235,7 +235,7 @@ namespace AssetExpert.Tests
         public void ANameWithAnApostropheDeletedFromTheListIsTracked(string list, string add, string typem)
         {
             var b = new WebSession.Browser { Prefix = P };
-            string home = b.LogInAs("i40dadmin", "i40d-pw", OwnCompany("I40DCO", "i40dadmin", "i40d-pw"));
+            string home = b.LogInAs("deladmin", "del-pw", OwnCompany("DELCO", "deladmin", "del-pw"));
             string pgID = Regex.Match(home, "MDI\\.Open\\(&#39;(\\d+)&#39;,&#39;" + Regex.Escape(list) + "&#39;\\)").Groups[1].Value;
             string name = "O'Brien " + typem + " " + Run;
             b.Get(add + "?type=A&pgID=" + pgID + "&lvl=1");

@@ -164,7 +164,7 @@ public class MastersBTests
     public void ServiceProvider_ApostropheAndBackslashKeptAsTyped()
     {
         Site site = new Site();
-        string name = Unique("H42 O'Brien \\B"), address = "Unit 4\\B, D'Souza Road";
+        string name = Unique("B O'Brien \\B"), address = "Unit 4\\B, D'Souza Road";
         Assert.Equal("success: Service provider was successfully created.",
             Message(site.Submit("AddServiceProvider.aspx?type=A&pid=&pgID=28", new Dictionary<string, string> { { "txtName", name }, { "txtAddress", address } })));
         object pid = Scalar("select serviceprovider_pid from tbl_serviceprovider where serviceprovidername = @p0 and address = @p1", name, address);
@@ -213,7 +213,7 @@ public class MastersBTests
     public void NameEndingInABackslash_SavedAsTyped(string add, string nameField, string word, string count)
     {
         Site site = new Site();
-        string code = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(), name = "H42 O'Brien " + code + "\\";
+        string code = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper(), name = "B O'Brien " + code + "\\";
         Assert.Equal("success: " + word + " was successfully created.",
             Message(site.Submit(add, new Dictionary<string, string> { { nameField, name }, { "txtCode", code } })));
         Assert.Equal(1L, Convert.ToInt64(Scalar(count, name)));
@@ -270,7 +270,7 @@ public class MastersBTests
     public void ReminderCentre_AttendedListsTheTypeChosen()
     {
         Site site = new Site();
-        string misc = Unique("B42 attended"), insured = Unique("B42 insured");
+        string misc = Unique("B attended"), insured = Unique("B insured");
         Scalar("insert into tbl_reminders(company_fid, description, isanswered, set_date, reminder_date, remindermaster_fid) select company_pid, @p0, 1, curdate(), curdate(), 4 from tbl_company where companycode = 'DEMO'; "
             + "insert into tbl_reminders(company_fid, description, isanswered, set_date, reminder_date, remindermaster_fid) select company_pid, @p1, 1, curdate(), curdate(), 2 from tbl_company where companycode = 'DEMO'", misc, insured);
         string page = site.Get("ViewReminders.aspx?type=R&id=4&pgID=62");

@@ -13,12 +13,12 @@ using static AssetExpert.Tests.WebSession;
 [Collection("web")]
 public class ReportTests : IDisposable
 {
-    /// <summary>The assets a test made (codes H13...) go again: the evaluation copy holds 25.</summary>
+    /// <summary>The assets a test made (codes RPT...) go again: the evaluation copy holds 25.</summary>
     public void Dispose()
     {
-        Scalar("delete b, c from tbl_assetdetails d left join tbl_assetdetailbalances b on b.assetdetail_fid=d.assetdetail_pid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.assetcode like 'H13%'");
-        Scalar("delete d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid where d.assetcode like 'H13%'");
-        Scalar("delete m, d from tbl_assetamc m left join tbl_assetamcdetails d on d.assetamc_fid=m.assetamc_pid where m.amcdocno like 'H13%'");
+        Scalar("delete b, c from tbl_assetdetails d left join tbl_assetdetailbalances b on b.assetdetail_fid=d.assetdetail_pid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.assetcode like 'RPT%'");
+        Scalar("delete d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid where d.assetcode like 'RPT%'");
+        Scalar("delete m, d from tbl_assetamc m left join tbl_assetamcdetails d on d.assetamc_fid=m.assetamc_pid where m.amcdocno like 'RPT%'");
     }
 
     const string P = "ctl00$ContentPlaceHolder1$";
@@ -66,12 +66,12 @@ public class ReportTests : IDisposable
         return new[] { Convert.ToInt32(p), Convert.ToInt32(sp) };
     }
 
-    /// <summary>An asset of category H13 at location 0 (the admin's locations are "0") with its cost in Book2 and its
+    /// <summary>An asset of category RPT at location 0 (the admin's locations are "0") with its cost in Book2 and its
     /// depreciation for the period's sub-period; its detail id.</summary>
     static int Asset(string code, int period, decimal cost, decimal dep)
     {
-        object cat = Scalar("select assetcategory_pid from tbl_assetcategory where assetcategorycode='H13'")
-            ?? Scalar("insert into tbl_assetcategory (assetcategorycode, assetcategoryname, company_fid) values ('H13', 'H13 machines', 1); select last_insert_id()");
+        object cat = Scalar("select assetcategory_pid from tbl_assetcategory where assetcategorycode='RPT'")
+            ?? Scalar("insert into tbl_assetcategory (assetcategorycode, assetcategoryname, company_fid) values ('RPT', 'RPT machines', 1); select last_insert_id()");
         object a = Scalar("insert into tbl_assets (assetcategory_fid, assetdescription, company_fid, location_fid) values (@p0, @p1, 1, 0); select last_insert_id()", cat, code);
         object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, @p1, @p2, 1, '2020-04-01', 1); select last_insert_id()", a, code, code + " lathe");
         Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost) values (@p0, 'Book2', 1, @p1)", d, cost);
@@ -85,7 +85,7 @@ public class ReportTests : IDisposable
     public void RegisterPrintsTheFilteredAssetsOfThePeriod()
     {
         int[] period = Period(2091);
-        string inside = Code("H13R"), outside = Code("H13X");
+        string inside = Code("RPTR"), outside = Code("RPTX");
         int id = Asset(inside, period[0], 1000m, 250m);
         Asset(outside, period[0], 500m, 50m);
         var s = new Site();
@@ -116,7 +116,7 @@ public class ReportTests : IDisposable
     static string KeepRegister(Site s)
     {
         int[] period = Period(2091);
-        string code = Code("H13R");
+        string code = Code("RPTR");
         int id = Asset(code, period[0], 1000m, 250m);
         s.Get("RegisterBookwise.aspx?type=Register&pgID=81");
         s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlBook" }, { P + "ddlBook", "Book2" } });
@@ -182,7 +182,7 @@ public class ReportTests : IDisposable
     public void MonthwiseDepreciationShowsAGridThatDownloadsAsCsvAndExcel()
     {
         int[] period = Period(2093);
-        string code = Code("H13M");
+        string code = Code("RPTM");
         int id = Asset(code, period[0], 800m, 120m);
         var s = new Site();
         s.Get("ScheduleBookwise.aspx?type=DepCalculationMonthwise&pgID=85");
@@ -209,7 +209,7 @@ public class ReportTests : IDisposable
     [Fact]
     public void UsefulLifeListsTheRemainingLifeAndExpiredAssetsOnlyWhenAsked()
     {
-        string living = Code("H13L"), expired = Code("H13E");
+        string living = Code("RPTL"), expired = Code("RPTE");
         Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2099-07-01' where assetdetail_pid=@p0", Asset(living, Period(2091)[0], 100m, 10m));
         Scalar("update tbl_assetdetails set estimatedlifeexpirydate='2080-01-01' where assetdetail_pid=@p0", Asset(expired, Period(2091)[0], 100m, 10m));
         var s = new Site();
@@ -234,10 +234,10 @@ public class ReportTests : IDisposable
     [Fact]
     public void TmpStreamsAFileInlineAndDeletesIt()
     {
-        string path = Path.Combine(Path.GetTempPath(), Code("h13") + ".pdf");
-        File.WriteAllText(path, "%PDF-1.4 h13");
+        string path = Path.Combine(Path.GetTempPath(), Code("rpt") + ".pdf");
+        File.WriteAllText(path, "%PDF-1.4 rpt");
         var s = new Site();
-        Assert.Equal("%PDF-1.4 h13", s.Get("tmp.aspx?fname=" + HttpUtility.UrlEncode(path)));
+        Assert.Equal("%PDF-1.4 rpt", s.Get("tmp.aspx?fname=" + HttpUtility.UrlEncode(path)));
         Assert.False(File.Exists(path));
     }
 
@@ -245,7 +245,7 @@ public class ReportTests : IDisposable
     public void ResidualValuesAreWorkedOutFromTheAssetsPercentOrAmount()
     {
         int[] period = Period(2091);
-        string percent = Code("H13P"), amount = Code("H13A");
+        string percent = Code("RPTP"), amount = Code("RPTA");
         Scalar("update tbl_assetcost set residualvalue=5, residualtype='%' where assetdetail_fid=@p0", Asset(percent, period[0], 1000m, 10m));
         Scalar("update tbl_assetcost set residualvalue=30, residualtype='=' where assetdetail_fid=@p0", Asset(amount, period[0], 1000m, 10m));
         var s = new Site();
@@ -309,7 +309,7 @@ public class ReportTests : IDisposable
     [Fact]
     public void AcquisitionReportFromTheCommonFilterPrintsTheAssetsOfTheBook()
     {
-        string code = Code("H13Q");
+        string code = Code("RPTQ");
         Asset(code, Period(2091)[0], 700m, 70m);
         var s = new Site();
         s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondate&pgID=88");
@@ -324,7 +324,7 @@ public class ReportTests : IDisposable
     [Fact]
     public void ExportDataShowsTheKeptReportAndExportsItAsExcelAndCsv()
     {
-        string code = Code("H13D");
+        string code = Code("RPTD");
         Asset(code, Period(2091)[0], 640m, 64m);
         var s = new Site();
         s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondate&pgID=88");
@@ -345,7 +345,7 @@ public class ReportTests : IDisposable
     public void AmcExpiryListsTheContractsEndingWithinTheDaysGiven()
     {
         int[] period = Period(2091);
-        string near = Code("H13N"), far = Code("H13F");
+        string near = Code("RPTN"), far = Code("RPTF");
         var ids = new List<string>();
         foreach (var c in new[] { new { Code = near, Days = 10 }, new { Code = far, Days = 60 } })
         {
@@ -368,12 +368,12 @@ public class ReportTests : IDisposable
     [Fact]
     public void FilterReportFromTheMenuOpensThePrintItself()
     {
-        int co = OwnCompany("H29FPR", "h29fPrint", "h29f-Pw");
+        int co = OwnCompany("LEDGERCO", "ledgerPrint", "menu-Pw");
         Scalar("delete c, d, a from tbl_assetdetails d join tbl_assets a on a.asset_pid=d.asset_fid left join tbl_assetcost c on c.assetdetail_fid=d.assetdetail_pid where d.company_fid=@p0", co);
-        object a = Scalar("insert into tbl_assets (assetdescription, company_fid, location_fid) values ('H29FL1', @p0, 0); select last_insert_id()", co);
-        object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, 'H29FL1', 'H29F lathe', @p1, '2091-05-01', 1); select last_insert_id()", a, co);
+        object a = Scalar("insert into tbl_assets (assetdescription, company_fid, location_fid) values ('LEDGER1', @p0, 0); select last_insert_id()", co);
+        object d = Scalar("insert into tbl_assetdetails (asset_fid, assetcode, assetdetaildescription, company_fid, purchasedate, quantity) values (@p0, 'LEDGER1', 'LEDGER lathe', @p1, '2091-05-01', 1); select last_insert_id()", a, co);
         Scalar("insert into tbl_assetcost (assetdetail_fid, book_fid, company_fid, cost, usedate) values (@p0, 'Book2', @p1, 1234, '2091-05-01')", d, co);
-        var s = new Site(co, "h29fPrint", "h29f-Pw");
+        var s = new Site(co, "ledgerPrint", "menu-Pw");
         string url = Regex.Match(HttpUtility.HtmlDecode(s.Html), "MDI\\.Open\\('147','([^']*)'\\)").Groups[1].Value;
         s.Get(url + "&pgID=147&lvl=1");
         s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" },
@@ -382,15 +382,15 @@ public class ReportTests : IDisposable
         Assert.Matches("[^.\\w]OpenPrint\\(\\)", Regex.Match(s.Html, "[^\n]*c == '2'[^\n]*").Value);
         string report = s.Print();
         Assert.Contains("<h2>crAssetLedger_General</h2>", report);
-        Assert.Contains("<td>H29FL1</td>", report);
+        Assert.Contains("<td>LEDGER1</td>", report);
     }
 
     // Profit/Loss over a date range has its Reports menu row (152, under Reports as rows 130-151) and opens from it.
     [Fact]
     public void ProfitLossOpensFromItsReportsMenuRow()
     {
-        int co = OwnCompany("H29FPL", "h29fPL", "h29f-Pw");
-        var s = new Site(co, "h29fPL", "h29f-Pw");
+        int co = OwnCompany("PLMENUCO", "plMenu", "menu-Pw");
+        var s = new Site(co, "plMenu", "menu-Pw");
         Assert.Contains("MDI.Open('152','FAMS/PLReport.aspx')", HttpUtility.HtmlDecode(s.Html));
         Assert.Equal(5, Convert.ToInt32(Scalar("select parentid from tbl_pages where page_id=152")));
         Assert.Contains("Profit/loss on", s.Get("FAMS/PLReport.aspx?pgID=152&lvl=1"));

@@ -111,19 +111,19 @@ public class ReportWriterTests
         DataTable report = new DataTable(), options = new DataTable(), fields = new DataTable();
         foreach (string c in new[] { "Code", "_RowType", "_Hidden", "_RowPos", "_GroupCol" }) report.Columns.Add(c);
         report.Rows.Add("Asset code", "RH", "0", "0", "");
-        for (int i = 0; i < 150; i++) report.Rows.Add("H42 row " + i.ToString("000"), i % 2 == 0 ? "I" : "AI", "0", "0", "");
+        for (int i = 0; i < 150; i++) report.Rows.Add("Item row " + i.ToString("000"), i % 2 == 0 ? "I" : "AI", "0", "0", "");
         foreach (string c in new[] { "Style_ReportTitle", "Style_ReportHeader", "Style_GroupHeader", "Style_Item", "Style_Alternating", "Style_GroupFooter", "Style_ReportFooter",
             "MarginLeft", "MarginRight", "MarginTop", "MarginBottom", "papersize", "islandscape" }) options.Columns.Add(c);
         foreach (string c in new[] { "ColName", "FieldWidth", "RowPos", "IsGroupingField", "EnableHeaderStyle", "HeaderStyle", "EnableItemStyle", "ItemStyle",
             "EnableFooterStyle", "FooterStyle", "EnableSpecialCondition", "SpecialStyle" }) fields.Columns.Add(c);
         fields.Rows.Add("Code", "200", "0", "0", "0", "", "0", "", "0", "", "0", "");
-        string file = Path.Combine(Path.GetTempPath(), "h42-" + Guid.NewGuid().ToString("N") + ".pdf"), message;
+        string file = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N") + ".pdf"), message;
         Assert.True(ReportExportEngine.ExportToPDF(report, options, fields, file, out message), message);
         var pdf = new iTextSharp.text.pdf.PdfReader(file);
         Assert.True(pdf.NumberOfPages > 1);
         string second = System.Text.Encoding.ASCII.GetString(pdf.GetPageContent(2));
         Assert.Contains("Asset code", second);
-        Assert.DoesNotContain("H42 row 000", second);
+        Assert.DoesNotContain("Item row 000", second);
     }
 
     /// <summary>Edit on the list takes the checked row's id from the cell that shows it and opens the report.</summary>
@@ -148,7 +148,7 @@ public class ReportWriterTests
     public void Report_CopyOfAReportWithoutOptionsHasNone()
     {
         var site = new Site();
-        string name = "Report H42" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string name = "Report CP" + Guid.NewGuid().ToString("N").Substring(0, 8);
         int report = SaveReport(site, name, "", "assetcode");
         string master = Convert.ToString(WebSession.Scalar("select rpt_fid from tbl_reportmain where rptmain_pid = @p0", report));
         string list = site.Get("ReportWriter_View.aspx?pgID=99&lvl=1");

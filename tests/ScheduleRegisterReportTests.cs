@@ -13,13 +13,13 @@ using static AssetExpert.Tests.WebSession;
 [Collection("web")]
 public class ScheduleRegisterReportTests
 {
-    const string P = "ctl00$ContentPlaceHolder1$", U = "H22AUSER", Pw = "h22a-Pw";
+    const string P = "ctl00$ContentPlaceHolder1$", U = "SCHEDUSER", Pw = "sched-Pw";
     // This class's company and another one beside it, each with its own admin.
     static readonly int Co, Other;
     static readonly string Run = Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
     // Sub-periods of the first period (half years) and of the second.
     static readonly int S1, S2, S3;
-    static readonly string CodeA = "H22A" + Run, CodeB = "H22Q" + Run, CodeOther = "H22O" + Run, LocA = "H22LA" + Run, LocB = "H22LB" + Run;
+    static readonly string CodeA = "SCHA" + Run, CodeB = "SCHQ" + Run, CodeOther = "SCHO" + Run, LocA = "SCHLA" + Run, LocB = "SCHLB" + Run;
 
     static int Id(string sql, params object[] args) { return Convert.ToInt32(Scalar(sql + "; select last_insert_id()", args)); }
 
@@ -43,8 +43,8 @@ public class ScheduleRegisterReportTests
 
     static ScheduleRegisterReportTests()
     {
-        Co = Company("H22ACO", U, Pw);
-        Other = Company("H22OCO", "H22OUSER", "h22o-Pw");
+        Co = Company("SCHEDCO", U, Pw);
+        Other = Company("SCHEDOTHERCO", "SCHEDOTHERUSER", "schedother-Pw");
         S1 = Sub(Co, "2091-04-01", "2092-03-31", "2091-04-01", "2091-09-30");
         S2 = Sub(Co, "2091-04-01", "2092-03-31", "2091-10-01", "2092-03-31");
         S3 = Sub(Co, "2092-04-01", "2093-03-31", "2092-04-01", "2093-03-31");
@@ -161,10 +161,10 @@ public class ScheduleRegisterReportTests
     [Fact]
     public void TheSecondSubPeriodAloneGivesItsOwnRowsAndTheFirstAsItsPreviousYear()
     {
-        int co = Company("H29SCO", "H29SUSER", "h29s-Pw");
+        int co = Company("HALFCO", "HALFUSER", "half-Pw");
         Scalar("delete s, p from tbl_periods p left join tbl_subperiods s on s.period_fid=p.period_pid where p.company_fid=@p0", co);
         int p = Id("insert into tbl_periods (book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2095-04-01', '2096-03-31')", co);
-        var s = new Site("H29SUSER", "h29s-Pw", co);
+        var s = new Site("HALFUSER", "half-Pw", co);
         // the year's two halves, added as Calculate Depreciation's "Add sub-period" adds them
         foreach (string[] d in new[] { new[] { "01-04-2095", "30-09-2095" }, new[] { "01-10-2095", "31-03-2096" } })
         {
@@ -173,7 +173,7 @@ public class ScheduleRegisterReportTests
         }
         int s1 = Convert.ToInt32(Scalar("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom='2095-04-01'", p));
         int s2 = Convert.ToInt32(Scalar("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom='2095-10-01'", p));
-        string code = "H29S" + Run;
+        string code = "HALF" + Run;
         Asset(co, code, 0, "2095-04-01", 1000m, new[] { s1, s2 }, new[] { 0m, 60m }, new[] { 60m, 55m });
         s.Open("RegisterBookwise.aspx?type=Register");
         s.Keep("r_Register_Bookwise.rpt|0|", new Dictionary<string, string> { { "ddlFrom", s2.ToString() }, { "ddlTo", s2.ToString() } });
@@ -188,13 +188,13 @@ public class ScheduleRegisterReportTests
     [Fact]
     public void ASaleInTheSecondYearLeavesTheFirstYearAndThePreviousYearColumnAsTheyWere()
     {
-        int co = Company("H33SCO", "H33SUSER", "h33s-Pw");
+        int co = Company("SALECO", "SALEUSER", "sale-Pw");
         int s1 = Sub(co, "2097-04-01", "2098-03-31", "2097-04-01", "2098-03-31"), s2 = Sub(co, "2098-04-01", "2099-03-31", "2098-04-01", "2099-03-31");
-        string code = "H33S" + Run;
+        string code = "SALE" + Run;
         Asset(co, code, 0, "2097-04-01", 1000m, new[] { s1, s2 }, new[] { 0m, 100m }, new[] { 100m, 90m });
         Scalar("insert into tbl_assetsaledetails (assetsale_fid, assetdetail_fid, company_fid) select @p0, assetdetail_pid, @p1 from tbl_assetdetails where assetcode=@p2",
             Id("insert into tbl_assetsale (assetsaledate, company_fid) values ('2098-12-15', @p0)", co), co, code);
-        var s = new Site("H33SUSER", "h33s-Pw", co);
+        var s = new Site("SALEUSER", "sale-Pw", co);
         foreach (int sp in new[] { s1, s2 })
         {
             s.Open("FAScheduleBookwise.aspx?type=ScheduleBW");
@@ -246,7 +246,7 @@ public class ScheduleRegisterReportTests
         var s = new Site();
         s.Open("RegisterBookwise.aspx?type=Register");
         s.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", P + "rdReportType" }, { P + "rdReportType", "FARAll" }, { P + "ddlBook", "Book2" } });
-        string tick = Regex.Match(s.Html, "value=\"(\\d+)\" /><label[^>]*>H22ACO<").Groups[1].Value;
+        string tick = Regex.Match(s.Html, "value=\"(\\d+)\" /><label[^>]*>SCHEDCO<").Groups[1].Value;
         Assert.Equal("2", s.Keep("|0|", new Dictionary<string, string> { { "rdReportType", "FARAll" }, { "ddlFrom", S1.ToString() }, { "ddlTo", S3.ToString() }, { "rlbCompany", tick } }));
         string grid = Regex.Replace(s.Get("ExportData.aspx?type=RegisterAllCompany&name=Asset Register"), "\\s+", " ");
         Assert.Matches("<td>" + CodeA + "</td><td>" + CodeA + "</td>.*?<td>1000</td><td>0</td><td>50</td><td>340</td><td>610</td>", grid);

@@ -10,13 +10,13 @@ namespace AssetExpert.Tests
     /// <summary>
     /// Reports, part 2: profit/loss, relocation, split, impairment, access control, assets not verified and the
     /// common filter's asset reports, printed through the page that keeps each in Session["Reports"] and Print.aspx, in a
-    /// company of this file's own (made by sp_company, admin H23Admin). Its year 2030-31 of Book2 has a category at SLM 10%;
+    /// company of this file's own (made by sp_company, admin TRAdmin). Its year 2030-31 of Book2 has a category at SLM 10%;
     /// the assets and transactions are written as the Add pages and the asset picker write them.
     /// </summary>
     [Collection("web")]
     public class TransactionReportTests : IDisposable
     {
-        const string P = "ctl00$ContentPlaceHolder1$", User = "H23Admin", Pwd = "h23-Pw", Book = "Book2";
+        const string P = "ctl00$ContentPlaceHolder1$", User = "TRAdmin", Pwd = "tr-Pw", Book = "Book2";
         static readonly string Run = DateTime.Now.Ticks.ToString("x").Substring(7).ToUpperInvariant();
         static readonly int Co, Location, OtherLocation, Category, Period;
 
@@ -25,14 +25,14 @@ namespace AssetExpert.Tests
 
         static TransactionReportTests()
         {
-            Co = OwnCompany("H23CO", User, Pwd);
-            Location = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H23 store " + Run);
-            OtherLocation = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "H23 plant " + Run);
+            Co = OwnCompany("TRCO", User, Pwd);
+            Location = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "TR store " + Run);
+            OtherLocation = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values(@p0,@p0,0,@co)", "TR plant " + Run);
             Sql("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0,',',@p1) where username=@p2 and company_fid=@co", Location, OtherLocation, User);
             object p = Sql("select period_pid from tbl_periods where book_fid=@p0 and company_fid=@co and periodfrom='2030-04-01'", Book);
             Period = p != null ? Convert.ToInt32(p) : Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@co,365,'2030-04-01','2031-03-31',0)", Book);
             if (p == null) Sql("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@co,@p0,'2030-04-01','2031-03-31')", Period);
-            Category = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,@p0,@p0,@co,1)", "H23 cat " + Run);
+            Category = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,@p0,@p0,@co,1)", "TR cat " + Run);
             Sql("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p1,@co,@p2,'SLM',10)", Category, Book, Period);
         }
 
@@ -128,8 +128,8 @@ namespace AssetExpert.Tests
 
         static int Sale(int detail, string date, double value)
         {
-            int party = Id("insert into tbl_party(partyname,company_fid) values(@p0,@co)", "H23 buyer " + Run);
-            int sale = Id("insert into tbl_assetsale(assetsaledate,party_fid,assetsaleremarks,company_fid) values(@p0,@p1,'H23 sale',@co)", date, party);
+            int party = Id("insert into tbl_party(partyname,company_fid) values(@p0,@co)", "TR buyer " + Run);
+            int sale = Id("insert into tbl_assetsale(assetsaledate,party_fid,assetsaleremarks,company_fid) values(@p0,@p1,'TR sale',@co)", date, party);
             Sql("insert into tbl_assetsaledetails(assetsale_fid,assetdetail_fid,assetsalevalue,company_fid) values(@p0,@p1,@p2,@co)", sale, detail, value);
             return sale;
         }
@@ -142,7 +142,7 @@ namespace AssetExpert.Tests
         [Fact]
         public void ProfitLossOfASaleAndADiscardFromThePlReport()
         {
-            string sold = Code("H23S"), discarded = Code("H23D");
+            string sold = Code("TRS"), discarded = Code("TRD");
             Sale(Asset(sold, 36500), "2030-07-09", 35000);
             int discard = Id("insert into tbl_assetdiscard(assetdiscarddate,company_fid) values('2030-07-09',@co)");
             Sql("insert into tbl_assetdiscarddetails(assetdiscard_fid,assetdetail_fid,discardvalue,company_fid) values(@p0,@p1,0,@co)", discard, Asset(discarded, 36500));
@@ -160,7 +160,7 @@ namespace AssetExpert.Tests
         [Fact]
         public void ViewPlPrintsItsComputedRows()
         {
-            string sold = Code("H23V");
+            string sold = Code("TRV");
             int sale = Sale(Asset(sold, 36500), "2030-07-09", 36000);
             var s = new Site();
             s.Get("ViewPL.aspx?mode=Sale&id=" + sale + "&date=09-07-2030&pgID=74&lvl=1");
@@ -182,9 +182,9 @@ namespace AssetExpert.Tests
             int period = p != null ? Convert.ToInt32(p) : Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@co,365,'2032-04-01','2033-03-31',0)", Book);
             if (p == null) Sql("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@co,@p0,'2032-04-01','2032-09-30'),(@co,@p0,'2032-10-01','2033-03-31')", period);
             int half = Convert.ToInt32(Sql("select subperiod_pid from tbl_subperiods where period_fid=@p0 and subperiodfrom='2032-04-01'", period));
-            int rated = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,@p0,@p0,@co,1)", "H23 fast " + Run);
+            int rated = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,@p0,@p0,@co,1)", "TR fast " + Run);
             Sql("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) values(@p0,@p2,@co,@p3,'SLM',10),(@p1,@p2,@co,@p3,'SLM',20)", Category, rated, Book, period);
-            string code = Code("H23C");
+            string code = Code("TRC");
             int detail = Asset(code, 36500), asset = Convert.ToInt32(Sql("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", detail));
             Sql("update tbl_assetdetails set purchasedate='2032-04-01' where assetdetail_pid=@p0; update tbl_assetcost set usedate='2032-04-01' where assetdetail_fid=@p0;"
                 + " insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate) values(@p0,@p1,@co,@p2,1);"
@@ -197,7 +197,7 @@ namespace AssetExpert.Tests
             s.PostBack(new Dictionary<string, string> { { s.Name("ddlRep"), "true" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "4" } });
             string report = s.Print();
             Assert.Contains("<h2>crPLMain</h2>", report);
-            Assert.Equal(new[] { "ASSET", "H23 cat " + Run, "H23 fast " + Run, "10", "20", "1830", "3660", "-1830" }, Cells(report, code, "rcmtype", "oldcategory", "newcategory", "oldrate", "newrate", "olddepreciation", "newdepreciation", "pl"));
+            Assert.Equal(new[] { "ASSET", "TR cat " + Run, "TR fast " + Run, "10", "20", "1830", "3660", "-1830" }, Cells(report, code, "rcmtype", "oldcategory", "newcategory", "oldrate", "newrate", "olddepreciation", "newdepreciation", "pl"));
 
             // the asset deleted from the change takes its recomputed depreciation with it
             s.Get("RetroAsset_Add.aspx?type=E&pgID=61&pid=" + Sql("select max(rcm_pid) from tbl_retrochangemaster where company_fid=@co"));
@@ -212,16 +212,16 @@ namespace AssetExpert.Tests
         [Fact]
         public void RelocationReportListsTheMovesOfThePeriod()
         {
-            string code = Code("H23R");
+            string code = Code("TRR");
             int detail = Asset(code, 1000, "ind", OtherLocation);
-            int reloc = Id("insert into tbl_assetrelocation(assetrelocationdate,assetrelocationchallanno,assetrelocationremarks,company_fid) values('2030-08-01','CH-23','H23 move',@co)");
+            int reloc = Id("insert into tbl_assetrelocation(assetrelocationdate,assetrelocationchallanno,assetrelocationremarks,company_fid) values('2030-08-01','CH-1','TR move',@co)");
             Sql("insert into tbl_assetrelocationdetails(assetrelocation_fid,assetdetail_fid,oldlocation_fid,newlocation_fid,company_fid) values(@p0,@p1,@p2,@p3,@co)", reloc, detail, Location, OtherLocation);
             var s = new Site();
             s.Post("RelocationReport.aspx?type=relocation&pgID=90", new Dictionary<string, string> { { "ddlBook", Book }, { "txtCommonDateFrom", "01-04-2030" }, { "txtCommonDateTo", "31-03-2031" },
                 { "hdnFilterIds", "crRelocationReport_General.rpt|" + detail + "|" + code }, { "btnSetSession", "" } });
             string report = s.Print();
             Assert.Contains("<h2>crRelocationReport_General</h2>", report);
-            Assert.Equal(new[] { "01/08/2030", "CH-23", "H23 store " + Run, "H23 plant " + Run, "1000" },
+            Assert.Equal(new[] { "01/08/2030", "CH-1", "TR store " + Run, "TR plant " + Run, "1000" },
                 Cells(report, code, "relocationdate", "challanno", "oldlococation", "newlocation", "cost"));
         }
 
@@ -229,7 +229,7 @@ namespace AssetExpert.Tests
         [Fact]
         public void SplitReportListsTheAssetsOfTheChosenSplit()
         {
-            string old = Code("H23O"), first = Code("H23A"), second = Code("H23B");
+            string old = Code("TRO"), first = Code("TRA"), second = Code("TRB");
             int split = Id("insert into tbl_assetsplit(assetdetail_fid,assetsplitcount,assetsplitdate,assetsplitremarks,oldassetcode,company_fid) values(@p0,2,'2030-09-01',@p1,@p1,@co)", Asset(old, 0), old);
             Sql("insert into tbl_assetsplitdetails(assetsplit_fid,newassetdetail_fid,company_fid) values(@p0,@p1,@co),(@p0,@p2,@co)", split, Asset(first, 600), Asset(second, 400));
             var s = new Site();
@@ -248,8 +248,8 @@ namespace AssetExpert.Tests
         [Fact]
         public void ImpairmentReportListsTheImpairedAssets()
         {
-            string code = Code("H23I");
-            int imp = Id("insert into tbl_assetimpairment(book_fid,impdate,impremarks,company_fid) values(@p0,'2030-10-01','H23 impairment',@co)", Book);
+            string code = Code("TRI");
+            int imp = Id("insert into tbl_assetimpairment(book_fid,impdate,impremarks,company_fid) values(@p0,'2030-10-01','TR impairment',@co)", Book);
             Sql("insert into tbl_assetimpairmentdetails(imp_fid,assetdetail_fid,impvalue,company_fid) values(@p0,@p1,2000,@co)", imp, Asset(code, 9000));
             var s = new Site();
             s.Get("Impairment_View.aspx?type=R&pgID=60");
@@ -280,7 +280,7 @@ namespace AssetExpert.Tests
         [Fact]
         public void AssetsNotVerifiedListsOnlyTheAssetsNotVerifiedLately()
         {
-            string never = Code("H23N"), lately = Code("H23L");
+            string never = Code("TRN"), lately = Code("TRL");
             int n = Asset(never, 100), l = Asset(lately, 100);
             int ver = Id("insert into tbl_assetverification(assetverificationdate,company_fid) values(curdate(),@co)");
             Sql("insert into tbl_assetverificationdetail(assetverification_fid,assetdetail_fid,notverified,company_fid) values(@p0,@p1,0,@co)", ver, l);
@@ -305,17 +305,17 @@ namespace AssetExpert.Tests
         [InlineData("wip", "crWIP_General.rpt", "W", "assetcostbreakupamount")]
         public void CommonFilterReportListsWhatEachAssetHas(string reptype, string repname, string kind, string column)
         {
-            string code = Code("H23" + kind), other = Code("H23X");
+            string code = Code("TR" + kind), other = Code("TRX");
             int d = Asset(code, 1000, kind == "W" ? "wip" : "ind"), x = Asset(other, 1000);
-            int amc = Id("insert into tbl_assetamc(amcdocno,amcfrom,amcupto,company_fid) values('H23 AMC','2000-01-01','2099-12-31',@co)");
+            int amc = Id("insert into tbl_assetamc(amcdocno,amcfrom,amcupto,company_fid) values('TR AMC','2000-01-01','2099-12-31',@co)");
             Sql("insert into tbl_assetamcdetails(assetamc_fid,assetdetail_fid,company_fid) values(@p0,@p1,@co)", amc, x);
-            string expected = new Dictionary<string, string> { { "N", code }, { "B", "250" }, { "S", "700" }, { "U", "blue" }, { "R", "H23 plant " + Run }, { "T", "manual.pdf" }, { "W", "250" } }[kind];
-            if (kind == "B" || kind == "W") Sql("insert into tbl_assetcostbreakup(assetdetail_fid,details,amount,iswip,company_fid) values(@p0,'H23 part',250,@p1,@co)", d, kind == "W" ? 1 : 0);
+            string expected = new Dictionary<string, string> { { "N", code }, { "B", "250" }, { "S", "700" }, { "U", "blue" }, { "R", "TR plant " + Run }, { "T", "manual.pdf" }, { "W", "250" } }[kind];
+            if (kind == "B" || kind == "W") Sql("insert into tbl_assetcostbreakup(assetdetail_fid,details,amount,iswip,company_fid) values(@p0,'TR part',250,@p1,@co)", d, kind == "W" ? 1 : 0);
             if (kind == "S") Sale(d, "2030-07-09", 700);
             if (kind == "U") Sql("insert into tbl_udfdetails(assetdetail_fid,udf_fid,udfdata) values(@p0,@p1,'blue')", d, Id("insert into tbl_udfmaster(fieldname,company_fid) values('Colour',@co)"));
             if (kind == "R") Sql("insert into tbl_assetrelocationdetails(assetrelocation_fid,assetdetail_fid,oldlocation_fid,newlocation_fid,company_fid) values(@p0,@p1,@p2,@p3,@co)",
                 Id("insert into tbl_assetrelocation(assetrelocationdate,company_fid) values('2030-08-01',@co)"), d, Location, OtherLocation);
-            if (kind == "T") Sql("insert into tbl_assetattachments(assetdetail_fid,attachmentname,attachmentdescription,company_fid) values(@p0,'manual.pdf','H23 manual',@co)", d);
+            if (kind == "T") Sql("insert into tbl_assetattachments(assetdetail_fid,attachmentname,attachmentdescription,company_fid) values(@p0,'manual.pdf','TR manual',@co)", d);
             var s = new Site();
             Assert.Contains("value=\"" + repname + "\"", s.Get("AssetFilter.aspx?type=report&reptype=" + reptype));
             var form = new Dictionary<string, string> { { P + "ddlReports", repname }, { P + "btnSubmit", "Print" } };
@@ -333,8 +333,8 @@ namespace AssetExpert.Tests
         [Fact]
         public void DiscardWithDetailsListsAnAssetWithoutAMeasurementUnit()
         {
-            string code = Code("H23U");
-            int discard = Id("insert into tbl_assetdiscard(assetdiscarddate,assetdiscardremarks,company_fid) values('2030-07-09','H23 discard',@co)");
+            string code = Code("TRU");
+            int discard = Id("insert into tbl_assetdiscard(assetdiscarddate,assetdiscardremarks,company_fid) values('2030-07-09','TR discard',@co)");
             Sql("insert into tbl_assetdiscarddetails(assetdiscard_fid,assetdetail_fid,discardvalue,company_fid) values(@p0,@p1,300,@co)", discard, Asset(code, 800));
             var s = new Site();
             s.Get("AssetDiscard.aspx?type=R&pgID=54");
@@ -344,7 +344,7 @@ namespace AssetExpert.Tests
         }
 
         /// <summary>
-        /// Each P/L print takes what its own page set, in a company of its own (H29PCO, admin h29pAdmin). After a PLReport
+        /// Each P/L print takes what its own page set, in a company of its own (TRPLCO, admin trplAdmin). After a PLReport
         /// print over the year narrowed through the common filter to another asset, the Sale page's P/L prints its sale for its day:
         /// 36500 at SLM 10% sold on 9 July 2030 for 36000 against a written-down value of 35500, 500. After the Discard page's P/L
         /// of one discard, PLReport's print of the year lists the other discard too.
@@ -355,27 +355,27 @@ namespace AssetExpert.Tests
             [Fact]
             public void SaleAndDiscardPagesProfitLossAfterAnotherPrint()
             {
-                int co = OwnCompany("H29PCO", "h29pAdmin", "h29p-Pw");
+                int co = OwnCompany("TRPLCO", "trplAdmin", "trpl-Pw");
                 object Q(string sql, params object[] a) => Scalar(sql.Replace("@co", co.ToString()), a);
                 int Id(string sql, params object[] a) => Convert.ToInt32(Q(sql + "; select last_insert_id()", a));
-                int loc = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('H29P store','H29P',0,@co)");
+                int loc = Id("insert into tbl_location(locationname,locationcode,location_parentid,company_fid) values('TRPL store','TRPL',0,@co)");
                 Q("update tbl_usermaster set locations=concat(ifnull(locations,'0'),',',@p0) where company_fid=@co", loc);
                 if (Q("select period_pid from tbl_periods where company_fid=@co and book_fid=@p0", Book) == null)
                     Q("insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@co,@p0,'2030-04-01','2031-03-31')",
                         Id("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@co,365,'2030-04-01','2031-03-31',0)", Book));
-                int cat = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,'H29P cat','H29P',@co,1)");
+                int cat = Id("insert into tbl_assetcategory(assetcategory_parentid,assetcategoryname,assetcategorycode,company_fid,categorynature_fid) values(0,'TRPL cat','TRPL',@co,1)");
                 Q("insert into tbl_assetcategorydetails(assetcategory_fid,book_fid,company_fid,period_fid,depmethod_fid,deprate) select @p0,@p1,@co,period_pid,'SLM',10 from tbl_periods where company_fid=@co", cat, Book);
                 var codes = new List<string>();
                 int Asset()
                 {
-                    codes.Add("H29P" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant());
+                    codes.Add("TRPL" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant());
                     int d = Id("insert into tbl_assetdetails(asset_fid,assetcode,assetdetaildescription,assettype_fid,company_fid,purchasedate,quantity,parentid) values(@p0,@p1,@p1,'ind',@co,'2030-04-01',1,0)",
-                        Id("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,'H29P',@co,@p1)", cat, loc), codes[codes.Count - 1]);
+                        Id("insert into tbl_assets(assetcategory_fid,assetdescription,company_fid,location_fid) values(@p0,'TRPL',@co,@p1)", cat, loc), codes[codes.Count - 1]);
                     Q("insert into tbl_assetcost(assetdetail_fid,book_fid,company_fid,cost,accdep,usedate) values(@p0,@p1,@co,36500,0,'2030-04-01');"
                         + " insert into tbl_assetrates(assetdetail_fid,book_fid,company_fid,period_fid,defaultdeprate,depmethod_fid,deprate) select @p0,@p1,@co,period_pid,0,'SLM',10 from tbl_periods where company_fid=@co", d, Book);
                     return d;
                 }
-                int sale = Id("insert into tbl_assetsale(assetsaledate,party_fid,company_fid) values('2030-07-09',@p0,@co)", Id("insert into tbl_party(partyname,company_fid) values('H29P buyer',@co)"));
+                int sale = Id("insert into tbl_assetsale(assetsaledate,party_fid,company_fid) values('2030-07-09',@p0,@co)", Id("insert into tbl_party(partyname,company_fid) values('TRPL buyer',@co)"));
                 Q("insert into tbl_assetsaledetails(assetsale_fid,assetdetail_fid,assetsalevalue,company_fid) values(@p0,@p1,36000,@co)", sale, Asset());
                 int other = Asset();
                 var discards = new int[2];
@@ -383,7 +383,7 @@ namespace AssetExpert.Tests
                     Q("insert into tbl_assetdiscarddetails(assetdiscard_fid,assetdetail_fid,discardvalue,company_fid) values(@p0,@p1,0,@co)",
                         discards[i] = Id("insert into tbl_assetdiscard(assetdiscarddate,company_fid) values('2030-07-09',@co)"), Asset());
 
-                var s = new Site("h29pAdmin", "h29p-Pw", co);
+                var s = new Site("trplAdmin", "trpl-Pw", co);
                 Func<string, string> plReport = filter =>
                 {
                     s.Post("FAMS/PLReport.aspx", new Dictionary<string, string> { { "clistTypes$0", "on" }, { "clistTypes$1", "on" }, { "ddlBook", Book }, { "txtFromDt", "01-04-2030" },
@@ -406,17 +406,17 @@ namespace AssetExpert.Tests
             }
         }
 
-        /// <summary>In a company of its own (H33PCO, admin h33pAdmin) with a year of Book2.</summary>
+        /// <summary>In a company of its own (TRPRINTCO, admin trprintAdmin) with a year of Book2.</summary>
         [Collection("web")]
         public class OwnPrintAndFormCheck
         {
             static Site Own(out int co)
             {
-                co = OwnCompany("H33PCO", "h33pAdmin", "h33p-Pw");
+                co = OwnCompany("TRPRINTCO", "trprintAdmin", "trprint-Pw");
                 if (Scalar("select period_pid from tbl_periods where company_fid=@p0 and book_fid=@p1", co, Book) == null)
                     Scalar("insert into tbl_periods(book_fid,company_fid,numberofdays,periodfrom,periodto,opening) values(@p0,@p1,365,'2030-04-01','2031-03-31',0);"
                         + " insert into tbl_subperiods(company_fid,period_fid,subperiodfrom,subperiodto) values(@p1,last_insert_id(),'2030-04-01','2031-03-31')", Book, co);
-                return new Site("h33pAdmin", "h33p-Pw", co);
+                return new Site("trprintAdmin", "trprint-Pw", co);
             }
 
             /// <summary>The Discard page's P/L comes back opening Print once: its startup script, not also its onload on hdnIsClose 2.</summary>

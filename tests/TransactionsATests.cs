@@ -32,7 +32,7 @@ public class TransactionsATests : IDisposable
     class Site : WebSession.Browser
     {
         public Site() { AllFields = true; Location(); LogIn(WebSession.Password); }
-        /// <summary>Logged in as the admin of company H25TA (Own()), or of the given user's company, by the login page's form.</summary>
+        /// <summary>Logged in as the admin of company TAOWN (Own()), or of the given user's company, by the login page's form.</summary>
         public Site(long company, string user = OwnUser, string pwd = OwnPwd)
         {
             AllFields = true;
@@ -186,7 +186,7 @@ public class TransactionsATests : IDisposable
     public void Amc_PickerShowsTheCostLessTheWriteOff()
     {
         Site site = new Site();
-        string doc = Unique("I40F-AMC-"), code = Unique("I40F");
+        string doc = Unique("TAW-AMC-"), code = Unique("TAW");
         long detail = NewAsset(code);
         site.Click("AddAssetAmc.aspx?type=A&pgID=50", "btnSubmit", "Submit",
             new Dictionary<string, string> { { "txtDocNo", doc }, { "txtDocDate", "01-04-2026" }, { "txtFrom", "01-04-2026" }, { "txtTo", "31-03-2027" }, { "txtAmount", "1000" }, { "ddlServiceProvider", Master("serviceprovider", doc) } });
@@ -487,7 +487,7 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void ReservedWriteOffOpensWithUpdateDisabled()
     {
-        long w = Id("insert into tbl_assetwriteoff(assetwriteoffdate, assetwriteoffremarks, type, isreserves, company_fid) values ('1990-06-15', 'I40B reserve', 'W', 1, @p0); select last_insert_id()", Company());
+        long w = Id("insert into tbl_assetwriteoff(assetwriteoffdate, assetwriteoffremarks, type, isreserves, company_fid) values ('1990-06-15', 'TA reserve', 'W', 1, @p0); select last_insert_id()", Company());
         string page = new Site().Get("AddAssetwriteOff.aspx?type=E&pid=" + w + "&pgID=55");
         Scalar("delete from tbl_assetwriteoff where assetwriteoff_pid=@p0", w);
         Assert.Matches("name=\"" + Regex.Escape(P) + "btnSubmit\"[^>]*disabled", page);
@@ -569,11 +569,11 @@ public class TransactionsATests : IDisposable
 
     // ---------------------------------------------------------------- a company of its own beside DEMO
 
-    const string OwnUser = "h25ta", OwnPwd = "h25ta-pw";
+    const string OwnUser = "taown", OwnPwd = "taown-pw";
 
-    /// <summary>Company H25TA (or the given one), made by sp_company as first-company.sql makes DEMO (its admin h25ta, or user), with the location
+    /// <summary>Company TAOWN (or the given one), made by sp_company as first-company.sql makes DEMO (its admin taown, or user), with the location
     /// named given to its admin (read at login); gives company and location.</summary>
-    static long[] Own(string location = "H25 location", string code = "H25TA", string user = OwnUser, string pwd = OwnPwd)
+    static long[] Own(string location = "Own location", string code = "TAOWN", string user = OwnUser, string pwd = OwnPwd)
     {
         long c = OwnCompany(code, user, pwd);
         object id = Scalar("select location_pid from tbl_location where locationname=@p1 and company_fid=@p0", c, location);
@@ -585,7 +585,7 @@ public class TransactionsATests : IDisposable
     /// <summary>An asset of the company at the location (no category, no cost centre), its cost in the Companies Act book; its detail id.</summary>
     static long OwnAsset(long[] own, string code)
     {
-        long asset = Id("insert into tbl_assets(assetdescription, location_fid, company_fid) values (@p0, @p1, @p2); select last_insert_id()", "H25 asset " + code, own[1], own[0]);
+        long asset = Id("insert into tbl_assets(assetdescription, location_fid, company_fid) values (@p0, @p1, @p2); select last_insert_id()", "Own asset " + code, own[1], own[0]);
         long detail = Id("insert into tbl_assetdetails(asset_fid, assetcode, assetdetaildescription, assettype_fid, purchasedate, company_fid) values (@p0, @p1, @p1, 'ind', '2020-04-01', @p2); select last_insert_id()", asset, code, own[0]);
         Scalar("insert into tbl_assetcost(assetdetail_fid, book_fid, cost, accdep, usedate, company_fid) values (@p0, 'Book2', 1000, 0, '2020-04-01', @p1)", detail, own[0]);
         made.Add(new[] { asset, detail });
@@ -601,7 +601,7 @@ public class TransactionsATests : IDisposable
     {
         long[] own = Own();
         Site site = new Site(own[0]);
-        string remarks = Unique("H25-S-"), code = Unique("H25P");
+        string remarks = Unique("Own-S-"), code = Unique("OwnP");
         OwnAsset(own, code);
         long party = Id("insert into tbl_party(partyname, company_fid) values (@p0, @p1); select last_insert_id()", remarks, own[0]);
         Assert.Equal("success: Asset Sale was successfully inserted.", Message(site.Click("AddAssetSale.aspx?type=A&pgID=53", "btnSubmit", "Submit",
@@ -621,10 +621,10 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void Relocation_IntoAnExistingAssetWithoutCostCentre()
     {
-        long[] own = Own(), there = Own("H25 location 2");
-        string code = Unique("H25R");
-        long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H25T")));
-        long reloc = RelocateIntoExisting(new Site(own[0]), Unique("H25-R-"), code, there[1], target);
+        long[] own = Own(), there = Own("Own location 2");
+        string code = Unique("OwnR");
+        long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("OwnT")));
+        long reloc = RelocateIntoExisting(new Site(own[0]), Unique("Own-R-"), code, there[1], target);
         Assert.Equal(target + "|" + there[1], Scalar("select concat(newasset_fid, '|', newlocation_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
     }
 
@@ -639,16 +639,16 @@ public class TransactionsATests : IDisposable
         Site site = new Site(own[0]);
         Assert.DoesNotContain("AttachmentsComman_View.aspx", site.Get("Index.aspx"));
         Assert.Contains("MDI.Open('48', 'AttachmentsComman_View.aspx?PageCall=AMC&Assetcompid=' + encodeURIComponent(pid))", site.Get("AssetAmc.aspx?pgID=50"));
-        long amc = Id("insert into tbl_assetamc(amcdocno, amcdocdate, company_fid) values (@p0, '2026-04-01', @p1); select last_insert_id()", Unique("H25-A-"), own[0]);
-        string name = Unique("H25 contract ");
+        long amc = Id("insert into tbl_assetamc(amcdocno, amcdocdate, company_fid) values (@p0, '2026-04-01', @p1); select last_insert_id()", Unique("Own-A-"), own[0]);
+        string name = Unique("Own contract ");
         site.Click("AttachmentsComman_Add.aspx?type=A&pid=&PageCall=AMC&Assetcompid=" + amc + "&pgID=48&lvl=1", "btnSubmit", "Submit",
             new Dictionary<string, string> { { "txtAttachement", name }, { "txtDescription", "signed" } });
         Assert.Contains(">" + name + "<", site.Get("AttachmentsComman_View.aspx?PageCall=AMC&Assetcompid=" + amc + "&pgID=48&lvl=1"));
     }
 
-    // ---------------------------------------------------------------- company H30TA of its own
+    // ---------------------------------------------------------------- company TALIST of its own
 
-    const string ListUser = "h30ta", ListPwd = "h30ta-pw";
+    const string ListUser = "talist", ListPwd = "talist-pw";
 
     /// <summary>
     /// Add on the transaction lists opens its page with no pid, as a new record: the pages read any pid, even an empty
@@ -657,7 +657,7 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void ListAdd_OpensTheAddPageWithoutARecord()
     {
-        Site site = new Site(Own("H30 location", "H30TA", ListUser, ListPwd)[0], ListUser, ListPwd);
+        Site site = new Site(Own("List location", "TALIST", ListUser, ListPwd)[0], ListUser, ListPwd);
         foreach (string[] l in new[] { new[] { "AssetSale", "AddAssetSale", "53" }, new[] { "AssetDiscard", "AddAssetDiscard", "54" }, new[] { "AssetWriteOff", "AddAssetwriteOff", "55" },
             new[] { "AssetInsurance", "AddInsurance", "51" }, new[] { "AssetMarketValuation", "AddAssetMarketValuation", "59" }, new[] { "RetrospectiveEffect_View", "RetroAsset_Add", "61" } })
         {
@@ -672,11 +672,11 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void RelocationGrid_OneCheckboxARow()
     {
-        long[] own = Own("H30 location", "H30TA", ListUser, ListPwd);
+        long[] own = Own("List location", "TALIST", ListUser, ListPwd);
         Site site = new Site(own[0], ListUser, ListPwd);
-        string code = Unique("H30R"), common;
+        string code = Unique("ListR"), common;
         OwnAsset(own, code);
-        string page = SearchToRelocate(site, Unique("H30-R-"), code, out common);
+        string page = SearchToRelocate(site, Unique("List-R-"), code, out common);
         Match row = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*>" + code + "<(?:(?!</tr>).)*</tr>", RegexOptions.Singleline);
         Assert.Single(Regex.Matches(row.Value, "type=\"checkbox\""));
         // new SuperGrid(extender, grid, client id, footer, pager, showRowHeader, rowHeaderSelectable, ...)
@@ -687,13 +687,13 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void Relocation_RecordsTheOldAssetUser()
     {
-        long[] own = Own("H30 location", "H30TA", ListUser, ListPwd), there = Own("H30 location 2", "H30TA", ListUser, ListPwd);
-        string code = Unique("H30R");
-        long[] users = { Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("H30 old "), own[0]),
-            Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("H30 new "), own[0]) };
-        long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H30T")));
+        long[] own = Own("List location", "TALIST", ListUser, ListPwd), there = Own("List location 2", "TALIST", ListUser, ListPwd);
+        string code = Unique("ListR");
+        long[] users = { Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("List old "), own[0]),
+            Id("insert into tbl_assetusers(assetusername, company_fid) values (@p0, @p1); select last_insert_id()", Unique("List new "), own[0]) };
+        long detail = OwnAsset(own, code), target = Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("ListT")));
         Scalar("update tbl_assetdetails set assetuser_fid=@p0 where assetdetail_pid=@p1", users[0], detail);
-        long reloc = RelocateIntoExisting(new Site(own[0], ListUser, ListPwd), Unique("H30-R-"), code, there[1], target, users[1]);
+        long reloc = RelocateIntoExisting(new Site(own[0], ListUser, ListPwd), Unique("List-R-"), code, there[1], target, users[1]);
         Assert.Equal(users[0] + "|" + users[1], Scalar("select concat(oldassetuser_fid, '|', newassetuser_fid) from tbl_assetrelocationdetails where assetrelocation_fid=@p0 and assetdetail_fid=@p1", reloc, detail));
     }
 
@@ -704,27 +704,27 @@ public class TransactionsATests : IDisposable
     [Fact]
     public void Relocation_AsANewAssetWhoseDescriptionEndsInABackslash()
     {
-        long[] own = Own("H42 location", "H42H4TA", "h42h4ta", "h42h4ta-pw");
-        Site site = new Site(own[0], "h42h4ta", "h42h4ta-pw");
-        string code = Unique("H42R"), common, described = Unique("H42 store ") + "\\";
+        long[] own = Own("NewAsset location", "TANEWASSET", "tanewasset", "tanewasset-pw");
+        Site site = new Site(own[0], "tanewasset", "tanewasset-pw");
+        string code = Unique("NewAssetR"), common, described = Unique("NewAsset store ") + "\\";
         long detail = OwnAsset(own, code);
-        string page = SearchToRelocate(site, Unique("H42-R-"), code, out common);
+        string page = SearchToRelocate(site, Unique("NewAsset-R-"), code, out common);
         site.Post(common, page, new Dictionary<string, string> { { BoxIn(page, code, "chkAsset"), "on" }, { P + "mode", "rdoNewAsset" },
             { P + "ddlDataLocation", own[1].ToString() }, { P + "txtDescription", described }, { P + "btnSubmitAsset", "Submit" } });
         Assert.Equal(1L, Id("select count(*) from tbl_assetrelocationdetails r join tbl_assets a on a.asset_pid=r.newasset_fid where r.assetdetail_fid=@p0 and a.assetdescription=@p1", detail, described));
     }
 
-    // ---------------------------------------------------------------- company H34R of its own
+    // ---------------------------------------------------------------- company TAMOVED of its own
 
-    const string MovedUser = "h34r", MovedPwd = "h34r-pw";
+    const string MovedUser = "tamoved", MovedPwd = "tamoved-pw";
 
-    /// <summary>An asset of H34R moved under the challan code + "C" into an existing asset at a second location: the site and the relocation.</summary>
+    /// <summary>An asset of TAMOVED moved under the challan code + "C" into an existing asset at a second location: the site and the relocation.</summary>
     static long Moved(string code, out Site site)
     {
-        long[] own = Own("H34 location", "H34R", MovedUser, MovedPwd), there = Own("H34 location 2", "H34R", MovedUser, MovedPwd);
+        long[] own = Own("Moved location", "TAMOVED", MovedUser, MovedPwd), there = Own("Moved location 2", "TAMOVED", MovedUser, MovedPwd);
         OwnAsset(own, code);
         site = new Site(own[0], MovedUser, MovedPwd);
-        return RelocateIntoExisting(site, code + "C", code, there[1], Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("H34T"))));
+        return RelocateIntoExisting(site, code + "C", code, there[1], Id("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", OwnAsset(there, Unique("MovedT"))));
     }
 
     /// <summary>The page's inline script holding name, run under Jint after the site's js/common.js in a fake window: location.search,
@@ -748,7 +748,7 @@ public class TransactionsATests : IDisposable
     public void RelocationList_EditOpensTheClickedRow()
     {
         Site site;
-        string code = Unique("H34R");
+        string code = Unique("MovedR");
         long reloc = Moved(code, out site);
         string list = site.Get("AssetRelocation.aspx?pgID=52"), key = Regex.Match(list, "datakey=\"([^\"]*)\"(?:(?!</tr>).)*>" + code + "C<", RegexOptions.Singleline).Groups[1].Value;
         var log = new List<string>();
@@ -765,7 +765,7 @@ public class TransactionsATests : IDisposable
     public void Relocation_AfterTheMoveShowsTheRelocation()
     {
         Site site;
-        string code = Unique("H34R");
+        string code = Unique("MovedR");
         long reloc = Moved(code, out site);
         var log = new List<string>();
         var js = Run(site.Html, "window.onload", HttpUtility.HtmlDecode(Regex.Match(site.Html, "<form[^>]*action=\"[^\"?]*(\\?[^\"]*)\"").Groups[1].Value), "1", log);

@@ -23,7 +23,7 @@ public class TransactionsBTests : IDisposable
     class Site : WebSession.Browser
     {
         public Site() { AllFields = true; LogIn(WebSession.Password); }
-        /// <summary>Logged in as the admin of company H25TB (Own()), or the user given, by the login page's form.</summary>
+        /// <summary>Logged in as the admin of company TBOWN (Own()), or the user given, by the login page's form.</summary>
         public Site(long company, string user = OwnUser, string pwd = OwnPwd)
         {
             AllFields = true;
@@ -249,15 +249,15 @@ public class TransactionsBTests : IDisposable
     }
 
     /// <summary>
-    /// The import as the browser posts it, a partial postback of the page's panel, in company H37VCO: the page's own script,
+    /// The import as the browser posts it, a partial postback of the page's panel, in company TBVERIFYCO: the page's own script,
     /// its onload run again as common.js's endRequest hook runs it, gives the opener (the just-added verification) its Edit
     /// page and closes the window; that page shows the imported asset.
     /// </summary>
     [Fact]
     public void Import_VerificationAsThePartialPostbackClosesTheWindow()
     {
-        long co = OwnCompany("H37VCO", "h37vadmin", "h37v-pw");
-        Site site = new Site(co, "h37vadmin", "h37v-pw");
+        long co = OwnCompany("TBVERIFYCO", "tbverifyadmin", "tbverify-pw");
+        Site site = new Site(co, "tbverifyadmin", "tbverify-pw");
         string code = Code();
         long asset = Id(Scalar("insert into tbl_assets(assetdescription, company_fid, location_fid) values (@p0, @p1, 0); select last_insert_id()", code, co));
         long detail = Id(Scalar("insert into tbl_assetdetails(asset_fid, assetcode, company_fid, parentid, assettype_fid) values (@p0, @p1, @p2, 0, 'ind'); select last_insert_id()", asset, code, co));
@@ -363,7 +363,7 @@ public class TransactionsBTests : IDisposable
     public void MarketValuation_DoneByAndRemarksSavedAsTyped()
     {
         Site site = new Site();
-        string by = "O'Brien I40F" + Code();
+        string by = "O'Brien " + Code();
         string page = site.Submit("AddAssetMarketValuation.aspx?type=A&pgID=59", new Dictionary<string, string> {
             { "ddlBook", "Book2" }, { "txtDate", RandomDate() }, { "txtDoneby", by }, { "txtRemarks", "C:\\new\\" }, { "btnSubmit", "Submit" } });
         Assert.Equal("success: Market valuation was successfully created.", Message(page));
@@ -474,7 +474,7 @@ public class TransactionsBTests : IDisposable
         Site site = new Site();
         int year = 2100 + new Random().Next(5000);
         long sub = HalfYears(year);
-        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, 1); select last_insert_id()", "H42 cat " + Code()));
+        long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, 1); select last_insert_id()", "TB cat " + Code()));
         string[] codes = { Code(), Code() };
         long[] assets = { Id(Scalar("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", Asset(codes[0]))), Id(Scalar("select asset_fid from tbl_assetdetails where assetdetail_pid=@p0", Asset(codes[1]))) };
         const string add = "RetroAsset_Add.aspx?type=A&pgID=61";
@@ -525,10 +525,10 @@ public class TransactionsBTests : IDisposable
     [Fact]
     public void Retrospective_ViewOnlyRoleCannotDeleteACategory()
     {
-        int co = OwnCompany("H42H4RV", "h42h4rv", "h42h4rv-pw", "Clerk");
-        string role = Scalar("select usertype_id_fk from tbl_usermaster where username='h42h4rv' and company_fid=@p0", co).ToString();
+        int co = OwnCompany("TBRETROVIEW", "tbretroview", "tbretroview-pw", "Clerk");
+        string role = Scalar("select usertype_id_fk from tbl_usermaster where username='tbretroview' and company_fid=@p0", co).ToString();
         Scalar("update tbl_pages set addright=replace(addright, concat('|', @p0, '|'), '|'), editright=replace(editright, concat('|', @p0, '|'), '|') where page_id=61", role);
-        string name = "H42 cat " + Code();
+        string name = "TB cat " + Code();
         long cat = Id(Scalar("insert into tbl_assetcategory(assetcategoryname, company_fid) values (@p0, @p1); select last_insert_id()", name, co));
         if (Id(Scalar("select count(*) from tbl_periods where company_fid=@p0", co)) == 0)
             Scalar("insert into tbl_periods(book_fid, company_fid, periodfrom, periodto) values ('Book2', @p0, '2026-04-01', '2027-03-31');"
@@ -536,7 +536,7 @@ public class TransactionsBTests : IDisposable
         long sub = Id(Scalar("select subperiod_pid from tbl_subperiods where company_fid=@p0", co));
         long id = Id(Scalar("insert into tbl_retrochangemaster(book_fid, company_fid, dateofchange, rcmtype, subperiod_fid) values ('Book2', @p0, '2026-05-15', 'CAT', @p1); select last_insert_id()", co, sub));
         Scalar("insert into tbl_retrochangedetails(company_fid, entityid, rcm_fid, olddepmethod, oldrate) values (@p0, @p1, @p2, 'SLM', 10)", co, cat, id);
-        Site site = new Site(co, "h42h4rv", "h42h4rv-pw");
+        Site site = new Site(co, "tbretroview", "tbretroview-pw");
         string view = "RetroAssetCategory_Add.aspx?type=V&pid=" + id + "&pgID=61", page = site.Get(view);
         site.Post(view, page, new Dictionary<string, string> { { RowBox(page, name), "on" }, { "__EVENTTARGET", P + "dgData$ctl00$RadToolBar1" }, { "__EVENTARGUMENT", "1" } });
         Assert.Equal(1L, Id(Scalar("select count(*) from tbl_retrochangedetails where rcm_fid=@p0", id)));
@@ -630,12 +630,12 @@ public class TransactionsBTests : IDisposable
     public void Split_ChildPiecesKeepTheirShareOfDepreciation()
     {
         Site site = new Site();
-        string code = Code(), child = "I40B" + code;
+        string code = Code(), child = "Child" + code;
         long detail = Asset(code, 1000, 100), kid = Asset(child, 200, 40);
         Scalar("update tbl_assetdetails set parentid=@p0, assettype_fid='dependent' where assetdetail_pid=@p1", detail, kid);
         Scalar("insert into tbl_assetdetailbalances(assetdetail_fid, book_fid, company_fid, period_fid, progdep) values (@p0, 'Book2', 1, 0, 0)", kid);
         string page = site.Submit("AddSplitDetails.aspx?type=A&pgID=57&assetDtlId=" + detail + "&assetCode=" + code + "&assetCode1=" + code + "P&description=" + code + "%20desk",
-            new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "txtRemarks", "I40B " + code }, { "CodeType", "rdoOld" }, { "btnDetailSubmit", "Submit" } });
+            new Dictionary<string, string> { { "txtSplitDate", "01-06-2024" }, { "txtCount", "2" }, { "txtRemarks", "Split " + code }, { "CodeType", "rdoOld" }, { "btnDetailSubmit", "Submit" } });
         page = site.Post(site.Url, page, new Dictionary<string, string> { { Field(page, "chkSplitAsset"), "on" }, { P + "btnSubmit", "Submit" } });
         Assert.Equal("1", Hidden(page, "hdnIsClose"));
         string shares = Convert.ToString(Scalar("select group_concat(round(progdep) order by assetcode) from tbl_assetdetailbalances join tbl_assetdetails on assetdetail_pid=assetdetail_fid where assetcode like concat(@p0, '-%')", child));
@@ -737,10 +737,10 @@ public class TransactionsBTests : IDisposable
 
     // ---------------------------------------------------------------- a company of its own beside DEMO
 
-    const string OwnUser = "h25tb", OwnPwd = "h25tb-pw";
+    const string OwnUser = "tbown", OwnPwd = "tbown-pw";
 
-    /// <summary>Company H25TB, made by sp_company as first-company.sql makes DEMO (its admin h25tb, location 0); its id.</summary>
-    static long Own() { return OwnCompany("H25TB", OwnUser, OwnPwd); }
+    /// <summary>Company TBOWN, made by sp_company as first-company.sql makes DEMO (its admin tbown, location 0); its id.</summary>
+    static long Own() { return OwnCompany("TBOWN", OwnUser, OwnPwd); }
 
     /// <summary>Physical verification's Add from the list (which always appends "&amp;pid=") opens and saves a verification for the company.</summary>
     [Fact]
