@@ -253,7 +253,7 @@ namespace AssetExpert.Tests
             Assert.Single(Regex.Matches(b.Html, ">" + name + "<"));
         }
 
-        /// <summary>Issue 42: a name with a backslash is listed, and logged where the page logs it, as typed.</summary>
+        /// <summary>A name with a backslash is listed, and logged where the page logs it, as typed.</summary>
         [Theory]
         [InlineData("MstHeadCategory.aspx", "AddHeadCategory.aspx?type=A", "txtHeadBlock", null)]
         [InlineData("MasterHeadBlock.aspx", "MasterHeadBlockAdd.aspx?type=A", "txtHeadBlock", null)]
@@ -262,7 +262,7 @@ namespace AssetExpert.Tests
         public void ANameWithABackslashIsListedAsTyped(string list, string add, string field, string typem)
         {
             var b = new Browser();
-            string name = "H42C Plant\\Yard " + Run;
+            string name = "Slash Plant\\Yard " + Run;
             b.Menu(list);
             b.Open(add);
             b.Submit(new Dictionary<string, string> { { field, name } });
@@ -392,12 +392,12 @@ namespace AssetExpert.Tests
 
         // ---- user-defined fields
 
-        /// <summary>Issue 42: a field name with a backslash is saved as typed.</summary>
+        /// <summary>A field name with a backslash is saved as typed.</summary>
         [Fact]
         public void UserDefinedFieldNameWithABackslashIsSavedAsTyped()
         {
             var b = new Browser();
-            string name = "H42U Size\\Grade " + Run;
+            string name = "Slash Size\\Grade " + Run;
             b.Menu("AddUdfmaster.aspx?type=A");
             b.Submit(new Dictionary<string, string> { { "txtName", name } });
             Assert.Equal("Udf master was successfully created.", b.Message);
