@@ -60,9 +60,9 @@ namespace MsSqlDb
         {
             string[] keys = Conversion.C.Str(o).Split(',');
 
-            string dely = "select " + QuoteName(keys[1].Trim()) + " from tbl_assetdetails where assetdetail_pid = " + Conversion.C.Int(keys[0].Trim());
+            string sql = "select " + QuoteName(keys[1].Trim()) + " from tbl_assetdetails where assetdetail_pid = " + Conversion.C.Int(keys[0].Trim());
 
-            return dtr.GetExecuteScalar(dely, out dtr.Err);
+            return dtr.GetExecuteScalar(sql, out dtr.Err);
         }
 
 		public override int DeleteData(object o) 

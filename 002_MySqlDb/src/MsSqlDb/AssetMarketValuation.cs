@@ -29,15 +29,15 @@ namespace MsSqlDb
             else
             { ds = "'" + DAL.MSDataTier.yymmdd(ds) + "'"; }
             uni = "0181";
-            string ugyk = "insert into tbl_assetmarketvaluation(assetmarketvaluationdate, assetmarketvaluationremarks,assetmarketvaluationdoneby, company_fid) values (" + ds + ", '" + asset.AssetMarketValuationRemarks + "','" + asset.AssetMarketValuationDoneBy + "', " + Users.CompanyId + ")";
+            string query = "insert into tbl_assetmarketvaluation(assetmarketvaluationdate, assetmarketvaluationremarks,assetmarketvaluationdoneby, company_fid) values (" + ds + ", '" + asset.AssetMarketValuationRemarks + "','" + asset.AssetMarketValuationDoneBy + "', " + Users.CompanyId + ")";
             Hashtable htt = new Hashtable();
-            htt["s_query"] = ugyk;
+            htt["s_query"] = query;
             Hashtable htt_out = new Hashtable();
             htt_out["s_id"] = "";
             htt_out = dtr.output(htt, htt_out, "sp_output", out dtr.Err);
-            string toru = htt_out["s_id"].ToString();
+            string id = htt_out["s_id"].ToString();
             int rt = 0;
-            int.TryParse(toru, out rt);
+            int.TryParse(id, out rt);
             if (rt > 0)
             { DisplayMessage.ShowMessage(1, "Market valuation was successfully created.", dtr.Err); }
             else
@@ -89,8 +89,8 @@ namespace MsSqlDb
         {
             FieldNames.AssetMarketValuation asset = (FieldNames.AssetMarketValuation)o;
             string pLocation = Users.Locations;
-            string templocGalaxy = "select * from tbl_assetmarketvaluationdetails, tbl_assets,tbl_assetdetails where assetdetail_pid = assetdetail_fid and asset_pid = asset_fid and assetmarketvaluation_fid = " + asset.AssetMarketValuation_Pid + " and location_fid not in (" + pLocation + ")";
-            System.Data.DataTable dtLocationAsset = dtr.ExecuteDataTable(templocGalaxy, out dtr.Err);
+            string strSql = "select * from tbl_assetmarketvaluationdetails, tbl_assets,tbl_assetdetails where assetdetail_pid = assetdetail_fid and asset_pid = asset_fid and assetmarketvaluation_fid = " + asset.AssetMarketValuation_Pid + " and location_fid not in (" + pLocation + ")";
+            System.Data.DataTable dtLocationAsset = dtr.ExecuteDataTable(strSql, out dtr.Err);
             if (dtLocationAsset.Rows.Count > 0) { DisplayMessage.ShowMessage(2, "You are not authorized to delete this Market Valuation record.", dtr.Err); return 0; }
 
             uni = "0185+";

@@ -93,9 +93,9 @@ namespace MsSqlDb
 						" and assetdetail_pid in (select assetdetail_pid from tbl_assetdetails,tbl_assets where asset_pid=asset_fid and location_fid in ("+
 						Users.Locations+"))" ;
 				}
-				bool searcev=Conversion.C.Bool(splitdetails[3]);
+				bool search=Conversion.C.Bool(splitdetails[3]);
 				string searchtext=SqlLiteral(splitdetails[4]);
-				if(searcev)
+				if(search)
 				{
 					getAssetCmd=getAssetCmd+ " and (tbl_assets.assetdescription like "+searchtext+ " or tbl_assetdetails.assetdetaildescription like "+searchtext+ " or tbl_assetdetails.assetcode like  "+searchtext+ " or tbl_assetdetails.assetcode1 like  "+searchtext+ " or tbl_assetdetails.barcode like "+searchtext+ ") " ;	
 				}

@@ -30,17 +30,17 @@ namespace MsSqlDb
                 writeoffdt = "'" + DAL.MSDataTier.yymmdd(asswo.AssetWriteOffDate) + "'";
                
             }
-            string rsnin = "insert into tbl_assetwriteoff(assetwriteoffdate,assetwriteoffremarks,company_fid,type) values(" +
+            string query = "insert into tbl_assetwriteoff(assetwriteoffdate,assetwriteoffremarks,company_fid,type) values(" +
                           writeoffdt + ",'" + asswo.AssetWriteOffRemarks + "','" + Users.CompanyId + "','" + asswo.Type + "')";
 
             Hashtable htt = new Hashtable();
-            htt["s_query"] = rsnin;
+            htt["s_query"] = query;
             Hashtable htt_out = new Hashtable();
             htt_out["s_id"] = "";
             htt_out = dtr.output(htt, htt_out, "sp_output", out dtr.Err);
-            string fact = htt_out["s_id"].ToString();
+            string id = htt_out["s_id"].ToString();
             int rt = 0;
-            int.TryParse(fact, out rt);
+            int.TryParse(id, out rt);
             if (rt > 0)
             { DisplayMessage.ShowMessage(1, "asset Write Off was successfully inserted.", dtr.Err); }
             else
@@ -128,8 +128,8 @@ namespace MsSqlDb
             FieldNames.AssetWriteOff asswo = (FieldNames.AssetWriteOff)o;
 
             string pLocation = Users.Locations;
-            string templocGalaxy = "select * from tbl_assetwriteoffdetails, tbl_assets,tbl_assetdetails where assetdetail_pid = assetdetail_fid and asset_pid = asset_fid and assetwriteoff_fid = " + asswo.AssetWriteOff_Pid + " and location_fid not in (" + pLocation + ")";
-            System.Data.DataTable dtLocationAsset = dtr.ExecuteDataTable(templocGalaxy, out dtr.Err);
+            string strSql = "select * from tbl_assetwriteoffdetails, tbl_assets,tbl_assetdetails where assetdetail_pid = assetdetail_fid and asset_pid = asset_fid and assetwriteoff_fid = " + asswo.AssetWriteOff_Pid + " and location_fid not in (" + pLocation + ")";
+            System.Data.DataTable dtLocationAsset = dtr.ExecuteDataTable(strSql, out dtr.Err);
             if (dtLocationAsset.Rows.Count > 0) { DisplayMessage.ShowMessage(2, "You are not authorized to delete this Write-off record.", dtr.Err); return 0; }
 
             uni = "0386+";
