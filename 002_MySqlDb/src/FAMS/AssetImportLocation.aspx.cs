@@ -179,8 +179,8 @@ namespace FAMS
            // variable to set/store Assetcode
 
             int indexValue = 0;
-            string superIndex = "";
-            string inDiv = "0";
+            string keyField = "";
+            string valueColumn = "0";
             string ver = "0";
 
             // variable for AssetCode, Barcode, etc and its values
@@ -188,22 +188,22 @@ namespace FAMS
             if (ddlAssetcode.SelectedValue != "None")
             {
                 indexValue = Conversion.C.Int(ddlAssetcode.SelectedValue);
-                superIndex = "assetcode";
+                keyField = "assetcode";
             }
 
             else if (ddlPhysicalcode.SelectedValue != "None")
             {
                 indexValue = Conversion.C.Int(ddlPhysicalcode.SelectedValue);
-                superIndex = "assetcode1";
+                keyField = "assetcode1";
             }
 
             else if (ddlBarcode.SelectedValue != "None")
             {
                 indexValue = Conversion.C.Int(ddlBarcode.SelectedValue);
-                superIndex = "barcode";
+                keyField = "barcode";
             }
 
-            inDiv = ddlValue.SelectedValue;
+            valueColumn = ddlValue.SelectedValue;
             ver = ddlVerify.SelectedValue;
 
             // AssetCode is picked up depending on the valu of Format is CVS or Excel...appended with the Assetcode
@@ -240,8 +240,8 @@ namespace FAMS
                 {
                     if (importdata[count] != "")
                     {
-                        strData[i] = superIndex + "|" + importdata[count].Split(',')[indexValue] + "|" + importdata[count].Split(',')[Conversion.C.Int(inDiv)] + "|" + importdata[count].Split(',')[Conversion.C.Int(ver)];
-                        totalvalue += Conversion.C.Dbl(importdata[count].Split(',')[Conversion.C.Int(inDiv)]);
+                        strData[i] = keyField + "|" + importdata[count].Split(',')[indexValue] + "|" + importdata[count].Split(',')[Conversion.C.Int(valueColumn)] + "|" + importdata[count].Split(',')[Conversion.C.Int(ver)];
+                        totalvalue += Conversion.C.Dbl(importdata[count].Split(',')[Conversion.C.Int(valueColumn)]);
                     }
                     i = i + 1;
                 }
@@ -258,8 +258,8 @@ namespace FAMS
 
                 for (int count = 0; count < dt.Rows.Count; count++)
                 {
-                    strData[i] = superIndex + "|" + dt.Rows[count][indexValue] + "|" + dt.Rows[count][Conversion.C.Int(inDiv)] + "|" + dt.Rows[count][Conversion.C.Int(ver)];
-                    totalvalue += Conversion.C.Dbl(dt.Rows[count][Conversion.C.Int(inDiv)]);
+                    strData[i] = keyField + "|" + dt.Rows[count][indexValue] + "|" + dt.Rows[count][Conversion.C.Int(valueColumn)] + "|" + dt.Rows[count][Conversion.C.Int(ver)];
+                    totalvalue += Conversion.C.Dbl(dt.Rows[count][Conversion.C.Int(valueColumn)]);
                     i = i + 1;
                 }
             }

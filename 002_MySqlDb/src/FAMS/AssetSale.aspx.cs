@@ -338,8 +338,8 @@ namespace FAMS
 				string temp=fin.Name.Substring(2,strlen).ToLower();
 				if(fin.Name.Substring(2,strlen).ToLower()==reptype.ToLower())
 				{
-					string temp1=fin.Name.Substring(fin.Name.IndexOf("_")+1).Replace(".rpt","").Replace("_"," ");
-					ListItem listitem=new ListItem(temp1,fin.Name);
+					string reportName=fin.Name.Substring(fin.Name.IndexOf("_")+1).Replace(".rpt","").Replace("_"," ");
+					ListItem listitem=new ListItem(reportName,fin.Name);
 					ddlReportType.Items.Add(listitem);
 				}
 			}
