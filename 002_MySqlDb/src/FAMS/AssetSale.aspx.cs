@@ -208,7 +208,7 @@ namespace FAMS
 				objData = (FamsData)GetInstance.GetClass("AssetSale");
 				FieldNames.AssetSale objComp = new FieldNames.AssetSale();
 				
-				objComp.AssetSale_Pid = C.Int(((Hashtable)dgData.MasterTableView.DataKeyValues[(int)dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
+				objComp.AssetSale_Pid = C.Int(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
 				int temp = objData.DeleteData(objComp);
 				if(temp>0)
 				{
@@ -283,7 +283,7 @@ namespace FAMS
 				string subselectids="";
 				for(int i=0;i<dgData.SelectedItems.Count;i++)
 				{
-					subselectids=subselectids+C.Str(((Hashtable)dgData.MasterTableView.DataKeyValues[(int)dgData.SelectedItems[i].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
+					subselectids=subselectids+C.Str(((Hashtable)dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[i].ItemIndex])[dgData.MasterTableView.ClientDataKeyNames[0]]);
 					if(i<dgData.SelectedItems.Count-1)
 					{
 						subselectids=subselectids+",";
