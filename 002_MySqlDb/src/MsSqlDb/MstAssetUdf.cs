@@ -49,7 +49,7 @@ namespace MsSqlDb
                         string sqlCmd1 = @"insert into tbl_udfmaster(fieldname,company_fid) values('" + UDF[i].Field.Replace("'", "''") + "'," + Users.CompanyId + ")";
                         Hashtable htIn = new Hashtable();
                         Hashtable htOut = new Hashtable();
-                        htIn.Add("s_query", (String)sqlCmd1);
+                        htIn.Add("s_query", sqlCmd1);
                         htOut.Add("s_id", 0);
                         htOut = dtr.output(htIn, htOut, "sp_output", out dtr.Err);
                         if (C.Int(htOut["s_id"]) > 0)
