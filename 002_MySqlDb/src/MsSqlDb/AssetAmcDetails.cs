@@ -41,8 +41,7 @@ namespace MsSqlDb
                 bsql = "select assetAMCdetails_pid,asset_pid,assetdescription,assetdetail_pid,assetcode,assetcode1,barcode,assetdetaildescription  from tbl_assets, tbl_assetdetails, tbl_assetamcdetails where tbl_assetamcdetails.company_fid='" + Users.CompanyId + "' and assetdetail_fid = assetdetail_pid and asset_pid=asset_fid and assetamc_fid ='" + SqlText(amcdetail[0].ToString()) + "'";
             }
             bsql = bsql + " order by assetdescription,assetdetaildescription";
-            DataTable dt = dtr.ExecuteDataTable(bsql, out(dtr.Err));
-            return dt;
+            return dtr.ExecuteDataTable(bsql, out(dtr.Err));
         }
         public override int InsertData(object o)
         {

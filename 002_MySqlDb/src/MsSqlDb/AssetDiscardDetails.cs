@@ -51,8 +51,7 @@ namespace MsSqlDb
                 sql = "select asset_pid,assetdetail_pid,assetcode1,assetdescription,assetdiscarddetail_pid,assetremarks,assetcode,barcode,assetdetaildescription from tbl_assets,tbl_assetdetails,tbl_assetdiscarddetails where asset_pid=asset_fid  and assetdetail_fid=assetdetail_pid and tbl_assets.company_fid='" + Users.CompanyId + "' and assetdiscard_fid='" + Conversion.C.Int(mydata[0]) + "'  and assettype_fid not in('dependent','other')";
             }
             sql += " order by assetdescription,assetdetaildescription";
-            DataTable dtt = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return dtt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
 
         }
 

@@ -168,8 +168,7 @@ namespace MsSqlDb
         public override Object SelectObject(Object o)
         {
             string strSql = (string)o;
-            Object retObj = dtr.GetCsvResult(strSql, false, false, ",", out dtr.Err);
-            return retObj;
+            return dtr.GetCsvResult(strSql, false, false, ",", out dtr.Err);
         }
 
         /// <summary>

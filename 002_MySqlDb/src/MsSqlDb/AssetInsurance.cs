@@ -120,8 +120,7 @@ namespace MsSqlDb
                 }
                 s_query += " group by assetinsurance_pid, assetinsurancedocno, assetinsurancedocdate, insuranceauthority_fid, insurancefrom, insuranceupto, insurancevalue, insurancepremium, policyno, insuranceremarks order by assetinsurancedocdate";
             }
-            DataTable dt = dtr.ExecuteDataTable(s_query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(s_query, out dtr.Err);
         }
 
         public override int UpdateData(object o)

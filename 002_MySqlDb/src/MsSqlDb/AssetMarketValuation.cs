@@ -82,8 +82,7 @@ namespace MsSqlDb
                 }
                 rs = rs + " group by assetmarketvaluation_pid, assetmarketvaluationdate, assetmarketvaluationremarks, assetmarketvaluationdoneby order by assetmarketvaluationdate";
             }
-            DataTable dt = dtr.ExecuteDataTable(rs, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(rs, out dtr.Err);
         }
         public override int DeleteData(object o)
         {

@@ -111,8 +111,7 @@ namespace MsSqlDb
 			}
 
 			getAssetCmd=getAssetCmd+" order by assetdescription,assetdetaildescription";			
-			DataTable dt=dtr.ExecuteDataTable(getAssetCmd, out dtr.Err);
-			return dt;
+			return dtr.ExecuteDataTable(getAssetCmd, out dtr.Err);
 		}
 
 		/// <summary>

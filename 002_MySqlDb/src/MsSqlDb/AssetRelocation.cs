@@ -143,8 +143,7 @@ namespace MsSqlDb
                 }
                 sql = sql + " order by assetrelocationdate";
             }
-            DataTable db = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return db;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
         }
     }
 }

@@ -52,8 +52,7 @@ namespace MsSqlDb {
                 ssql = "select *,convert(varchar,tbl_assetshiftdetails.shiftdate,105) as userdate  from tbl_assetshiftdetails where assetdetail_fid='" + filter[0].ToString().Replace("'", "''") + "' and company_fid='" + Users.CompanyId + "' and shiftdate between '" + fromdate + "' and '" + todate + "' order by shiftdate";
             }
 
-            DataTable dt = dtr.ExecuteDataTable(ssql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(ssql, out dtr.Err);
         }
 
         public override int InsertData(object o) {

@@ -99,8 +99,7 @@ namespace MsSqlDb
 
                 qry += " group by assetverification_pid,assetverificationdate order by assetverificationdate";
             }
-            DataTable dt = dtr.ExecuteDataTable(qry, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(qry, out dtr.Err);
         }
 
         //---------------

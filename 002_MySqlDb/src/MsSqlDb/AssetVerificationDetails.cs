@@ -63,8 +63,7 @@ namespace MsSqlDb
                     " from tbl_assets,tbl_assetdetails,tbl_assetverificationdetail where asset_pid=asset_fid  and assetdetail_fid=assetdetail_pid and tbl_assets.company_fid='" + Users.CompanyId + "' and assetverification_fid='" + rd1[0].ToString() + "'";
             }
             sql = sql + " order by assetdescription,assetdetaildescription";
-            DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
         }
         //insert method
         public override int InsertData(object o)

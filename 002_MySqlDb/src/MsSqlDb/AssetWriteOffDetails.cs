@@ -89,8 +89,7 @@ namespace MsSqlDb
                             " and assetdetail_fid=assetdetail_pid and tbl_assets.company_fid='" + Users.CompanyId + "' and assetwriteoff_fid='" + words1[0].ToString().Replace("'", "''") + "'";
             }
             strtemp += " order by assetdescription,assetdetaildescription";
-            DataTable dt = dtr.ExecuteDataTable(strtemp, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(strtemp, out dtr.Err);
         }
 
         public override int InsertData(object o)

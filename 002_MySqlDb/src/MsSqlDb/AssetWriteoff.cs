@@ -119,8 +119,7 @@ namespace MsSqlDb
                 rs = rs + " group by assetwriteoff_pid, assetwriteoffdate, assetwriteoffremarks,type order by assetwriteoffdate";
             }
 
-            DataTable dt = dtr.ExecuteDataTable(rs, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(rs, out dtr.Err);
         }
 
         public override int DeleteData(object o)

@@ -95,8 +95,7 @@ namespace MsSqlDb
                 }
                 query += " group by assetsale_pid,assetsaledate, party_fid, assetsaleremarks,partyname order by assetsaledate";
             }
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
 
         }
 

@@ -56,8 +56,7 @@ namespace MsSqlDb
                 uni = "0423";
                 query = "select * from tbl_block where block_pid=" + c.Block_Pid;
             }
-            DataTable result = dtr.ExecuteDataTable(query, out dtr.Err);
-            return result;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
         public override int UpdateData(object o)
         {

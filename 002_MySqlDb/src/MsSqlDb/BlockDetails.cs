@@ -60,8 +60,7 @@ namespace MsSqlDb
                 uni = "0444";
                 sel = "select blockdetails_pid, convert(varchar,periodfrom,105)+' To ' + convert(varchar,periodto,105) as period, period_pid, period_fid, depmethod_fid, deprate, addldeprate, block_fid, opwdv,opening from tbl_blockdetails, tbl_periods where blockdetails_pid =" + Conversion.C.Int(args[0]) + " and period_pid = period_fid ";
             }
-            DataTable dt = dtr.ExecuteDataTable(sel, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sel, out dtr.Err);
         }
 
         public override int UpdateData(Object o)

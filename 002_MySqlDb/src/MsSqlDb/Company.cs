@@ -97,8 +97,7 @@ namespace MsSqlDb
                 uni = "0483";
                 query = "select * from tbl_company order by companyname";
             }
-            DataTable result = dtr.ExecuteDataTable(query, out dtr.Err);
-            return result;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
         public override int UpdateData(object o)
         {

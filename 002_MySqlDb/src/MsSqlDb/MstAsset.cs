@@ -153,8 +153,7 @@ namespace MsSqlDb
 
                 strSql = "select block_fid,assetcategoryname,assetcategory_fid,costcentername,costcenter_fid ,locationname,location_fid,custodian_fid,department_fid,assetdescription from tbl_assets,tbl_assetcategory,tbl_costcenter,tbl_location where assetcategory_fid=assetcategory_pid and costcenter_fid=costcenter_pid and location_fid=location_pid and asset_pid='" + obj.Asset_Pid + "' and tbl_assets.company_fid='" + Users.CompanyId+"'";
             }
-            DataTable dt = dtr.ExecuteDataTable(strSql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(strSql, out dtr.Err);
         }
     }
 }

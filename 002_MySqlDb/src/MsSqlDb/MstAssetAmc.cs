@@ -196,8 +196,7 @@ namespace MsSqlDb
                 qry += " group by assetamc_pid, amcdocno, amcdocdate, amcfrom, amcupto, amcremarks, serviceprovider_fid,  amcamount "+
                         "order by amcdocdate";
             }
-            DataTable dt = dtr.ExecuteDataTable(qry, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(qry, out dtr.Err);
         }
     }
 }

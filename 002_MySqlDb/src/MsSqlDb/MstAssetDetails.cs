@@ -672,8 +672,7 @@ namespace MsSqlDb
         {
             FieldNames.AssetDetails detFld = (FieldNames.AssetDetails)o;
 
-            var res = dtr.GetExecuteScalar("select cost from tbl_assetcost where book_fid='book2' and assetdetail_fid=" + detFld.AssetDetial_Pid, out dtr.Err);
-            return res;
+            return dtr.GetExecuteScalar("select cost from tbl_assetcost where book_fid='book2' and assetdetail_fid=" + detFld.AssetDetial_Pid, out dtr.Err);
 
 
         }

@@ -92,8 +92,7 @@ namespace MsSqlDb
 
 			uni = "0646";
             sql = "select * from tbl_assettypes order by sortorder";
-			DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
-			return dt;
+			return dtr.ExecuteDataTable(sql, out dtr.Err);
 		}
 		#endregion
 

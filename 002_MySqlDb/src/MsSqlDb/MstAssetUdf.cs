@@ -64,8 +64,7 @@ namespace MsSqlDb
             {
                 sqlCmd = sqlCmd.Substring(0, sqlCmd.Length - 1);
             }
-            int d = dtr.UpdateDB(sqlCmd, out dtr.Err);
-            return d;
+            return dtr.UpdateDB(sqlCmd, out dtr.Err);
         }
     }
 }

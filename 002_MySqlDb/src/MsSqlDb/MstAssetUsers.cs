@@ -112,8 +112,7 @@ namespace MsSqlDb
                 uni = "0688";
                 sql = "select * from tbl_assetusers where assetuser_pid = '" + asset_users.AssetUser_Pid + "'";
             }
-            DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
         }
         #endregion
 

@@ -101,8 +101,7 @@ namespace MsSqlDb
                 uni = "0728";
                 sel = "select * from tbl_assetvouchervendor where assetvouchervendor_pid = " + s.AssetVoucherVendor_Pid;
             }
-            DataTable dt = dtr.ExecuteDataTable(sel, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sel, out dtr.Err);
         }
     }
 

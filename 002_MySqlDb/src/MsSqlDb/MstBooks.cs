@@ -109,8 +109,7 @@ namespace MsSqlDb
                 query = "select * from tbl_books left join tbl_bookcompanywise on book_pid=book_fid " +
                         " and company_fid=" + Users.CompanyId + " where book_pid = '" + booksCompanyWise.Book_Fid + "'";
             }
-            DataTable result = dtrr.ExecuteDataTable(query, out dtrr.Err);
-            return result;
+            return dtrr.ExecuteDataTable(query, out dtrr.Err);
         }
     }
 }

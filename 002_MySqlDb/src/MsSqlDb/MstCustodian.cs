@@ -139,8 +139,7 @@ namespace MsSqlDb
                 qry = "select * from tbl_custodian where custodian_pid = " + cust.Custodian_Pid;
             }
 
-            DataTable Dt = Dtr.ExecuteDataTable(qry, out Dtr.Err);
-            return Dt;
+            return Dtr.ExecuteDataTable(qry, out Dtr.Err);
         }
 
     }

@@ -113,8 +113,7 @@ namespace MsSqlDb
                 strQry = "select * from tbl_department where department_pid = " + obj.Department_Pid + "";
             }
 
-            DataTable resTable = dtr.ExecuteDataTable(strQry, out dtr.Err);
-            return resTable;
+            return dtr.ExecuteDataTable(strQry, out dtr.Err);
         }
     }
 }

@@ -93,8 +93,7 @@ namespace MsSqlDb
                 uni = "0828";
                 strSql = "select * from tbl_depreciationmethods left join tbl_depmethodcompanywise on depmethod_fid=depmethod_pid  and tbl_depmethodcompanywise.company_fid=" + Users.CompanyId + " where depmethod_pid = '" + EscapeText(obj.DepMethod_Fid) + "'";
             }
-            DataTable dt = dtr.ExecuteDataTable(strSql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(strSql, out dtr.Err);
         }
     }
 }

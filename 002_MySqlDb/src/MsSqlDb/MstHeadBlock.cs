@@ -100,8 +100,7 @@ namespace MsSqlDb
                 uni = "0847";
                 query = "select * from tbl_headBlock where HeadBlock_Pid = " + c.HeadBlock_Pid;
             }
-            DataTable result = dtr.ExecuteDataTable(query, out dtr.Err);
-            return result;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
     }
 }

@@ -137,8 +137,7 @@ namespace MsSqlDb
                 uni = "0868";
                 strQry = "select * from tbl_insuranceauthority where insuranceauthority_pid = " + mInsAuthority1.InsuranceAuthority_Pid + "";
             }
-            DataTable dtb = dtr.ExecuteDataTable(strQry, out dtr.Err);
-            return dtb;
+            return dtr.ExecuteDataTable(strQry, out dtr.Err);
         }
         #endregion
     }
@@ -220,8 +219,7 @@ namespace MsSqlDb
             string strQry = "";
             uni = "0967";
             strQry = "select * from tbl_ownershiptype order by sortorder";
-            DataTable dtb = dtr.ExecuteDataTable(strQry, out dtr.Err);
-            return dtb;
+            return dtr.ExecuteDataTable(strQry, out dtr.Err);
         }
     }
 }

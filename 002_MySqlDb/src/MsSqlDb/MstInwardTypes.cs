@@ -87,8 +87,7 @@ namespace MsSqlDb
             InwardTypes inTy = (InwardTypes)o;
             string que = "";
             que = "select * from tbl_inwardtypes order by sortorder";
-            DataTable d = dtr.ExecuteDataTable(que, out dtr.Err);
-            return d;
+            return dtr.ExecuteDataTable(que, out dtr.Err);
         }
     }
 }

@@ -113,8 +113,7 @@ namespace MsSqlDb
                 uni = "0907";
                 q = "select * from tbl_location where location_pid = " + select.Location_Pid + "";
             }
-            DataTable dt = dtr.ExecuteDataTable(q, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(q, out dtr.Err);
         }
     }
 }

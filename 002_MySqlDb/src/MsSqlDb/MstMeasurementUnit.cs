@@ -102,8 +102,7 @@ namespace MsSqlDb
                 uni = "0948";
                 selectStr = "select * from tbl_measurementunit where measurementunit_pid = " + Measurement.MeasurementUnit_Pid + "";
             }
-            DataTable dt = dtr.ExecuteDataTable(selectStr, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(selectStr, out dtr.Err);
         }
         private static String SqlText(Object value)
         {

@@ -29,8 +29,7 @@ namespace MsSqlDb
             }
 
             //--- execute select statement
-            DataTable dt = dtr.ExecuteDataTable(mstrsql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(mstrsql, out dtr.Err);
 		}
 
         public override int InsertData(object party)

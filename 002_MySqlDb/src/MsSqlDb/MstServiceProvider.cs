@@ -142,8 +142,7 @@ namespace MsSqlDb
 				selectqry = "select * from tbl_serviceprovider where serviceprovider_pid = " + servpro.ServiceProvider_Pid;
 			}
 
-			DataTable dt = dtr.ExecuteDataTable(selectqry, out dtr.Err);
-			return dt;
+			return dtr.ExecuteDataTable(selectqry, out dtr.Err);
 		}
 	}
 }

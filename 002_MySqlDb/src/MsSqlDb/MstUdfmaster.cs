@@ -103,8 +103,7 @@ namespace MsSqlDb
                 SQLStr = "select * from tbl_udfmaster where udf_PID = " + mstudf.Udf_Pid;
             }
 
-            DataTable dt = dtr.ExecuteDataTable(SQLStr, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(SQLStr, out dtr.Err);
 
 
         }

@@ -65,8 +65,7 @@ namespace MsSqlDb
 
             }
             query += " order by assetdescription,assetdetaildescription";
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
         public override int InsertData(object o)
         {

@@ -29,8 +29,7 @@ namespace MsSqlDb
             string role = Users.UserTypeId;
             if (o is Hashtable) { role = Esc(((Hashtable)o)["roleId"].ToString()); o = ((Hashtable)o)["pageId"]; }
             string strsql = "select * from tbl_rights where usertype_id_fk='" + role + "' and page='" + Esc(o.ToString()) + "'";
-            DataTable dt = dtr.ExecuteDataTable(strsql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(strsql, out dtr.Err);
         }
 
       

@@ -103,8 +103,7 @@ namespace MsSqlDb
             string insertstr = "(select top 1 '" + C.Int(Users.UserId) + "' as user_fid,'" + Esc(C.Str(htData["parenttype"])) + "' as parenttype,'" + Esc(C.Str(htData["typem"])) + "' as typem," + typename + " as typename,getdate() as moddate,'" + Esc(modtype) + "' as modtype,'" + Users.CompanyId + "' company_fid) ";
             sqlCmd = "insert into tbl_trackchanges(user_fid,parenttype,typem,typename,moddate,modtype,company_fid)" + insertstr;
 
-            int d = dtr.UpdateDB(sqlCmd, out dtr.Err);
-            return d;
+            return dtr.UpdateDB(sqlCmd, out dtr.Err);
         }
 
         public override DataTable SelectData(Object o)
@@ -119,8 +118,7 @@ namespace MsSqlDb
             {
                 sqlCmd = " select username, (case when (fname is null) then 'NA' else fname end + ' '+ case when (lname is null) then 'NA' else lname end ) as name, typename, moddate, modtype from tbl_trackchanges,tbl_usermaster where user_id_pk = user_fid and tbl_trackchanges.company_fid='" + Users.CompanyId + "' and typem = '' order by moddate;";
             }
-            DataTable d = dtr.ExecuteDataTable(sqlCmd, out dtr.Err);
-            return d;
+            return dtr.ExecuteDataTable(sqlCmd, out dtr.Err);
         }
 
         public override int DeleteData(Object o)

@@ -39,8 +39,7 @@ namespace MsSqlDb
                 sql = sql + " group by asset_pid,assetdescription,blockname,assetcategoryname,locationname,costcentername,custodianname,departmentname order by assetdescription";
                 
             }
-            DataTable dt = dtr.ExecuteDataTable(sql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err);
         }
 
         public override int DeleteData(object o)

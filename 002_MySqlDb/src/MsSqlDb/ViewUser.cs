@@ -41,8 +41,7 @@ namespace MsSqlDb
                 s_sql = "select * from tbl_usermaster where user_id_pk=" + ht.User_Id_Pk + ""
                    + "  and company_fid='" + Users.CompanyId + "'";
             }
-            DataTable dt = dtr.ExecuteDataTable(s_sql, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(s_sql, out dtr.Err);
         }
 
         public override int DeleteData(object o)
