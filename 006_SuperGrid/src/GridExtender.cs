@@ -118,14 +118,14 @@ namespace SuperGrid
                     }
                     if (dg != null)
                     {
-                        string str3 = ",";
+                        string selectedKeys = ",";
                         if (gp.SelectedKeys != null)
                         {
                             for (int k = 0; k < gp.SelectedKeys.Length; k++)
                             {
-                                 str3 = str3+gp.SelectedKeys[k]+",";
+                                 selectedKeys = selectedKeys+gp.SelectedKeys[k]+",";
                             }
-                            dg.Attributes.Add("SelectedKeys", str3);
+                            dg.Attributes.Add("SelectedKeys", selectedKeys);
                         }
                         if(gp.SortedCols !=null)
                         {

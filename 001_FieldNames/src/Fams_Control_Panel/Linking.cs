@@ -3433,12 +3433,12 @@ namespace Fams_Control_Panel
                                 }
                                 else
                                 {
-                                    string tempid = Users.Mode;
+                                    string tempMode = Users.Mode;
                                     int index = -1;
                                     // In Edit mode, once the asset has a balance row, cost and
                                     // opening accumulated depreciation are locked: the sheet value
                                     // must equal the stored one.
-                                    if (tempid == "Edit")
+                                    if (tempMode == "Edit")
                                     {
                                         index = dtassetbalance.DefaultView.Find(assetid);
                                         if (index >= 0)
@@ -3581,12 +3581,12 @@ namespace Fams_Control_Panel
                                                 }
                                             }
                                         }
-                                        string tempid = Users.Mode;
+                                        string tempMode = Users.Mode;
                                         int index = -1;
                                         // In Edit mode a balance row also locks the purchase date
                                         // and any stored use date. An empty stored use date leaves
                                         // Use Date editable.
-                                        if (tempid == "Edit")
+                                        if (tempMode == "Edit")
                                         {
                                             index = dtassetbalance.DefaultView.Find(assetid);
                                             if (index >= 0)

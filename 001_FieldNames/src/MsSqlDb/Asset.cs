@@ -43,7 +43,7 @@ namespace MsSqlDb
             sb.AppendLine("");
             int k = 0;
             int i;
-            string tmpabc;
+            string assetdetailsdesc;
             FieldNames.Assets a;
             FieldNames.AssetDetails ad;
             string[] AssetId;
@@ -52,7 +52,7 @@ namespace MsSqlDb
 
             for (i = 0; i < dgData.RowCount; i++)
             {
-                tmpabc = "";
+                assetdetailsdesc = "";
                 if (dgData.Rows[i].Cells[1].Style.BackColor != Color.Wheat)
                 {
                     a = new FieldNames.Assets();
@@ -85,7 +85,7 @@ namespace MsSqlDb
                     {
                         AssetId = GenerateDetailId(a.Asset_Pid, i).Split(new Char[] { '|' });
                         ad.Asset_Fid = Conversion.C.Int(AssetId[0]);
-                        tmpabc = AssetId[1];
+                        assetdetailsdesc = AssetId[1];
                     }
                     else
                     {
@@ -99,7 +99,7 @@ namespace MsSqlDb
                     if (ad.Asset_Fid > 0)
                     {
                         Success = false;
-                        Success = EnterCostRate(ad.Asset_Fid, i, tmpabc);
+                        Success = EnterCostRate(ad.Asset_Fid, i, assetdetailsdesc);
                         if (Success == false)
                         {
                             for (j = 0; j < dgData.Columns.Count; j++)
@@ -321,9 +321,9 @@ namespace MsSqlDb
                 sb.AppendLine("     Error details : " + dtr.Err);
             }
             
-            string daa = outPara["s_id"].ToString();
+            string newId = outPara["s_id"].ToString();
             int id = 0;
-            int.TryParse(daa, out id);
+            int.TryParse(newId, out id);
             return id;
         }
         public string GenerateDetailId(int assetfid, int j)
@@ -519,9 +519,9 @@ namespace MsSqlDb
                 sb.AppendLine("         Error details : " + dtr.Err);
             }
 
-            string sas = outPara["s_id"].ToString();
+            string newId = outPara["s_id"].ToString();
             int id = 0;
-            int.TryParse(sas, out id);
+            int.TryParse(newId, out id);
 
             return id + "|" + ad.AssetDescription;
         }

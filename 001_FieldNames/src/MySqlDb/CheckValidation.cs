@@ -104,7 +104,7 @@ namespace MySqlDb
             String validity = Conversion.C.Str(o);
             string[] validityInfo = validity.Split('|');
             int i;
-            Object somegen = "";
+            Object result = "";
             string m="";
             if (validityInfo[0] == "purchasedate")
             {
@@ -115,8 +115,8 @@ namespace MySqlDb
                 {
                     for (i = 0; i < books.Rows.Count ; i++)
                     {
-                        somegen = getPeriod(Conversion.C.Str(books.Rows[i][0]), Conversion.C.Dbl(validityInfo[2]), validityInfo[1]);
-                        if (Conversion.C.Int(somegen) == 0)
+                        result = getPeriod(Conversion.C.Str(books.Rows[i][0]), Conversion.C.Dbl(validityInfo[2]), validityInfo[1]);
+                        if (Conversion.C.Int(result) == 0)
                         {
                             m = m + Conversion.C.Str(books.Rows[i][0]) + ",";
                         }
@@ -124,20 +124,20 @@ namespace MySqlDb
                 }
                 else
                 {
-                    somegen = "No books in use for the selected company.";
-                    return somegen;
+                    result = "No books in use for the selected company.";
+                    return result;
                 }
 
                 if (m == "")
                 {
-                    somegen = "null";
+                    result = "null";
 
                 }
                 else
                 {
-                    somegen = "No periods defined in period master for the purchase date for " + m.Substring(0, m.Length - 1) + ".";
+                    result = "No periods defined in period master for the purchase date for " + m.Substring(0, m.Length - 1) + ".";
                 }
-                return somegen;
+                return result;
             }
             else if (validityInfo[0] == "ParentAssetCode")
             {

@@ -60,14 +60,14 @@ namespace MySqlDb
             }
             if (ins.Length > 1)
                 ins = ins.Substring(0, ins.Length - 1);
-            int o2 = dtr.UpdateDB(ins, out dtr.Err);
+            int rowsAffected = dtr.UpdateDB(ins, out dtr.Err);
 
 
             s = sb.ToString();
 
 
 
-            return o2;
+            return rowsAffected;
 
         }
 
