@@ -227,15 +227,13 @@ namespace MsSqlDb
                            " book_pid=tbl_periods.book_fid and tbl_periods.book_fid = '" + bookid + "' and inuse=1 " +
                            " and tbl_periods.company_fid=" + Users.CompanyId + " and tbl_bookcompanywise.company_fid=" + Users.CompanyId + "  order by book_pid ,periodfrom desc";
 
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
 
         public DataTable GetBooks()
         {
             string query = "select book_fid from tbl_bookcompanywise where company_fid =" + Users.CompanyId + " and inuse = 1";
-            DataTable dt = dtr.ExecuteDataTable(query, out dtr.Err);
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err);
         }
 
         public int GenerateId(int j)

@@ -182,8 +182,7 @@ namespace MySqlDb
             {
                 return 0;
             }
-            int returnvalue = Conversion.C.Int(o);
-            return returnvalue;
+            return Conversion.C.Int(o);
         }
     }
 

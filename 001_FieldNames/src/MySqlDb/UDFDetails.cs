@@ -77,10 +77,7 @@ namespace MySqlDb
 
             string sqlstr = "select udfdata from tbl_udfdetails where AssetDetail_Fid = '" + k.AssetDetail_Fid + "' and udf_fid=" + k.Udf_Fid;
 
-            object p = dtr.GetExecuteScalar(sqlstr, out dtr.Err);
-
-
-            return p;
+            return dtr.GetExecuteScalar(sqlstr, out dtr.Err);
         }
     }
 
