@@ -399,7 +399,7 @@ namespace DAL
                 {
                     if (de.Value != null)
                     {
-                        cmdupdate.Parameters.AddWithValue(de.Key.ToString(), (object)de.Value.ToString());
+                        cmdupdate.Parameters.AddWithValue(de.Key.ToString(), de.Value.ToString());
                     }
                     else
                     {
@@ -444,7 +444,7 @@ namespace DAL
             {
                 foreach (DictionaryEntry de in outHsh)
                 {
-                    cmdupdate.Parameters.AddWithValue(de.Key.ToString(), (object)"");
+                    cmdupdate.Parameters.AddWithValue(de.Key.ToString(), "");
                     cmdupdate.Parameters[de.Key.ToString()].Direction = ParameterDirection.Output;
                 }
 
@@ -452,7 +452,7 @@ namespace DAL
                 {
                     if (de.Value != null)
                     {
-                        cmdupdate.Parameters.AddWithValue(de.Key.ToString(), (object)de.Value.ToString());
+                        cmdupdate.Parameters.AddWithValue(de.Key.ToString(), de.Value.ToString());
                     }
                     else
                     {
