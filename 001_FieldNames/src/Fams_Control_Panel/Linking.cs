@@ -3351,15 +3351,15 @@ namespace Fams_Control_Panel
                             {
                                 // Adding depreciation also needs an existing asset, but only its
                                 // id.
-                                DataTable dt5 = new DataTable();
+                                DataTable dtAssetDetail = new DataTable();
                                 string code = Conversion.C.Str(dgData.Rows[p].Cells[colname].Value);
                                 string selcmd = "assetdetailsid|" + code;
-                                dt5 = FData.SelectData(selcmd);
-                                if (dt5 != null)
+                                dtAssetDetail = FData.SelectData(selcmd);
+                                if (dtAssetDetail != null)
                                 {
-                                    if (dt5.Rows.Count > 0)
+                                    if (dtAssetDetail.Rows.Count > 0)
                                     {
-                                        assetid = Conversion.C.Int(dt5.Rows[0]["assetdetail_pid"]);
+                                        assetid = Conversion.C.Int(dtAssetDetail.Rows[0]["assetdetail_pid"]);
                                     }
                                     else
                                     {
