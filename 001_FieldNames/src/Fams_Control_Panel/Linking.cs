@@ -1524,8 +1524,7 @@ namespace Fams_Control_Panel
             // Checked changes below raise the event again whenever the value actually changes.
             if (rdoAssets.Checked)
             {
-                EventArgs e1=new EventArgs();
-                chkAssetCode_CheckedChanged(chkAssetCode, e1);
+                chkAssetCode_CheckedChanged(chkAssetCode, new EventArgs());
             }
             // Both branches leave asset code generation off, so row 10 ends up compulsory. Only
             // Add mode lets the user turn generation back on.
