@@ -415,8 +415,7 @@ namespace SuperGrid
                 {
                   wholeText= wholeText.Substring(0, wholeText.IndexOf("|PostData|"));                  
                 }
-                string allText = wholeText;
-                string[] gridsData = allText.Split(new string[] { "$$" }, StringSplitOptions.None);                
+                string[] gridsData = wholeText.Split(new string[] { "$$" }, StringSplitOptions.None);                
                 string[] records;
                 string[] values;
                 for (int i = 0; i < gridsData.Length; i++)
