@@ -1524,8 +1524,7 @@ namespace Fams_Control_Panel
             // Checked changes below raise the event again whenever the value actually changes.
             if (rdoAssets.Checked)
             {
-                EventArgs e1=new EventArgs();
-                chkAssetCode_CheckedChanged(chkAssetCode, e1);
+                chkAssetCode_CheckedChanged(chkAssetCode, new EventArgs());
             }
             // Both branches leave asset code generation off, so row 10 ends up compulsory. Only
             // Add mode lets the user turn generation back on.
@@ -3351,15 +3350,15 @@ namespace Fams_Control_Panel
                             {
                                 // Adding depreciation also needs an existing asset, but only its
                                 // id.
-                                DataTable dt5 = new DataTable();
+                                DataTable dtAssetDetail = new DataTable();
                                 string code = Conversion.C.Str(dgData.Rows[p].Cells[colname].Value);
                                 string selcmd = "assetdetailsid|" + code;
-                                dt5 = FData.SelectData(selcmd);
-                                if (dt5 != null)
+                                dtAssetDetail = FData.SelectData(selcmd);
+                                if (dtAssetDetail != null)
                                 {
-                                    if (dt5.Rows.Count > 0)
+                                    if (dtAssetDetail.Rows.Count > 0)
                                     {
-                                        assetid = Conversion.C.Int(dt5.Rows[0]["assetdetail_pid"]);
+                                        assetid = Conversion.C.Int(dtAssetDetail.Rows[0]["assetdetail_pid"]);
                                     }
                                     else
                                     {
@@ -3433,12 +3432,12 @@ namespace Fams_Control_Panel
                                 }
                                 else
                                 {
-                                    string tempid = Users.Mode;
+                                    string tempMode = Users.Mode;
                                     int index = -1;
                                     // In Edit mode, once the asset has a balance row, cost and
                                     // opening accumulated depreciation are locked: the sheet value
                                     // must equal the stored one.
-                                    if (tempid == "Edit")
+                                    if (tempMode == "Edit")
                                     {
                                         index = dtassetbalance.DefaultView.Find(assetid);
                                         if (index >= 0)
@@ -3581,12 +3580,12 @@ namespace Fams_Control_Panel
                                                 }
                                             }
                                         }
-                                        string tempid = Users.Mode;
+                                        string tempMode = Users.Mode;
                                         int index = -1;
                                         // In Edit mode a balance row also locks the purchase date
                                         // and any stored use date. An empty stored use date leaves
                                         // Use Date editable.
-                                        if (tempid == "Edit")
+                                        if (tempMode == "Edit")
                                         {
                                             index = dtassetbalance.DefaultView.Find(assetid);
                                             if (index >= 0)

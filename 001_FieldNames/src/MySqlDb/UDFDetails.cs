@@ -60,14 +60,14 @@ namespace MySqlDb
             }
             if (ins.Length > 1)
                 ins = ins.Substring(0, ins.Length - 1);
-            int o2 = dtr.UpdateDB(ins, out dtr.Err);
+            int rowsAffected = dtr.UpdateDB(ins, out dtr.Err);
 
 
             s = sb.ToString();
 
 
 
-            return o2;
+            return rowsAffected;
 
         }
 
@@ -77,10 +77,7 @@ namespace MySqlDb
 
             string sqlstr = "select udfdata from tbl_udfdetails where AssetDetail_Fid = '" + k.AssetDetail_Fid + "' and udf_fid=" + k.Udf_Fid;
 
-            object p = dtr.GetExecuteScalar(sqlstr, out dtr.Err);
-
-
-            return p;
+            return dtr.GetExecuteScalar(sqlstr, out dtr.Err);
         }
     }
 
