@@ -895,7 +895,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
     public void LoadData(string assetDetailId)
     {
         DataTable dt = new DataTable();
-        FamsData exeBenSelectDS = (FamsData)GetInstance.GetClass("MstAssetDetails");
+        FamsData famsData = (FamsData)GetInstance.GetClass("MstAssetDetails");
 
 
         Hashtable htData = new Hashtable();
@@ -903,7 +903,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
 
         htData["Type"] = "AssetItem";
         htData["ID"] = ViewState["assetDetailId"].Str().Int();
-         dt = exeBenSelectDS.SelectData(htData);
+         dt = famsData.SelectData(htData);
         if (dt.Rows.Count > 0)
         {
             DataRow dr = dt.Rows[0];

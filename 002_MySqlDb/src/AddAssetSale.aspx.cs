@@ -139,13 +139,13 @@ public partial class AddAssetSale : ViewStateToFS.BasePageViewState
             RadToolBarButton combo2 = (RadToolBarButton)toolbar.FindItemByValue("dropdown");
             DropDownList ddlBook = (DropDownList)combo2.FindControl("ddlBook");
             CheckBox ChkUsePrevDepr = (CheckBox)((RadToolBarButton)toolbar.FindItemByValue("PlChk")).FindControl("chkUseActDepr");
-            FamsData LoadFY = (FamsData)GetInstance.GetClass("AssetSale");
+            FamsData famsData = (FamsData)GetInstance.GetClass("AssetSale");
 
             string PeriodSelect = "isPeriod|" + txtDate.Text + "|" + ddlBook.SelectedValue;
-            DataTable dt1 = LoadFY.SelectData(PeriodSelect);
+            DataTable dt1 = famsData.SelectData(PeriodSelect);
 
             string SubPeriodSelect = "isSubPeriod|" + txtDate.Text + "|" + ddlBook.SelectedValue;
-            DataTable dt2 = LoadFY.SelectData(SubPeriodSelect);
+            DataTable dt2 = famsData.SelectData(SubPeriodSelect);
             string NoData = "";
             if (dt1.Rows.Count <= 0)
             {
@@ -297,10 +297,10 @@ public partial class AddAssetSale : ViewStateToFS.BasePageViewState
     {
         try
         {
-            FamsData dr = (FamsData)GetInstance.GetClass("AssetSale");
+            FamsData famsData = (FamsData)GetInstance.GetClass("AssetSale");
             FieldNames.AssetSale ses = new FieldNames.AssetSale();
             ses.AssetSale_Pid = Conversion.C.Int(id);
-            DataTable dt = dr.SelectData(id + "|detailid");
+            DataTable dt = famsData.SelectData(id + "|detailid");
             txtRemarks.Text = Conversion.C.Str(dt.Rows[0]["assetsaleremarks"]);
             txtVNo.Text = Conversion.C.Str(dt.Rows[0]["voucherno"]);
 

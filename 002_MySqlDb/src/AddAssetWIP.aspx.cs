@@ -27,8 +27,8 @@ public partial class AddAssetWIP : BasePageViewState
     public void DefaultLoadDdl()
     {
         DataTable dt = new DataTable();
-        FamsData vDb = (FamsData)GetInstance.GetClass("LoadDdl");
-        dt = vDb.SelectData("AssetTypeWIP");
+        FamsData famsData = (FamsData)GetInstance.GetClass("LoadDdl");
+        dt = famsData.SelectData("AssetTypeWIP");
         if (dt.Rows.Count > 0)
         {
             ddlAssetType.DataSource = dt;
@@ -39,7 +39,7 @@ public partial class AddAssetWIP : BasePageViewState
     }
     protected void btnSubmitAsset_Click(object sender, EventArgs e)
     {
-        FamsData vDb = (FamsData)GetInstance.GetClass("MstAssetDetails");
+        FamsData famsData = (FamsData)GetInstance.GetClass("MstAssetDetails");
         Assets assets = new Assets();
         Hashtable htAssets = new Hashtable();
 
@@ -79,7 +79,7 @@ public partial class AddAssetWIP : BasePageViewState
 
         htAssets["Type"] = "AssetUpdate";
         htAssets["AssetDetailsPid"] = hdnSelectedIds.Value;
-        int i = vDb.UpdateData(htAssets);
+        int i = famsData.UpdateData(htAssets);
 
         if (i > 0)
         {

@@ -302,7 +302,7 @@ public partial class AddAssetwriteOff : ViewStateToFS.BasePageViewState
         {
 
             FieldNames.AssetWriteOffDetails[] objval = new FieldNames.AssetWriteOffDetails[dgData.Items.Count];
-            FamsData AssetDetails = (FamsData)GetInstance.GetClass("AssetWriteOffDetails");
+            FamsData famsData = (FamsData)GetInstance.GetClass("AssetWriteOffDetails");
             for (int i = 0; i < dgData.Items.Count; i++)
             {
                 objval[i] = new FieldNames.AssetWriteOffDetails();
@@ -317,7 +317,7 @@ public partial class AddAssetwriteOff : ViewStateToFS.BasePageViewState
             System.Collections.Hashtable  htin = new System.Collections.Hashtable();
             htin["AssetWriteOff"] = objval;
 
-            int ret = AssetDetails.UpdateData(htin);
+            int ret = famsData.UpdateData(htin);
             if (ret > 0)
             {
                 dgData.Rebind();

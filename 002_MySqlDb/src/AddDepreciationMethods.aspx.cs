@@ -57,7 +57,7 @@ public partial class AddDepreciationMethods : ViewStateToFS.BasePageViewState
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        FamsData presenter = (FamsData)GetInstance.GetClass("MstDepreciationMethods");
+        FamsData famsData = (FamsData)GetInstance.GetClass("MstDepreciationMethods");
         FieldNames.DepMethodCompWise tblDepreciationmethod = new FieldNames.DepMethodCompWise();        
         tblDepreciationmethod.DepMethod_Fid = txtDepMethodPid.Text;
         tblDepreciationmethod.DepMethodName = txtDepMethodName.Text;
@@ -69,14 +69,14 @@ public partial class AddDepreciationMethods : ViewStateToFS.BasePageViewState
         ht["typename"] = "'" + EscapeSqlLiteral(txtDepMethodName.Text) + "'";
         if (btnSubmit.Text == "Submit")
         {
-             i = presenter.InsertData(tblDepreciationmethod);
+             i = famsData.InsertData(tblDepreciationmethod);
         }
         else if (btnSubmit.Text == "Update")
         {
             ht["modnum"] = "02";
-            i = presenter.InsertData(tblDepreciationmethod);
+            i = famsData.InsertData(tblDepreciationmethod);
         }
-        // The change is logged only when the presenter reports more than zero affected rows.
+        // The change is logged only when the data class reports more than zero affected rows.
         if (i > 0)
         {
             FamsData P1 = (FamsData)GetInstance.GetClass("TrackChanges");
@@ -101,12 +101,12 @@ public partial class AddDepreciationMethods : ViewStateToFS.BasePageViewState
         try
         {
 
-            FamsData presenter;
-            presenter = (FamsData)GetInstance.GetClass("MstDepreciationMethods");		// calling instance and casting
+            FamsData famsData;
+            famsData = (FamsData)GetInstance.GetClass("MstDepreciationMethods");		// calling instance and casting
             FieldNames.DepMethodCompWise tblDepreciationmethod = new FieldNames.DepMethodCompWise();
             // The record is looked up by the code passed as the pid.
             tblDepreciationmethod.DepMethod_Fid = Conversion.C.Str(id);							// passing the ID
-            DataTable dt = presenter.SelectData(tblDepreciationmethod);							// fetching data based on the id procedure
+            DataTable dt = famsData.SelectData(tblDepreciationmethod);							// fetching data based on the id procedure
             // Only the first row is read. An empty result throws here and is reported through
             // DisplayMessage.
             txtDepMethodPid.Text = Conversion.C.Str(dt.Rows[0]["depmethod_pid"]);

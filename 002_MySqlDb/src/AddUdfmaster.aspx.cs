@@ -68,7 +68,7 @@ public partial class AddUdfmaster : ViewStateToFS.BasePageViewState
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        FamsData presenter = (FamsData)GetInstance.GetClass("MstUdfmaster");
+        FamsData famsData = (FamsData)GetInstance.GetClass("MstUdfmaster");
         FieldNames.UdfMaster tblUdfmaster = new FieldNames.UdfMaster();
         tblUdfmaster.FieldName = txtName.Text;
         int i = 0;
@@ -82,7 +82,7 @@ public partial class AddUdfmaster : ViewStateToFS.BasePageViewState
         // stay "Submit" and "Update".
         if (btnSubmit.Text == "Submit")
         {
-            i = presenter.InsertData(tblUdfmaster);
+            i = famsData.InsertData(tblUdfmaster);
             // modnum "01" is logged for an add and "02" for an update.
             ht["modnum"] = "01";
         }
@@ -91,7 +91,7 @@ public partial class AddUdfmaster : ViewStateToFS.BasePageViewState
             ht["modnum"] = "02";
             // The pid comes from view state, set when the page first loaded in edit or view mode.
             tblUdfmaster.Udf_Pid = Conversion.C.Int(Conversion.C.Str(this.ViewState["pid"]));
-            i = presenter.UpdateData(tblUdfmaster);	    // Update 
+            i = famsData.UpdateData(tblUdfmaster);	    // Update 
         }
         // The change is logged only when the insert or update reports one or more affected rows.
         if (i > 0)
@@ -120,11 +120,11 @@ public partial class AddUdfmaster : ViewStateToFS.BasePageViewState
     {
         try
         {
-            FamsData presenter;
-            presenter = (FamsData)GetInstance.GetClass("MstUdfmaster");			// calling instance and casting
+            FamsData famsData;
+            famsData = (FamsData)GetInstance.GetClass("MstUdfmaster");			// calling instance and casting
             FieldNames.UdfMaster tblUdfmaster = new FieldNames.UdfMaster();		// TABLE CLASS REFERENCE
             tblUdfmaster.Udf_Pid = Conversion.C.Int(Conversion.C.Str(id));						// passing the ID
-            DataTable dt = presenter.SelectData(tblUdfmaster);						// fetching data based on the id procedure                      
+            DataTable dt = famsData.SelectData(tblUdfmaster);						// fetching data based on the id procedure                      
             // Only the first returned row is used. If no row comes back, the exception is caught
             // below and its message is shown.
             txtName.Text = Conversion.C.Str(dt.Rows[0]["fieldname"]);			// Banding value to controls

@@ -61,7 +61,7 @@ public partial class AssetBarcodesProfile_View : BasePageViewState, System.Web.S
     public void BindGrid()
     {
 
-        FamsData components = (FamsData)GetInstance.GetClass("AssetBarcodes");
+        FamsData famsData = (FamsData)GetInstance.GetClass("AssetBarcodes");
         Hashtable htParam = new Hashtable();
 
         htParam["Type"] = "BarcodeProfile";
@@ -74,7 +74,7 @@ public partial class AssetBarcodesProfile_View : BasePageViewState, System.Web.S
         {
             htParam["Reptype"] = "barcode";
         }
-        DataTable dtData = components.SelectData(htParam);
+        DataTable dtData = famsData.SelectData(htParam);
 
         dgData.DataSource = dtData;
     }
@@ -87,12 +87,12 @@ public partial class AssetBarcodesProfile_View : BasePageViewState, System.Web.S
         if (((RadToolBarButton)e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
         {
             Hashtable htParam = new Hashtable();
-            FamsData components = (FamsData)GetInstance.GetClass("AssetBarcodes");
+            FamsData famsData = (FamsData)GetInstance.GetClass("AssetBarcodes");
 
             htParam["Type"] = "BarcodeProfileDelete";
             htParam["pid"] = Conversion.C.Int(dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex][dgData.MasterTableView.ClientDataKeyNames[0]]);
 
-            int iheader = components.DeleteData(htParam);
+            int iheader = famsData.DeleteData(htParam);
 
             // The grid is rebound only when the delete affected a row.
             if (iheader > 0)

@@ -109,16 +109,16 @@ public partial class AssetDiscard : ViewStateToFS.BasePageViewState
             filtercondition = "AssetSales|all";
         }
 
-        FamsData li = (FamsData)GetInstance.GetClass("AssetDiscard");
+        FamsData famsData = (FamsData)GetInstance.GetClass("AssetDiscard");
         FieldNames.AssetDiscard c = new FieldNames.AssetDiscard();
         DataTable dt = new DataTable();
         if (hdnSubFilter.Value == "1")
         {
-            dt = li.SelectData((Hashtable)Session["Reports"]);
+            dt = famsData.SelectData((Hashtable)Session["Reports"]);
         }
         else
         {
-            dt = li.SelectData(filtercondition);
+            dt = famsData.SelectData(filtercondition);
         }
 
 

@@ -62,8 +62,8 @@ public partial class AssetHistory : BasePageViewState, System.Web.SessionState.I
 	/// </summary>
 	public void BindGrid ()
 	{
-		FamsData components = (FamsData) GetInstance.GetClass ("ViewAssetData");
-		DataTable dtData = components.SelectData ("History|" + Request.QueryString["assetid"]);
+		FamsData famsData = (FamsData) GetInstance.GetClass ("ViewAssetData");
+		DataTable dtData = famsData.SelectData ("History|" + Request.QueryString["assetid"]);
 
 		dgData.DataSource = dtData;
 	}
@@ -76,7 +76,7 @@ public partial class AssetHistory : BasePageViewState, System.Web.SessionState.I
 	{
 		if (((RadToolBarButton) e.Item).CommandName == "D" && dgData.SelectedItems.Count > 0)
 		{
-			FamsData components = (FamsData) GetInstance.GetClass ("MstAssetDetails");
+			FamsData famsData = (FamsData) GetInstance.GetClass ("MstAssetDetails");
 			Hashtable htParam = new Hashtable ();
 			DataTable dtData = new DataTable ();
 
@@ -84,7 +84,7 @@ public partial class AssetHistory : BasePageViewState, System.Web.SessionState.I
 			// Needs one selected row; with none, nothing is done.
 			htParam["AssetHistoryPID"] = Conversion.C.Int (dgData.MasterTableView.DataKeyValues[dgData.SelectedItems[0].ItemIndex][dgData.MasterTableView.ClientDataKeyNames[0]]);
 
-			dtData = components.SelectData (htParam);
+			dtData = famsData.SelectData (htParam);
 
 			// When the entry is not found nothing is restored.
 			if (dtData.Rows.Count > 0)
@@ -106,7 +106,7 @@ public partial class AssetHistory : BasePageViewState, System.Web.SessionState.I
 				// insert.
 				htParam["Type"] = "DeleteAssetHistory";
 
-				int iheader = components.InsertData (htParam);
+				int iheader = famsData.InsertData (htParam);
 
 				if (iheader > 0)
 					dgData.Rebind ();

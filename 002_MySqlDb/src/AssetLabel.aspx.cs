@@ -54,11 +54,11 @@ public partial class AssetLabel : ViewStateToFS.BasePageViewState
     {
         // Profiles are fetched with Type "BarcodeProfile" and Reptype "label", so only label
         // profiles fill the list.
-        FamsData presenter = (FamsData)GetInstance.GetClass("AssetBarcodes");
+        FamsData famsData = (FamsData)GetInstance.GetClass("AssetBarcodes");
         Hashtable intelliparameters = new Hashtable();
         intelliparameters["Type"] = "BarcodeProfile";
         intelliparameters["Reptype"] = "label";
-        DataTable dt = presenter.SelectData(intelliparameters);
+        DataTable dt = famsData.SelectData(intelliparameters);
         // Items are cleared first so that a repeated call does not append duplicates.
         ddlLabelProfiles.Items.Clear();
         if (dt.Rows.Count > 0)

@@ -108,18 +108,18 @@ public partial class AssetWriteOff : ViewStateToFS.BasePageViewState
 
 
 
-        FamsData Data = (FamsData)GetInstance.GetClass("AssetWriteOff");
+        FamsData famsData = (FamsData)GetInstance.GetClass("AssetWriteOff");
         DataTable dt = new DataTable();
         // A value of "1" means the report criteria stored in Session["Reports"] drive the grid
         // instead of the search box. btnSearch_Click sets it back to "0".
         if (hdnSubFilter.Value == "1")
         {
 
-            dt = Data.SelectData((Hashtable)(Session["Reports"]));
+            dt = famsData.SelectData((Hashtable)(Session["Reports"]));
         }
         else
         {
-            dt = Data.SelectData(filter);
+            dt = famsData.SelectData(filter);
         }
 
         dgData.DataSource = dt;

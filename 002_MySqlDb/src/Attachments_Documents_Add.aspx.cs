@@ -66,17 +66,17 @@ public partial class Attachments_Documents_Add : BasePageViewState
             return;
         }
 
-        FamsData vFa = (FamsData)GetInstance.GetClass("AssetAttachmentsStore");
+        FamsData famsData = (FamsData)GetInstance.GetClass("AssetAttachmentsStore");
 
         if (btnSubmit.Text == "Submit")
         {
-            i = vFa.InsertData(htAttachments);
+            i = famsData.InsertData(htAttachments);
             htAttachments["modnum"] = "01";
         }
         else if (btnSubmit.Text == "Update")
         {
             htAttachments["upid"] = ViewState["upid"];
-            i = vFa.UpdateData(htAttachments);
+            i = famsData.UpdateData(htAttachments);
         }
         if (i > 0)
         {

@@ -44,10 +44,10 @@ public partial class Attachments_Show : ViewStateToFS.BasePageViewState
         }
         else
         {
-            FamsData tblAssetsAttachementsAuto = (FamsData)GetInstance.GetClass("AssetAttachmentsStore");
+            FamsData famsData = (FamsData)GetInstance.GetClass("AssetAttachmentsStore");
             FieldNames.AssetAttachemntStore fld = new FieldNames.AssetAttachemntStore();
             fld.AttachmentstoreID = Conversion.C.Int(Request.QueryString["pid"]);
-            dt = tblAssetsAttachementsAuto.SelectData(fld);
+            dt = famsData.SelectData(fld);
         }
 
         if (dt != null && dt.Rows.Count > 0)

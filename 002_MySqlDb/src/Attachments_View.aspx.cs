@@ -75,11 +75,11 @@ public partial class Attachments_View : BasePageViewState, System.Web.SessionSta
     /// </summary>
     public void BindGrid()
     {
-        FamsData components = (FamsData)GetInstance.GetClass("AssetAttachments");
+        FamsData famsData = (FamsData)GetInstance.GetClass("AssetAttachments");
         MySqlDb.AssetAttachments eAttachments = new MySqlDb.AssetAttachments();
         eAttachments.AssetdetailID = Conversion.C.Int(Request.QueryString["adid"]);
 
-        DataTable dtData = components.SelectData(eAttachments);
+        DataTable dtData = famsData.SelectData(eAttachments);
 
         dgData.DataSource = dtData;
     }
@@ -105,18 +105,18 @@ public partial class Attachments_View : BasePageViewState, System.Web.SessionSta
             // Rows without a positive id are left alone.
             if (Conversion.C.Int(did) > 0)
             {
-                FamsData components = (FamsData)GetInstance.GetClass("AssetAttachments");
+                FamsData famsData = (FamsData)GetInstance.GetClass("AssetAttachments");
                 MySqlDb.AssetAttachments eAttachments = new MySqlDb.AssetAttachments();
                 eAttachments.AttachmentID = Conversion.C.Int(did);
 
-                int iheader = components.DeleteData(eAttachments);
+                int iheader = famsData.DeleteData(eAttachments);
 
                 // The change is tracked only after a row was actually deleted.
                 if (iheader > 0)
                 {
                     dgData.Rebind();
-                    FamsData components1 = (FamsData)GetInstance.GetClass("TrackChanges");
-                    components1.InsertData(htParam);
+                    FamsData trackChanges = (FamsData)GetInstance.GetClass("TrackChanges");
+                    trackChanges.InsertData(htParam);
                 }
             }
         }

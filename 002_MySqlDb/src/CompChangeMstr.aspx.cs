@@ -77,7 +77,7 @@ public partial class CompChangeMstr : BasePageViewState, System.Web.SessionState
     {
         if ((ddlDAssetType.SelectedIndex > 0) || (ddlDInwardType.SelectedIndex > 0) || (ddlDOwnershipType.SelectedIndex > 0) || (ddlOUser.SelectedIndex > 0) || (ddlSub.SelectedIndex > 0))
         {
-            FamsData components = (FamsData)GetInstance.GetClass("MstAssetDetails");
+            FamsData famsData = (FamsData)GetInstance.GetClass("MstAssetDetails");
             FieldNames.AssetDetails adetails = new FieldNames.AssetDetails();
             // Every attribute is sent, including "0" for lists left on "No Change"; the two
             // integer fields become 0 there.
@@ -94,7 +94,7 @@ public partial class CompChangeMstr : BasePageViewState, System.Web.SessionState
             htParam["Cdate"] = txtDate.Text;
             // Modify set to 1 marks this insert as a change to existing assets.
             htParam["Modify"] = 1;
-            components.InsertData(htParam);
+            famsData.InsertData(htParam);
         }
     }
     #endregion
