@@ -1262,9 +1262,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
         LoadCRData(dt);
         if (Users.ItDeprDetails)
         {
-            string w1 = "Book1|" + id;
-
-            txtItAccr.Text = fData.SelectObject(w1).Dbl().ToString();
+            txtItAccr.Text = fData.SelectObject("Book1|" + id).Dbl().ToString();
         }
     }
 
@@ -1929,9 +1927,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
         Object obj = fData.SelectObject(strqry);
         if (obj == null)
             return 0;
-        int pid = Convert.ToInt32(obj);
-
-        return pid;
+        return Convert.ToInt32(obj);
     }
 
 

@@ -263,8 +263,7 @@ public partial class AddAssetAmc : ViewStateToFS.BasePageViewState
         // The "|inter" suffix selects the detail query for this master id. On a new record upid is
         // "0".
         string strAssetAmc_Pid = Conversion.C.Str(ViewState["upid"]) + "|inter";
-        DataTable tabFillAndPolicy = ofdMstAssetAmc.SelectData(strAssetAmc_Pid);
-        dgData.DataSource = tabFillAndPolicy;
+        dgData.DataSource = ofdMstAssetAmc.SelectData(strAssetAmc_Pid);
         if (Request.QueryString["type"] == "A" || Request.QueryString["type"] == "E")
             hdnIsClose.Value = "1";
     }

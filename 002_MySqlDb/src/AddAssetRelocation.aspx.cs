@@ -61,9 +61,7 @@ public partial class AddAssetRelocation : ViewStateToFS.BasePageViewState
         GridExtender1.Grids["dgIntermediate"].AddToToolBar(btnAdd);
         FamsData acc = (FamsData)GetInstance.GetClass("AssetRelocationDetails");
         // The data layer receives a single "bindinter|id" string; an unsaved record sends id 0.
-        string pvmea = "bindinter|" + Conversion.C.Str(ViewState["upid"]);
-        object obj = pvmea;
-        DataTable dt = acc.SelectData(obj);
+        DataTable dt = acc.SelectData("bindinter|" + Conversion.C.Str(ViewState["upid"]));
         DataView dw = dt.DefaultView;
         // The delete button gets a confirm prompt only when rows exist; with an empty grid its
         // click is cancelled on the client.

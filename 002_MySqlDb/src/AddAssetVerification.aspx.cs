@@ -236,8 +236,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
     {
         FamsData fd = (FamsData)GetInstance.GetClass("AssetVerificationDetails");
         // The detail query key is the verification id followed by "|inter".
-        string avd = C.Str(ViewState["upid"]) + "|inter";
-        DataTable dt = fd.SelectData(avd);
+        DataTable dt = fd.SelectData(C.Str(ViewState["upid"]) + "|inter");
         this.dgData.DataSource = dt;
         if (Request.QueryString["type"] == "A" || Request.QueryString["type"] == "E")
         {

@@ -27,8 +27,7 @@ public partial class AddPeriod : BasePageViewState
                 //Gets the the Nextperiod start date for that bool
                 FamsData D=(FamsData)GetInstance.GetClass("MstPeriods");
                 FieldNames.Periods F= new FieldNames.Periods();
-                string test = "nextperiod|"+ddlData.SelectedValue;
-                object results=D.SelectObject(test);
+                object results=D.SelectObject("nextperiod|"+ddlData.SelectedValue);
                 if(results==null)
                 {
                     txtPeriodFrom.Enabled=true;

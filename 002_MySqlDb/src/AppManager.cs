@@ -401,9 +401,7 @@ public class AppManager
     }
     public static void WriteLog(string strLog)
     {
-        string Path = TestPath;
-
-        File.AppendAllText(Path, "Time:" + DateTime.Now.ToString() + " Log: " + strLog + Environment.NewLine);
+        File.AppendAllText(TestPath, "Time:" + DateTime.Now.ToString() + " Log: " + strLog + Environment.NewLine);
 
     }
 

@@ -286,8 +286,7 @@ public partial class Asset : ViewStateToFS.BasePageViewState, System.Web.Session
         htSearch["Title"] = Request.QueryString["title"];
         htSearch["excludesale"] = chkExcludeSale.Checked;
         htSearch["exclusediscard"] = chkExcludeDiscard.Checked;
-        DataTable dt11 = dal.SelectData(htSearch);
-        return dt11;
+        return dal.SelectData(htSearch);
     }
     protected void lbn_Click(Object sender, EventArgs e)
     {
