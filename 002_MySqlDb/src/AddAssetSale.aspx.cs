@@ -193,12 +193,12 @@ public partial class AddAssetSale : ViewStateToFS.BasePageViewState
         {
             FamsData tbl = (FamsData)GetInstance.GetClass("AssetSaleDetails");
             object oAssetID = Conversion.C.Str(this.ViewState["upid"]) + "|GetExportSaleDetailsData";
-            DataTable dt19 = tbl.SelectData(oAssetID);
+            DataTable dt = tbl.SelectData(oAssetID);
 
-            if (dt19 != null && dt19.Rows.Count > 0)
+            if (dt != null && dt.Rows.Count > 0)
             {
                 string strSessionName = "AssetSaleDetails";
-                Session[strSessionName] = dt19;
+                Session[strSessionName] = dt;
                 string sPopupSettings = "window.open('Download.aspx?IsFile=0&Type=Excel&FileName=" + strSessionName + "', '', 'height=1,width=1,resizable=no,status=no,toolbar=no,menubar=no,location=no,scroll=no');";
                 sPopupSettings = sPopupSettings.Replace("\\", "/");
                 ScriptManager.RegisterClientScriptBlock(this, this.GetType(), AppManager.UniqueString, "function _download(){" + sPopupSettings + ";}  _download();", true);

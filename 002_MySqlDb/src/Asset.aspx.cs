@@ -82,17 +82,17 @@ public partial class Asset : ViewStateToFS.BasePageViewState, System.Web.Session
     private void loadBook()
     {
         FamsData dal = (FamsData)GetInstance.GetClass("LoadDdl");
-        DataTable dtaATAll = dal.SelectData("Book|");
-        if (dtaATAll != null)
+        DataTable dtBooks = dal.SelectData("Book|");
+        if (dtBooks != null)
         {
-            DataRow[] drr = dtaATAll.Select("book_fid='book3'");
+            DataRow[] drr = dtBooks.Select("book_fid='book3'");
             if (drr.Length > 0)
             {
                 dgData.Columns.FindByUniqueName("book3cost").Display = true;
                 dgData.Columns.FindByUniqueName("book3accdep").Display = true;
                 dgData.Columns.FindByUniqueName("book3usedate").Display = true;
             }
-            DataRow[] drr4 = dtaATAll.Select("book_fid='book4'");
+            DataRow[] drr4 = dtBooks.Select("book_fid='book4'");
             if (drr4.Length > 0)
             {
                 dgData.Columns.FindByUniqueName("book4cost").Display = true;

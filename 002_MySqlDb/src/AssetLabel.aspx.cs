@@ -55,10 +55,10 @@ public partial class AssetLabel : ViewStateToFS.BasePageViewState
         // Profiles are fetched with Type "BarcodeProfile" and Reptype "label", so only label
         // profiles fill the list.
         FamsData famsData = (FamsData)GetInstance.GetClass("AssetBarcodes");
-        Hashtable intelliparameters = new Hashtable();
-        intelliparameters["Type"] = "BarcodeProfile";
-        intelliparameters["Reptype"] = "label";
-        DataTable dt = famsData.SelectData(intelliparameters);
+        Hashtable htParam = new Hashtable();
+        htParam["Type"] = "BarcodeProfile";
+        htParam["Reptype"] = "label";
+        DataTable dt = famsData.SelectData(htParam);
         // Items are cleared first so that a repeated call does not append duplicates.
         ddlLabelProfiles.Items.Clear();
         if (dt.Rows.Count > 0)

@@ -68,11 +68,11 @@ public partial class Config : ViewStateToFS.BasePageViewState
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        string Serr = txtServer.Text;
+        string server = txtServer.Text;
         string dbn = ddlDatabaseName.SelectedItem.Text;
         string uid = txtUser.Text;
         string pwd = txtPwd.Text;
-        string DPT = ddlDatabase.SelectedItem.Value;
+        string dbType = ddlDatabase.SelectedItem.Value;
         System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
         string cfp = txtnewpwd.Text;
         if (chkChangeConfigPwd.Checked)
@@ -99,9 +99,9 @@ public partial class Config : ViewStateToFS.BasePageViewState
 
         config.AppSettings.Settings.Remove("Proxy");
 
-        config.AppSettings.Settings.Add("DB", DPT);
+        config.AppSettings.Settings.Add("DB", dbType);
 
-        config.AppSettings.Settings.Add("server", Serr);
+        config.AppSettings.Settings.Add("server", server);
         config.AppSettings.Settings.Add("database", dbn);
         if (txtProxy.Text == "")
         {
