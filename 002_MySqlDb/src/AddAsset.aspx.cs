@@ -734,7 +734,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             htTrack["typeid"] = ViewState["assetDetailId"].Str();
             htTrack["typename"] = "'AssetCode'";
             // The change log is written only when a row was actually deleted.
-            int iRes = (int)DFs.DeleteData(objRole);
+            int iRes = DFs.DeleteData(objRole);
             if (iRes > 0)
             {
                 dgVoucher.Rebind();
@@ -779,7 +779,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
                 // A UDF row is identified by both the UDF id and the current asset.
                 objRole.Udf_Fid = ((Hashtable)(dgUdf.MasterTableView.DataKeyValues[dgUdf.SelectedItems[0].ItemIndex]))[dgUdf.MasterTableView.ClientDataKeyNames[0]].Int();
                 objRole.AssetDetail_Fid = ViewState["assetDetailId"].Int();
-                int iRes = (int)DFs.DeleteData(objRole);
+                int iRes = DFs.DeleteData(objRole);
                 if (iRes > 0)
                 {
                     dgUdf.Rebind();
@@ -1658,7 +1658,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
                 objAssetDeatils.AssetCodeNoDate = objAssetDeatils.AssetCode;
             }
           
-            i = (int)FasBll.InsertData(hst);
+            i = FasBll.InsertData(hst);
             if (i == -99 && !txtDAssetCode.Enabled)
             {
                 
@@ -1730,7 +1730,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             // The workflow status read in LoadData is passed on with the update. It is empty when
             // workflow is off or the row had no status column.
             hst["WfStatus"] = ViewState["WfStatus"].Str();
-            i = (int)FasBll.UpdateData(hst);
+            i = FasBll.UpdateData(hst);
             if (i > 0)
             {
 
@@ -2176,7 +2176,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
         ht["OtherDetails"] = objAssetDetail;
         ht["TableName"] = getTableName();
         ht["WfStatus"] = ViewState["WfStatus"].Str();
-        i = (int)FasBll.InsertData(ht);
+        i = FasBll.InsertData(ht);
         if (i > 0)
         {
             hdnIsUpdate.Value = "1";
@@ -2234,7 +2234,7 @@ public class AddAsset : ViewStateToFS.BasePageViewState, System.Web.SessionState
             objudfdetails[i + l].Mode = "D";
         }
         FamsData Famsbll = (FamsData)GetInstance.GetClass("MstAssetUdf");
-        int l1 = (int)Famsbll.InsertData(objudfdetails);
+        int l1 = Famsbll.InsertData(objudfdetails);
         if (l1 > 0)
         {
             dgUdf.Rebind();

@@ -42,7 +42,7 @@ public partial class AddAssetMarketValuation : ViewStateToFS.BasePageViewState
         bool savePermission = false;
         // Without add/edit permission the submit button is hidden; Save stays hidden on every
         // load.
-        savePermission = (bool)SetPermissions("A/E");
+        savePermission = SetPermissions("A/E");
         btnSubmit.Visible = savePermission;
         btnSave.Visible = false;
         btnCancel.Attributes.Add("onclick", "return CloseWindow();");
@@ -249,7 +249,7 @@ public partial class AddAssetMarketValuation : ViewStateToFS.BasePageViewState
         FamsData objc = (FamsData)GetInstance.GetClass("AssetMarketValuationDetails");
         // The key combines the valuation id and "|inter", for example "42|inter".
         string key = C.Str(ViewState["upid"]) + "|inter";
-        DataTable dt = (DataTable)objc.SelectData(key);
+        DataTable dt = objc.SelectData(key);
         dgData.DataSource = dt;
         // Save is enabled only when detail rows exist and the page is not view-only.
         if (dt.Rows.Count > 0)

@@ -87,7 +87,7 @@ public partial class AddAssetRelocation : ViewStateToFS.BasePageViewState
             FieldNames.AssetRelocation oAssetRelocation = new FieldNames.AssetRelocation();
             FamsData acc = (FamsData)GetInstance.GetClass("AssetRelocation");
             oAssetRelocation.AssetRelocation_Pid = Conversion.C.Int(id);
-            DataTable dt = (DataTable)acc.SelectData(oAssetRelocation);
+            DataTable dt = acc.SelectData(oAssetRelocation);
             if (dt.Rows.Count <= 0)
             {
                 return;

@@ -138,7 +138,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
 
                 dgData.Rebind();
                 FamsData objFams2 = (FamsData)GetInstance.GetClass("TrackChanges");
-                objFams2.InsertData((object)tr);
+                objFams2.InsertData(tr);
             }
         }
 
@@ -226,7 +226,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
         {
             SaveData();
             FamsData objFams2 = (FamsData)GetInstance.GetClass("TrackChanges");
-            objFams2.InsertData((object)tr);
+            objFams2.InsertData(tr);
 
         }
     }

@@ -36,7 +36,7 @@ public partial class AddBlockRates : ViewStateToFS.BasePageViewState
         FamsData obje = (FamsData)GetInstance.GetClass("BlockDetails");
         // The key is the block id joined with "|normal", for example "7|normal".
         string key = ddlBlock.SelectedValue + "|normal";
-        DataTable dt = (DataTable)obje.SelectData(key);
+        DataTable dt = obje.SelectData(key);
         dgData.DataSource = dt;
     }
 
@@ -91,7 +91,7 @@ public partial class AddBlockRates : ViewStateToFS.BasePageViewState
     {
         FamsData obj = (FamsData)GetInstance.GetClass("Block");
         FieldNames.Block objfld = new FieldNames.Block();
-        DataTable dtdesg = (DataTable)obj.SelectData(objfld);
+        DataTable dtdesg = obj.SelectData(objfld);
         // With no blocks a single placeholder with value "0" is shown, and the grid then loads
         // with that id.
         if (dtdesg.Rows.Count > 0)

@@ -23,13 +23,13 @@ public partial class AddOwnershipType : ViewStateToFS.BasePageViewState
 	{
 		FamsData famsData = (FamsData)GetInstance.GetClass("MstOwnershipType");
 		FieldNames.OwnershipType ownershipType = new FieldNames.OwnershipType();
-		ownershipType.OwnershipTypeName = (string)txtName.Text;
+		ownershipType.OwnershipTypeName = txtName.Text;
 		int o_id = 0;
-		if (((string)btnSubmit.Text == "Submit"))
+		if (btnSubmit.Text == "Submit")
 		{
 			o_id = famsData.InsertData(ownershipType);
 		}
-		else if (((string)btnSubmit.Text == "Update"))
+		else if (btnSubmit.Text == "Update")
 		{
 			ownershipType.OwnershipType_pid = Conversion.C.Str(ViewState["upid"]);
 			o_id = famsData.UpdateData(ownershipType);

@@ -1192,7 +1192,7 @@ public partial class AssetFilter : ViewStateToFS.BasePageViewState
                 hshTemp = (Hashtable)Session["Reports"];
             }
 
-            hshTemp["query"] = (String)selectQuery;
+            hshTemp["query"] = selectQuery;
             hshTemp["type"] = Request.QueryString["reptype"];
             hshTemp["subtype"] = Request.QueryString["subreptype"];
             hshTemp["repname"] = ddlReports.SelectedValue;
