@@ -244,17 +244,17 @@ public partial class AssetAmc : ViewStateToFS.BasePageViewState
         int len = reptype.Length;
         System.IO.DirectoryInfo Dir = new System.IO.DirectoryInfo(Server.MapPath("") + "\\Reports");
         System.IO.FileSystemInfo[] Files = Dir.GetFiles("*.rpt");
-        foreach (System.IO.FileSystemInfo files in Files)
+        foreach (System.IO.FileSystemInfo file in Files)
         {
             // Name created w.r.t CR_type_subtype_Report.rpt
-            string t = files.Name.Substring(2, len).ToLower();
+            string t = file.Name.Substring(2, len).ToLower();
             // Report files are matched by the characters starting at position 2, compared
             // case-insensitively. For example, "CRAMC_With_Details.rpt" matches "AMC" and is
             // listed as "With Details".
-            if (files.Name.Substring(2, len).ToLower() == reptype.ToLower())
+            if (file.Name.Substring(2, len).ToLower() == reptype.ToLower())
             {
-                 string text1 = files.Name.Substring(files.Name.IndexOf("_")+1).Replace(".rpt", "").Replace("_", " ");
-                ListItem item1 = new ListItem(text1, files.Name);
+                 string text1 = file.Name.Substring(file.Name.IndexOf("_")+1).Replace(".rpt", "").Replace("_", " ");
+                ListItem item1 = new ListItem(text1, file.Name);
                 ddlReportType.Items.Add(item1);
             }
         }
