@@ -167,8 +167,8 @@ public partial class AssetAmc : ViewStateToFS.BasePageViewState
         GridTableView tabledView = dgData.MasterTableView;
         // The report drop-down lives inside the toolbar in the grid's command item, so it is
         // reached through the grid rather than as a page field.
-        GridCommandItem editFormItem = (GridCommandItem)tabledView.GetItems(GridItemType.CommandItem)[0];
-        RadToolBar RadToolBar1 = (RadToolBar)editFormItem.FindControl("RadToolBar1");
+        GridCommandItem commandItem = (GridCommandItem)tabledView.GetItems(GridItemType.CommandItem)[0];
+        RadToolBar RadToolBar1 = (RadToolBar)commandItem.FindControl("RadToolBar1");
         RadToolBarButton dropDowns1 = (RadToolBarButton)RadToolBar1.FindItemByValue("dropdown");
         DropDownList ddlReport = (DropDownList)dropDowns1.FindControl("ddlReportType");
         Hashtable htab = new Hashtable();
