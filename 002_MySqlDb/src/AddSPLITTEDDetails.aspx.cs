@@ -98,7 +98,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             // arrays are sized from it while the loop runs over the grid rows, so the two must
             // agree.
             int count = Conversion.C.Int(Request.QueryString["count"]);
-            double[] job_ratio = new double[count];
+            double[] ratio = new double[count];
             double[] cost = new double[count];
             double[] accdep = new double[count];
             string[] aid = new string[count];
@@ -130,7 +130,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
                 // A part's share is its edited cost over the original cost, so shares add up to 1
                 // only when the edited costs add up to the original. Example: 300 of 1000 gives
                 // 0.3.
-                job_ratio[i] = Conversion.C.Dbl(txtCost.Text) / Conversion.C.Dbl(ViewState["amt"]);
+                ratio[i] = Conversion.C.Dbl(txtCost.Text) / Conversion.C.Dbl(ViewState["amt"]);
                 FieldNames.AssetDetails assetDetails = new FieldNames.AssetDetails();
                 assetDetails.Qunatity = Conversion.C.Dbl(txtquantity.Text);
                 // The grid text is HTML-decoded before saving so encoded characters are stored as
@@ -145,7 +145,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
                 assetDetails.AcBrief = "";
                 Hashtable hs = new Hashtable();
                 hs["SplitAsset"] = assetDetails;
-                hs["ratio"] = job_ratio[i];
+                hs["ratio"] = ratio[i];
                 hs["count"] = dgData.Items.Count;
                 hs["detailId"] = Conversion.C.Str (ViewState["assetDtlId"]);
                 // Each part is inserted on its own and gets its new detail id, which is collected
@@ -163,7 +163,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             Hashtable ht = new Hashtable();
             ht["Split"] = 1;
             ht["count"] = dgData.Items.Count;
-            ht["ratio"] = job_ratio;
+            ht["ratio"] = ratio;
             ht["cost"] = cost;
             ht["accdep"] = accdep;
             ht["aid"] = aid;
@@ -174,9 +174,9 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             ht["assetDetail"] = aid;
             famsData.InsertData(ht);
 
-            AssignParent(dgDataChildAsset, job_ratio, assetCD, aid);
+            AssignParent(dgDataChildAsset, ratio, assetCD, aid);
 
-            SplitChildAssetInParentRatio(dgDataChildAsset, dgData.Items.Count, job_ratio, assetCD, aid);
+            SplitChildAssetInParentRatio(dgDataChildAsset, dgData.Items.Count, ratio, assetCD, aid);
 
         hdnIsClose.Value = "1";
     }
@@ -379,7 +379,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             string[] code = (string[])ViewState["code"];
 
             int count = Conversion.C.Int(Request.QueryString["count"]);
-            double[] job_ratio = new double[count];
+            double[] ratio = new double[count];
             double[] cost = new double[count];
             double[] accdep = new double[count];
             string[] aid = new string[count];
@@ -406,7 +406,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
                 cost[i] = Conversion.C.Dbl(txtCost.Text);
                 accdep[i] = Conversion.C.Dbl(txtDepreciation.Text);
 
-                job_ratio[i] = Conversion.C.Dbl(txtCost.Text) / Conversion.C.Dbl(ViewState["amt"]);
+                ratio[i] = Conversion.C.Dbl(txtCost.Text) / Conversion.C.Dbl(ViewState["amt"]);
 
                 FieldNames.AssetDetails assetDetails = new FieldNames.AssetDetails();
                 assetDetails.Qunatity = Conversion.C.Dbl(txtquantity.Text);
@@ -420,7 +420,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
                 assetDetails.AcBrief = "";
                 Hashtable hs = new Hashtable();
                 hs["SplitAsset"] = assetDetails;
-                hs["ratio"] = job_ratio[i];
+                hs["ratio"] = ratio[i];
                 hs["count"] = dgData.Items.Count;
                 hs["detailId"] = Conversion.C.Str(ViewState["assetDtlId"]);
                 hs["isparent"] = chkparent.Checked;
@@ -435,7 +435,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             Hashtable ht = new Hashtable();
             ht["Split"] = 1;
             ht["count"] = dgData.Items.Count;
-            ht["ratio"] = job_ratio;
+            ht["ratio"] = ratio;
             ht["cost"] = cost;
             ht["accdep"] = accdep;
             ht["aid"] = aid;
@@ -445,7 +445,7 @@ public partial class AddSPLITTEDDetails : ViewStateToFS.BasePageViewState
             ht["assetDetail"] = aid;
             famsData.InsertData(ht);
 
-            SplitChildAsets(dgData.Items.Count, job_ratio, assetCD, aid);
+            SplitChildAsets(dgData.Items.Count, ratio, assetCD, aid);
 
             hdnIsClose.Value = "1";
         }
