@@ -138,7 +138,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
 
                 dgData.Rebind();
                 FamsData objFams2 = (FamsData)GetInstance.GetClass("TrackChanges");
-                objFams2.InsertData((object)tr);
+                objFams2.InsertData(tr);
             }
         }
 
@@ -226,7 +226,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
         {
             SaveData();
             FamsData objFams2 = (FamsData)GetInstance.GetClass("TrackChanges");
-            objFams2.InsertData((object)tr);
+            objFams2.InsertData(tr);
 
         }
     }
@@ -236,8 +236,7 @@ public partial class AddAssetVerification : ViewStateToFS.BasePageViewState
     {
         FamsData fd = (FamsData)GetInstance.GetClass("AssetVerificationDetails");
         // The detail query key is the verification id followed by "|inter".
-        string avd = C.Str(ViewState["upid"]) + "|inter";
-        DataTable dt = fd.SelectData(avd);
+        DataTable dt = fd.SelectData(C.Str(ViewState["upid"]) + "|inter");
         this.dgData.DataSource = dt;
         if (Request.QueryString["type"] == "A" || Request.QueryString["type"] == "E")
         {
