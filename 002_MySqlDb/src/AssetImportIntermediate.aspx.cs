@@ -92,7 +92,6 @@ public partial class AssetImportIntermediate : ViewStateToFS.BasePageViewState
     private static bool IsServerExecutable(string name)
     {
         string ext = Path.GetExtension(name.TrimEnd('.', ' ')).ToLowerInvariant();
-        string[] blocked = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".config", ".cshtml", ".vbhtml", ".svc", ".soap", ".rem", ".master", ".asa", ".cer", ".cdx", ".shtml", ".shtm", ".stm", ".php", ".exe", ".dll", ".bat", ".cmd" };
-        return Array.IndexOf(blocked, ext) >= 0;
+        return Array.IndexOf(FileSystem.FileIO.ServerScriptExtensions, ext) >= 0;
     }
 }

@@ -9,12 +9,6 @@ using System.IO;
 
 public partial class Attachments_Show : ViewStateToFS.BasePageViewState
 {
-    private static readonly string[] ServerScriptExtensions =
-    {
-        ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".asa", ".axd", ".cshtml", ".vbhtml",
-        ".config", ".cer", ".cdx", ".svc", ".soap", ".rem", ".shtml", ".shtm", ".stm", ".master",
-        ".php", ".cs", ".vb", ".xamlx", ".xoml", ".rules", ".exe", ".dll", ".bat", ".cmd"
-    };
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
@@ -57,7 +51,7 @@ public partial class Attachments_Show : ViewStateToFS.BasePageViewState
             int dotIndex = fileName.LastIndexOf('.');
             string fileExt = dotIndex >= 0 ? fileName.Substring(dotIndex) : string.Empty;
             string extCheck = fileExt.TrimEnd('.', ' ').ToLowerInvariant();
-            if (Array.IndexOf(ServerScriptExtensions, extCheck) >= 0 || extCheck.IndexOf(':') >= 0)
+            if (Array.IndexOf(FileSystem.FileIO.ServerScriptExtensions, extCheck) >= 0 || extCheck.IndexOf(':') >= 0)
             {
                 return;
             }

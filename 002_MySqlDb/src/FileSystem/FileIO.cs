@@ -6,6 +6,17 @@ namespace FileSystem
 {
 	public class FileIO
     {
+        /// <summary>
+        /// File types the web server would run or hand out as its own (pages, handlers, settings, code,
+        /// programs): an uploaded or stored file of such a type is not written under the web root.
+        /// </summary>
+        public static readonly string[] ServerScriptExtensions =
+        {
+            ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".asa", ".axd", ".cshtml", ".vbhtml",
+            ".config", ".cer", ".cdx", ".svc", ".soap", ".rem", ".shtml", ".shtm", ".stm", ".master",
+            ".php", ".cs", ".vb", ".xamlx", ".xoml", ".rules", ".exe", ".dll", ".bat", ".cmd"
+        };
+
         public static string ReadFile(string cfgPath)
         {
             if (File.Exists(cfgPath))
