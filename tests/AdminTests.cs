@@ -415,6 +415,20 @@ public class AdminTests
     }
 
     [Fact]
+    public void RestoreFromTheBackupUnderItsOwnNameKeepsTheBackupOnTheServer()
+    {
+        var site = new Site();
+        site.Post("BackupRestore.aspx?backup=1&pgID=118", new Dictionary<string, string> { { "btnBackup", "Backup" } });
+        string link = HttpUtility.HtmlDecode(Regex.Match(site.Html, "href=\"(temp/Backup[^\"]*\\.zip)\"").Groups[1].Value);
+        byte[] zip = new WebClient().DownloadData(WebSession.Site + link.Replace(" ", "%20"));
+
+        site.Get("BackupRestore.aspx?restore=1&pgID=118");
+        string html = site.Upload(new Dictionary<string, string> { { P + "btnRestore", "Restore" } }, P + "FileUpload1", Path.GetFileName(link), zip);
+        Assert.Contains("Database successfully restored.", html);
+        Assert.Equal(zip, new WebClient().DownloadData(WebSession.Site + link.Replace(" ", "%20")));
+    }
+
+    [Fact]
     public void DeleteCompanyWipesTheChosenCompany()
     {
         Scalar("insert into tbl_company(companyname, companycode) values (@p0, @p0)", "X" + Run);

@@ -353,7 +353,8 @@ new System.Diagnostics.ProcessStartInfo("cmd.exe");
     {
         if (FileUpload1.PostedFile != null)
         {
-            string file = Server.MapPath("temp") + "/" + Path.GetFileName(FileUpload1.PostedFile.FileName);
+            // Saved under a name of the server's own, not the client's (a page of that name would run from temp/).
+            string file = Server.MapPath("temp") + "/Restore_" + AppManager.GetUniqueString() + ".zip";
             FileUpload1.PostedFile.SaveAs(file);
             BackupDB(true);
             Decompress(file);
