@@ -194,6 +194,23 @@ public class AttachmentTests : IDisposable
         Assert.DoesNotContain(name, site.Get(list));
     }
 
+    /// <summary>The site's folder, whose temp/ holds the files the pages write for download.</summary>
+    static string Src() { return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_MySqlDb/src")); }
+
+    /// <summary>Download.aspx (IsFile=1) sends a file of temp/, where the exports are written, and no file outside it.</summary>
+    [Fact]
+    public void Download_SendsAFileOfTheTempFolderOnly()
+    {
+        string file = Path.Combine(Src(), "temp", Unique("dl") + ".csv");
+        File.WriteAllText(file, "code,value");
+        var site = new Site();
+        site.Get("Download.aspx?IsFile=1&FileName=" + HttpUtility.UrlEncode(file));
+        Assert.Equal("code,value", site.PostBack(new Dictionary<string, string> { { "Button1", "Download" } }));
+        site.Get("Download.aspx?IsFile=1&FileName=" + HttpUtility.UrlEncode(Path.Combine(Src(), "web.config")));
+        Assert.DoesNotContain("<configuration", site.PostBack(new Dictionary<string, string> { { "Button1", "Download" } }));
+        File.Delete(file);
+    }
+
     /// <summary>A document page refuses a save without a file (an error banner: the code gives its text only as the
     /// message, which the error kind does not show) and stores nothing.</summary>
     [Theory]

@@ -61,7 +61,9 @@ public partial class DownLoad : ViewStateToFS.BasePageViewState
             String strFileName = Request.QueryString["FileName"];
             string filepath = strFileName;
             string filename = Path.GetFileName(filepath);
-            if (File.Exists(filepath))
+            // Only a file in the temp folder, where the exports are written, is sent.
+            string tempDir = Path.GetFullPath(Server.MapPath("temp")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            if (File.Exists(filepath) && Path.GetFullPath(filepath).StartsWith(tempDir, StringComparison.OrdinalIgnoreCase))
             {
                 Response.ClearContent();
                 Response.ClearHeaders();
