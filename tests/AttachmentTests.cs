@@ -211,6 +211,24 @@ public class AttachmentTests : IDisposable
         File.Delete(file);
     }
 
+    /// <summary>tmp.aspx sends a file of temp/ and deletes it; a file outside temp/ is neither sent nor deleted.</summary>
+    [Fact]
+    public void Tmp_SendsAndDeletesAFileOfTheTempFolderOnly()
+    {
+        string inTemp = Path.Combine(Src(), "temp", Unique("tmp") + ".pdf"), outside = Path.Combine(Path.GetTempPath(), Unique("tmp") + ".pdf");
+        File.WriteAllText(inTemp, "%PDF-1.4 in temp");
+        File.WriteAllText(outside, "%PDF-1.4 outside");
+        var site = new Site();
+        Assert.Equal("%PDF-1.4 in temp", Encoding.UTF8.GetString(site.Bytes("tmp.aspx?fname=" + HttpUtility.UrlEncode(inTemp))));
+        Assert.False(File.Exists(inTemp));
+        string answer;                                     // the page answers as for a missing file: an error page
+        try { answer = Encoding.UTF8.GetString(site.Bytes("tmp.aspx?fname=" + HttpUtility.UrlEncode(outside))); }
+        catch (WebException e) { answer = e.Message; }
+        Assert.DoesNotContain("%PDF-1.4 outside", answer);
+        Assert.True(File.Exists(outside));
+        File.Delete(outside);
+    }
+
     /// <summary>A document page refuses a save without a file (an error banner: the code gives its text only as the
     /// message, which the error kind does not show) and stores nothing.</summary>
     [Theory]

@@ -7,8 +7,9 @@ public partial class tmp : ViewStateToFS.BasePageViewState
     protected void Page_Load(object sender, EventArgs e)
     {
         string filepath = Request.QueryString["fname"];
-        
-        if (System.IO.File.Exists(filepath))
+        // Only a file in the temp folder, where the reports are exported, is sent and deleted (and only a folder under it).
+        string tempDir = Path.GetFullPath(Server.MapPath("temp")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        if (System.IO.File.Exists(filepath) && Path.GetFullPath(filepath).StartsWith(tempDir, StringComparison.OrdinalIgnoreCase))
         {
 
             Response.ClearContent();
@@ -45,7 +46,7 @@ public partial class tmp : ViewStateToFS.BasePageViewState
             {
                 System.IO.File.Delete(filepath);
                 string DirPATH = filepath.Replace("\\" + Path.GetFileName(filepath), "");
-                if (ext.ToLower() == ".htm")
+                if (ext.ToLower() == ".htm" && Path.GetFullPath(DirPATH).StartsWith(tempDir, StringComparison.OrdinalIgnoreCase))
                 {
                     System.IO.Directory.Delete(DirPATH, true);
                 }
