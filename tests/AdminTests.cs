@@ -377,6 +377,15 @@ public class AdminTests
     }
 
     [Fact]
+    public void ConfigTakesNoLoginFromItsAddress()
+    {
+        var b = new Site(false);
+        string page = b.Get("Config.aspx?user=sysadmin&pass=Config123");
+        Assert.DoesNotContain("txtServer", page);
+        Assert.Contains("txtSysUser", page);
+    }
+
+    [Fact]
     public void ConfigSavesTheDatabaseSettingsToTheSettingsFile()
     {
         string path = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_MySqlDb/src/appSettings.config"));
@@ -384,7 +393,8 @@ public class AdminTests
         try
         {
             var b = new Site(false);
-            b.Get("Config.aspx?user=sysadmin&pass=Config123");
+            b.Get("Config.aspx");
+            b.Post(new Dictionary<string, string> { { "txtSysUser", "sysadmin" }, { "txtSysPwd", "Config123" }, { "btnLog", "Log in" } });
             string user = Env("ASSETEXPERT_DB_USER", "assetexpert");
             b.Post(new Dictionary<string, string> { { "txtServer", "127.0.0.1" }, { "ddlDatabase", "mysql" }, { "ddlDatabaseName", Database }, { "txtUser", user },
                 { "txtPwd", Env("ASSETEXPERT_DB_PASS", "assetexpert") }, { "txtProxy", "127.0.0.1" }, { "txtPort", "9" }, { "btnSubmit", "Save" } });

@@ -21,7 +21,8 @@ public partial class Config : ViewStateToFS.BasePageViewState
         if (!this.IsPostBack)
         {
             System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
-            if (Conversion.C.Str(Request.QueryString["user"]) != Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("name")].Value)) || Conversion.C.Str(Request.QueryString["pass"]) != Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("pass")].Value)))
+            // A login handed to the page comes in the posted body, never in its address (that stays in logs, history and referrers).
+            if (Conversion.C.Str(Request.Form["user"]) != Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("name")].Value)) || Conversion.C.Str(Request.Form["pass"]) != Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("pass")].Value)))
             {
                 pnlConfig.Visible = false;
                 pnlError.Visible = true;
