@@ -30,5 +30,15 @@ namespace AssetExpert.Tests
                 + " where companycode='DEMO' and username='Admin'");
             Assert.Contains("|" + adminRole + "|", Convert.ToString(Scalar("select usertype from tbl_pages where page_id=117 and url='ChangePwd.aspx'")));
         }
+
+        [Fact]
+        public void VerifyDatabaseWorksOnTheSignedInDatabaseWhenTheAddressNamesAnother()
+        {
+            var b = new Browser();
+            b.LogIn(Password);
+            b.Get("UpdateDB.aspx?pgID=120&Database=" + Database + "_copy");
+            b.PostBack(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$btnVerify", "Verify Database" } });
+            Assert.Contains("Database verified successfully.", b.Html);
+        }
     }
 }

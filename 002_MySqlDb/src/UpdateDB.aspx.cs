@@ -299,7 +299,8 @@ public partial class VerifyDB : ViewStateToFS.BasePageViewState
     {
         string server = ConfigurationManager.AppSettings["server"];
         string db = Users.DatabaseName;
-        if (Request.QueryString["Database"] != null)
+        // A database the request names is opened only with the user and password the request gives, not the stored ones.
+        if (Request.QueryString["Database"] != null && Request.QueryString["Uid"] != null && Request.QueryString["Pwd"] != null)
         {
             db = Request.QueryString["database"];
         }
@@ -321,7 +322,7 @@ public partial class VerifyDB : ViewStateToFS.BasePageViewState
 
         string collate = "";
 
-        if (Request.QueryString["Database"] == null)
+        if (Request.QueryString["Database"] == null || Request.QueryString["Uid"] == null || Request.QueryString["Pwd"] == null)
             collate = Conversion.C.Str(System.Configuration.ConfigurationManager.AppSettings["CS"]);
 
         string conn = "";
