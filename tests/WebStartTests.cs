@@ -88,6 +88,31 @@ namespace AssetExpert.Tests
         }
 
         [Fact]
+        public void AUserAddedWithAnApostropheInNameAndPasswordLogsInWithThem()
+        {
+            string user = "ws'" + System.DateTime.Now.ToString("HHmmssfff"), pwd = "it's";
+            object demo = WebSession.Scalar("select company_pid from tbl_company where companycode = @p0", Company);
+            object role = WebSession.Scalar("select usertype_id_fk from tbl_usermaster where username = @p0 and company_fid = @p1", User, demo);
+            var b = new Browser();
+            b.LogIn(Password);
+            b.Get("AddUser.aspx?type=A&pgID=111");
+            b.PostBack(new Dictionary<string, string> {
+                { "ctl00$ContentPlaceHolder1$txtUserName", user }, { "ctl00$ContentPlaceHolder1$txtPassword", pwd },
+                { "ctl00$ContentPlaceHolder1$ddlRoles", role.ToString() }, { "ctl00$ContentPlaceHolder1$btnSubmit", "Create" } });
+            try
+            {
+                Assert.Equal(pwd, WebSession.Scalar("select password from tbl_usermaster where username = @p0", user));
+                var u = new Browser();
+                u.LogInAs(user, pwd, demo);
+                Assert.False(u.OnLogin, u.Url);
+            }
+            finally
+            {
+                WebSession.Scalar("delete from tbl_usermaster where username like @p0", user.Substring(0, 3) + "%" + user.Substring(3));
+            }
+        }
+
+        [Fact]
         public void LogoutEndsTheSessionAndPagesSendTheUserBackToTheLogin()
         {
             var b = new Browser();

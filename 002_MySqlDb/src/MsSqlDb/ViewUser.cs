@@ -65,6 +65,10 @@ namespace MsSqlDb
         public override int UpdateData(object o)
         {
             Hashtable ht = (Hashtable)o;
+            // AddUser fills these from the UserMaster and UserTypes getters, which double single quotes: undone
+            // here, as each query below escapes the text itself (or passes it to the procedure as a parameter).
+            foreach (string key in new string[] { "s_fname", "s_lname", "s_username", "s_password", "s_usertype", "s_Adusername" })
+                if (ht[key] is string) ht[key] = ((string)ht[key]).Replace("''", "'");
 
             string s_sql = "";
             int iout = 0;
