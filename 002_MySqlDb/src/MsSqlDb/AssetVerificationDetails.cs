@@ -20,6 +20,7 @@ namespace MsSqlDb
             string[] rd1 = s.Split(d);
             rd1[0] = rd1[0].Replace("'", "''");
             string sql = "", id = ""; ;
+            SqlDataAdapter da = new SqlDataAdapter("", DBConnStrings.GetConnStr());
             if (rd1[1] == "use")
             {
                 id = rd1[2];
@@ -47,12 +48,20 @@ namespace MsSqlDb
                 bool b = C.Bool(rd1[3]); String s1 = rd1[4];
                 if (b == true)
                 {
-                    string s2;
-                    s2 = sql + " and (tbl_assets.assetdescription like " + s1 + " or tbl_assetdetails.assetdetaildescription like " + s1 +
-                                    " or tbl_assetdetails.assetcode like  " + s1 + " or tbl_assetdetails.assetcode1 like  " + s1 +
-                                    " or tbl_assetdetails.barcode like " + s1 + ") ";
-
-                    sql = s2;
+                    // s1 holds the page's search terms, each quoted and joined by ';': each goes in as a parameter
+                    string s2 = "";
+                    string[] terms = s1.Split(';');
+                    for (int j = 0; j < terms.Length; j++)
+                    {
+                        if (terms[j] == "") continue;
+                        string p = "@search" + j;
+                        da.SelectCommand.Parameters.AddWithValue(p, Unquote(terms[j]));
+                        s2 += (s2 == "" ? "" : " or ") + "(tbl_assets.assetdescription like " + p + " or tbl_assetdetails.assetdetaildescription like " + p +
+                                    " or tbl_assetdetails.assetcode like  " + p + " or tbl_assetdetails.assetcode1 like  " + p +
+                                    " or tbl_assetdetails.barcode like " + p + ")";
+                    }
+                    if (s2 != "")
+                        sql = sql + " and (" + s2 + ") ";
                 }
 
             }
@@ -63,7 +72,11 @@ namespace MsSqlDb
                     " from tbl_assets,tbl_assetdetails,tbl_assetverificationdetail where asset_pid=asset_fid  and assetdetail_fid=assetdetail_pid and tbl_assets.company_fid='" + Users.CompanyId + "' and assetverification_fid='" + rd1[0].ToString() + "'";
             }
             sql = sql + " order by assetdescription,assetdetaildescription";
-            return dtr.ExecuteDataTable(sql, out dtr.Err);
+            da.SelectCommand.CommandText = sql;
+            DataTable dt = new DataTable();
+            try { da.Fill(dt); }
+            catch (Exception e) { dtr.Err = e.Message; return null; }
+            return dt;
         }
         //insert method
         public override int InsertData(object o)
@@ -117,6 +130,16 @@ namespace MsSqlDb
             else
                 DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "D" + uni + dtr.Err);
             return res;
+        }
+        /// <summary>
+        /// A term as the page quotes it ('%text%', with quotes and backslashes doubled) back to its plain text.
+        /// </summary>
+        private static string Unquote(string term)
+        {
+            string t = term.Trim();
+            if (t.Length >= 2 && t[0] == '\'' && t[t.Length - 1] == '\'')
+                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
+            return t;
         }
         private static string IdList(string s)
         {
