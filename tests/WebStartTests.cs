@@ -88,6 +88,27 @@ namespace AssetExpert.Tests
         }
 
         [Fact]
+        public void ChangePwdTakesTheNewPasswordAsTheOldOneInTheSameSession()
+        {
+            const string newPwd = "twice-789";
+            var b = new Browser();
+            b.LogIn(Password);
+            b.ChangePassword(Password, newPwd);
+            try
+            {
+                Assert.Contains("Your password has been successfully changed.", b.Html);
+                b.ChangePassword(newPwd, Password);
+                Assert.Contains("Your password has been successfully changed.", b.Html);
+            }
+            finally
+            {
+                var restore = new Browser();
+                restore.LogIn(newPwd);
+                if (!restore.OnLogin) restore.ChangePassword(newPwd, Password);
+            }
+        }
+
+        [Fact]
         public void AUserAddedWithAnApostropheInNameAndPasswordLogsInWithThem()
         {
             string user = "ws'" + System.DateTime.Now.ToString("HHmmssfff"), pwd = "it's";

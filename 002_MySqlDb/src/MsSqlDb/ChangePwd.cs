@@ -50,6 +50,7 @@ namespace MsSqlDb
 
             if (val > 0)
             {
+                Users.Password = Conversion.C.Str(items["new"]);
                 DisplayMessage.ShowMessage(1, "Your password has been successfully changed.", "");
             }
             else

@@ -49,6 +49,7 @@ namespace MySqlDb
             sucess = dtr.UpdateDB(strsql, out strsql);
             if (sucess > 0)
             {
+                Users.Password = Conversion.C.Str(ht["new"]);
                 DisplayMessage.ShowMessage(1, "Your password has been successfully changed.", "");
             }
             else
