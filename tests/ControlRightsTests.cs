@@ -55,6 +55,23 @@ public class ControlRightsTests
     }
 
     [Fact]
+    public void PageIdMinusOneGivesNoAddRightTheRoleLacks()
+    {
+        int[] co = Company();
+        Scalar("update tbl_pages set addright=replace(addright, concat('|', @p0, '|'), '|') where page_id=23", co[1]);
+        try
+        {
+            var site = LogIn(co[0]);
+            Assert.DoesNotContain("name=\"" + P + "btnSubmit\"", site.Get("AddDepartment.aspx?type=A&pgID=23&lvl=1"));
+            Assert.DoesNotContain("name=\"" + P + "btnSubmit\"", site.Get("AddDepartment.aspx?type=A&pgID=-1&lvl=1"));
+        }
+        finally
+        {
+            Scalar("update tbl_pages set addright=concat(ifnull(nullif(addright, ''), '|'), @p0, '|') where page_id=23", co[1]);
+        }
+    }
+
+    [Fact]
     public void AssignRightsTicksTheRoleChosenNotTheUsersOwn()
     {
         int[] co = Company();

@@ -94,7 +94,7 @@ namespace ViewStateToFS
             }
             if (pgID == -1)
             {
-                return true;
+                return C.Str(Users.UserRole).ToLower() == "admin";
             }
             if (pgID < 0)
             {
