@@ -197,36 +197,13 @@ public class AttachmentTests : IDisposable
     /// <summary>The site's folder, whose temp/ holds the files the pages write for download.</summary>
     static string Src() { return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_MySqlDb/src")); }
 
-    /// <summary>Download.aspx (IsFile=1) sends a file of temp/, where the exports are written, and no file outside it.</summary>
+    /// <summary>Download.aspx (IsFile=1) sends no file outside temp/, where the exports are written (ReportTests downloads one of temp/).</summary>
     [Fact]
-    public void Download_SendsAFileOfTheTempFolderOnly()
+    public void Download_SendsNoFileOutsideTheTempFolder()
     {
-        string file = Path.Combine(Src(), "temp", Unique("dl") + ".csv");
-        File.WriteAllText(file, "code,value");
         var site = new Site();
-        site.Get("Download.aspx?IsFile=1&FileName=" + HttpUtility.UrlEncode(file));
-        Assert.Equal("code,value", site.PostBack(new Dictionary<string, string> { { "Button1", "Download" } }));
         site.Get("Download.aspx?IsFile=1&FileName=" + HttpUtility.UrlEncode(Path.Combine(Src(), "web.config")));
         Assert.DoesNotContain("<configuration", site.PostBack(new Dictionary<string, string> { { "Button1", "Download" } }));
-        File.Delete(file);
-    }
-
-    /// <summary>tmp.aspx sends a file of temp/ and deletes it; a file outside temp/ is neither sent nor deleted.</summary>
-    [Fact]
-    public void Tmp_SendsAndDeletesAFileOfTheTempFolderOnly()
-    {
-        string inTemp = Path.Combine(Src(), "temp", Unique("tmp") + ".pdf"), outside = Path.Combine(Path.GetTempPath(), Unique("tmp") + ".pdf");
-        File.WriteAllText(inTemp, "%PDF-1.4 in temp");
-        File.WriteAllText(outside, "%PDF-1.4 outside");
-        var site = new Site();
-        Assert.Equal("%PDF-1.4 in temp", Encoding.UTF8.GetString(site.Bytes("tmp.aspx?fname=" + HttpUtility.UrlEncode(inTemp))));
-        Assert.False(File.Exists(inTemp));
-        string answer;                                     // the page answers as for a missing file: an error page
-        try { answer = Encoding.UTF8.GetString(site.Bytes("tmp.aspx?fname=" + HttpUtility.UrlEncode(outside))); }
-        catch (WebException e) { answer = e.Message; }
-        Assert.DoesNotContain("%PDF-1.4 outside", answer);
-        Assert.True(File.Exists(outside));
-        File.Delete(outside);
     }
 
     /// <summary>A document page refuses a save without a file (an error banner: the code gives its text only as the

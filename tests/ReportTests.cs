@@ -234,11 +234,19 @@ public class ReportTests : IDisposable
     [Fact]
     public void TmpStreamsAFileInlineAndDeletesIt()
     {
-        string path = Path.Combine(Path.GetTempPath(), Code("rpt") + ".pdf");
+        string temp = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_MySqlDb/src/temp"));
+        string path = Path.Combine(temp, Code("rpt") + ".pdf"), outside = Path.Combine(Path.GetTempPath(), Code("rpt") + ".pdf");
         File.WriteAllText(path, "%PDF-1.4 rpt");
+        File.WriteAllText(outside, "%PDF-1.4 outside");
         var s = new Site();
         Assert.Equal("%PDF-1.4 rpt", s.Get("tmp.aspx?fname=" + HttpUtility.UrlEncode(path)));
         Assert.False(File.Exists(path));
+        string answer;                                     // a file outside temp/ is answered as a missing one: an error page
+        try { answer = s.Get("tmp.aspx?fname=" + HttpUtility.UrlEncode(outside)); }
+        catch (Exception e) { answer = e.Message; }
+        Assert.DoesNotContain("%PDF-1.4 outside", answer);
+        Assert.True(File.Exists(outside));
+        File.Delete(outside);
     }
 
     [Fact]
