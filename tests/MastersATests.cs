@@ -165,6 +165,26 @@ namespace AssetExpert.Tests
             Assert.Contains("RadToolBar1", b.Html);
         }
 
+        /// <summary>Mail settings whose name has an apostrophe are saved and listed under that name.</summary>
+        [Fact]
+        public void AMailSettingNamedWithAnApostropheIsSavedAndListed()
+        {
+            var b = new Browser();
+            string name = "O'Brien mail " + Run;
+            b.OpenAdd("MasterEmailConfig_View.aspx", "MasterEmailConfig_Add.aspx", "type=A");
+            b.Submit(new Dictionary<string, string> { { "txtEmailConfigName", name }, { "txtEmailID", "obrien" + Run + "@example.test" } });
+            try
+            {
+                Assert.Equal("Email Config was successfully created.", b.Message, true);
+                b.OpenFromMenu("MasterEmailConfig_View.aspx");
+                Assert.NotNull(b.Row(name));
+            }
+            finally
+            {
+                Scalar("delete from tbl_emailconfig where emailconfigname=@p0", name);
+            }
+        }
+
         static Dictionary<string, string> Named(string name) { return new Dictionary<string, string> { { "txtName", name }, { "txtCode", "C" + Run } }; }
 
         [Theory]

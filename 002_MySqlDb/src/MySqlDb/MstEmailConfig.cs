@@ -13,6 +13,12 @@ namespace MySqlDb
         public MstEmailConfig()
         { }
 
+        private static object[] Values(Hashtable q)
+        {
+            return new object[] { "@name", C.Str(q["emailconfigname"]), "@email", C.Str(q["emailid"]), "@smtp", C.Str(q["smtpserver"]), "@extype", C.Str(q["exchangeservertype"]),
+                "@url", C.Str(q["exchangeserverurl"]), "@user", C.Str(q["loginuserid"]), "@pwd", C.Str(q["loginpassword"]), "@cc", C.Str(q["emailcc"]), "@bcc", C.Str(q["emailbcc"]) };
+        }
+
         public override int InsertData(object o)
         {
             Hashtable q = (Hashtable)o;
@@ -22,15 +28,15 @@ namespace MySqlDb
                 if (C.Str(q["ServerType"]) == "smtp")
                 {
                     sql = @"INSERT INTO tbl_emailconfig(company_fid ,Server_Type,emailconfigname, emailid, smtpserver, loginuserid, loginpassword, isssl, portno, emailcc, emailbcc)
-                                VALUES(" + Users.CompanyId + ",'" + C.StrDBSafe(q["ServerType"]) + "','" + C.Str(q["emailconfigname"]) + "','" + C.Str(q["emailid"]) + "','" + C.Str(q["smtpserver"]) + "','" + C.Str(q["loginuserid"]) + "','" + C.Str(q["loginpassword"]) + "'," + C.Int(q["isssl"]) + "," + C.Int(q["portno"]) + @", '" + C.Str(q["emailcc"]) + "', '" + C.Str(q["emailbcc"]) + "');";
+                                VALUES(" + Users.CompanyId + ",'" + C.StrDBSafe(q["ServerType"]) + "',@name,@email,@smtp,@user,@pwd," + C.Int(q["isssl"]) + "," + C.Int(q["portno"]) + @", @cc, @bcc);";
                 }
                 else if (C.Str(q["ServerType"]) == "exchange")
                 {
                     sql = @"INSERT INTO tbl_emailconfig(company_fid ,Server_Type,emailconfigname, emailid, Exchange_Server_Type,auto_discovery,exchangeserverurl, loginuserid, loginpassword, isssl, portno, emailcc, emailbcc)
-                                VALUES(" + Users.CompanyId + ",'" + C.StrDBSafe(q["ServerType"]) + "','" + C.Str(q["emailconfigname"]) + "','" + C.Str(q["emailid"]) + "','" + C.Str(q["exchangeservertype"]) + "'," + C.Int(q["autodiscovery"]) + ",'" + C.StrDBSafe(q["exchangeserverurl"]) + "','" + C.Str(q["loginuserid"]) + "','" + C.Str(q["loginpassword"]) + "'," + C.Int(q["isssl"]) + "," + C.Int(q["portno"]) + @", '" + C.Str(q["emailcc"]) + "', '" + C.Str(q["emailbcc"]) + "');";
+                                VALUES(" + Users.CompanyId + ",'" + C.StrDBSafe(q["ServerType"]) + "',@name,@email,@extype," + C.Int(q["autodiscovery"]) + ",@url,@user,@pwd," + C.Int(q["isssl"]) + "," + C.Int(q["portno"]) + @", @cc, @bcc);";
                 }
             }
-            int n = dtr.UpdateDB(sql, out dtr.Err);
+            int n = dtr.ParamaterizedUpdateDB(sql, out dtr.Err, Values(q));
             if (n > 0)
             {
 
@@ -75,15 +81,15 @@ namespace MySqlDb
                 if (C.Str(q["ServerType"]) == "smtp")
                 {
                     sql = @"UPDATE tbl_emailconfig
-                            SET emailconfigname='" + C.Str(q["emailconfigname"]) + "', emailid='" + C.Str(q["emailid"]) + "', smtpserver='" + C.Str(q["smtpserver"]) + "', loginuserid='" + C.Str(q["loginuserid"]) + "', loginpassword='" + C.Str(q["loginpassword"]) + "', isssl=" + C.Int(q["isssl"]) + ", portno=" + C.Int(q["portno"]) + ", emailcc='" + C.Str(q["emailcc"]) + "', emailbcc='" + C.Str(q["emailbcc"]) + "' WHERE emailconfig_pid =" + C.Int(q["EmailConfigID"]);
+                            SET emailconfigname=@name, emailid=@email, smtpserver=@smtp, loginuserid=@user, loginpassword=@pwd, isssl=" + C.Int(q["isssl"]) + ", portno=" + C.Int(q["portno"]) + ", emailcc=@cc, emailbcc=@bcc WHERE emailconfig_pid =" + C.Int(q["EmailConfigID"]);
                 }
                 else if (C.Str(q["ServerType"]) == "exchange")
                 {
                     sql = @"UPDATE tbl_emailconfig
-                            SET emailconfigname='" + C.Str(q["emailconfigname"]) + "', emailid='" + C.Str(q["emailid"]) + "', exchangeserverurl='" + C.Str(q["exchangeserverurl"]) + "', Exchange_Server_Type='" + C.Str(q["exchangeservertype"]) + "', auto_discovery=" + C.Int(q["autodiscovery"]) + ", loginuserid='" + C.Str(q["loginuserid"]) + "', loginpassword='" + C.Str(q["loginpassword"]) + "', isssl=" + C.Int(q["isssl"]) + ", portno=" + C.Int(q["portno"]) + ", emailcc='" + C.Str(q["emailcc"]) + "', emailbcc='" + C.Str(q["emailbcc"]) + "' WHERE emailconfig_pid =" + C.Int(q["EmailConfigID"]);
+                            SET emailconfigname=@name, emailid=@email, exchangeserverurl=@url, Exchange_Server_Type=@extype, auto_discovery=" + C.Int(q["autodiscovery"]) + ", loginuserid=@user, loginpassword=@pwd, isssl=" + C.Int(q["isssl"]) + ", portno=" + C.Int(q["portno"]) + ", emailcc=@cc, emailbcc=@bcc WHERE emailconfig_pid =" + C.Int(q["EmailConfigID"]);
                 }
             }
-            int n = dtr.UpdateDB(sql, out dtr.Err);
+            int n = dtr.ParamaterizedUpdateDB(sql, out dtr.Err, Values(q));
             if (n > 0)
             {
                 DisplayMessage.ShowMessage(1, "Email Config was successfully updated.", dtr.Err);
