@@ -16,6 +16,14 @@ namespace MySqlDb
 
         string uni = "";
         DAL.DataTier dtr = new DAL.DataTier();
+
+        private static string LikeLiteral(string term)
+        {
+            string t = term.Trim();
+            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
+                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
+            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
+        }
        
          #region Overridden Methods
         public override int InsertData(object o)
@@ -276,13 +284,14 @@ namespace MySqlDb
                         {
                             if (keycombo[cnt] != "")
                             {
+                                string term = LikeLiteral(keycombo[cnt]);
                                 Keywords = Keywords +
-                                    "  (tbl_assets.assetdescription like " + keycombo[cnt] +
-                                    " or tbl_assetdetails.assetdetaildescription like " + keycombo[cnt] +
-                                    " or tbl_assetdetails.assetcode like  " + keycombo[cnt] +
-                                    " or tbl_assetdetails.assetcode1 like  " + keycombo[cnt] +
-                                    " or tbl_assetcost.cost like  " + keycombo[cnt] +
-                                    " or tbl_assetdetails.barcode like " + keycombo[cnt] + ") ";
+                                    "  (tbl_assets.assetdescription like " + term +
+                                    " or tbl_assetdetails.assetdetaildescription like " + term +
+                                    " or tbl_assetdetails.assetcode like  " + term +
+                                    " or tbl_assetdetails.assetcode1 like  " + term +
+                                    " or tbl_assetcost.cost like  " + term +
+                                    " or tbl_assetdetails.barcode like " + term + ") ";
                                 if (Array.FindIndex(keycombo, cnt + 1, s => s != "") >= 0)
                                 {
                                     Keywords = Keywords + " or ";
