@@ -10,6 +10,13 @@ namespace MySqlDb
 
         private DAL.DataTier dtr = new DAL.DataTier();
         private string uni = "";
+        private static string LikeLiteral(string term)
+        {
+            string t = term.Trim();
+            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
+                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
+            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
+        }
         public override DataTable SelectData(object o)
         {
             string dtval = o.ToString();
@@ -107,13 +114,14 @@ namespace MySqlDb
                         if (searchstr[j] != "")
                         {
 
-                            searchcond = searchcond + @"  (tbl_assets.assetdescription like " + searchstr[j] + @" 
-                              or tbl_assetdetails.assetdetaildescription like " + searchstr[j] + @"
-                              or tbl_assetdetails.assetcode like  " + searchstr[j] + @"
-                              or tbl_assetdetails.assetcode1 like  " + searchstr[j] + @"
-                              or tbl_assetdetails.serialno like  " + searchstr[j] + @"
-                              or tbl_assetcost.cost like  " + searchstr[j] + @"
-                              or tbl_assetdetails.barcode like " + searchstr[j] + @") ";
+                            string term = LikeLiteral(searchstr[j]);
+                            searchcond = searchcond + @"  (tbl_assets.assetdescription like " + term + @" 
+                              or tbl_assetdetails.assetdetaildescription like " + term + @"
+                              or tbl_assetdetails.assetcode like  " + term + @"
+                              or tbl_assetdetails.assetcode1 like  " + term + @"
+                              or tbl_assetdetails.serialno like  " + term + @"
+                              or tbl_assetcost.cost like  " + term + @"
+                              or tbl_assetdetails.barcode like " + term + @") ";
                             if (Array.FindIndex(searchstr, j + 1, s => s != "") >= 0)
                             {
                                 searchcond = searchcond + " or ";

@@ -11,6 +11,14 @@ namespace MySqlDb
        private DAL.DataTier dtr = new DAL.DataTier();
        private string uni = "";
 
+       private static string LikeLiteral(string term)
+       {
+           string t = term.Trim();
+           if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
+               t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
+           return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
+       }
+
        public override DataTable SelectData(object o)
        {
 
@@ -50,7 +58,8 @@ namespace MySqlDb
                    {
                        if (To[i] != "")
                        {
-                           whereclause = whereclause + "  (tbl_assets.assetdescription like " + To[i] + " or tbl_assetdetails.assetdetaildescription like " + To[i] + " or tbl_assetdetails.assetcode like  " + To[i] + " or tbl_assetdetails.assetcode1 like  " + To[i] + " or tbl_assetdetails.serialno like  " + To[i] + " or tbl_assetcost.cost like  " + To[i] + " or tbl_assetdetails.barcode like " + To[i] + ") ";
+                           string term = LikeLiteral(To[i]);
+                           whereclause = whereclause + "  (tbl_assets.assetdescription like " + term + " or tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " + term + " or tbl_assetdetails.assetcode1 like  " + term + " or tbl_assetdetails.serialno like  " + term + " or tbl_assetcost.cost like  " + term + " or tbl_assetdetails.barcode like " + term + ") ";
                            if (i != (To.GetLength(0) - 1))
                            {
                                whereclause += " or ";

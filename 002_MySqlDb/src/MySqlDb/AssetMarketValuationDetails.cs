@@ -22,6 +22,13 @@ namespace MySqlDb
         {
             return string.Join(",", Conversion.C.Str(ids).Split(',').Select(s => Conversion.C.Int(s.Trim()).ToString()).ToArray());
         }
+        private static string LikeLiteral(string term)
+        {
+            string t = term.Trim();
+            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
+                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
+            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
+        }
         public override DataTable SelectData(Object o)
         {
             string[] sTemp = o.ToString().Split('|');
@@ -78,10 +85,11 @@ namespace MySqlDb
                     {
                         if (spSTr[i] != "")
                         {
-                            SearchString = SearchString + "  (tbl_assets.assetdescription like " + spSTr[i] 
-                                + " or tbl_assetdetails.assetdetaildescription like " + spSTr[i] + " or tbl_assetdetails.assetcode like  " 
-                                + spSTr[i] + " or tbl_assetdetails.assetcode1 like  " + spSTr[i]
-                                + " or tbl_assetcost.cost like  " + spSTr[i] + " or tbl_assetdetails.barcode like " + spSTr[i] + ") ";
+                            string term = LikeLiteral(spSTr[i]);
+                            SearchString = SearchString + "  (tbl_assets.assetdescription like " + term 
+                                + " or tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " 
+                                + term + " or tbl_assetdetails.assetcode1 like  " + term
+                                + " or tbl_assetcost.cost like  " + term + " or tbl_assetdetails.barcode like " + term + ") ";
                             if (spSTr.Skip(i + 1).Any(s => s != ""))
                             {
                                 SearchString += " or ";
