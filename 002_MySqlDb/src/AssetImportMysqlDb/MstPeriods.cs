@@ -18,7 +18,7 @@ namespace AssetImportMysqlDb
         {
 
             FieldNames.Periods per = (FieldNames.Periods)Mperiod;
-            string query = "select * from tbl_periods where book_fid = '" + per.Book_Fid + "' and periodfrom='" + DAL.DataTier.yy_mm_dd(per.PeriodFrom) + "' and company_fid=" + Users.CompanyId;
+            string query = "select * from tbl_periods where book_fid = '" + C.EscapeBackslash(per.Book_Fid) + "' and periodfrom='" + C.EscapeBackslash(DAL.DataTier.yy_mm_dd(per.PeriodFrom)) + "' and company_fid=" + Users.CompanyId;
                    if (dtr.checkloginexist(query, out dtr.Err))
                    {
                        DisplayMessage.ShowMessage(2, "A same period already exist",dtr.Err );   
@@ -28,7 +28,7 @@ namespace AssetImportMysqlDb
                    if (per.Opening == 1)
                    {
                        uni ="1001";
-                       query = "select * from tbl_periods where book_fid = '" + per.Book_Fid + "' and opening=1 and company_fid=" + Users.CompanyId;
+                       query = "select * from tbl_periods where book_fid = '" + C.EscapeBackslash(per.Book_Fid) + "' and opening=1 and company_fid=" + Users.CompanyId;
                        if (dtr.checkloginexist(query, out dtr.Err))
                        {
                            DisplayMessage.ShowMessage(2, "A period with opening tag has been already set for this book.", dtr.Err );      
@@ -37,13 +37,13 @@ namespace AssetImportMysqlDb
                    }
 
                    string f = per.PeriodFrom;
-                   string p = f == null ? null : "'" + DAL.DataTier.yymmdd(f) + "'";
+                   string p = f == null ? null : "'" + C.EscapeBackslash(DAL.DataTier.yymmdd(f)) + "'";
                    string t = per.PeriodTo ;
-                   string  u = t == null ? null : "'" + DAL.DataTier.yymmdd(t) + "'";
+                   string  u = t == null ? null : "'" + C.EscapeBackslash(DAL.DataTier.yymmdd(t)) + "'";
                 uni ="1002";
                    query = "insert into tbl_periods (book_fid,periodfrom,periodto,company_fid,opening,numberofdays)" +
                        "values ('" +
-                        per.Book_Fid + "'," + p + "," + u + "," + Users.CompanyId + "," + per.Opening  + "," + per.NoOfDays  + ")";
+                        C.EscapeBackslash(per.Book_Fid) + "'," + p + "," + u + "," + Users.CompanyId + "," + per.Opening  + "," + per.NoOfDays  + ")";
 
                    Hashtable ht = new Hashtable();
                    Hashtable ht2 = new Hashtable();
@@ -73,7 +73,7 @@ namespace AssetImportMysqlDb
         private void assetRates(int id, FieldNames.Periods period)
         {
 
-            object o = dtr.GetExecuteScalar("select period_pid from tbl_periods where periodTo <'" + DAL.DataTier.yy_mm_dd(period.PeriodFrom) + "' and book_fid='" + period.Book_Fid + "' and company_fid=" + Users.CompanyId +
+            object o = dtr.GetExecuteScalar("select period_pid from tbl_periods where periodTo <'" + C.EscapeBackslash(DAL.DataTier.yy_mm_dd(period.PeriodFrom)) + "' and book_fid='" + C.EscapeBackslash(period.Book_Fid) + "' and company_fid=" + Users.CompanyId +
                 " order by periodto desc", out dtr.Err);//find last period
 
 
@@ -82,14 +82,14 @@ namespace AssetImportMysqlDb
                        "days180,default180,lessthan180rate, company_fid) " +
                        "(select assetdetail_fid, " + id + ", book_fid, defaultdeprate, depmethod_fid, deprate, " +
                        "defaultshift, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate, defaultwriteoff, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly, addldeprate,days180,default180,lessthan180rate, company_fid from tbl_assetrates " +
-                       "where book_fid='" + period.Book_Fid + "' and period_fid='" + C.Int(o) + "' and company_fid=" + Users.CompanyId + " );"
+                       "where book_fid='" + C.EscapeBackslash(period.Book_Fid) + "' and period_fid='" + C.Int(o) + "' and company_fid=" + Users.CompanyId + " );"
                         //Asset category rates entering
                        +
                        " insert into tbl_assetcategorydetails(period_fid, book_fid, depmethod_fid, deprate, " +
                        "shiftapplicable, doubledeprate, tripledeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly,days180,lessthan180rate,nousageperiod,noprorataBlock, noprorataBlock_Month,CalculateDeprOnExpiry_Category,considerresidualwriteoff, " +
                        "assetcategory_fid, company_fid) " +
                        " ( select   " + id + ", book_fid, depmethod_fid, deprate, " +
-                       "shiftapplicable, doubledeprate, tripledeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly,days180,lessthan180rate,nousageperiod,noprorataBlock, noprorataBlock_Month,CalculateDeprOnExpiry_Category,considerresidualwriteoff, assetcategory_fid, company_fid from tbl_assetcategorydetails where book_fid='" + period.Book_Fid +
+                       "shiftapplicable, doubledeprate, tripledeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly,days180,lessthan180rate,nousageperiod,noprorataBlock, noprorataBlock_Month,CalculateDeprOnExpiry_Category,considerresidualwriteoff, assetcategory_fid, company_fid from tbl_assetcategorydetails where book_fid='" + C.EscapeBackslash(period.Book_Fid) +
                            "' and period_fid='" + C.Int(o) + "' and company_fid=" + Users.CompanyId + " );"
                      //Block rates entering
                           + "insert into tbl_blockdetails( period_fid, depmethod_fid, deprate, addldeprate, " +
@@ -132,7 +132,7 @@ namespace AssetImportMysqlDb
   
         if (per.Book_Fid.ToLower() != "book1" )
             {
-          query = "select period_pid from tbl_periods where period_pid <> " + per.Period_Pid + " and book_fid='" + per.Book_Fid + "' and company_fid=" + Users.CompanyId;
+          query = "select period_pid from tbl_periods where period_pid <> " + per.Period_Pid + " and book_fid='" + C.EscapeBackslash(per.Book_Fid) + "' and company_fid=" + Users.CompanyId;
           if (!dtr.checkloginexist(query, out dtr.Err))
           {
               DisplayMessage.ShowMessage(2, "This is last period record for the selected book. It can not be deleted unless all the assets are deleted.", dtr.Err);
@@ -141,7 +141,7 @@ namespace AssetImportMysqlDb
           }
 
 
-            query = "select period_pid from tbl_periods where periodfrom> (select periodto from tbl_periods where period_pid=" + per.Period_Pid + ") and book_fid='" + per.Book_Fid + "' and company_fid=" + Users.CompanyId;
+            query = "select period_pid from tbl_periods where periodfrom> (select periodto from tbl_periods where period_pid=" + per.Period_Pid + ") and book_fid='" + C.EscapeBackslash(per.Book_Fid) + "' and company_fid=" + Users.CompanyId;
             if (dtr.checkloginexist(query, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(2, "Periods can be deleted only in sequence. You must delete the latest period first.", dtr.Err);
@@ -189,7 +189,7 @@ namespace AssetImportMysqlDb
             if (per.Opening == 1)
             {
                 uni ="1006";
-                string existQuery = "select * from tbl_periods where book_fid = '" + per.Book_Fid + "' and opening=1 and period_pid <> '" + per.Period_Pid + "' and company_fid=" + Users.CompanyId;
+                string existQuery = "select * from tbl_periods where book_fid = '" + C.EscapeBackslash(per.Book_Fid) + "' and opening=1 and period_pid <> '" + per.Period_Pid + "' and company_fid=" + Users.CompanyId;
 
                 if (dtr.checkloginexist(existQuery, out dtr.Err))
                 {
@@ -200,14 +200,14 @@ namespace AssetImportMysqlDb
 
 
             string f = per.PeriodFrom ;
-            string p = f ==null ? null : "'" + DAL.DataTier.yymmdd(f) + "'";
+            string p = f ==null ? null : "'" + C.EscapeBackslash(DAL.DataTier.yymmdd(f)) + "'";
             string t = per.PeriodTo ;
-            string u = t==null ? null : "'" + DAL.DataTier.yymmdd (t) + "'";
+            string u = t==null ? null : "'" + C.EscapeBackslash(DAL.DataTier.yymmdd (t)) + "'";
 
             uni ="1007";
 
             uni ="1008";
-            string query = "update tbl_periods set book_fid='" + per.Book_Fid + "',periodfrom=" + p + ",periodto=" + u + ",opening=" +
+            string query = "update tbl_periods set book_fid='" + C.EscapeBackslash(per.Book_Fid) + "',periodfrom=" + p + ",periodto=" + u + ",opening=" +
                          per.Opening + ",numberofdays="+per.NoOfDays +" where period_pid=" + per.Period_Pid;
 
             int rs = dtr.UpdateDB(query, out dtr.Err);
@@ -231,7 +231,7 @@ namespace AssetImportMysqlDb
             if (per.Period_Pid == 0)
             {
                 uni ="1009";
-                query = "select * from tbl_periods,tbl_books,tbl_bookcompanywise where  book_pid=tbl_bookcompanywise.book_fid and  book_pid=tbl_periods.book_fid and tbl_periods.book_fid = '" + per.Book_Fid + "' and inuse=1  and tbl_periods.company_fid=" + Users.CompanyId + " and tbl_bookcompanywise.company_fid=" + Users.CompanyId + "  order by book_pid ,periodfrom desc";
+                query = "select * from tbl_periods,tbl_books,tbl_bookcompanywise where  book_pid=tbl_bookcompanywise.book_fid and  book_pid=tbl_periods.book_fid and tbl_periods.book_fid = '" + C.EscapeBackslash(per.Book_Fid) + "' and inuse=1  and tbl_periods.company_fid=" + Users.CompanyId + " and tbl_bookcompanywise.company_fid=" + Users.CompanyId + "  order by book_pid ,periodfrom desc";
             }
             else
             {
@@ -250,25 +250,25 @@ namespace AssetImportMysqlDb
             if (param[0] == "new")
             {
                 uni ="1011";
-                query = "select period_pid from tbl_periods where ((periodfrom <='" + DAL.DataTier.yymmdd(param[1]) +
-                            "' and periodto>='" + DAL.DataTier.yymmdd(param[1]) + "') or (periodfrom >='" +
-                             DAL.DataTier.yymmdd(param[1]) + "'  and opening='1')) and book_fid='" + param[2] + "' and company_fid='" + Users.CompanyId + "';";
+                query = "select period_pid from tbl_periods where ((periodfrom <='" + MySqlHelper.EscapeString(DAL.DataTier.yymmdd(param[1])) +
+                            "' and periodto>='" + MySqlHelper.EscapeString(DAL.DataTier.yymmdd(param[1])) + "') or (periodfrom >='" +
+                             MySqlHelper.EscapeString(DAL.DataTier.yymmdd(param[1])) + "'  and opening='1')) and book_fid='" + MySqlHelper.EscapeString(param[2]) + "' and company_fid='" + Users.CompanyId + "';";
 
             }
             else if (param[0] == "old")
             {
                 uni ="1012";
                 query = "select period_pid from tbl_periods where company_fid='" + Users.CompanyId + "' and periodfrom >'" +
-                        DAL.DataTier.yymmdd(param[1]) + "' and book_fid='" + param[2] + "' and opening='1'";
+                        MySqlHelper.EscapeString(DAL.DataTier.yymmdd(param[1])) + "' and book_fid='" + MySqlHelper.EscapeString(param[2]) + "' and opening='1'";
             }
             else if (param[0] == "nextperiod")
             {
 
-                query = "SELECT max(periodto) FROM tbl_periods where company_fid='" + Users.CompanyId + "' and book_fid='" + param[1] + "' group by book_fid ";
+                query = "SELECT max(periodto) FROM tbl_periods where company_fid='" + Users.CompanyId + "' and book_fid='" + MySqlHelper.EscapeString(param[1]) + "' group by book_fid ";
             }
             else if (param[0] == "Minperiod")
             {
-                query = "select periodfrom from tbl_periods where periodfrom < (select periodfrom from tbl_periods where book_fid='" + param[1] + "' and period_pid=" + param[2] + " ) and book_fid='" + param[1] + "' and company_fid='" + Users.CompanyId + "';";
+                query = "select periodfrom from tbl_periods where periodfrom < (select periodfrom from tbl_periods where book_fid='" + MySqlHelper.EscapeString(param[1]) + "' and period_pid=" + C.Int(param[2]) + " ) and book_fid='" + MySqlHelper.EscapeString(param[1]) + "' and company_fid='" + Users.CompanyId + "';";
                 return dtr.GetExecuteScalar(query, out dtr.Err);
 
             }

@@ -21,7 +21,7 @@ namespace MySqlDb
 		public override int InsertData(object Mperiod)
 		{
 			FieldNames.Periods period = (FieldNames.Periods)Mperiod;
-			string checkstr = "select * from tbl_periods where book_fid = '" + period.Book_Fid + "' and periodfrom='" + DAL.DataTier.yy_mm_dd(period.PeriodFrom) + "' and company_fid=" + Users.CompanyId + "";
+			string checkstr = "select * from tbl_periods where book_fid = '" + period.Book_Fid + "' and periodfrom='" + Conversion.C.EscapeBackslash(DAL.DataTier.yy_mm_dd(period.PeriodFrom)) + "' and company_fid=" + Users.CompanyId + "";
             if (dtr.checkloginexist(checkstr, out dtr.Err))
             {
                 DisplayMessage.ShowMessage(DisplayMessage.MsgType.ERROR, "A same period already exist", dtr.Err);
@@ -39,10 +39,10 @@ namespace MySqlDb
                 }
             }
 			string t_periodfrom = period.PeriodFrom;
-			string periodFrom = t_periodfrom == null ? null : "'" + DAL.DataTier.yymmdd(t_periodfrom) + "'";
+			string periodFrom = t_periodfrom == null ? null : "'" + Conversion.C.EscapeBackslash(DAL.DataTier.yymmdd(t_periodfrom)) + "'";
 
 			string t_periodto = period.PeriodTo;
-			string periodTo = t_periodto == null ? null : "'" + DAL.DataTier.yymmdd(t_periodto) + "'";
+			string periodTo = t_periodto == null ? null : "'" + Conversion.C.EscapeBackslash(DAL.DataTier.yymmdd(t_periodto)) + "'";
 			uni = "1002";
             string insertstr = "insert into tbl_periods (book_fid,periodfrom,periodto,company_fid,opening,numberofdays)" +
                                 "values ('" + period.Book_Fid +	"'," + periodFrom + "," + periodTo + "," + Users.CompanyId + "," +
@@ -71,7 +71,7 @@ namespace MySqlDb
 		#region AssetRates
 		private void assetRates(int id, FieldNames.Periods period)
 		{
-			int prevPeriodId = Conversion.C.Int(dtr.GetExecuteScalar("select period_pid from tbl_periods where periodTo <'" + DAL.DataTier.yy_mm_dd(period.PeriodFrom) + "' and book_fid='" + period.Book_Fid + "' and company_fid=" + Users.CompanyId + " order by periodto desc", out dtr.Err));
+			int prevPeriodId = Conversion.C.Int(dtr.GetExecuteScalar("select period_pid from tbl_periods where periodTo <'" + Conversion.C.EscapeBackslash(DAL.DataTier.yy_mm_dd(period.PeriodFrom)) + "' and book_fid='" + period.Book_Fid + "' and company_fid=" + Users.CompanyId + " order by periodto desc", out dtr.Err));
             string insertstr = @"insert into tbl_assetrates(assetdetail_fid, period_fid, book_fid, defaultdeprate, depmethod_fid, deprate, defaultshift, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate, defaultwriteoff, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly, addldeprate,days180,default180,lessthan180rate, company_fid) (select assetdetail_fid, " + id.ToString() + @", book_fid, defaultdeprate, depmethod_fid, deprate, defaultshift, shiftapplicable, doubleshiftdeprate, tripleshiftdeprate, defaultwriteoff, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly, addldeprate,days180,default180,lessthan180rate, company_fid from tbl_assetrates where book_fid='" + period.Book_Fid + "' and period_fid='" + Conversion.C.Int(prevPeriodId) + "' and company_fid=" + Users.CompanyId + " );";
 			insertstr = insertstr + " insert into tbl_assetcategorydetails(period_fid, book_fid, depmethod_fid, deprate, shiftapplicable, doubledeprate, tripledeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly,days180,lessthan180rate,nousageperiod,noprorataBlock, noprorataBlock_Month,CalculateDeprOnExpiry_Category,considerresidualwriteoff, assetcategory_fid, company_fid,residualvalue,residualtype)  ( select   " + id.ToString() + ", book_fid, depmethod_fid, deprate, shiftapplicable, doubledeprate, tripledeprate, writeoffbelowlimit, writeoffwdvpercent, writeoffwdvpercentForSLMOnly,days180,lessthan180rate,nousageperiod,noprorataBlock, noprorataBlock_Month,CalculateDeprOnExpiry_Category,considerresidualwriteoff, assetcategory_fid, company_fid,residualvalue,residualtype from tbl_assetcategorydetails where book_fid='" + period.Book_Fid + "' and period_fid='" + Conversion.C.Int(prevPeriodId) + "' and company_fid=" + Users.CompanyId + " );";
             insertstr = insertstr + "insert into tbl_blockdetails( period_fid, depmethod_fid, deprate, addldeprate, block_fid, opwdv,additionalrate_acquisitionyear, company_fid) (select  " + id.ToString() + ", depmethod_fid, deprate, addldeprate, block_fid, '0',additionalrate_acquisitionyear, company_fid from tbl_blockdetails  where period_fid='" + Conversion.C.Int(prevPeriodId) + "' and company_fid=" + Users.CompanyId + " )";
@@ -174,10 +174,10 @@ namespace MySqlDb
                 }
             }
 			string t_periodfrom = period.PeriodFrom;
-			string periodFrom = t_periodfrom == null ? null : "'" + DAL.DataTier.yymmdd(t_periodfrom) + "'";
+			string periodFrom = t_periodfrom == null ? null : "'" + Conversion.C.EscapeBackslash(DAL.DataTier.yymmdd(t_periodfrom)) + "'";
 
 			string t_periodto = period.PeriodTo;
-			string periodTo = t_periodto == null ? null : "'" + DAL.DataTier.yymmdd(t_periodto) + "'";
+			string periodTo = t_periodto == null ? null : "'" + Conversion.C.EscapeBackslash(DAL.DataTier.yymmdd(t_periodto)) + "'";
 			uni = "1007";
 
             uni = "1008";
