@@ -28,7 +28,7 @@ namespace MsSqlDb
             if (ht.User_Id_Pk == 0)
             {
                 uni = "1201";
-                s_sql = "select user_id_pk,password, username, case when (fname is null) "
+                s_sql = "select user_id_pk, username, case when (fname is null) "
                         + "then '' else fname " + " end + ' ' + case when (lname is null) "
                         + "then '' else lname " + " end  as name ,usertype_id_fk ,tbl_usertypes.usertype "
                         + "as usertype from tbl_usermaster join tbl_usertypes on usertype_id_pk = "

@@ -22,7 +22,7 @@ namespace MySqlDb
             if (oUser.User_Id_Pk == 0)
             {
                 uni = "1201";
-                strSelectQry = "select user_id_pk,password, username, (concat(ifnull(fname,''),' ',ifnull(lname,''))) as name ," +
+                strSelectQry = "select user_id_pk, username, (concat(ifnull(fname,''),' ',ifnull(lname,''))) as name ," +
                             "usertype_id_fk ,tbl_usertypes.usertype as usertype from tbl_usermaster " +
                             "join tbl_usertypes on usertype_id_pk = usertype_id_fk where tbl_usermaster.company_fid='" + Users.CompanyId + "' order by usertype";
             }
