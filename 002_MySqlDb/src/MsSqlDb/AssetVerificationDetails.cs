@@ -134,14 +134,14 @@ namespace MsSqlDb
         /// <summary>
         /// A term as the page quotes it ('%text%', with quotes and backslashes doubled) back to its plain text.
         /// </summary>
-        private static string Unquote(string term)
+        internal static string Unquote(string term)
         {
             string t = term.Trim();
             if (t.Length >= 2 && t[0] == '\'' && t[t.Length - 1] == '\'')
                 t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
             return t;
         }
-        private static string IdList(string s)
+        internal static string IdList(string s)
         {
             string[] parts = s.Split(',');
             for (int k = 0; k < parts.Length; k++)

@@ -50,7 +50,7 @@ namespace MsSqlDb
                 else
                 {
                     uni = "0282";
-                    query = "select asset_pid,assetdescription,assetdetail_pid,assetcode,assetcode1,barcode,assetdetaildescription,(select cost from tbl_assetcost where book_fid='Book2' and assetdetail_fid=assetdetail_pid and company_fid='" + Users.CompanyId + "')as cost,assetcategoryname  from tbl_assets  join tbl_assetdetails on asset_pid=asset_fid left join tbl_assetcategory on assetcategory_pid=assetcategory_fid where tbl_assets.company_fid='" + Users.CompanyId + "' and assetdetail_pid not in (select assetdetail_fid from tbl_assetdiscarddetails) and assetdetail_pid not in (select assetdetail_fid from tbl_assetsaledetails) and assetdetail_pid in (select assetdetail_pid from tbl_assetdetails,tbl_assets where asset_pid=asset_fid and location_fid in (" + Users.Locations + ")) and assetdetail_pid in (" + IdList(s[2]) + ") and purchasedate <=(select assetsaledate from tbl_assetsale where assetsale_pid=" + Conversion.C.Int(s[0]) + ")   and assettype_fid not in('dependent','other')";
+                    query = "select asset_pid,assetdescription,assetdetail_pid,assetcode,assetcode1,barcode,assetdetaildescription,(select cost from tbl_assetcost where book_fid='Book2' and assetdetail_fid=assetdetail_pid and company_fid='" + Users.CompanyId + "')as cost,assetcategoryname  from tbl_assets  join tbl_assetdetails on asset_pid=asset_fid left join tbl_assetcategory on assetcategory_pid=assetcategory_fid where tbl_assets.company_fid='" + Users.CompanyId + "' and assetdetail_pid not in (select assetdetail_fid from tbl_assetdiscarddetails) and assetdetail_pid not in (select assetdetail_fid from tbl_assetsaledetails) and assetdetail_pid in (select assetdetail_pid from tbl_assetdetails,tbl_assets where asset_pid=asset_fid and location_fid in (" + Users.Locations + ")) and assetdetail_pid in (" + AssetVerificationDetails.IdList(s[2]) + ") and purchasedate <=(select assetsaledate from tbl_assetsale where assetsale_pid=" + Conversion.C.Int(s[0]) + ")   and assettype_fid not in('dependent','other')";
                 }
 
                 bool search = Conversion.C.Bool(s[3]);
@@ -64,7 +64,7 @@ namespace MsSqlDb
                     {
                         if (terms[j] == "") continue;
                         string p = "@search" + j;
-                        da.SelectCommand.Parameters.AddWithValue(p, Unquote(terms[j]));
+                        da.SelectCommand.Parameters.AddWithValue(p, AssetVerificationDetails.Unquote(terms[j]));
                         cond += (cond == "" ? "" : " or ") + "(tbl_assets.assetdescription like " + p + " or tbl_assetdetails.assetdetaildescription like " + p + " or tbl_assetdetails.assetcode like  " + p + " or tbl_assetdetails.assetcode1 like  " + p + " or tbl_assetdetails.barcode like " + p + ")";
                     }
                     if (cond != "")
@@ -83,23 +83,6 @@ namespace MsSqlDb
             try { da.Fill(dt); }
             catch (Exception e) { dtr.Err = e.Message; return null; }
             return dt;
-        }
-        /// <summary>
-        /// A term as the page quotes it ('%text%', with quotes and backslashes doubled) back to its plain text.
-        /// </summary>
-        private static string Unquote(string term)
-        {
-            string t = term.Trim();
-            if (t.Length >= 2 && t[0] == '\'' && t[t.Length - 1] == '\'')
-                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return t;
-        }
-        private static string IdList(string s)
-        {
-            string[] parts = s.Split(',');
-            for (int k = 0; k < parts.Length; k++)
-                parts[k] = Convert.ToInt64(parts[k].Trim()).ToString();
-            return string.Join(",", parts);
         }
         public override int InsertData(object o)
         {
