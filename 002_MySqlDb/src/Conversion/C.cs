@@ -154,6 +154,18 @@ namespace Conversion
             return Str(str).Replace("\\", "\\\\");
         }
 
+        /// <summary>
+        /// A search term as a MySQL literal. A term the page has already quoted (its quotes and backslashes
+        /// doubled) is unwrapped first, so it is quoted once.
+        /// </summary>
+        public static string LikeLiteral(string term)
+        {
+            string t = term.Trim();
+            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
+                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
+            return "'" + StrDBSafe(t) + "'";
+        }
+
         #endregion
 
         public static string Replace(object originalString, object oldValue, object newValue, StringComparison comparisonType)

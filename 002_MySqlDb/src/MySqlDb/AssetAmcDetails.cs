@@ -10,13 +10,6 @@ namespace MySqlDb
 
         private DAL.DataTier dtr = new DAL.DataTier();
         private string uni = "";
-        private static string LikeLiteral(string term)
-        {
-            string t = term.Trim();
-            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
-                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
-        }
         public override DataTable SelectData(object o)
         {
             string dtval = o.ToString();
@@ -114,7 +107,7 @@ namespace MySqlDb
                         if (searchstr[j] != "")
                         {
 
-                            string term = LikeLiteral(searchstr[j]);
+                            string term = Conversion.C.LikeLiteral(searchstr[j]);
                             searchcond = searchcond + @"  (tbl_assets.assetdescription like " + term + @" 
                               or tbl_assetdetails.assetdetaildescription like " + term + @"
                               or tbl_assetdetails.assetcode like  " + term + @"

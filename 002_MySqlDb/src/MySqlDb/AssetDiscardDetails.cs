@@ -11,14 +11,6 @@ namespace MySqlDb
        private DAL.DataTier dtr = new DAL.DataTier();
        private string uni = "";
 
-       private static string LikeLiteral(string term)
-       {
-           string t = term.Trim();
-           if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
-               t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-           return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
-       }
-
        public override DataTable SelectData(object o)
        {
 
@@ -58,7 +50,7 @@ namespace MySqlDb
                    {
                        if (To[i] != "")
                        {
-                           string term = LikeLiteral(To[i]);
+                           string term = Conversion.C.LikeLiteral(To[i]);
                            whereclause = whereclause + "  (tbl_assets.assetdescription like " + term + " or tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " + term + " or tbl_assetdetails.assetcode1 like  " + term + " or tbl_assetdetails.serialno like  " + term + " or tbl_assetcost.cost like  " + term + " or tbl_assetdetails.barcode like " + term + ") ";
                            if (i != (To.GetLength(0) - 1))
                            {

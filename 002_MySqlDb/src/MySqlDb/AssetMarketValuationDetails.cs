@@ -22,13 +22,6 @@ namespace MySqlDb
         {
             return string.Join(",", Conversion.C.Str(ids).Split(',').Select(s => Conversion.C.Int(s.Trim()).ToString()).ToArray());
         }
-        private static string LikeLiteral(string term)
-        {
-            string t = term.Trim();
-            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
-                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
-        }
         public override DataTable SelectData(Object o)
         {
             string[] sTemp = o.ToString().Split('|');
@@ -85,7 +78,7 @@ namespace MySqlDb
                     {
                         if (spSTr[i] != "")
                         {
-                            string term = LikeLiteral(spSTr[i]);
+                            string term = Conversion.C.LikeLiteral(spSTr[i]);
                             SearchString = SearchString + "  (tbl_assets.assetdescription like " + term 
                                 + " or tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " 
                                 + term + " or tbl_assetdetails.assetcode1 like  " + term

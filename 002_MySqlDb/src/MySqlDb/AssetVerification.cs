@@ -14,15 +14,6 @@ namespace MySqlDb
     {
         DAL.DataTier dtr = new DAL.DataTier();
         string uni = "";
-
-        private static string LikeLiteral(string term)
-        {
-            string t = term.Trim();
-            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
-                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
-        }
-
         public override int InsertData(Object o)
         {
             uni = "0341";
@@ -97,7 +88,7 @@ namespace MySqlDb
                             {
                                 CodeStr = CodeStr + " or ";
                             }
-                            string term = LikeLiteral(CodeAry[i]);
+                            string term = Conversion.C.LikeLiteral(CodeAry[i]);
                             CodeStr = CodeStr + "  (tbl_assets.assetdescription like " + term + " or tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " + term + " or tbl_assetdetails.assetcode1 like  " + term + " or tbl_assetcost.cost like  " + term + " or tbl_assetdetails.barcode like " + term + ") ";
                         }
                     }

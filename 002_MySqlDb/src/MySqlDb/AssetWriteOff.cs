@@ -16,13 +16,6 @@ namespace MySqlDb {
         DataTier dtr = new DataTier();
         string uni = "";
 
-        private static string LikeLiteral(string term) {
-            string t = term.Trim();
-            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
-                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
-        }
-
         #region FamsData Members
 
         public override int InsertData(object o) {
@@ -130,7 +123,7 @@ namespace MySqlDb {
                     for (int i = 0; i < filters.Length; i++) {
                         string fil = filters[i];
                         if(fil!=""){
-                        fil = LikeLiteral(fil);
+                        fil = Conversion.C.LikeLiteral(fil);
                         filter += "  (tbl_assets.assetdescription like " + fil + " or tbl_assetdetails.assetdetaildescription like " + fil + " or tbl_assetdetails.assetcode like  " + fil + " or tbl_assetdetails.assetcode1 like  " + fil + " or tbl_assetdetails.serialno like  " + fil + " or tbl_assetcost.cost like  " + fil + " or tbl_assetdetails.barcode like " + fil+") ";
                         if (filters.Skip(i + 1).Any(f => f != ""))
                         {

@@ -119,7 +119,7 @@ namespace MySqlDb
 			return this.dtr.ExecuteDataTable(dely, out dtr.Err);
 		}
 
-		private static string IdList(object value)
+		internal static string IdList(object value)
 		{
 			string[] parts = Conversion.C.Str(value).Split(',');
 			for (int i = 0; i < parts.Length; i++)

@@ -13,14 +13,6 @@ namespace MySqlDb
        string uni = "";
         public MstDepartment() { }
 
-        private static string IdList(object value)
-        {
-            string[] parts = Conversion.C.Str(value).Split(',');
-            for (int i = 0; i < parts.Length; i++)
-                parts[i] = Conversion.C.Int(parts[i].Trim()).ToString();
-            return string.Join(",", parts);
-        }
-
         public override int InsertData(object o)
         {
             FieldNames.Department dep = (FieldNames.Department)o;
@@ -52,7 +44,7 @@ namespace MySqlDb
             System.Collections.Hashtable ht = (System.Collections.Hashtable )o; 
             string query = "";
             uni ="0803";
-            query = "SELECT department_fid FROM tbl_assets where department_fid in ( " + IdList(ht["Department_Pid"]) + ")";
+            query = "SELECT department_fid FROM tbl_assets where department_fid in ( " + MstCustodian.IdList(ht["Department_Pid"]) + ")";
 
             if (dtr.checkloginexist(query, out dtr.Err))
             {
@@ -62,7 +54,7 @@ namespace MySqlDb
       
 
             uni ="0804";
-            query = "delete from tbl_department where department_pid in ( " + IdList(ht["Department_Pid"]) + ")";
+            query = "delete from tbl_department where department_pid in ( " + MstCustodian.IdList(ht["Department_Pid"]) + ")";
 
 
             int rs = dtr.UpdateDB(query, out dtr.Err);

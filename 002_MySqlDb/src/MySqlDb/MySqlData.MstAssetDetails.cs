@@ -534,13 +534,6 @@ namespace MySqlDb
         {
             return global::MySql.Data.MySqlClient.MySqlHelper.EscapeString(Convert.ToString(value));
         }
-        private static string LikeLiteral(string term)
-        {
-            string t = term.Trim();
-            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
-                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
-        }
         private void SendAssetUserMailMail(int AssetDetailId,int assetUserID)
         {
             string sql = "";
@@ -1032,7 +1025,7 @@ namespace MySqlDb
                         {
                             if (astcategoryitems[ctr] != "")
                             {
-                                string term = LikeLiteral(astcategoryitems[ctr]);
+                                string term = Conversion.C.LikeLiteral(astcategoryitems[ctr]);
                                 astcategoryCondition = astcategoryCondition + "  (tbl_assets.assetdescription like " + term + " or tbl_assetdetails.assetdetaildescription like " + term + " or tbl_assetdetails.assetcode like  " + term + " or tbl_assetdetails.assetcode1 like  " + term + " or tbl_assetcost.cost like  " + term + " or tbl_assetdetails.barcode like " + term + ") ";
                                 if (Array.FindIndex(astcategoryitems, ctr + 1, s => s != "") >= 0)
                                 {

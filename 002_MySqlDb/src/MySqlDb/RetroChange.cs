@@ -16,14 +16,6 @@ namespace MySqlDb
 
         string uni = "";
         DAL.DataTier dtr = new DAL.DataTier();
-
-        private static string LikeLiteral(string term)
-        {
-            string t = term.Trim();
-            if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
-                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return "'" + t.Replace("\\", "\\\\").Replace("'", "''") + "'";
-        }
        
          #region Overridden Methods
         public override int InsertData(object o)
@@ -284,7 +276,7 @@ namespace MySqlDb
                         {
                             if (keycombo[cnt] != "")
                             {
-                                string term = LikeLiteral(keycombo[cnt]);
+                                string term = Conversion.C.LikeLiteral(keycombo[cnt]);
                                 Keywords = Keywords +
                                     "  (tbl_assets.assetdescription like " + term +
                                     " or tbl_assetdetails.assetdetaildescription like " + term +
