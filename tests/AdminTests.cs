@@ -368,21 +368,12 @@ public class AdminTests
     public void ConfigShowsTheDatabaseSettingsOnlyForItsOwnLogin()
     {
         var b = new Site(false);
-        string refused = b.Get("Config.aspx?user=sysadmin&pass=wrong");
+        string refused = b.Get("Config.aspx?user=sysadmin&pass=Config123");   // not even its right login is taken from the address
         Assert.DoesNotContain("txtServer", refused);
         Assert.Contains("txtSysUser", refused);
         b.Post(new Dictionary<string, string> { { "txtSysUser", "sysadmin" }, { "txtSysPwd", "Config123" }, { "btnLog", "Log in" } });
         Assert.Matches("value=\"127.0.0.1\"[^>]*txtServer", b.Html);
         Assert.Matches("value=\"" + Env("ASSETEXPERT_DB_USER", "assetexpert") + "\"[^>]*txtUser", b.Html);
-    }
-
-    [Fact]
-    public void ConfigTakesNoLoginFromItsAddress()
-    {
-        var b = new Site(false);
-        string page = b.Get("Config.aspx?user=sysadmin&pass=Config123");
-        Assert.DoesNotContain("txtServer", page);
-        Assert.Contains("txtSysUser", page);
     }
 
     [Fact]
