@@ -430,6 +430,22 @@ public class AdminTests
     }
 
     [Fact]
+    public void RestoreOfAFileTheDatabaseRefusesIsNeitherReportedNorLoggedAsDone()
+    {
+        var zip = new MemoryStream();
+        using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+        using (var w = new StreamWriter(archive.CreateEntry("backup.sql").Open()))
+            w.Write("this is not sql;");
+        long logged = Count("select count(*) from tbl_trackchanges where typem='Data Restored '");
+        var site = new Site();
+        site.Get("BackupRestore.aspx?restore=1&pgID=118");
+        string html = site.Upload(new Dictionary<string, string> { { P + "btnRestore", "Restore" } }, P + "FileUpload1", "backup.pib", zip.ToArray());
+        Assert.DoesNotContain("Database successfully restored.", html);
+        Assert.Contains("Database could not be restored.", html);
+        Assert.Equal(logged, Count("select count(*) from tbl_trackchanges where typem='Data Restored '"));
+    }
+
+    [Fact]
     public void DeleteCompanyWipesTheChosenCompany()
     {
         Scalar("insert into tbl_company(companyname, companycode) values (@p0, @p0)", "X" + Run);

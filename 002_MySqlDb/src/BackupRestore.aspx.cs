@@ -256,6 +256,7 @@ new System.Diagnostics.ProcessStartInfo("cmd.exe");
         Process process = System.Diagnostics.Process.Start(startInfo);
 
         process.WaitForExit();
+        int exitCode = process.ExitCode;
         process.Close();
 
 
@@ -264,6 +265,11 @@ new System.Diagnostics.ProcessStartInfo("cmd.exe");
             File.Delete(Server.MapPath("temp") + "\\" + batFile);
         }
         catch { }
+        if (exitCode != 0)
+        {
+            DisplayMessage.ShowMessage(MessageType.ERROR, "Database could not be restored.", "Database could not be restored.");
+            return;
+        }
         DisplayMessage.ShowMessage(MessageType.INFORMATION, "Database successfully restored.", "Database successfully restored.");
 
         Hashtable htf1 = new Hashtable();
