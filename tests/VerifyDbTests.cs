@@ -40,5 +40,16 @@ namespace AssetExpert.Tests
             b.PostBack(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$btnVerify", "Verify Database" } });
             Assert.Contains("Database verified successfully.", b.Html);
         }
+
+        [Fact]
+        public void VerifyDatabaseOfSqlServerReportsItsFailureAndNotSuccess()
+        {
+            var b = new Browser();
+            b.LogIn(Password);
+            b.Get("UpdateDB.aspx?pgID=120&DB=mssql");      // no mssql.db snapshot ships
+            b.PostBack(new Dictionary<string, string> { { "ctl00$ContentPlaceHolder1$btnVerify", "Verify Database" } });
+            Assert.DoesNotContain("Database verified successfully.", b.Html);
+            Assert.Matches("showActionMessage\\(&#39;[^&]*mssql\\.db", b.Html);
+        }
     }
 }

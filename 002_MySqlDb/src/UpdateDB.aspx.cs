@@ -283,6 +283,7 @@ public partial class VerifyDB : ViewStateToFS.BasePageViewState
                         if (DT.Err != "")
                         {
                             DisplayMessage.ShowMessage(0, DT.Err, DT.Err);
+                            ViewState["HasError"] = true;
                         }
                     }
                 }
@@ -293,6 +294,7 @@ public partial class VerifyDB : ViewStateToFS.BasePageViewState
         catch (Exception ex)
         {
             TextBox1.Text = ex.Message + "  " + (ex.InnerException != null ? ex.InnerException.Message : "");
+            throw;
         }
     }
     private string GetConnString()
