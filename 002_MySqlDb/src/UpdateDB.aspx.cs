@@ -83,7 +83,7 @@ public partial class VerifyDB : ViewStateToFS.BasePageViewState
 
         while (sql.Contains(";;"))
         {
-            sql = sql.Replace(";;", "");
+            sql = sql.Replace(";;", ";");
         }
         if (sql != "")
             DT.UpdateDB(sql, out DT.Err);
@@ -272,7 +272,7 @@ public partial class VerifyDB : ViewStateToFS.BasePageViewState
             {
                 while (sql.Contains(";;"))
                 {
-                    sql = sql.Replace(";;", "");
+                    sql = sql.Replace(";;", ";");
                 }
                 string[] ss1 = sql.Split(new string[] { " GO " }, StringSplitOptions.None);
                 for (int i = 0; i < ss1.Length; i++)
