@@ -261,7 +261,7 @@ namespace MySqlDb
             else 
             {
                 string str = C.Str(o);
-                string[] data = new string[1];
+                string[] data = str.Split('|');
                 if (str.Contains("AssetsList"))
                 {
                     string[] parts = str.Split('|');
@@ -338,10 +338,10 @@ namespace MySqlDb
                     uni = "0333";
                     sql = "SELECT book_fid,systembookname FROM tbl_bookcompanywise t where inuse =" + Users.CompanyId + " order by book_fid";
                 }
-                else if (str == "OpeningBalance")
+                else if (str.Contains("OpeningBalance"))
                 {
                     uni = "0334";
-                    string assetDetailId = data[1].ToString();
+                    int assetDetailId = C.Int(data[1]);
                     sql = "select assetdetail_pid,systembookname,tbl_bookcompanywise.book_fid,openingbal,inuse from tbl_assetdetails,tbl_assetdetailbalances,tbl_bookcompanywise,tbl_books " +
                           "where assetdetail_fid=assetdetail_pid and tbl_bookcompanywise.book_fid = tbl_books.book_pid  and tbl_bookcompanywise.book_fid =tbl_assetdetailbalances.book_fid " +
                           "and inuse=1 and tbl_bookcompanywise.company_fid=" + Users.CompanyId + " and tbl_assetdetails.company_fid=" + Users.CompanyId +
