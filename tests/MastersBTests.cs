@@ -194,6 +194,16 @@ public class MastersBTests
         Assert.Equal("Mumbai", Scalar("select city from tbl_party where party_pid = @p0", pid));
     }
 
+    /// <summary>A party name with an apostrophe is saved as typed (the name's own quoting is not doubled again).</summary>
+    [Fact]
+    public void Party_NameWithAnApostropheSavedAsTyped()
+    {
+        string name = Unique("B D'Souza");
+        Assert.Equal("success: Party was successfully created.",
+            Message(new Site().Submit("FAMS/AddParty.aspx?pgID=30&lvl=1", new Dictionary<string, string> { { "txtName", name }, { "txtCity", "Pune" } })));
+        Assert.Equal("Pune", Scalar("select city from tbl_party where partyname = @p0", name));
+    }
+
     /// <summary>Currencies have no list page: the menu opens the Add page; a code already taken is refused.</summary>
     [Fact]
     public void Currency_AddFromMenu_DuplicateCodeRefused()

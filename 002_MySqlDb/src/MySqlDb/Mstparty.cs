@@ -115,7 +115,7 @@ namespace MySqlDb
 
         private static string SqlText(string value)
         {
-            return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
+            return value == null ? null : value.Replace("\\", "\\\\");
         }
 
         private static string IdList(string ids)
