@@ -21,8 +21,9 @@ public partial class Config : ViewStateToFS.BasePageViewState
         if (!this.IsPostBack)
         {
             System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
-            // A login handed to the page comes in the posted body, never in its address (that stays in logs, history and referrers).
-            if (Conversion.C.Str(Request.Form["user"]) != Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("name")].Value)) || Conversion.C.Str(Request.Form["pass"]) != Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("pass")].Value)))
+            // A login handed to the page comes in the posted body, never in its address (that stays in logs, history and referrers);
+            // an empty one is refused, as a stored login that can't be decrypted reads as empty.
+            if (Conversion.C.Str(Request.Form["user"]) == "" || Conversion.C.Str(Request.Form["pass"]) == "" || Conversion.C.Str(Request.Form["user"]) != Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("name")].Value)) || Conversion.C.Str(Request.Form["pass"]) != Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("pass")].Value)))
             {
                 pnlConfig.Visible = false;
                 pnlError.Visible = true;
@@ -141,7 +142,7 @@ public partial class Config : ViewStateToFS.BasePageViewState
     protected void btnLog_Click(object sender, EventArgs e)
     {
         System.Configuration.Configuration config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~");
-        if (txtSysUser.Text == Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("name")].Value)) && txtSysPwd.Text == Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("pass")].Value)))
+        if (txtSysUser.Text != "" && txtSysPwd.Text != "" && txtSysUser.Text == Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("name")].Value)) && txtSysPwd.Text == Conversion.C.Decrypt(Conversion.C.Str(config.AppSettings.Settings[Conversion.C.Encrypt("pass")].Value)))
         {
 
             txtServer.Text = Conversion.C.Str(config.AppSettings.Settings["server"].Value);
