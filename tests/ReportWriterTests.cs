@@ -143,6 +143,17 @@ public class ReportWriterTests
         Assert.Contains("value=\"" + name + "\"", site.Get("ReportWriter.aspx?type=E&RptMainID=" + id + "&MasterID=" + master + "&pgID=99&lvl=1"));
     }
 
+    /// <summary>A new report opens with the master's default number format (as Update Master saves it), not its amount-in default.</summary>
+    [Fact]
+    public void Report_NewReportTakesTheMasterNumberFormat()
+    {
+        var site = new Site();
+        string master = Convert.ToString(WebSession.Scalar("select rpt_pid from tbl_reportmaster where rptname = 'Asset List'"));
+        WebSession.Scalar("update tbl_reportmaster set default_numberformat = '#,##0', default_amountin = '1000' where rpt_pid = @p0", master);
+        try { Assert.Contains("<option selected=\"selected\" value=\"#,##0\">", site.Get("ReportWriter.aspx?type=A&RptMainID=0&MasterID=" + master + "&pgID=99")); }
+        finally { WebSession.Scalar("update tbl_reportmaster set default_numberformat = null, default_amountin = null where rpt_pid = @p0", master); }
+    }
+
     /// <summary>Copy on the list of a report saved without options gives a copy without options, not one pointing at another's.</summary>
     [Fact]
     public void Report_CopyOfAReportWithoutOptionsHasNone()

@@ -154,7 +154,7 @@ public partial class ReportWriter : ViewStateToFS.BasePageViewState
             {
                 DataRow dr = ds.Tables[0].Rows[0];
                 txtHeading.Text = C.Str(dr["DEFAULT_TITLE"]);
-                ddlNumFormat.SelectedValue = C.Str(dr["DEFAULT_AMOUNTIN"]);
+                ddlNumFormat.SelectedValue = C.Str(dr["DEFAULT_NUMBERFORMAT"]);
                 ddlDateFormat.SelectedValue = C.Str(dr["DEFAULT_DATEFORMAT"]);
                 ddlAmountIn.SelectedValue = C.Str(dr["DEFAULT_AMOUNTIN"]);
             }
