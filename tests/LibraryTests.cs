@@ -321,6 +321,16 @@ public class LibraryTests
     }
 
     [Fact]
+    public void GridExtender_TitleWithAnApostropheStaysOneScriptString()
+    {
+        GridPage page = new GridPage();
+        page.Handler = delegate (GridPage p) { p.Ext.Grids["dgData"].Title = "Owner's assets"; };
+        string tag = Regex.Match(Get(page), "<input[^>]*name=\"GridExtender1\"[^>]*>").Value;
+        string code = HttpUtility.HtmlDecode(Regex.Match(tag, "Code=\"([^\"]*)\"").Groups[1].Value);
+        Assert.Equal("Owner's assets", Regex.Unescape(Regex.Match(code, ",true,'((?:[^'\\\\]|\\\\.)*)','',''\\);$").Groups[1].Value));
+    }
+
+    [Fact]
     public void GridExtender_RaisesEventsFromPostedValues()
     {
         string html = Get(new GridPage());

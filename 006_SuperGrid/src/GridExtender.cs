@@ -151,7 +151,7 @@ namespace SuperGrid
                         str = str + dg.CurrentPageIndex.ToString() + ",";
                         str = str + (dg.VirtualItemCount > 0 ? Math.Ceiling(Convert.ToDouble(dg.VirtualItemCount) / Convert.ToDouble(dg.PageSize)).ToString() : dg.PageCount.ToString()) + ",";
                         str = str + gp.Resizable.ToString().ToLower() + ",";
-                        str = str + "'" + gp.NoRecordsMessage + "',";
+                        str = str + "'" + HttpUtility.JavaScriptStringEncode(gp.NoRecordsMessage) + "',";
                         str = str + "'" + gp.NoRecordsMessageCss + "',";
                         str = str + "'" + gp.SelectType+ "',";
                         str = str + "'" + gp.RowHoverCss + "',";
@@ -190,7 +190,7 @@ namespace SuperGrid
                         str = str + "'" + gp.AddedRowCss + "',";
                         str = str + "'" + gp.DeleteRowCss + "',";
                         str = str + gp.EnableSorting.ToString().ToLower() + ",";
-                        str = str + "'" + gp.Title + "',";
+                        str = str + "'" + HttpUtility.JavaScriptStringEncode(gp.Title) + "',";
                         str = str + "'" + gp.BeforeSaveData + "',";
                         str = str + "'" + gp.GridLoaded + "'";
                         
