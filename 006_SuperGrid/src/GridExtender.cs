@@ -75,7 +75,7 @@ namespace SuperGrid
                             if (p.GridId == gridId)
                             {
                                 string [] nums=gridsData[i].Substring(gridsData[i].IndexOf("{")+1, gridsData[i].IndexOf("}")-gridsData[i].IndexOf("{")-1).Split(new string[]{"##"}, StringSplitOptions.None);
-                                if (nums.Length > 1)
+                                if (nums.Length > 2)
                                 {
                                     p.ActiveDataKey = nums[0];
                                     p.SortedCols = nums[1];
