@@ -394,6 +394,25 @@ public class LibraryTests
         Assert.Equal("false", recs[1, 2]);
     }
 
+    [Fact]
+    public void GridExtender_RecordsOfAGridWhoseIdEndsAnotherAreItsOwn()
+    {
+        // dgData's rows are saved; the page's other grid "Data" has none posted
+        string html = Get(new GridPage());
+        GridPage page = new GridPage();
+        string[,] recs = null;
+        page.Handler = delegate (GridPage p)
+        {
+            SuperGrid.GridProps other = new SuperGrid.GridProps();
+            other.GridId = "Data";
+            p.Ext.Grids.Add(other);
+            recs = other.GetRecords(SuperGrid.GridProps.RecordTypes.Checked);
+        };
+        Post(page, html, new Dictionary<string, string> { { "GridExtender1", "dgData||N%%A1%%datakey:1%%true|PostData|dgData{####,}" } });
+
+        Assert.Equal(0, recs.GetLength(0));
+    }
+
     // ---------- 005 chkform ----------
 
     static readonly object displayLock = new object();

@@ -420,7 +420,7 @@ namespace SuperGrid
                 string[] values;
                 for (int i = 0; i < gridsData.Length; i++)
                 {
-                    if (gridsData[i].Contains(this.GridId+"||"))
+                    if (gridsData[i].StartsWith(this.GridId+"||"))
                     {
                         string data =gridsData[i].Substring(gridsData[i].IndexOf("||")+2);
                         records=data.Split(new string[] { "||" }, StringSplitOptions.None);                        
