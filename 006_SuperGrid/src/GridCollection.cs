@@ -38,9 +38,8 @@ namespace SuperGrid
                     }
                     index++;
                 }
-                // When no grid matches, this returns the first entry; on an empty collection it
-                // throws.
-                return((GridProps) (InnerList[0]));
+                // No grid has this ID
+                return null;
 			}
 		}
 
