@@ -213,7 +213,7 @@ namespace AssetExpert.Tests
         /// <summary>A report writer report as ReportWriter_Conditions builds it: the definition's query (with
         /// its #@Users.x@# tokens filled) runs through MySqlDb.ReportWriter, and the rows come back as title,
         /// header, a header per group, items alternating I/AI, a footer per group with its sum (group values
-        /// may hold quotes), and the grand total.</summary>
+        /// may hold quotes and backslashes), and the grand total.</summary>
         [Fact]
         public void ReportGroupsRowsWithSums()
         {
@@ -224,7 +224,7 @@ namespace AssetExpert.Tests
                     "@code", "RT" + Guid.NewGuid().ToString("N").Substring(0, 8));
                 try
                 {
-                    foreach (string a in new[] { "Men's F-2 500", "IT IT-1 2000", "Men's F-1 1000" })
+                    foreach (string a in new[] { "Men's F-2 500", "IT\\HW IT-1 2000", "Men's F-1 1000" })
                     {
                         string[] v = a.Split(' ');
                         var find = new MySqlCommand("select assetcategory_pid from tbl_assetcategory where company_fid=@c and assetcategoryname=@n", con);
@@ -262,7 +262,7 @@ namespace AssetExpert.Tests
                     var rows = new System.Collections.Generic.List<string>();
                     foreach (DataRow r in report.Rows)
                         rows.Add(r["_RowType"] + ":" + r["Group_0"] + "|" + r["Field_0"] + "|" + r["Field_1"]);
-                    Assert.Equal(new[] { "RT:Assets||", "RH:|Code|Cost", "GH:IT||", "I:|IT-1|2000", "GF:Total IT||2000",
+                    Assert.Equal(new[] { "RT:Assets||", "RH:|Code|Cost", "GH:IT\\HW||", "I:|IT-1|2000", "GF:Total IT\\HW||2000",
                         "GH:Men's||", "I:|F-1|1000", "AI:|F-2|500", "GF:Total Men's||1500", "RF:||3500" }, rows.ToArray());
                 }
                 finally

@@ -331,7 +331,7 @@ public class ReportWriterEngine
                 {
                     // Each group row becomes an AND filter over every group column, with escaped
                     // values.
-                    sSelection += (col > 0 ? " and " : "") + dtGrp.Columns[col].ColumnName + " = '" + Conversion.C.StrDBSafe(dtGrp.Rows[i][col]) + "' ";
+                    sSelection += (col > 0 ? " and " : "") + dtGrp.Columns[col].ColumnName + " = '" + Conversion.C.Str(dtGrp.Rows[i][col]).Replace("'", "''") + "' ";
                 }
 
                 DataRow[] drData = dtData.Select(sSelection);
@@ -546,7 +546,7 @@ public class ReportWriterEngine
             // inner groups.
             for (int j = 0; j <= col; j++)
             {
-                sSelection += (j > 0 ? " and " : "") + dtGrp.Columns[j].ColumnName + " = '" + Conversion.C.StrDBSafe(dtGrp.Rows[i][j]) + "' ";
+                sSelection += (j > 0 ? " and " : "") + dtGrp.Columns[j].ColumnName + " = '" + Conversion.C.Str(dtGrp.Rows[i][j]).Replace("'", "''") + "' ";
             }
 
             dr = dtReport.NewRow();
