@@ -28,6 +28,7 @@ namespace AssetExpert.Tests
             Engine("MsSql");
             Assert.IsType<MsSqlDb.MstBooks>((object)GetInstance.GetClass("MstBooks"));
             Assert.Null((object)GetInstance.GetClass("AssetCostRates"));
+            Assert.IsType<MsSqlDb.MstCurrency>((object)GetInstance.GetClass("MstCurrency"));
             Assert.Null(GetInstanceImport.GetClass("AssetCodeImport"));
         }
     }

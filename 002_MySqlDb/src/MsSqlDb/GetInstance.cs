@@ -202,6 +202,7 @@ public class GetInstance
             else if (classname == "Version") { return new MsSqlDb.Version(); }
             else if (classname == "EditDepreciation") { return new MsSqlDb.EditDepreciation(); }
             else if (classname == "Repair") { return new MsSqlDb.Repair(); }
+            else if (classname == "MstCurrency") { return new MsSqlDb.MstCurrency(); }
         }
         // Any name not listed under the active engine, and any engine value other than "mysql" or
         // "mssql", ends here with null. Because the return type is dynamic, a caller that uses the
