@@ -203,10 +203,10 @@ namespace MsSqlDb
                 strSql = "SELECT book_fid,systembookname FROM tbl_bookcompanywise t where inuse=1 and company_fid=" + Users.CompanyId + " order by book_fid";
                 return this.dtr.ExecuteDataTable(strSql, out dtr.Err);
             }
-            if (str == "OpeningBalance")
+            if (str.Contains("OpeningBalance"))
             {
                 this.uni = "0334";
-                string str4 = strArray[1].ToString();
+                string str4 = C.Int(str.Substring(str.IndexOf("|") + 1)).ToString();
                 strArray = new string[] { "select assetdetail_pid,systembookname,tbl_bookcompanywise.book_fid,openingbal,inuse from tbl_assetdetails,tbl_assetdetailbalances,tbl_bookcompanywise,tbl_books where assetdetail_fid=assetdetail_pid and tbl_bookcompanywise.book_fid = tbl_books.book_pid  and tbl_bookcompanywise.book_fid =tbl_assetdetailbalances.book_fid and inuse=1 and tbl_bookcompanywise.company_fid=", Users.CompanyId, " and tbl_assetdetails.company_fid=", Users.CompanyId, " and assetdetail_pid=", str4, " order by book_fid" };
                 strSql = string.Concat(strArray);
                 return this.dtr.ExecuteDataTable(strSql, out dtr.Err);
