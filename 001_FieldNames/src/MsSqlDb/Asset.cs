@@ -160,7 +160,7 @@ namespace MsSqlDb
                         AssetRatesDetails[x].Book_Fid = Conversion.C.Str(AssetCostDetails[i].Book_Fid);
                         AssetRatesDetails[x].Period_Fid = Conversion.C.Int(dtPeriods.Rows[x][0]);
                         string deprateindex = "";
-                        double rate = Conversion.C.Dbl(dgData.Rows[j].Cells["Accr Dep for opening Peiod"].Value);
+                        double rate = Conversion.C.Dbl(dgData.Rows[j].Cells["Override Company Depreciation Rate " + AssetCostDetails[i].Book_Fid].Value);
 
                         if (AssetCostDetails[i].Book_Fid == "Book2")
                         {
