@@ -1779,7 +1779,7 @@ namespace MsSqlDb
             }
             catch (Exception)
             {
-
+                throw;
             }
             finally
             {
