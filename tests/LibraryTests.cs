@@ -321,6 +321,16 @@ public class LibraryTests
     }
 
     [Fact]
+    public void GridExtender_TitleWithAnApostropheStaysOneScriptString()
+    {
+        GridPage page = new GridPage();
+        page.Handler = delegate (GridPage p) { p.Ext.Grids["dgData"].Title = "Owner's assets"; };
+        string tag = Regex.Match(Get(page), "<input[^>]*name=\"GridExtender1\"[^>]*>").Value;
+        string code = HttpUtility.HtmlDecode(Regex.Match(tag, "Code=\"([^\"]*)\"").Groups[1].Value);
+        Assert.Equal("Owner's assets", Regex.Unescape(Regex.Match(code, ",true,'((?:[^'\\\\]|\\\\.)*)','',''\\);$").Groups[1].Value));
+    }
+
+    [Fact]
     public void GridExtender_RaisesEventsFromPostedValues()
     {
         string html = Get(new GridPage());
@@ -382,6 +392,25 @@ public class LibraryTests
         Assert.Equal(2, recs.GetLength(0));
         Assert.Equal("datakey:2", recs[1, 1]);
         Assert.Equal("false", recs[1, 2]);
+    }
+
+    [Fact]
+    public void GridExtender_RecordsOfAGridWhoseIdEndsAnotherAreItsOwn()
+    {
+        // dgData's rows are saved; the page's other grid "Data" has none posted
+        string html = Get(new GridPage());
+        GridPage page = new GridPage();
+        string[,] recs = null;
+        page.Handler = delegate (GridPage p)
+        {
+            SuperGrid.GridProps other = new SuperGrid.GridProps();
+            other.GridId = "Data";
+            p.Ext.Grids.Add(other);
+            recs = other.GetRecords(SuperGrid.GridProps.RecordTypes.Checked);
+        };
+        Post(page, html, new Dictionary<string, string> { { "GridExtender1", "dgData||N%%A1%%datakey:1%%true|PostData|dgData{####,}" } });
+
+        Assert.Equal(0, recs.GetLength(0));
     }
 
     // ---------- 005 chkform ----------

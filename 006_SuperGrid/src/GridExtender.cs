@@ -75,7 +75,7 @@ namespace SuperGrid
                             if (p.GridId == gridId)
                             {
                                 string [] nums=gridsData[i].Substring(gridsData[i].IndexOf("{")+1, gridsData[i].IndexOf("}")-gridsData[i].IndexOf("{")-1).Split(new string[]{"##"}, StringSplitOptions.None);
-                                if (nums.Length > 1)
+                                if (nums.Length > 2)
                                 {
                                     p.ActiveDataKey = nums[0];
                                     p.SortedCols = nums[1];
@@ -151,7 +151,7 @@ namespace SuperGrid
                         str = str + dg.CurrentPageIndex.ToString() + ",";
                         str = str + (dg.VirtualItemCount > 0 ? Math.Ceiling(Convert.ToDouble(dg.VirtualItemCount) / Convert.ToDouble(dg.PageSize)).ToString() : dg.PageCount.ToString()) + ",";
                         str = str + gp.Resizable.ToString().ToLower() + ",";
-                        str = str + "'" + gp.NoRecordsMessage + "',";
+                        str = str + "'" + HttpUtility.JavaScriptStringEncode(gp.NoRecordsMessage) + "',";
                         str = str + "'" + gp.NoRecordsMessageCss + "',";
                         str = str + "'" + gp.SelectType+ "',";
                         str = str + "'" + gp.RowHoverCss + "',";
@@ -190,7 +190,7 @@ namespace SuperGrid
                         str = str + "'" + gp.AddedRowCss + "',";
                         str = str + "'" + gp.DeleteRowCss + "',";
                         str = str + gp.EnableSorting.ToString().ToLower() + ",";
-                        str = str + "'" + gp.Title + "',";
+                        str = str + "'" + HttpUtility.JavaScriptStringEncode(gp.Title) + "',";
                         str = str + "'" + gp.BeforeSaveData + "',";
                         str = str + "'" + gp.GridLoaded + "'";
                         
@@ -420,7 +420,7 @@ namespace SuperGrid
                 string[] values;
                 for (int i = 0; i < gridsData.Length; i++)
                 {
-                    if (gridsData[i].Contains(this.GridId+"||"))
+                    if (gridsData[i].StartsWith(this.GridId+"||"))
                     {
                         string data =gridsData[i].Substring(gridsData[i].IndexOf("||")+2);
                         records=data.Split(new string[] { "||" }, StringSplitOptions.None);                        
