@@ -20,7 +20,7 @@ namespace MsSqlDb
 
         private static string SqlText(object value)
         {
-            return value == null ? "" : value.ToString().Replace("'", "''");
+            return value == null ? "" : value.ToString();
         }
 
 
