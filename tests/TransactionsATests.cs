@@ -178,6 +178,13 @@ public class TransactionsATests : IDisposable
         Assert.DoesNotContain(">" + doc + "<", site.Get("AssetAmc.aspx?pgID=50"));
     }
 
+    /// <summary>The AMC list's Delete with no row checked asks for a record (it read the first selected row of none and failed).</summary>
+    [Fact]
+    public void Amc_DeleteWithNoRowCheckedAsksForARecord()
+    {
+        Assert.Equal("alert: Please select a record to delete...", Message(new Site().Toolbar("AssetAmc.aspx?pgID=50", 3, "no row holds this")));
+    }
+
     /// <summary>
     /// The AMC's asset picker shows an asset's cost less its write-off where the asset has no parts (the parts'
     /// write-off sum was null, so the asset's own write-off was dropped and the full cost shown).

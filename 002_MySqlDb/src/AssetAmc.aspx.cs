@@ -134,6 +134,11 @@ public partial class AssetAmc : ViewStateToFS.BasePageViewState
                 ht["typem"] = "Asset AMC";
                 ht["modnum"] = "07";
                 ht["modtype"] = "deleted";
+                if (dgData.SelectedItems.Count == 0)
+                {
+                    DisplayMessage.ShowMessage(DisplayMessage.message.OnlyMessageBox, "Please select a record to delete...", "");
+                    return;
+                }
                 GridItem gitem = dgData.SelectedItems[0];
                 ht["typename"] = ("Doc No " + gitem.Cells[3].Text);
             FamsData dc = (FamsData)GetInstance.GetClass("MstAssetAmc");
