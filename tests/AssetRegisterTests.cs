@@ -641,6 +641,19 @@ namespace AssetExpert.Tests
         }
 
         [Fact]
+        public void UdfValueUpdatedInTheEditModeIsSaved()
+        {
+            int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "UPDField" + Run);
+            var b = new Browser();
+            int id = NewAsset(b, "UPDU" + Run);
+            Sql("insert into tbl_udfdetails(udf_fid,assetdetail_fid,udfdata) values(@p0,@p1,'red')", udf, id);
+            b.Get("AddUdfDetailData.aspx?type=E&udf=" + udf + "&assid=" + id + "&udfText=UPDField" + Run + "&pgID=40&lvl=1");
+            b.PostBack(new Dictionary<string, string> { { "txtName", "green" }, { "btnSubmit", "Update" } });
+            Assert.Equal("green", Sql("select group_concat(udfdata) from tbl_udfdetails where udf_fid=@p0 and assetdetail_fid=@p1", udf, id));
+            Sql("delete from tbl_udfdetails where udf_fid=@p0; delete from tbl_udfmaster where udf_pid=@p0", udf);
+        }
+
+        [Fact]
         public void UdfValueWithAnApostropheAndABackslashIsSavedAsTyped()
         {
             int udf = Insert("insert into tbl_udfmaster(fieldname,company_fid) values(@p0,@co)", "SLASHField" + Run);

@@ -57,7 +57,7 @@ public partial class AddUdfDetailData : BasePageViewState
         Ty.Udf_Fid = Conversion.C.Int(ViewState["udf"]);
         Ty.AssetDetail_Fid = Conversion.C.Int(ViewState["assid"]);
         int result = 0;
-        if (btnSubmit.Text == "Submit")
+        if (btnSubmit.Text == "Submit" || btnSubmit.Text == "Update")
         {
             result = fdata.InsertData(Ty);
         }
