@@ -191,8 +191,12 @@ public class AssetReportTests : IDisposable
         Assert.Matches("<td>" + code + "</td><td>" + code + " lathe</td><td>\\d+</td><td>" + code + "</td><td>0</td><td>1</td><td>1</td><td>50</td></tr>", s.Print());
     }
 
-    [Fact]
-    public void AcquisitionsGroupwisePrintsEachAssetsGroupKeyAndName()
+    /// <summary>Also with "Match any condition (or)" ticked and no condition given (the filter's query was cut at an
+    /// "or" it holds none of, and the report's query broke).</summary>
+    [Theory]
+    [InlineData("")]
+    [InlineData("on")]
+    public void AcquisitionsGroupwisePrintsEachAssetsGroupKeyAndName(string matchAny)
     {
         int co = OwnCompany("ACQCO", "acqadmin", "acq1pw");
         int loc = Convert.ToInt32(Scalar("select ifnull(min(location_pid),0) from tbl_location where company_fid=@p0", co));
@@ -206,7 +210,7 @@ public class AssetReportTests : IDisposable
         var s = new Site(co, "acqadmin", "acq1pw");
         s.Get("AssetFilter.aspx?type=report&reptype=acquisitiondategroup1");     // the page's Submit opens the common filter
         s.PostBack(new Dictionary<string, string> { { P + "ddlBook", "Book2" }, { P + "ddlReports", "crAcquisitionDateGroup1_General.rpt" }, { P + "btnSubmit", "Print" },
-            { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" } });
+            { P + "acq", "rdoDate" }, { P + "use", "rdoUsedateNone" }, { P + "exp", "rdoExpiryDateNone" }, { P + "chkOptimize", matchAny } });
         s.Get("AcquisitionReportGroupwise.aspx?type=acquisitiondate&pgID=87");
         s.PostBack(new Dictionary<string, string> { { P + "rdGroupDefintion", "Group1" }, { P + "ddlGroup", "location" }, { P + "ddlGroupBy2", "nothing" },
             { P + "hdnFilterIds", "crAcquisitionDateGroup1_General.rpt||" }, { P + "btnSetSession", "" } });

@@ -1168,7 +1168,7 @@ public partial class AssetFilter : ViewStateToFS.BasePageViewState
                     selectQuery = strWhere.Substring(strWhere.IndexOf("tbl_assets.company_fid")) ;
                     string filterCondition = "and";
                     intOffset = 4;
-                    if (chkOptimize.Checked)
+                    if (chkOptimize.Checked && selectQuery.Contains(" or "))
                     {
                         filterCondition = "or";
                         intOffset = 3;
