@@ -279,7 +279,7 @@ public class ReportTests : IDisposable
     [InlineData("ScheduleBookwise.aspx?type=DepCalculationNonIT&pgID=83", "crDepCalculationNonIT_General.rpt|0|", "", "crDepCalculationNonIT_General")]
     [InlineData("RegisterBookwiseGroup.aspx?type=RegisterGroup&pgID=82", "crRegisterGroup_General.rpt|0|", "", "crRegisterGroup_General")]
     [InlineData("DepComparisonReport.aspx?type=DepComparison&pgID=84", "crDepComparison_General.rpt|0|", "", "crDepComparison_General")]
-    [InlineData("AcquisitionReportGroupwise.aspx?type=acquisitiondate&pgID=87", "crAcquisitionDate_General.rpt|0|", "", "crAcquisitionDate_General")]
+    [InlineData("AcquisitionReportGroupwise.aspx?type=acquisitiondate&pgID=87", "crAcquisitionDateGroup1_General.rpt||", "", "crAcquisitionDateGroup1_General")]
     [InlineData("CapitalizationReport.aspx?type=report&reptype=Capital&pgID=89", "|0|", "", "crCapitalization_General")]
     [InlineData("OverrideReport.aspx?type=report&reptype=Override&pgID=94", "|0|", "", "crOverride_General")]
     [InlineData("RelocationReport.aspx?type=relocation&pgID=90", "crRelocationReport_General.rpt|0|", "", "crRelocationReport_General")]
@@ -289,6 +289,9 @@ public class ReportTests : IDisposable
     {
         Period(2091);
         var s = new Site();
+        if (page.StartsWith("AcquisitionReportGroupwise"))     // its Submit opens the common filter, which keeps the book and the query
+            s.Post("AssetFilter.aspx?type=report&reptype=acquisitiondategroup1", new Dictionary<string, string> { { "ddlBook", "Book2" }, { "ddlReports", "crAcquisitionDateGroup1_General.rpt" },
+                { "btnSubmit", "Print" }, { "acq", "rdoDate" }, { "use", "rdoUsedateNone" }, { "exp", "rdoExpiryDateNone" } });
         string html = s.Get(page);
         foreach (string book in new[] { "ddlBook", "ddlBook1" })
             if (Regex.IsMatch(html, "<select[^>]*name=\"" + Regex.Escape(P + book) + "\"[^>]*onchange"))

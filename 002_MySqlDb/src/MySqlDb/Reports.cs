@@ -147,12 +147,13 @@ namespace MySqlDb
 
             try
             {
-                // DataAdapter.Fill opens and closes the connection itself. Any failure is
-                // swallowed, so the table may be missing or empty afterwards.
+                // DataAdapter.Fill opens and closes the connection itself. A failure goes on
+                // to the caller.
                 da.Fill(ds, tblname);
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

@@ -2025,6 +2025,7 @@ namespace MySqlDb
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
