@@ -155,15 +155,22 @@ namespace Conversion
         }
 
         /// <summary>
-        /// A search term as a MySQL literal. A term the page has already quoted (its quotes and backslashes
-        /// doubled) is unwrapped first, so it is quoted once.
+        /// A search term as the page quotes it ('%text%', with quotes and backslashes doubled) back to its plain text.
         /// </summary>
-        public static string LikeLiteral(string term)
+        public static string Unquote(string term)
         {
             string t = term.Trim();
             if (t.Length >= 2 && t.StartsWith("'") && t.EndsWith("'"))
                 t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return "'" + StrDBSafe(t) + "'";
+            return t;
+        }
+
+        /// <summary>
+        /// A search term as a MySQL literal. A term the page has already quoted is unwrapped first, so it is quoted once.
+        /// </summary>
+        public static string LikeLiteral(string term)
+        {
+            return "'" + StrDBSafe(Unquote(term)) + "'";
         }
 
         #endregion

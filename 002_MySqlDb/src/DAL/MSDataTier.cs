@@ -101,7 +101,11 @@ namespace DAL
 
             return ds;
         }
-        public DataTable ExecuteDataTable(string strsql, out string s)
+        /// <summary>
+        /// Runs a select into a table; parameters, where given, come as name/value pairs ("@name", value, ...),
+        /// as DataTier's ParamaterizedGetTable takes them.
+        /// </summary>
+        public DataTable ExecuteDataTable(string strsql, out string s, params object[] parameters)
         {
             System.Data.SqlClient.SqlConnection conSQLtmp =new System.Data.SqlClient.SqlConnection();
             System.Data.SqlClient.SqlCommand cd = new System.Data.SqlClient.SqlCommand();
@@ -116,6 +120,8 @@ namespace DAL
                 cd.Connection = conSQLtmp;
                 cd.CommandType = CommandType.Text;
                 cd.CommandText = strsql;
+                for (int j = 0; j + 1 < parameters.Length; j += 2)
+                    cd.Parameters.AddWithValue(Convert.ToString(parameters[j]), parameters[j + 1]);
 
                 SqlDataAdapter sda = new SqlDataAdapter(cd);
                 sda.Fill(dt);

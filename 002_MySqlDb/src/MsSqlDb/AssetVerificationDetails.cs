@@ -20,7 +20,7 @@ namespace MsSqlDb
             string[] rd1 = s.Split(d);
             rd1[0] = rd1[0].Replace("'", "''");
             string sql = "", id = ""; ;
-            SqlDataAdapter da = new SqlDataAdapter("", DBConnStrings.GetConnStr());
+            System.Collections.Generic.List<object> pars = new System.Collections.Generic.List<object>();
             if (rd1[1] == "use")
             {
                 id = rd1[2];
@@ -48,18 +48,7 @@ namespace MsSqlDb
                 bool b = C.Bool(rd1[3]); String s1 = rd1[4];
                 if (b == true)
                 {
-                    // s1 holds the page's search terms, each quoted and joined by ';': each goes in as a parameter
-                    string s2 = "";
-                    string[] terms = s1.Split(';');
-                    for (int j = 0; j < terms.Length; j++)
-                    {
-                        if (terms[j] == "") continue;
-                        string p = "@search" + j;
-                        da.SelectCommand.Parameters.AddWithValue(p, Unquote(terms[j]));
-                        s2 += (s2 == "" ? "" : " or ") + "(tbl_assets.assetdescription like " + p + " or tbl_assetdetails.assetdetaildescription like " + p +
-                                    " or tbl_assetdetails.assetcode like  " + p + " or tbl_assetdetails.assetcode1 like  " + p +
-                                    " or tbl_assetdetails.barcode like " + p + ")";
-                    }
+                    string s2 = SearchCondition(s1, pars);
                     if (s2 != "")
                         sql = sql + " and (" + s2 + ") ";
                 }
@@ -72,11 +61,7 @@ namespace MsSqlDb
                     " from tbl_assets,tbl_assetdetails,tbl_assetverificationdetail where asset_pid=asset_fid  and assetdetail_fid=assetdetail_pid and tbl_assets.company_fid='" + Users.CompanyId + "' and assetverification_fid='" + rd1[0].ToString() + "'";
             }
             sql = sql + " order by assetdescription,assetdetaildescription";
-            da.SelectCommand.CommandText = sql;
-            DataTable dt = new DataTable();
-            try { da.Fill(dt); }
-            catch (Exception e) { dtr.Err = e.Message; return null; }
-            return dt;
+            return dtr.ExecuteDataTable(sql, out dtr.Err, pars.ToArray());
         }
         //insert method
         public override int InsertData(object o)
@@ -132,14 +117,24 @@ namespace MsSqlDb
             return res;
         }
         /// <summary>
-        /// A term as the page quotes it ('%text%', with quotes and backslashes doubled) back to its plain text.
+        /// The asset pickers' search condition: the page's search terms, each quoted and joined by ';', go in as
+        /// parameters (name/value pairs added to pars), the terms ORed; "" where there is none.
         /// </summary>
-        internal static string Unquote(string term)
+        internal static string SearchCondition(string terms, System.Collections.Generic.List<object> pars)
         {
-            string t = term.Trim();
-            if (t.Length >= 2 && t[0] == '\'' && t[t.Length - 1] == '\'')
-                t = t.Substring(1, t.Length - 2).Replace("''", "'").Replace("\\\\", "\\");
-            return t;
+            string cond = "";
+            string[] parts = terms.Split(';');
+            for (int j = 0; j < parts.Length; j++)
+            {
+                if (parts[j] == "") continue;
+                string p = "@search" + j;
+                pars.Add(p);
+                pars.Add(C.Unquote(parts[j]));
+                cond += (cond == "" ? "" : " or ") + "(tbl_assets.assetdescription like " + p + " or tbl_assetdetails.assetdetaildescription like " + p +
+                            " or tbl_assetdetails.assetcode like  " + p + " or tbl_assetdetails.assetcode1 like  " + p +
+                            " or tbl_assetdetails.barcode like " + p + ")";
+            }
+            return cond;
         }
         internal static string IdList(string s)
         {

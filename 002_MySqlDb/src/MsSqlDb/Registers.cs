@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DAL;
-using System.Data.SqlClient;
 using MsSqlDb;
 namespace MsSqlDb
 {
@@ -38,7 +37,7 @@ namespace MsSqlDb
             string record = o.ToString();
             string fld_pid = record;
             string[] s = fld_pid.Split('|');
-            SqlDataAdapter da = new SqlDataAdapter("", DBConnStrings.GetConnStr());
+            System.Collections.Generic.List<object> pars = new System.Collections.Generic.List<object>();
             if (s[1] == "use")
             {
                 string flds = s[2];
@@ -57,16 +56,7 @@ namespace MsSqlDb
                 string SearchVal = s[4];
                 if (search)
                 {
-                    // SearchVal holds the page's search terms, each quoted and joined by ';': each goes in as a parameter
-                    string cond = "";
-                    string[] terms = SearchVal.Split(';');
-                    for (int j = 0; j < terms.Length; j++)
-                    {
-                        if (terms[j] == "") continue;
-                        string p = "@search" + j;
-                        da.SelectCommand.Parameters.AddWithValue(p, AssetVerificationDetails.Unquote(terms[j]));
-                        cond += (cond == "" ? "" : " or ") + "(tbl_assets.assetdescription like " + p + " or tbl_assetdetails.assetdetaildescription like " + p + " or tbl_assetdetails.assetcode like  " + p + " or tbl_assetdetails.assetcode1 like  " + p + " or tbl_assetdetails.barcode like " + p + ")";
-                    }
+                    string cond = AssetVerificationDetails.SearchCondition(SearchVal, pars);
                     if (cond != "")
                         query += " and (" + cond + ") ";
                 }
@@ -78,11 +68,7 @@ namespace MsSqlDb
 
             }
             query += " order by assetdescription,assetdetaildescription";
-            da.SelectCommand.CommandText = query;
-            DataTable dt = new DataTable();
-            try { da.Fill(dt); }
-            catch (Exception e) { dtr.Err = e.Message; return null; }
-            return dt;
+            return dtr.ExecuteDataTable(query, out dtr.Err, pars.ToArray());
         }
         public override int InsertData(object o)
         {
