@@ -46,7 +46,7 @@ namespace MySqlDb
             {
                 DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "I" + uni + dtr.Err);
             }
-            return 1;
+            return n;
 
         }
         public override int DeleteData(object o)
