@@ -291,6 +291,27 @@ public class MastersBTests
         Assert.DoesNotContain(insured, page);
     }
 
+    /// <summary>With Between ticked, the Excise Certificate tab lists the assets with no certificate purchased in the range only, and the
+    /// Attended tab, type Excise Certificate Pending, lists this company's attended reminders only.</summary>
+    [Fact]
+    public void ReminderCentre_ExciseBetweenAndAttendedKeepToTheCompany()
+    {
+        Site site = new Site();
+        string code = Unique("B excise"), old = Unique("B excise old"), theirs = Unique("B theirs"), today = DateTime.Now.ToString("dd-MM-yyyy"), url = "ViewReminders.aspx?pgID=62";
+        Scalar("insert into tbl_assetdetails(company_fid, assetcode, purchasedate) select company_pid, @p0, curdate() from tbl_company where companycode = 'DEMO' "
+            + "union all select company_pid, @p3, curdate() - interval 1 year from tbl_company where companycode = 'DEMO'; "
+            + "insert into tbl_epcg(assetdetail_fid, company_fid, isepcg) select assetdetail_pid, company_fid, 1 from tbl_assetdetails where assetcode in (@p0, @p3); "
+            + "insert into tbl_reminders(company_fid, description, isanswered, set_date, reminder_date, remindermaster_fid) select company_pid, if(company_pid = @p2, @p1, @p0), 1, curdate(), curdate(), 7 "
+            + "from tbl_company where companycode = 'DEMO' or company_pid = @p2", code, theirs, OwnCompany("BREMCO", "bremadmin", "brem-pw"), old);
+        string page = site.Post(url, site.Get(url), new Dictionary<string, string> { { "__EVENTTARGET", P + "tabCourse" }, { "__EVENTARGUMENT", "5" }, { P + "chkDate", "on" }, { P + "txtFrom", today }, { P + "txtTo", today } });
+        Assert.Contains(code, page);
+        Assert.DoesNotContain(old, page);
+        page = site.Post(url, site.Post(url, page, new Dictionary<string, string> { { "__EVENTTARGET", P + "tabCourse" }, { "__EVENTARGUMENT", "7" } }),
+            new Dictionary<string, string> { { "__EVENTTARGET", P + "ddlType" }, { "__EVENTARGUMENT", "" }, { P + "ddlType", "7" } });
+        Assert.Contains(code, page);
+        Assert.DoesNotContain(theirs, page);
+    }
+
     /// <summary>The home page's menu opens each of these pages in an MDI window under its page id.</summary>
     [Fact]
     public void Menu_OpensMastersBPages()

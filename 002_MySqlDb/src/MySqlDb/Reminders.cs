@@ -229,9 +229,7 @@ namespace MySqlDb
                     }
                     else if (time == "between")
                     {
-                        // Type 7 is not listed here, so a "between" search for excise certificates
-                        // gets no date condition appended.
-                        if (type == "1" || type == "2" || type == "3" || type == "4" || type == "5" || type == "6")
+                        if (type == "1" || type == "2" || type == "3" || type == "4" || type == "5" || type == "6" || type == "7")
                         {
                             FinalQuery = FinalQuery + " between '" + date1 + "' and '" + date2 + "'";
                         }
@@ -327,11 +325,11 @@ namespace MySqlDb
                     }
                 }
 
-                // Excise queries already filter on tbl_assetdetails.company_fid inside the join,
-                // and a bare company_fid would be ambiguous once tbl_epcg is joined, so type 7 is
-                // left out here. The condition is added last because every other branch ends with
-                // an open date comparison that must be closed first.
-                if (type != "7") //for every reminder except excise
+                // The pending excise query already filters on tbl_assetdetails.company_fid inside
+                // the join, and a bare company_fid would be ambiguous once tbl_epcg is joined, so
+                // it is left out here. The condition is added last because every other branch ends
+                // with an open date comparison that must be closed first.
+                if (type != "7" || option == "1") //for every reminder except pending excise
                 {
                     FinalQuery = FinalQuery + " and company_fid = " + Users.CompanyId;
                 }
