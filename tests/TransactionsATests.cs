@@ -544,6 +544,8 @@ public class TransactionsATests : IDisposable
             "insert into tbl_assetrelocation(assetrelocationchallanno, assetrelocationdate, company_fid) values (@p0, @p1, 1)", "2026-05-01", "2026-05-01" };
         yield return new object[] { "SubFilterDiscard.aspx", "txtFromDt=01-01-2071;chkDt=on;txtToDt=31-12-2071", "AssetDiscard.aspx?pgID=54",
             "insert into tbl_assetdiscard(assetdiscardremarks, assetdiscarddate, company_fid) values (@p0, @p1, 1)", "2071-06-01", "2072-06-01" };
+        yield return new object[] { "SubFilterDiscard.aspx", "txtFromDt=01-01-2075", "AssetDiscard.aspx?pgID=54",
+            "insert into tbl_assetdiscard(assetdiscardremarks, assetdiscarddate, company_fid) values (@p0, @p1, 1)", "2075-06-01", "2074-06-01" };
         yield return new object[] { "SubFilterWriteOff.aspx", "ddlCommon=V;txtFromDt=01-01-2071;chkDt=on;txtToDt=31-12-2071", "AssetWriteOff.aspx?pgID=55",
             "insert into tbl_assetwriteoff(assetwriteoffremarks, assetwriteoffdate, type, company_fid) values (@p0, @p1, if(@p1 < '2071-06-15', 'V', 'D'), 1)", "2071-06-01", "2071-07-01" };
         yield return new object[] { "SubFilterWriteOff.aspx", "txtFromDt=01-01-2073", "AssetWriteOff.aspx?pgID=55",
