@@ -145,7 +145,7 @@ namespace MsSqlDb
                 }
                 else if (values.ContainsKey("discardfrom"))
                 {
-                    sqlData = sqlData + " and assetdiscarddate <='" + (MSDataTier.yymmdd(C.Str(values["discardfrom"]))) + "'";
+                    sqlData = sqlData + " and assetdiscarddate >='" + (MSDataTier.yymmdd(C.Str(values["discardfrom"]))) + "'";
                 }
                 if (values.Contains("subfilterids"))
                 {
@@ -167,7 +167,7 @@ namespace MsSqlDb
                 else if (values.ContainsKey("discardfrom"))
                 {
                     dr["datefrom"] = values["discardfrom"];
-                    dr["periodname"] = "For period upto " + C.Str(values["discardfrom"]) + "";
+                    dr["periodname"] = "For period from " + C.Str(values["discardfrom"]) + "";
                 }
                 else
                 {

@@ -159,7 +159,7 @@ namespace MsSqlDb
                     sqlData = sqlData + " and assetdiscarddate between '" + MSDataTier.yymmdd(Conversion.C.Str(ht["discardfrom"])) + "' and '" + MSDataTier.yymmdd(Conversion.C.Str(ht["discardto"])) + "'";
                 }
                 else if (ht.ContainsKey("discardfrom"))
-                    sqlData = sqlData + " and assetdiscarddate <='" + MSDataTier.yymmdd(Conversion.C.Str(ht["discardfrom"])) + "'";
+                    sqlData = sqlData + " and assetdiscarddate >='" + MSDataTier.yymmdd(Conversion.C.Str(ht["discardfrom"])) + "'";
 
 
                 if (ht.Contains("subfilterids"))
@@ -186,7 +186,7 @@ namespace MsSqlDb
                 else if (ht.ContainsKey("discardfrom"))
                 {
                     dr["datefrom"] = ht["discardfrom"];
-                    dr["periodname"] = "For period upto " + Conversion.C.Str(ht["discardfrom"]) + "";
+                    dr["periodname"] = "For period from " + Conversion.C.Str(ht["discardfrom"]) + "";
                 }
                 else
                     dr["periodname"] = "";

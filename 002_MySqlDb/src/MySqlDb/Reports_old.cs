@@ -220,7 +220,7 @@ namespace MySqlDb
                 else if (hashtable.ContainsKey("discardfrom"))
                 {
                     row["datefrom"] = hashtable["discardfrom"];
-                    row["periodname"] = "For period upto " + C.Str(hashtable["discardfrom"]);
+                    row["periodname"] = "For period from " + C.Str(hashtable["discardfrom"]);
                 }
                 else
                 {
