@@ -593,7 +593,7 @@ public class TransactionsBTests : IDisposable
     /// <summary>
     /// Split: the list finds the asset; AddSplitDetails saves the split and opens splitSelectedAsset with
     /// the parts, each an equal share of the cost; Submit creates the parts as assets; the splits list
-    /// shows the split; Unsplit restores the asset and removes the parts.
+    /// shows the split; Unsplit restores the asset, its description's backslash kept, and removes the parts.
     /// </summary>
     [Fact]
     public void Split_SplitIntoPartsAndUnsplit()
@@ -601,6 +601,7 @@ public class TransactionsBTests : IDisposable
         Site site = new Site();
         string code = Code(), remarks = "halves " + code;
         long detail = Asset(code, 1000, 100);
+        Scalar("update tbl_assetdetails set assetdetaildescription=@p1 where assetdetail_pid=@p0", detail, code + @" A\C unit");
         string list = site.Get("AssetSplit.aspx?pgID=57&lvl=1");
         list = site.Post("AssetSplit.aspx?pgID=57&lvl=1", list, new Dictionary<string, string> { { P + "txtSearch", code }, { P + "ddlSearch", "0" }, { P + "btnSearch", "Search" } });
         Assert.Contains(">" + code + "<", list);
@@ -623,6 +624,7 @@ public class TransactionsBTests : IDisposable
         Assert.Equal("success: Asset successfully restored.", Message(page));
         Assert.Equal(0L, Id(Scalar("select count(*) from tbl_assetsplit where assetsplit_pid=@p0", sid)));
         Assert.Equal("1|0", Scalar("select concat(sum(assetcode=@p0), '|', sum(assetcode like concat(@p0, '-%'))) from tbl_assetdetails", code));
+        Assert.Equal(code + @" A\C unit", Scalar("select assetdetaildescription from tbl_assetdetails where assetcode=@p0", code));
     }
 
     /// <summary>A child asset ticked "Split" is split with its parent, and each piece's balance rows carry its share of the child's accumulated depreciation.</summary>

@@ -659,7 +659,7 @@ namespace MySqlDb
                                 }
                                 else if (dt.Columns[cols].DataType == System.Type.GetType("System.String"))
                                 {
-                                    fieldvalues = fieldvalues + "''" + Conversion.C.Str(dt.Rows[ctr][cols]).Replace("'", "''''") + "'',";
+                                    fieldvalues = fieldvalues + "''" + Conversion.C.Str(dt.Rows[ctr][cols]).Replace("\\", "\\\\\\\\").Replace("'", "''''") + "'',";
 
                                 }
                                 else if (dt.Columns[cols].DataType == System.Type.GetType("System.DateTime"))
