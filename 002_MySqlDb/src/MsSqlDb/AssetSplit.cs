@@ -3,6 +3,7 @@ namespace MsSqlDb
     using System;
     using System.Collections;
     using System.Data;
+    using System.Data.SqlClient;
     using Conversion;
 
     public class AssetSplit : FamsData
@@ -73,6 +74,11 @@ namespace MsSqlDb
             string str = C.Str(this.dtr.GetExecuteScalar("select sqldump from tbl_assetsplit where assetsplit_pid=" + id, out dtr.Err));
             this.uni = "0324";
             string newAssetIDs = this.dtr.GetCsvResult("select newassetdetail_fid from tbl_assetsplitdetails where assetsplit_fid=" + id, false, false, ",", out dtr.Err);
+            // The restore and the deletes after it run on one connection in one transaction, so a statement
+            // that fails leaves the split as it was: closing the connection uncommitted rolls back.
+            SqlCommand cmd = new SqlCommand("", new SqlConnection(DAL.DBConnStrings.GetInstance().GetConnectString()));
+            cmd.Connection.Open();
+            cmd.Transaction = cmd.Connection.BeginTransaction();
             string str3 = str;
             string[] separator = new string[] { "^^^" };
             string[] strArray2 = str3.Split(separator, StringSplitOptions.None);
@@ -89,14 +95,10 @@ namespace MsSqlDb
                 {
                     strQuery = strQuery.Replace("$$$", oldAssetID.ToString());
                 }
-                Hashtable hashtable = new Hashtable();
-                hashtable["s_query"] = strQuery;
-                Hashtable hashtable3 = new Hashtable();
-                hashtable3["s_id"] = "";
-                hashtable3 = this.dtr.output(hashtable, hashtable3, "sp_output", out dtr.Err);
-                num2 = C.Int(hashtable3["s_id"]);
+                num2 = this.Execute(cmd, strQuery, true);
                 if (num2 <= 0)
                 {
+                    cmd.Connection.Close();
                     DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "D" + this.uni + this.dtr.Err);
                     return;
                 }
@@ -106,8 +108,9 @@ namespace MsSqlDb
                 {
                     oldAssetID = num2;
                 }
-                if (this.dtr.UpdateDB(str4, out dtr.Err) <= 0)
+                if (this.Execute(cmd, str4, false) <= 0)
                 {
+                    cmd.Connection.Close();
                     DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "D" + this.uni + this.dtr.Err);
                     return;
                 }
@@ -126,7 +129,12 @@ namespace MsSqlDb
             "delete from tbl_assetsplitdetails where assetsplit_fid =" + id + ";" + 
             "delete from tbl_assetsplit where assetsplit_pid =" + id + ";" + 
             "delete from tbl_assetdetails  where assetdetail_pid in(" + newAssetIDs + ") or parentid in(" + newAssetIDs + ")";
-            num2 = this.dtr.UpdateDB(strExecute, out dtr.Err);
+            num2 = this.Execute(cmd, strExecute, false);
+            if (num2 > 0)
+            {
+                cmd.Transaction.Commit();
+            }
+            cmd.Connection.Close();
             if (num2 > 0)
             {
                 DisplayMessage.ShowMessage(1, "Asset successfully restored.", this.dtr.Err);
@@ -134,6 +142,34 @@ namespace MsSqlDb
             else
             {
                 DisplayMessage.ShowMessage(0, "There was an error while processing the request.", "M" + Users.GPName + "D" + this.uni + this.dtr.Err);
+            }
+        }
+
+        /// <summary>
+        /// Runs sql on cmd, within its transaction: through sp_output, for the id it gives back, when identity
+        /// is set, else as it is, for the count of rows it changed; an error gives -1, with the message in dtr.Err.
+        /// </summary>
+        private int Execute(SqlCommand cmd, string sql, bool identity)
+        {
+            this.dtr.Err = "";
+            cmd.Parameters.Clear();
+            cmd.CommandType = identity ? CommandType.StoredProcedure : CommandType.Text;
+            cmd.CommandText = identity ? "sp_output" : sql;
+            try
+            {
+                if (!identity)
+                {
+                    return cmd.ExecuteNonQuery();
+                }
+                cmd.Parameters.Add("s_id", SqlDbType.Int).Direction = ParameterDirection.Output;
+                cmd.Parameters.AddWithValue("s_query", sql);
+                cmd.ExecuteNonQuery();
+                return C.Int(cmd.Parameters["s_id"].Value);
+            }
+            catch (Exception e)
+            {
+                this.dtr.Err = e.Message;
+                return -1;
             }
         }
 

@@ -92,6 +92,11 @@ namespace MySqlDb
             string sqlDump = C.Str(dtr.GetExecuteScalar("select sqldump from tbl_assetsplit where assetsplit_pid=" + id, out dtr.Err));
             string sql = "";
             string restoredIds = "";
+            // The restore and the deletes after it run on one connection in one transaction, so a statement
+            // that fails leaves the split as it was: closing the connection uncommitted rolls back.
+            MySqlCommand cmd = new MySqlCommand("", new MySqlConnection(DBConnStrings.GetInstance().GetConnectString()));
+            cmd.Connection.Open();
+            cmd.Transaction = cmd.Connection.BeginTransaction();
             if (sqlDump != "")
             {
                 uni = "0324";
@@ -109,10 +114,11 @@ namespace MySqlDb
                     else
                         insertSql = insertSql.Replace("$$$", parentId.ToString());
 
-                    int newId = C.Int(dtr.GetExecuteScalar(insertSql.Trim(';') + ";select @maxid", out dtr.Err));
+                    int newId = C.Int(Execute(cmd, insertSql.Trim(';') + ";select @maxid", true));
                     restoredIds = restoredIds + newId + ",";
                     if (newId <= 0)
                     {
+                        cmd.Connection.Close();
                         DisplayMessage.ShowMessage(MessageIcon.Error, "There was an error while processing the request.", "M" + Users.GPName + "D" + uni + dtr.Err);
                         return;
                     }
@@ -122,8 +128,9 @@ namespace MySqlDb
                     if (k == 0)
                         parentId = newId;
 
-                    if (dtr.UpdateDB(statement, out dtr.Err) <= 0)
+                    if (C.Int(Execute(cmd, statement, false)) <= 0)
                     {
+                        cmd.Connection.Close();
                         DisplayMessage.ShowMessage(MessageIcon.Error, "There was an error while processing the request.", "M" + Users.GPName + "D" + uni + dtr.Err);
                         return;
                     }
@@ -163,7 +170,10 @@ namespace MySqlDb
                 sql = "delete from tbl_assetsplit where assetsplit_pid =" + id;
             }
 
-            int OperationStatus = dtr.UpdateDB(sql, out dtr.Err);
+            int OperationStatus = C.Int(Execute(cmd, sql, false));
+            if (OperationStatus > 0)
+                cmd.Transaction.Commit();
+            cmd.Connection.Close();
             restoredIds = restoredIds.Trim(',');
             if (restoredIds != "")
             {
@@ -174,6 +184,25 @@ namespace MySqlDb
                 DisplayMessage.ShowMessage(MessageIcon.Success, "Asset successfully restored.", dtr.Err);
             else
                 DisplayMessage.ShowMessage(MessageIcon.Error, "There was an error while processing the request.", "M" + Users.GPName + "D" + uni + dtr.Err);
+        }
+
+        /// <summary>
+        /// Runs sql on cmd, within its transaction: the first value it selects when scalar is set, else the
+        /// count of rows it changed; an error gives -1, with the message in dtr.Err.
+        /// </summary>
+        object Execute(MySqlCommand cmd, string sql, bool scalar)
+        {
+            dtr.Err = "";
+            cmd.CommandText = sql;
+            try
+            {
+                return scalar ? cmd.ExecuteScalar() : cmd.ExecuteNonQuery();
+            }
+            catch (Exception excp)
+            {
+                dtr.Err = excp.Message;
+                return -1;
+            }
         }
 
         override public int UpdateData(object o)
