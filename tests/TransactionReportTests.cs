@@ -343,6 +343,21 @@ namespace AssetExpert.Tests
             Assert.Equal("300", Cell(s.Print(), code, "discardvalue"));
         }
 
+        /// <summary>The discard report of a from date alone (SubFilterDiscard without "to") lists the discards on or after it, and its period says so.</summary>
+        [Fact]
+        public void DiscardReportOfAFromDateAloneIsForThePeriodFromIt()
+        {
+            string remarks = "TR from " + Run;
+            Sql("insert into tbl_assetdiscard(assetdiscarddate,assetdiscardremarks,company_fid) values('2077-06-01',@p0,@co)", remarks);
+            var s = new Site();
+            s.Post("SubFilterDiscard.aspx", new Dictionary<string, string> { { "txtFromDt", "01-01-2077" }, { "btnSubmit", "Submit" } });
+            s.Get("AssetDiscard.aspx?type=R&pgID=54");
+            s.PostBack(new Dictionary<string, string> { { s.Name("ddlReportType"), "crDiscard_Without_Details.rpt" }, { P + "chkSelectAll", "on" }, { P + "btnSetSession", "Print" } });
+            string report = s.Print();
+            Assert.Contains(remarks, report);
+            Assert.Contains("For period from 01-01-2077", report);
+        }
+
         /// <summary>
         /// Each P/L print takes what its own page set, in a company of its own (TRPLCO, admin trplAdmin). After a PLReport
         /// print over the year narrowed through the common filter to another asset, the Sale page's P/L prints its sale for its day:

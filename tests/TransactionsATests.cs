@@ -459,28 +459,6 @@ public class TransactionsATests : IDisposable
     }
 
     /// <summary>
-    /// A discard report printed from the list filtered by a from date alone (SubFilterDiscard without "to") lists the
-    /// discards on or after that date, and its period says so.
-    /// </summary>
-    [Fact]
-    public void Discard_ReportOfAFromDateAloneIsForThePeriodFromIt()
-    {
-        Site site = new Site();
-        string a = Unique("TA-DR-");
-        Scalar("insert into tbl_assetdiscard(assetdiscardremarks, assetdiscarddate, company_fid) values (@p0, @p1, 1)", a, "2077-06-01");
-        site.Get("AssetDiscard.aspx?type=R&pgID=54");
-        site.Click("SubFilterDiscard.aspx", "btnSubmit", "Submit", new Dictionary<string, string> { { "txtFromDt", "01-01-2077" } });
-        string page = site.Get("AssetDiscard.aspx?type=R&pgID=54");
-        page = site.Post("AssetDiscard.aspx?type=R&pgID=54", page, new Dictionary<string, string> { { P + "hdnSubFilter", "1" }, { "__EVENTTARGET", P + "dgData" }, { "__EVENTARGUMENT", "Page$0" } });
-        string select = HttpUtility.HtmlDecode(Regex.Match(page, "<select[^>]*name=\"([^\"]*ddlReportType)\"").Groups[1].Value);
-        site.Post("AssetDiscard.aspx?type=R&pgID=54", page, new Dictionary<string, string> { { select, "crDiscard_Without_Details.rpt" }, { P + "chkSelectAll", "on" }, { P + "btnSetSession", "Set report" } });
-        string file = HttpUtility.HtmlDecode(Regex.Match(site.Get("Print.aspx"), "id=\"hdnFile\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
-        string report = new System.Net.WebClient().DownloadString(WebSession.Site + "temp/" + file);
-        Assert.Contains(a, report);
-        Assert.Contains("For period from 01-01-2077", report);
-    }
-
-    /// <summary>
     /// Expired assets (?Pagecall=writeoffvalue): for a period of the Companies Act book an asset whose life
     /// ended before it is listed with its WDV to transfer; "Transfer to General Reserve" on the checked
     /// asset writes a reserve write-off of that value, and the asset leaves the list.
